@@ -841,6 +841,54 @@ namespace form
 			}
 		}
 
+		/// <summary>
+		/// Work slot of the most popular work.
+		/// </summary>
+		public int CallBestWork()
+		{
+			throw new System.NotImplementedException();
+		}
+
+		/// <summary>
+		/// Cost of kind kind (0 the new anime, 2 the current facility use).
+		/// </summary>
+		public int CallHiyou(int kind)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		/// <summary>
+		/// Cost of theme settei.
+		/// </summary>
+		public int CallSetteiHiyou(int settei)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		/// <summary>
+		/// Success chance, in percent, of the current challenge.
+		/// </summary>
+		public int ChosenPer()
+		{
+			throw new System.NotImplementedException();
+		}
+
+		/// <summary>
+		/// Whether hero face face and body body have been combined already.
+		/// </summary>
+		public bool CheckBit(int face, int body)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		/// <summary>
+		/// Brings the studio's figures up to date.
+		/// </summary>
+		public void CheckStudio()
+		{
+			throw new System.NotImplementedException();
+		}
+
 		public int StudioDataMax()
 		{
 			int JI = 999;
@@ -1222,6 +1270,15 @@ namespace form
 					i2++;
 				}
 			}
+		}
+
+		/// <summary>
+		/// Puts resident zyumin on the floor as a walker of kind syurui; returns the walker index, or
+		/// -1 when no slot is free.
+		/// </summary>
+		public int AddHuman(int zyumin, int syurui)
+		{
+			throw new System.NotImplementedException();
 		}
 
 		public void CommonCode(int TIndex)

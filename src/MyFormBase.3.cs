@@ -23,6 +23,30 @@ namespace form
 			return tRet;
 		}
 
+		/// <summary>
+		/// Fills hero slot index: name, one-based face and body, and the five personality values.
+		/// </summary>
+		public void AddHero(int index, string name, int face, int body, int s0, int s1, int s2, int s3, int s4)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		/// <summary>
+		/// Moves the hero in slot from to slot to.
+		/// </summary>
+		public void HeroMove(int from, int to)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		/// <summary>
+		/// Hero slot of the lead of work work.
+		/// </summary>
+		public int CallHeroIndex(int work)
+		{
+			throw new System.NotImplementedException();
+		}
+
 		public int HeroSougaku(int TIndex)
 		{
 			int tRet = 0;
@@ -86,6 +110,15 @@ namespace form
 		public void CancelFuki(int TMode, int TObjecIndex)
 		{
 			ObjecFukidasiTime[TObjecIndex][TMode] = 0;
+		}
+
+		/// <summary>
+		/// Rates stage butai with themes settei1 and settei2 (0 to 4, see DebugKumiName); mode 1 also
+		/// records the combination as found.
+		/// </summary>
+		public int CallKumi(int butai, int settei1, int settei2, int mode)
+		{
+			throw new System.NotImplementedException();
 		}
 
 		public int SetWorkHanbai()
@@ -236,6 +269,55 @@ namespace form
 					ObjecData[tTargetObjec] = TTenantIndex;
 				}
 			}
+		}
+
+		/// <summary>
+		/// Adds an office object and returns its index: position, the image part (cx, cy, wx, wy),
+		/// sort offset sy, kind option (ObjecOption), graph, data and visible.
+		/// </summary>
+		public static int AddObjec(int x, int y, int cx, int cy, int wx, int wy, int sy, int option, int graph, int data, int visible)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		/// <summary>
+		/// Sets route point point at screen (x, y).
+		/// </summary>
+		public static void AddTarget(int point, int x, int y)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		/// <summary>
+		/// Joins route points a and b both ways.
+		/// </summary>
+		public static void Combine(int a, int b)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		/// <summary>
+		/// Sets tenant lot index at (x, y).
+		/// </summary>
+		public static void AddTenant(int index, int x, int y)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		/// <summary>
+		/// Image number of the desk of the walker HumanIndex.
+		/// </summary>
+		public int OfficeDesk()
+		{
+			throw new System.NotImplementedException();
+		}
+
+		/// <summary>
+		/// Image number of the chair of the walker HumanIndex.
+		/// </summary>
+		public int OfficeChair()
+		{
+			throw new System.NotImplementedException();
 		}
 
 		public static void CallHikkosi(int TMode)

@@ -9,6 +9,23 @@ namespace form
 	public partial class MyFormBase : FormBase
 	{
 		/// <summary>
+		/// Adds name to the other studios' anime that can win an award.
+		/// </summary>
+		public void AddAwardOther(string name)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		/// <summary>
+		/// Adds a character to the popularity poll: name, one-based face and body, and the five
+		/// personality values.
+		/// </summary>
+		public void AddKyara(string name, int face, int body, int s0, int s1, int s2, int s3, int s4)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		/// <summary>
 		/// アワードの処理
 		/// </summary>
 		public void AwardMode_()
@@ -369,6 +386,30 @@ namespace form
 				RV = 2;
 			}
 			return RV;
+		}
+
+		/// <summary>
+		/// Adds value to the funds and books it under kind (0 to 6, the rows of SyusiList).
+		/// </summary>
+		public void Calcu(int value, int kind)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		/// <summary>
+		/// Records the high scores.
+		/// </summary>
+		public void HiScoreSave()
+		{
+			throw new System.NotImplementedException();
+		}
+
+		/// <summary>
+		/// Moves the game to the next season.
+		/// </summary>
+		public void SeasonChange()
+		{
+			throw new System.NotImplementedException();
 		}
 
 		/// <summary>

@@ -267,5 +267,49 @@ namespace form
                 HumanAnime[t] = (short)((360 - HumanDegree[t] + 90) % 360 / 90 * 3);
             }
         }
+
+        /// <summary>
+        /// Square root, for distances.
+        /// </summary>
+        public static double Sqrt(double value)
+        {
+            return System.Math.Sqrt(value);
+        }
+
+        /// <summary>
+        /// Heading in whole degrees from (x1, y1) to (x2, y2), clockwise from east on the y-down
+        /// screen: south is 90 and north -90. The result runs from -90 to 269; equal points give 0.
+        /// </summary>
+        public static int Atan2(int x1, int y1, int x2, int y2)
+        {
+            int deg = (int)System.Math.Round(System.Math.Atan2(y2 - y1, x2 - x1) * 180 / System.Math.PI);
+            if (deg < -90)
+            {
+                deg += 360;
+            }
+            return deg;
+        }
+
+        /// <summary>
+        /// Builds sintbl (cos false) or costbl (cos true); see sintbl.
+        /// </summary>
+        private static int[] StepTable(bool cos)
+        {
+            int[] table = new int[240];
+            for (int i = 0; i < table.Length; i++)
+            {
+                double r = i * 1.5 * System.Math.PI / 180;
+                table[i] = (int)System.Math.Round(cos ? -100 * System.Math.Cos(r) : 100 * System.Math.Sin(r));
+            }
+            return table;
+        }
+
+        /// <summary>
+        /// Aims walker human at route point point (HumanPX, HumanPY).
+        /// </summary>
+        public void NextTarget(int point, int human, int mode)
+        {
+            throw new System.NotImplementedException();
+        }
     }
 }

@@ -21,6 +21,14 @@ namespace form
 			}
 		}
 
+		/// <summary>
+		/// A random number from 0 to n - 1, drawn from the shared Rnd. n must be 1 or more.
+		/// </summary>
+		public static int Rndm(int n)
+		{
+			return Rnd.NextInt(n);
+		}
+
 		#region 募集
 
 		/// <summary>
@@ -217,6 +225,137 @@ namespace form
 					g.DrawString(LF("11,+10,"), LT("変わらず"), 190, 198, 4);
 				}
 			}
+		}
+
+		/// <summary>
+		/// Draws a window of the given size centred on the 240x240 screen, with title in its title
+		/// bar; type picks the frame style.
+		/// </summary>
+		public static void DrawWindow(Graphics g, int width, int height, int type, string title)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		/// <summary>
+		/// Draws a box whose corners are (x1, y1) and (x2, y2).
+		/// </summary>
+		public static void DrawBox(Graphics g, int x1, int y1, int x2, int y2)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		/// <summary>
+		/// Draws a box of style 2 with its top left at (x, y).
+		/// </summary>
+		public void DrawBox2(Graphics g, int x, int y, int width, int height)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		/// <summary>
+		/// Draws a box of style 3 with its top left at (x, y).
+		/// </summary>
+		public void DrawBox3(Graphics g, int x, int y, int width, int height)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		/// <summary>
+		/// Draws a box of style 4 with its top left at (x, y).
+		/// </summary>
+		public void DrawBox4(Graphics g, int x, int y, int width, int height)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		/// <summary>
+		/// Draws value with the number images at (x, y); kind picks the digits, anchor the
+		/// alignment.
+		/// </summary>
+		public static void DrawYen(Graphics g, int x, int y, int value, int kind, int anchor)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		/// <summary>
+		/// As DrawYen, with color picking the digits' colour.
+		/// </summary>
+		public static void DrawYen(Graphics g, int x, int y, int value, int kind, int anchor, int color)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		/// <summary>
+		/// Draws value with the small number images; kind picks the digits, color their colour.
+		/// </summary>
+		public void DrawYen2(Graphics g, int x, int y, int value, int kind, int color)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		/// <summary>
+		/// Draws speech bubble index (1 to FUKIDASHI_END) at (x, y).
+		/// </summary>
+		public static void DrawFuki2(Graphics g, int x, int y, int index)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		/// <summary>
+		/// Draws a person with the given face and body in animation frame frame at (x, y).
+		/// </summary>
+		public void DrawHuman(Graphics g, int x, int y, int face, int body, int frame)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		/// <summary>
+		/// As DrawHuman, with fire 1 drawing the person fired up.
+		/// </summary>
+		public void DrawHuman(Graphics g, int x, int y, int face, int body, int frame, int fire)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		/// <summary>
+		/// Draws a hero character with the given face and body designs at (x, y).
+		/// </summary>
+		public void DrawHero(Graphics g, int x, int y, int face, int body)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		/// <summary>
+		/// Draws event picture graphic at (x, y).
+		/// </summary>
+		public void DrawEvent(Graphics g, int x, int y, int graphic)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		/// <summary>
+		/// Draws frame time of a firework of kind kind at (x, y).
+		/// </summary>
+		public void DrawHanabi(Graphics g, int x, int y, int time, int kind)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		/// <summary>
+		/// Draws a vertical scroll bar of the given height at (x, y): max positions, visible of them
+		/// shown at once, the first shown at value.
+		/// </summary>
+		public void DrawScrollBarY(Graphics g, int x, int y, int height, int visible, int value, int max)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		/// <summary>
+		/// Draws person who cheering with speech bubble fuki, animated by time, at (x, y).
+		/// </summary>
+		public void DrawYorokobi(Graphics g, int x, int y, int who, int fuki, int time)
+		{
+			throw new System.NotImplementedException();
 		}
 
 		internal int[] DrawWindow(Graphics g, int width, int height, string title, int sideSpace,
@@ -444,6 +583,30 @@ namespace form
 		{
 			result_ = result;
 			return Pop();
+		}
+
+		/// <summary>
+		/// Switches the game screen to form (the new ModeForm).
+		/// </summary>
+		public void GotoForm(int form)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		/// <summary>
+		/// Restores the cursor and page state SaveForm kept for the current screen.
+		/// </summary>
+		public void LoadForm()
+		{
+			throw new System.NotImplementedException();
+		}
+
+		/// <summary>
+		/// Keeps the cursor and page state of the current screen for LoadForm.
+		/// </summary>
+		public void SaveForm()
+		{
+			throw new System.NotImplementedException();
 		}
 
 		internal bool Check(int flag, int bit)

@@ -1117,5 +1117,13 @@ namespace form
 				}
 			}
 		}
+
+		/// <summary>
+		/// Draws the parts of the game screen that come before _draw1.
+		/// </summary>
+		private void _draw0(bririlin.unity.ui.Graphics g)
+		{
+			throw new System.NotImplementedException();
+		}
 	}
 }

@@ -110,9 +110,9 @@ using StringUtil = bririlin.unity.util.StringUtil;
 
 		internal static readonly int[] CONFIG_VALUE_MAX = new int[]{2, 2, 6, 6, 2};
 
-		public static string[] dataName = new string[]{"画力", "ｼﾅﾘｵ", "ｾﾝｽ", "ｻｳﾝﾄﾞ"};
+		public string[] dataName = new string[]{"画力", "ｼﾅﾘｵ", "ｾﾝｽ", "ｻｳﾝﾄﾞ"};
 
-		public static string[] dataName2 = new string[]{"ｽﾄｰﾘｰ", "ｷｬﾗｸﾀｰ", "映像", "音楽", "NGｼｰﾝ"};
+		public string[] dataName2 = new string[]{"ｽﾄｰﾘｰ", "ｷｬﾗｸﾀｰ", "映像", "音楽", "NGｼｰﾝ"};
 
 		public static int fukiIndex_ = 1;
 

@@ -1,0 +1,29 @@
+// Stand-in for the maker's framework: namespaces that only a using names.
+// A namespace only exists in another assembly when it holds a type, so each holds an empty internal marker.
+namespace bririlin.audio { internal static class NamespaceMarker { } }
+namespace bririlin.common { internal static class NamespaceMarker { } }
+namespace bririlin.common.data { internal static class NamespaceMarker { } }
+namespace bririlin.common.file { internal static class NamespaceMarker { } }
+namespace bririlin.common.platform { internal static class NamespaceMarker { } }
+namespace bririlin.common.type { internal static class NamespaceMarker { } }
+namespace bririlin.common.util { internal static class NamespaceMarker { } }
+namespace bririlin.form.anime { internal static class NamespaceMarker { } }
+namespace bririlin.form.base_ { internal static class NamespaceMarker { } }
+namespace bririlin.form.ui { internal static class NamespaceMarker { } }
+namespace bririlin.game.senko { internal static class NamespaceMarker { } }
+namespace bririlin.io.file { internal static class NamespaceMarker { } }
+namespace bririlin.media { internal static class NamespaceMarker { } }
+namespace bririlin.unity.db { internal static class NamespaceMarker { } }
+namespace bririlin.unity.form.layer { internal static class NamespaceMarker { } }
+namespace bririlin.unity.graphics { internal static class NamespaceMarker { } }
+namespace bririlin.unity.m3d4.loader { internal static class NamespaceMarker { } }
+namespace bririlin.unity.net { internal static class NamespaceMarker { } }
+namespace bririlin.unity.om { internal static class NamespaceMarker { } }
+namespace bririlin.unity.system { internal static class NamespaceMarker { } }
+namespace bririlin.unity.tdparamform { internal static class NamespaceMarker { } }
+namespace bririlin.unity.ui.anime { internal static class NamespaceMarker { } }
+namespace bririlin.unity.ui.console { internal static class NamespaceMarker { } }
+namespace bririlin.unity.ui.form.debug { internal static class NamespaceMarker { } }
+namespace bririlin.unity.ui.form.debug.command { internal static class NamespaceMarker { } }
+namespace bririlin.unity.uiimpl.form { internal static class NamespaceMarker { } }
+namespace bririlin.unity.wall { internal static class NamespaceMarker { } }
