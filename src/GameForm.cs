@@ -5,7 +5,7 @@ using Graphics = bririlin.unity.ui.Graphics;
 namespace form
 {
 	/// <summary>ゲーム本編（スタジオ画面）</summary>
-	public class GameForm : MyFormBase
+	public partial class GameForm : MyFormBase
 	{
 		/// <summary>タッチ操作用の画像</summary>
 		internal static Image imgComTouch_;
@@ -14,11 +14,6 @@ namespace form
 		internal bool bottomBarScrollMode_;
 
 		public GameForm() : base(2)
-		{
-		}
-
-		/// <summary>ゲームのデータ表を用意する</summary>
-		public static void NewGamePara()
 		{
 		}
 
