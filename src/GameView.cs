@@ -20,6 +20,9 @@ namespace surface
 		/// <summary>SELECTキー</summary>
 		private const int KEY_SELECT = 1 << 20;
 
+		/// <summary>TouchOptionのフラグ：スクロールバー</summary>
+		private const int FLAG_SCROLLBAR = 4;
+
 		private static GameView instance_;
 
 		/// <summary>今のフレームに登録されたタッチ領域（後に描いたものが上）</summary>
@@ -27,6 +30,13 @@ namespace surface
 
 		/// <summary>タッチエフェクト</summary>
 		private readonly List<TouchEffect> effects_ = new List<TouchEffect>();
+
+		/// <summary>押している領域（離すまで）</summary>
+		private TouchComponent pressed_;
+
+		/// <summary>最後に触れた位置</summary>
+		private int lastX_;
+		private int lastY_;
 
 		public static GameView GetInstance()
 		{
@@ -77,10 +87,10 @@ namespace surface
 			Add(id, g.GetOriginX() + x, g.GetOriginY() + y, w, h, value, option, 0);
 		}
 
-		/// <summary>矢印：スプライトのフレームの大きさで、keyを押す</summary>
+		/// <summary>矢印：スプライトのフレームの大きさで、keyを押す（OnTouchEventが左右を見分けられるよう値もkey）</summary>
 		public static void AddTouch(Graphics g, int id, int x, int y, bririlin.unity.util.Seb seb, int frame, int key)
 		{
-			Add(id, g.GetOriginX() + x, g.GetOriginY() + y, seb.GetWidth(frame), seb.GetHeight(frame), 0, null, key);
+			Add(id, g.GetOriginX() + x, g.GetOriginY() + y, seb.GetWidth(frame), seb.GetHeight(frame), key, null, key);
 		}
 
 		private static void Add(int id, int x, int y, int w, int h, int value, TouchOption option, int key)
@@ -139,61 +149,148 @@ namespace surface
 			return null;
 		}
 
-		/// <summary>タップ（押して離す）：最上位フォームのOnTouchEventが先、次に値かキー</summary>
+		/// <summary>タップ（押して離す）</summary>
 		public void Tap(int x, int y)
 		{
-			TouchComponent c = FindComponent(x, y);
+			Press(x, y);
+			Release(x, y);
+		}
+
+		/// <summary>押す：位置にあるタッチ領域にPRESS</summary>
+		public void Press(int x, int y)
+		{
+			pressed_ = FindComponent(x, y);
+			lastX_ = x;
+			lastY_ = y;
+			if (pressed_ != null)
+			{
+				Send(TouchEvent.TYPE_PRESS, x, y, pressed_);
+			}
+		}
+
+		/// <summary>押したまま動かす：押した領域にGRID_DRAG（前回からの移動量付き）、スクロールバーなら位置の値にする</summary>
+		public void Drag(int x, int y)
+		{
+			TouchComponent c = pressed_;
 			if (c == null)
 			{
 				return;
 			}
-			FormBase top = FormManager.GetInstance().GetTopForm();
-			MyFormBase form = top as MyFormBase;
-			if (form != null)
+			TouchEvent e = new TouchEvent(TouchEvent.TYPE_GRID_DRAG, x, y, c);
+			e.dx = x - lastX_;
+			e.dy = y - lastY_;
+			lastX_ = x;
+			lastY_ = y;
+			if (Send(e) && IsScrollBar(c))
 			{
-				if (!form.OnTouchEvent(new TouchEvent(TouchEvent.TYPE_PRESS, x, y, c))
-					| !form.OnTouchEvent(new TouchEvent(TouchEvent.TYPE_UP, x, y, c))
-					| !form.OnTouchEvent(new TouchEvent(TouchEvent.TYPE_CLICK, x, y, c)))
-				{
-					return;
-				}
+				Scroll(FormManager.GetInstance().GetTopForm(), c, y);
 			}
-			Apply(top, c);
 		}
 
-		/// <summary>タッチ領域の値を適用する</summary>
-		private void Apply(FormBase top, TouchComponent c)
+		/// <summary>離す：押した領域の上ならCLICK（OnTouchEventが消費しなければ値かキー）、それからUP</summary>
+		public void Release(int x, int y)
+		{
+			TouchComponent c = pressed_;
+			if (c == null)
+			{
+				return;
+			}
+			pressed_ = null;
+			TouchComponent now = FindComponent(x, y);
+			if (now != null && now.id == c.id && now.value == c.value
+				&& Send(TouchEvent.TYPE_CLICK, x, y, c))
+			{
+				Apply(FormManager.GetInstance().GetTopForm(), c, y);
+			}
+			Send(TouchEvent.TYPE_UP, x, y, c);
+		}
+
+		/// <summary>最上位フォームのOnTouchEventに渡す</summary>
+		/// <returns>消費されなければtrue</returns>
+		private bool Send(int type, int x, int y, TouchComponent c)
+		{
+			return Send(new TouchEvent(type, x, y, c));
+		}
+
+		private bool Send(TouchEvent e)
+		{
+			MyFormBase form = FormManager.GetInstance().GetTopForm() as MyFormBase;
+			return form == null || form.OnTouchEvent(e);
+		}
+
+		/// <summary>スクロールバー（Flag(4)、値は {最大, 表示数, 行の値の種類}）か</summary>
+		private static bool IsScrollBar(TouchComponent c)
+		{
+			return c.option != null && (c.option.GetFlag() & FLAG_SCROLLBAR) != 0 && c.option.GetValues().Length >= 2;
+		}
+
+		/// <summary>スクロールバーの位置yをスクロール値にし、選択行が表示範囲から出たら範囲内に戻す</summary>
+		private static void Scroll(FormBase top, TouchComponent c, int y)
+		{
+			int[] v = c.option.GetValues();
+			int range = v[0] - v[1];
+			if (top == null || range <= 0)
+			{
+				return;
+			}
+			int pos = System.Math.Max(0, System.Math.Min(range, (y - c.y) * (range + 1) / c.h));
+			top.SetTouchValue(c.value, pos);
+			if (v.Length >= 3)
+			{
+				int row = top.GetTouchValue(v[2], 0);
+				int to = row < pos ? pos : row >= pos + v[1] ? pos + v[1] - 1 : row;
+				if (to != row)
+				{
+					top.SetTouchValue(v[2] | to, to);
+				}
+			}
+		}
+
+		/// <summary>
+		/// タッチ領域の値を適用する。id 1は矢印のキー、id 2は値（あれば）を設定してSELECT、id 4は1 &lt;&lt; 値のキー。
+		/// それ以外は、今の値と同じならSELECT、違えば設定。ExtendValuesのある領域（＋－の矢印）は設定だけして、続けて追加の値を設定する。
+		/// </summary>
+		private void Apply(FormBase top, TouchComponent c, int y)
 		{
 			Canvas canvas = Canvas.GetInstance();
 			if (c.id == 1)
 			{
 				canvas.KeyClick(1 << c.key);
 			}
-			else if (c.id == 2)
-			{
-				canvas.KeyClick(KEY_SELECT);
-			}
 			else if (c.id == 4)
 			{
 				canvas.KeyClick(1 << c.value);
 			}
-			else if (top != null)
+			else if (top == null)
 			{
-				if (top.GetTouchValue(c.value, c.value & 0xffff) == (c.value & 0xffff))
-				{
-					canvas.KeyClick(KEY_SELECT);
-				}
-				else
+			}
+			else if (c.id == 2)
+			{
+				if (c.value != 0)
 				{
 					top.SetTouchValue(c.value, c.value & 0xffff);
 				}
-				if (c.option != null)
+				canvas.KeyClick(KEY_SELECT);
+			}
+			else if (IsScrollBar(c))
+			{
+				Scroll(top, c, y);
+			}
+			else if (c.option != null && c.option.GetExtendValues().Length > 0)
+			{
+				top.SetTouchValue(c.value, c.value & 0xffff);
+				foreach (int v in c.option.GetExtendValues())
 				{
-					foreach (int v in c.option.GetExtendValues())
-					{
-						top.SetTouchValue(v, v & 0xffff);
-					}
+					top.SetTouchValue(v, v & 0xffff);
 				}
+			}
+			else if (top.GetTouchValue(c.value, c.value & 0xffff) == (c.value & 0xffff))
+			{
+				canvas.KeyClick(KEY_SELECT);
+			}
+			else
+			{
+				top.SetTouchValue(c.value, c.value & 0xffff);
 			}
 		}
 	}

@@ -12,6 +12,12 @@ namespace cfg
 		/// <summary>端末登録</summary>
 		public static readonly string URL_REGIST = URL_SERVER + "regist?";
 
+		/// <summary>スコアの取得</summary>
+		public static readonly string URL_GETSCORE = URL_SERVER + "getscore?";
+
+		/// <summary>データファイルのダウンロード</summary>
+		public static readonly string URL_DLFILE = URL_SERVER + "dl?";
+
 		/// <summary>自社サイト情報の取得</summary>
 		public static readonly string URL_GETSELFSITE = URL_SERVER + "getselfsite?";
 

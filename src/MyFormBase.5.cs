@@ -7,6 +7,375 @@ using System;
 
 namespace form {
     public partial class MyFormBase:FormBase{
+		/// <summary>
+		/// 暦：スタジオ画面の1フレームごとに呼ばれる（週の進行、制作・放送、イベントの発生）。
+		/// TimeDayWidth フレームで1週（TimeBarTime が週の中のフレーム）。放送中の作品は
+		/// TimeDayWidth / 5 フレームごとに1サイクル進み、WorkHanbaiLong はその残りサイクル数
+		/// （60 で12週＝1クール、打ち切りは残り20）。授賞式の間（MainMode 2）は止まる。
+		/// Lite版は TaikenEnd で時間が止まり、終了イベント99が出るまで出し続ける。
+		/// </summary>
+		public void RunCalendar() {
+			int k;
+			if (MainMode > 1) {
+				return;
+			}
+			if (Config.TRIAL_VERSION && TimeDay >= TaikenEnd) {
+				if (!EventQueued (99) && KaiwaNextAction != 99) {
+					AddEvent (99, 0, 0);
+				}
+				return;
+			}
+			//特別な行動からのフレーム数（RunHumanMove が15週を超えると使う）
+			EventCall [2]++;
+			//制作の進行：作業中の社員の数だけ進み、段階のイベントが済むまでは先へ進まない
+			if (AnimeDevNow > 0) {
+				if (AnimeDevMode <= 2 || AnimeDevMode == 5) {
+					k = AnimeDevMax;
+					if (AnimeDevMode == 0) {
+						k = AnimeDevMax / 5;
+					} else if (AnimeDevMode == 1) {
+						k = AnimeDevMax * 4 / 5;
+					}
+					AnimeDevNow += AnimeDevHuman;
+					if (AnimeDevNow >= k) {
+						AnimeDevNow = k;
+						if (AnimeDevMode == 0 && !EventQueued (3)) {
+							AddEvent (3, 0, 0);
+						} else if (AnimeDevMode == 1 && !EventQueued (3)) {
+							AddEvent (3, 1, 0);
+						} else if (AnimeDevMode == 2 && !EventQueued (1)) {
+							AddEvent (1, 0, 0);
+						} else if (AnimeDevMode == 5 && !EventQueued (13)) {
+							AddEvent (13, 0, 0);
+						}
+					}
+				} else if (AnimeDevMode == 3 && AnimeDevPara [4] <= 0 && !EventQueued (1)) {
+					//NGシーンを取り除き終えたら放送へ
+					AddEvent (1, 0, 0);
+				}
+			}
+			TimeBarTime++;
+			if (TimeBarTime % (TimeDayWidth / 5) == 0) {
+				for (int w = 0; w < WorkEnabled.Length; w++) {
+					if (WorkEnabled [w] == 1 && WorkHanbaiMode [w] >= 1 && WorkHanbaiMode [w] <= 3) {
+						CalendarBroadcast (w);
+					}
+				}
+			}
+			if (TimeBarTime >= TimeDayWidth) {
+				TimeBarTime = 0;
+				CalendarWeek ();
+			}
+		}
+
+		/// <summary>
+		/// Whether an event of kind mode is waiting in the queue.
+		/// </summary>
+		private bool EventQueued(int mode) {
+			for (int i = 0; i < EventMode.Length; i++) {
+				if (EventMode [i] == mode) {
+					return true;
+				}
+			}
+			return false;
+		}
+
+		/// <summary>
+		/// 1週進める：日付、収支の期間、季節、募集・工事・契約の残り週、放送中の作品の週、
+		/// 日付と状態で起きるイベント。
+		/// </summary>
+		private void CalendarWeek() {
+			int i;
+			int j;
+			int k;
+			TimeDay++;
+			for (i = 0; i < SyusiList.Length; i++) {
+				for (j = 0; j < 2; j++) {
+					SyusiList [i] [j] [2] = 0;
+					if (TimeDay % 4 == 0) {
+						SyusiList [i] [j] [1] = 0;
+					}
+					if (TimeDay % 48 == 0) {
+						SyusiList [i] [j] [0] = 0;
+					}
+				}
+			}
+			if (TimeDay % 4 == 0) {
+				SeasonChange ();
+			}
+			if (TimeDay % 48 == 0) {
+				//昨年からの伸びの基準
+				StudioKakoFan = 0;
+				for (j = 0; j < StudioFan.Length; j++) {
+					StudioKakoFan += StudioFan [j];
+				}
+			}
+			//Lite版の終了（この週のほかのイベントは起こさない）
+			if (Config.TRIAL_VERSION && TimeDay >= TaikenEnd) {
+				AddEvent (99, 0, 0);
+				return;
+			}
+			//20年でゲーム終了
+			if (TimeDay == 48 * 20 && StudioClear == 0) {
+				AddEvent (16, 0, 0);
+			}
+			//年度末（3月末）の給料、その前の3月のお知らせ
+			if (TimeDay % 48 == 8) {
+				AddEvent (9, 1, 0);
+			}
+			if (TimeDay % 48 == 12) {
+				AddEvent (9, 0, 0);
+			}
+			//7月：キャラクターランキング、12月：アニメデミー賞
+			if (TimeDay % 48 == 24) {
+				AddEvent (25, 0, 0);
+			}
+			if (TimeDay % 48 == 44) {
+				AddEvent (10, 0, 0);
+			}
+			//創刊号のかわら版
+			if (TimeDay == 4) {
+				AddEvent (31, 0, 0);
+			}
+			//放送開始から2か月でファンレター
+			if (WorkMax > 0 && TimeDay == EventCall [19] + 8) {
+				AddEvent (19, 0, 0);
+			}
+			//資金が少なくなったら一度だけ臨時収入
+			if (EventCall [8] == 0 && Shikin < 1000) {
+				EventCall [8] = 1;
+				AddEvent (8, 0, 0);
+			}
+			//スタッフ募集の結果
+			if (BosyuZikkoWeek > 0) {
+				BosyuZikkoWeek--;
+				if (BosyuZikkoWeek == 0) {
+					AddEvent (5, 0, 0);
+				}
+			}
+			//テナントの工事
+			for (i = 0; i < TenantMax; i++) {
+				if (TenantKouziTime [i] > 0) {
+					TenantKouziTime [i]--;
+					if (TenantKouziTime [i] == 0 && TenantSetubi [i] >= 0) {
+						CallSetTenant (i, TenantSetubi [i]);
+						CheckStudio ();
+						AddEvent (20, 0, TenantSetubi [i]);
+					}
+				}
+			}
+			//辞めた人は時間がたつと募集に戻る
+			for (i = 0; i < ZyuminMax; i++) {
+				if (ZyuminEnabled [i] == 4 && ZyuminNextWeek [i] > 0) {
+					ZyuminNextWeek [i]--;
+					if (ZyuminNextWeek [i] == 0) {
+						ZyuminEnabled [i] = 2;
+					}
+				}
+			}
+			//放送中の作品
+			for (int w = 0; w < WorkEnabled.Length; w++) {
+				if (WorkEnabled [w] == 1 && WorkHanbaiMode [w] >= 1 && WorkHanbaiMode [w] <= 3) {
+					WorkHanbaiWeek [w]++;
+					for (j = WorkHanbaiBackPer [w].Length - 1; j > 0; j--) {
+						WorkHanbaiBackPer [w] [j] = WorkHanbaiBackPer [w] [j - 1];
+						WorkHanbaiBackNinzu [w] [j] = WorkHanbaiBackNinzu [w] [j - 1];
+					}
+					WorkHanbaiBackPer [w] [0] = WorkHanbaiPer [w];
+					WorkHanbaiBackNinzu [w] [0] = (int)((long)TVNinzu [WorkTV [w]] * WorkHanbaiPer [w] / 1000);
+					//オープニングが終わって集計速報
+					if (WorkHanbaiWeek [w] == 1) {
+						if (WorkHanbaiMode [w] == 1) {
+							WorkHanbaiMode [w] = 2;
+						}
+						AddEvent (7, 1, w);
+					}
+					//企画で活躍した分の紹介（枠 n は放送 n+2 週目）
+					for (j = 0; j < WorkHanbaiBombMode [w].Length; j++) {
+						if (WorkHanbaiBombMode [w] [j] > 0 && WorkHanbaiWeek [w] == j + 2) {
+							AddEvent (29, WorkHanbaiBombMode [w] [j] - 1, w);
+						}
+					}
+					//NGシーンの放送事故
+					if (WorkHanbaiMode [w] == 2 && WorkHanbaiEvent [w] [1] >= 0 && Rndm (4) == 0) {
+						AddEvent (23, WorkHanbaiEvent [w] [1], w);
+						WorkHanbaiEvent [w] [1] = -1;
+					}
+				}
+			}
+			//オファー：放送中の主人公の性格が依頼に合えば来客
+			for (i = 0; i < SigotoMax; i++) {
+				if (SigotoEnabled [i] == 1) {
+					if (SigotoNextWait [i] > 0) {
+						SigotoNextWait [i]--;
+					} else if (!EventQueued (18)) {
+						for (int w = 0; w < WorkEnabled.Length; w++) {
+							if (WorkEnabled [w] == 1 && WorkHanbaiMode [w] >= 1 && WorkHanbaiMode [w] <= 3) {
+								int hero = CallHeroIndex (w);
+								k = hero >= 0 ? 1 : 0;
+								for (j = 0; j < 5 && k == 1; j++) {
+									if (SigotoSeikaku [i] [j] > 0 && HeroSeikaku [hero] [j] < SigotoSeikaku [i] [j]) {
+										k = 0;
+									}
+								}
+								if (k == 1) {
+									AddEvent (18, w, i);
+									break;
+								}
+							}
+						}
+					}
+				}
+			}
+			//ヘルプ：初めてのオファーのあと、順調な経営（3作）で自社キャラ
+			if (HelpTalk [8] == 1) {
+				HelpTalk [8] = 2;
+				AddEvent (24, 8, 0);
+			}
+			if (HelpTalk [14] == 0 && WorkMax >= 3) {
+				HelpTalk [14] = 1;
+				AddEvent (24, 14, 0);
+			}
+			//職業を極めた社員が出たら営業所の来訪（職業研究所）
+			if (HelpTalk [16] == 0 && SetubiEnabled [SetubiPointIndex [11]] == 1) {
+				for (j = 0; j < StudioStaffMax; j++) {
+					k = StaffZyumin [j];
+					if (k >= 0 && ZyuminSkillIndex [k] >= 0 && ZyuminSkillLevel [k] [ZyuminSkillIndex [k]] >= 5) {
+						HelpTalk [16] = 1;
+						AddEvent (21, 16, 0);
+						break;
+					}
+				}
+			}
+			//机が埋まり引っ越し費用があれば月初めに物件のお知らせ（断られたら1年後）
+			if (TimeDay % 4 == 0 && OfficeMode < 2 && StudioStaffMax >= OfficeDeskMax && Shikin >= HikkosiHiyou [OfficeMode] && TimeDay >= EventCall [14]) {
+				EventCall [14] = TimeDay + 48;
+				AddEvent (14, 0, 0);
+			}
+		}
+
+		/// <summary>
+		/// 放送中の作品 w の1サイクル：視聴率（WorkHanbaiNinki / 10 ‰ まで WorkHanbaiBonus の間伸び、
+		/// そのあと下がる）、視聴者と収入（1人 80円）、記録、視聴者数突破、残りサイクル。
+		/// </summary>
+		private void CalendarBroadcast(int w) {
+			int peak = WorkHanbaiNinki [w] / 10;
+			if (WorkHanbaiMode [w] != 3 && WorkHanbaiBonus [w] > 0) {
+				WorkHanbaiBonus [w]--;
+				WorkHanbaiPer [w] += (peak - WorkHanbaiPer [w]) / 8 + 1;
+				if (WorkHanbaiPer [w] > peak) {
+					WorkHanbaiPer [w] = peak;
+				}
+			} else {
+				WorkHanbaiPer [w] -= WorkHanbaiPer [w] / 16 + 1;
+			}
+			if (WorkHanbaiPer [w] < 0) {
+				WorkHanbaiPer [w] = 0;
+			}
+			if (WorkSaikoPer [w] < WorkHanbaiPer [w]) {
+				WorkSaikoPer [w] = WorkHanbaiPer [w];
+			}
+			long ninzu = (long)TVNinzu [WorkTV [w]] * WorkHanbaiPer [w] / 1000;
+			WorkHanbaiKazu [w] += (int)ninzu;
+			StudioUriage += ninzu;
+			int kingaku = (int)(ninzu * 80 / 10000);
+			if (kingaku > 0) {
+				WorkRieki [w] += kingaku;
+				Calcu (kingaku, 0);
+			}
+			if (StudioBestWorkKazu < WorkHanbaiKazu [w]) {
+				StudioBestWorkKazu = WorkHanbaiKazu [w];
+				StudioBestWorkName = WorkName [w];
+			}
+			//視聴者数突破（10万〜2000万人、段階4〜11。WorkHanbaiEvent[w][0] が達した段階）
+			int[] toppa = { 100000, 250000, 500000, 1000000, 2000000, 5000000, 10000000, 20000000 };
+			int b = 0;
+			for (int j = 0; j < toppa.Length; j++) {
+				if (WorkHanbaiKazu [w] >= toppa [j]) {
+					b = j + 4;
+				}
+			}
+			if (b > WorkHanbaiEvent [w] [0]) {
+				WorkHanbaiEvent [w] [0] = b;
+				AddEvent (17, w, b);
+			}
+			WorkHanbaiLong [w]--;
+			if (WorkHanbaiMode [w] == 2 && WorkHanbaiLong [w] <= 20) {
+				WorkHanbaiMode [w] = 3;
+			}
+			if (WorkHanbaiLong [w] <= 0) {
+				CalendarBroadcastEnd (w);
+			}
+		}
+
+		/// <summary>
+		/// 作品 w の放送終了：ベスト10、ファンの増加（画面30で見せる）、主人公の活躍による内容の
+		/// Lv と新しい顔・体デザイン、次のテレビ局からの依頼。
+		/// </summary>
+		private void CalendarBroadcastEnd(int w) {
+			int i;
+			int j;
+			WorkHanbaiMode [w] = 4;
+			AddMessage (LT("<0> 放送終了", WorkName [w]));
+			//ベスト10（空きか、いちばん少ない記録と入れ替え）
+			j = -1;
+			for (i = 0; i < StudioBestProject.Length; i++) {
+				if (StudioBestProject [i] < 0) {
+					j = i;
+					break;
+				}
+				if (j < 0 || StudioBestKazu [i] < StudioBestKazu [j]) {
+					j = i;
+				}
+			}
+			if (StudioBestProject [j] < 0 || StudioBestKazu [j] < WorkHanbaiKazu [w]) {
+				StudioBestName [j] = WorkName [w];
+				StudioBestKazu [j] = WorkHanbaiKazu [w];
+				StudioBestProject [j] = WorkProject [w];
+			}
+			//内容のLv：主人公の性格が今のLvの上限まで貯まっていれば上がる
+			int hero = CallHeroIndex (w);
+			for (i = 0; i < WorkSettei [w].Length; i++) {
+				int settei = WorkSettei [w] [i];
+				if (settei > 0 && SetteiLevel [settei] >= 10 && SetteiLevel [settei] / 10 <= 4
+					&& SetteiHaveSeikaku [settei] >= SetteiSeikakuLevel [SetteiLevel [settei] / 10]) {
+					SetteiLevel [settei] += 10;
+					SetteiHaveSeikaku [settei] = 0;
+					if (hero >= 0) {
+						AddEvent (26, hero, settei);
+					}
+					for (j = 0; j < SysNewHeroFace.Length; j++) {
+						if (SysNewHeroFace [j] == 0 && NewHeroFaceSetteiIndex [j] == settei && NewHeroFaceSetteiLevel [j] <= SetteiLevel [settei] / 10) {
+							AddEvent (27, j, 0);
+						}
+					}
+					for (j = 0; j < SysNewHeroBody.Length; j++) {
+						if (SysNewHeroBody [j] == 0 && NewHeroBodySetteiIndex [j] == settei && NewHeroBodySetteiLevel [j] <= SetteiLevel [settei] / 10) {
+							AddEvent (28, j, 0);
+						}
+					}
+				}
+			}
+			//放送を見たテレビ局から番組枠の依頼
+			for (i = 0; i < TVMax; i++) {
+				if (TVEnabled [i] == 1) {
+					TVEnabled [i] = 2;
+					AddEvent (12, i, 0);
+					break;
+				}
+			}
+			//ファン（海外は半分）
+			for (j = 0; j < FanHenka.Length; j++) {
+				FanHenka [j] += WorkTokuten [w] / (j == 4 ? 16 : 8) + Rndm (3);
+			}
+			if (ModeForm == 0) {
+				HenkaBackForm = ModeForm;
+				SaveForm ();
+				GotoForm (ModeForm = 30);
+				FormPageNow = 1;
+			}
+		}
+
 		//イベントの進展判定
 		public void DoEvent() {
 			try {

@@ -233,7 +233,25 @@ namespace form
 		/// </summary>
 		public static void DrawWindow(Graphics g, int width, int height, int type, string title)
 		{
-			throw new System.NotImplementedException();
+			int color = g.GetColor();
+			int x = 120 - width / 2;
+			int y = 120 - height / 2;
+			// 枠・タイトルバー・中身（type 0 は青、それ以外は橙のタイトルバー）
+			g.SetColor(40, 40, 60);
+			g.FillRect(x, y, width, height);
+			if (type == 0) {
+				g.SetColor(60, 100, 200);
+			}
+			else {
+				g.SetColor(230, 130, 40);
+			}
+			g.FillRect(x + 1, y + 1, width - 2, TITLE_HEIGHT - 1);
+			g.SetColor(250, 250, 240);
+			g.FillRect(x + 1, y + TITLE_HEIGHT, width - 2, height - TITLE_HEIGHT - 1);
+			// タイトルはバーの中央に、幅に収まらなければ縮めて
+			g.SetColor(255, 255, 255);
+			g.DrawString(LF(null, g, title, width - 8), title, 120, y + 2, 2);
+			g.SetColor(color);
 		}
 
 		/// <summary>
@@ -241,7 +259,21 @@ namespace form
 		/// </summary>
 		public static void DrawBox(Graphics g, int x1, int y1, int x2, int y2)
 		{
-			throw new System.NotImplementedException();
+			DrawFrame(g, x1, y1, x2 - x1 + 1, y2 - y1 + 1, Graphics.GetColorOfRGB(120, 150, 200), Graphics.GetColorOfRGB(255, 255, 255));
+		}
+
+		/// <summary>
+		/// Fills a box of the given size with inner and draws a one-pixel border of border round it.
+		/// The caller's colour is kept.
+		/// </summary>
+		private static void DrawFrame(Graphics g, int x, int y, int width, int height, int border, int inner)
+		{
+			int color = g.GetColor();
+			g.SetColor(border);
+			g.FillRect(x, y, width, height);
+			g.SetColor(inner);
+			g.FillRect(x + 1, y + 1, width - 2, height - 2);
+			g.SetColor(color);
 		}
 
 		/// <summary>
@@ -249,7 +281,7 @@ namespace form
 		/// </summary>
 		public void DrawBox2(Graphics g, int x, int y, int width, int height)
 		{
-			throw new System.NotImplementedException();
+			DrawFrame(g, x, y, width, height, Graphics.GetColorOfRGB(60, 100, 200), Graphics.GetColorOfRGB(230, 240, 255));
 		}
 
 		/// <summary>
@@ -257,7 +289,7 @@ namespace form
 		/// </summary>
 		public void DrawBox3(Graphics g, int x, int y, int width, int height)
 		{
-			throw new System.NotImplementedException();
+			DrawFrame(g, x, y, width, height, Graphics.GetColorOfRGB(120, 150, 200), Graphics.GetColorOfRGB(255, 255, 255));
 		}
 
 		/// <summary>
@@ -265,7 +297,7 @@ namespace form
 		/// </summary>
 		public void DrawBox4(Graphics g, int x, int y, int width, int height)
 		{
-			throw new System.NotImplementedException();
+			DrawFrame(g, x, y, width, height, Graphics.GetColorOfRGB(160, 160, 160), Graphics.GetColorOfRGB(245, 245, 245));
 		}
 
 		/// <summary>
@@ -274,7 +306,7 @@ namespace form
 		/// </summary>
 		public static void DrawYen(Graphics g, int x, int y, int value, int kind, int anchor)
 		{
-			throw new System.NotImplementedException();
+			DrawYen(g, x, y, value, kind, anchor, 0);
 		}
 
 		/// <summary>
@@ -282,7 +314,44 @@ namespace form
 		/// </summary>
 		public static void DrawYen(Graphics g, int x, int y, int value, int kind, int anchor, int color)
 		{
-			throw new System.NotImplementedException();
+			int c = g.GetColor();
+			// 色: 1 は増え（青）、2 は減り・不足（赤）、3 以上は 5 レベル毎の技能の段
+			switch (color) {
+				case 1:
+					g.SetColor(30, 30, 255);
+					break;
+				case 2:
+					g.SetColor(255, 30, 30);
+					break;
+				case 3:
+					g.SetColor(30, 150, 30);
+					break;
+				case 6:
+					g.SetColor(230, 120, 0);
+					break;
+				case 9:
+					g.SetColor(180, 30, 200);
+					break;
+				default:
+					g.SetColor(color > 9 ? Graphics.GetColorOfRGB(200, 160, 0) : Graphics.GetColorOfRGB(30, 30, 30));
+					break;
+			}
+			// anchor: 1 は x が右端、-1 は中央、0 は左端
+			g.DrawString(NumberText(value, kind), x, y, anchor == 1 ? Graphics.RIGHT : anchor == -1 ? Graphics.HCENTER : Graphics.LEFT);
+			g.SetColor(c);
+		}
+
+		/// <summary>
+		/// The digits DrawYen and DrawYen2 draw: kind 2 always shows the sign (+5, -5, +0), the
+		/// other kinds only a minus.
+		/// </summary>
+		internal static string NumberText(int value, int kind)
+		{
+			string s = Unit(value, false);
+			if (kind == 2 && value >= 0) {
+				s = "+" + s;
+			}
+			return s;
 		}
 
 		/// <summary>
@@ -290,7 +359,19 @@ namespace form
 		/// </summary>
 		public void DrawYen2(Graphics g, int x, int y, int value, int kind, int color)
 		{
-			throw new System.NotImplementedException();
+			int c = g.GetColor();
+			// 色: 0 は上がった値（青）、1 は普通、2 は五つ目の項目（赤）
+			if (color == 0) {
+				g.SetColor(30, 30, 255);
+			}
+			else if (color == 2) {
+				g.SetColor(255, 30, 30);
+			}
+			else {
+				g.SetColor(30, 30, 30);
+			}
+			g.DrawString(LF("10,,"), NumberText(value, kind), x, y, Graphics.LEFT);
+			g.SetColor(c);
 		}
 
 		/// <summary>
@@ -298,7 +379,11 @@ namespace form
 		/// </summary>
 		public static void DrawFuki2(Graphics g, int x, int y, int index)
 		{
-			throw new System.NotImplementedException();
+			if (index < 1 || index > FUKIDASHI_END) {
+				return;
+			}
+			// フキダシの絵は 8 個ずつ横に並ぶ（32x20）
+			g.DrawImage(imgFuki, x, y, (index - 1) % 8 * 32, (index - 1) / 8 * 20, 32, 20);
 		}
 
 		/// <summary>
@@ -306,7 +391,7 @@ namespace form
 		/// </summary>
 		public void DrawHuman(Graphics g, int x, int y, int face, int body, int frame)
 		{
-			throw new System.NotImplementedException();
+			DrawHuman(g, x, y, face, body, frame, 0);
 		}
 
 		/// <summary>
@@ -314,7 +399,20 @@ namespace form
 		/// </summary>
 		public void DrawHuman(Graphics g, int x, int y, int face, int body, int frame, int fire)
 		{
-			throw new System.NotImplementedException();
+			// やる気の炎は後ろに
+			if (fire == 1) {
+				g.DrawImage(imgEffect[0], x - 4, y - 8, 24 * (KeyAnimeT / 3 % 3), 0, 24, 32);
+			}
+			// 体は 1 コマ 16x24、10 コマずつ横に並ぶ。100 からは特別な歩く人（顔つき）
+			int sx = frame % 10 * 16;
+			int sy = frame / 10 * 24;
+			if (body >= DDBodyMax) {
+				g.DrawImage(imgHuman[body - DDBodyMax], x, y, sx, sy, 16, 24);
+				return;
+			}
+			g.DrawImage(imgBody[body], x, y, sx, sy, 16, 24);
+			// 顔は 12x12、10 個ずつ横に並ぶ
+			g.DrawImage(imgFace[0], x + 2, y, face % 10 * 12, face / 10 * 12, 12, 12);
 		}
 
 		/// <summary>
@@ -322,7 +420,9 @@ namespace form
 		/// </summary>
 		public void DrawHero(Graphics g, int x, int y, int face, int body)
 		{
-			throw new System.NotImplementedException();
+			// デザイン選択の表と同じ並び: 体は 1 枚 56 個（8 列、30x21）、顔は 1 枚 84 個（12 列、20x20）
+			g.DrawImage(imgHeroBody[body / 56], x, y, body % 56 % 8 * 30, body % 56 / 8 * 21, 30, 21);
+			g.DrawImage(imgHeroFace[face / 84], x + 5, y - 3, face % 84 % 12 * 20, face % 84 / 12 * 20, 20, 20);
 		}
 
 		/// <summary>
@@ -330,7 +430,8 @@ namespace form
 		/// </summary>
 		public void DrawEvent(Graphics g, int x, int y, int graphic)
 		{
-			throw new System.NotImplementedException();
+			// イベントの絵は 180x80、1 枚に 6 つ縦に並ぶ
+			g.DrawImage(imgEvent[graphic / 6], x, y, 0, graphic % 6 * 80, 180, 80);
 		}
 
 		/// <summary>
@@ -338,7 +439,11 @@ namespace form
 		/// </summary>
 		public void DrawHanabi(Graphics g, int x, int y, int time, int kind)
 		{
-			throw new System.NotImplementedException();
+			if (time < 0) {
+				return;
+			}
+			// 2 フレームで 1 コマ（32x32）、(x, y) を中心に
+			g.DrawImage(imgEffect[kind], x - 16, y - 16, time / 2 * 32, 0, 32, 32);
 		}
 
 		/// <summary>
@@ -347,7 +452,21 @@ namespace form
 		/// </summary>
 		public void DrawScrollBarY(Graphics g, int x, int y, int height, int visible, int value, int max)
 		{
-			throw new System.NotImplementedException();
+			int color = g.GetColor();
+			g.SetColor(200, 200, 200);
+			g.FillRect(x, y, 4, height);
+			// つまみは見えている分の長さで、value の位置に
+			int h = max > 0 ? height * visible / max : height;
+			if (h < 4) {
+				h = 4;
+			}
+			if (h > height) {
+				h = height;
+			}
+			int top = max > visible ? (height - h) * value / (max - visible) : 0;
+			g.SetColor(60, 100, 200);
+			g.FillRect(x, y + top, 4, h);
+			g.SetColor(color);
 		}
 
 		/// <summary>
@@ -355,7 +474,10 @@ namespace form
 		/// </summary>
 		public void DrawYorokobi(Graphics g, int x, int y, int who, int fuki, int time)
 		{
-			throw new System.NotImplementedException();
+			// 8 フレーム毎に跳ねる。跳ねている間は喜びのポーズ（61）
+			int hop = time / 4 % 2 * 3;
+			DrawHuman(g, x, y - hop, 0, DDBodyMax + who, hop > 0 ? 61 : 60);
+			DrawFuki2(g, x + 8, y - 21, fuki);
 		}
 
 		internal int[] DrawWindow(Graphics g, int width, int height, string title, int sideSpace,

@@ -290,7 +290,7 @@ namespace form
     internal static int[] SetubiObWX = new int[64];
     internal static int[] SetubiObWY = new int[64];
     internal static int[] SetubiObSY = new int[64];
-    internal static int SkillMax = 14;
+    internal static int SkillMax;
     internal static int SkillLevelMax = 1;
     /// <summary>
     /// Job (skill) tables, SkillMax rows. SkillLvUpData is the data cost by current level,

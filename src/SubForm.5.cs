@@ -1119,11 +1119,174 @@ namespace form
 		}
 
 		/// <summary>
-		/// Draws the parts of the game screen that come before _draw1.
+		/// Draws the parts of the game screen that come before _draw1: the main menu (ModeMenu 1)
+		/// with the submenu of its entry beside it (ModeForm 2 system, 5 anime, 7 staff, 9 data),
+		/// the config screen (ModeForm 3) and the help pages (ModeForm 4). Screens 10 to 12 are
+		/// drawn by _draw1.
 		/// </summary>
 		private void _draw0(bririlin.unity.ui.Graphics g)
 		{
-			throw new System.NotImplementedException();
+			if ((ModeMenu == 1 && ModeForm == 0) || ModeForm == 2 || ModeForm == 5 || ModeForm == 7 || ModeForm == 9)
+			{
+				_draw0Menu(g);
+			}
+			if (ModeForm == 3)
+			{
+				_draw0Config(g);
+			}
+			if (ModeForm == 4)
+			{
+				_draw0Help(g);
+			}
+		}
+
+		/// <summary>
+		/// The main menu at the left, rows MenuList[0..MenuListMax-1] with the cursor MenuSubY, and
+		/// the open submenu beside its row with the cursor StatusY. A row of the main menu sets
+		/// MenuSubY (touch value 0x000c0000), a row of the submenu sets StatusY (0x00020000), a tap
+		/// elsewhere presses back.
+		/// </summary>
+		private void _draw0Menu(bririlin.unity.ui.Graphics g)
+		{
+			// メインメニューの項目名（MenuListの値の順）
+			string[] mainNames = { LT("アニメ"), LT("オファー"), LT("宣伝広告"), LT("社員"), LT("データ"), MENU_STR[MENU_SYSTEM] };
+			string[] sub = null;
+			if (ModeForm == 2)
+			{
+				sub = new string[] { MENU_STR[MENU_SAVE], MENU_STR[MENU_CONFIG], MENU_STR[MENU_TUTORIAL], MENU_STR[MENU_RANKING], MENU_STR[MENU_EXIT] };
+			}
+			else if (ModeForm == 5)
+			{
+				sub = new string[] { LT("アニメ制作"), LT("キャラクター") };
+			}
+			else if (ModeForm == 7)
+			{
+				sub = new string[] { LT("社員教育"), LT("ﾚﾍﾞﾙｱｯﾌﾟ"), LT("社員募集"), LT("解雇") };
+			}
+			else if (ModeForm == 9)
+			{
+				sub = new string[] { LT("アニメ作品"), LT("社員一覧"), LT("スタジオ"), LT("トロフィー"), LT("テレビ局") };
+			}
+			// 枠の外はキャンセル
+			surface.GameView.AddTouch(4, 22, null);
+			int x = 8;
+			int y = 40;
+			if (ModeMenu == 1)
+			{
+				string[] list = new string[MenuListMax];
+				for (int i = 0; i < MenuListMax; i++)
+				{
+					list[i] = mainNames[MenuList[i]];
+				}
+				DrawMenu(g, list, x, y, 80, MenuSubY);
+				// DrawMenu registers its rows as select_; the main menu's rows set MenuSubY
+				// instead, and the open entry's own row closes its submenu as LEFT does.
+				int originX = g.GetOriginX();
+				int originY = g.GetOriginY();
+				g.SetOrigin(0, 0);
+				for (int i = 0; i < MenuListMax; i++)
+				{
+					if (ModeForm != 0 && i == MenuSubY)
+					{
+						surface.GameView.AddTouch(g, 4, x + 2, y - 1 + 26 * i + 2, 80, 26, TITLE_HEIGHT);
+					}
+					else
+					{
+						surface.GameView.AddTouch(g, 9, x + 2, y - 1 + 26 * i + 2, 80, 26, 0x000c0000 | i);
+					}
+				}
+				g.SetOrigin(originX, originY);
+				x += 86;
+				y += 26 * MenuSubY;
+			}
+			if (sub != null)
+			{
+				if (y + 3 + sub.Length * 26 > view_.GetGameHeight() - 45)
+				{
+					y = view_.GetGameHeight() - 45 - (3 + sub.Length * 26);
+				}
+				// 選択値とカーソルを合わせる
+				scrollValue_ = 0;
+				select_ = StatusY;
+				DrawMenu(g, sub, x, y, 88, StatusY);
+			}
+		}
+
+		/// <summary>
+		/// Config: CONFIG_NAMES with the value of each (CONFIG_VALUE_NAMES, or the volume 0-5), the
+		/// row select_ highlighted; a row sets select_, the arrows of the highlighted row press LEFT
+		/// and RIGHT. A value the keys cannot change (speed before it is unlocked, the orientation
+		/// in the trial) is greyed and has no arrows.
+		/// </summary>
+		private void _draw0Config(bririlin.unity.ui.Graphics g)
+		{
+			DrawWindow(g, 200, 140, 0, MENU_STR[MENU_CONFIG]);
+			DrawBox(g, 30, 72, 210, 182);
+			for (int i = 0; i < CONFIG_NAMES.Length; i++)
+			{
+				int rowY = 80 + 20 * i;
+				int value = GetTouchValue(CONFIG_VALUES[i], 0);
+				if (CONFIG_VALUE_REVERSE[i])
+				{
+					value = ((value + 1) % 2);
+				}
+				if (i == CONFIG_ORIENTATION)
+				{
+					value = (value == -1) ? 0 : 1;
+				}
+				bool locked = (i == CONFIG_SPEED && apdat_.sysSave_.ints[TYPE_TEST2] == 0)
+					|| (i == CONFIG_ORIENTATION && bririlin.common.cfg.Config.TRIAL_VERSION);
+				if (i == select_)
+				{
+					g.SetColor(156, 216, 255);
+					g.FillRect(36, rowY - 1, 168, 14);
+					if (!locked)
+					{
+						surface.GameView.AddTouch(g, 1, 112 - KeyAnimeT / 4 % 3, rowY, apdat_.resCom_.seb[0], 3, TITLE_HEIGHT);
+						surface.GameView.AddTouch(g, 1, 196 + KeyAnimeT / 4 % 3, rowY, apdat_.resCom_.seb[0], 1, 18);
+					}
+				}
+				else
+				{
+					surface.GameView.AddTouch(g, 3, 36, rowY - 1, 168, 14, 0x00020000 | i);
+				}
+				g.SetColor(60, 100, 200);
+				g.DrawString(LF("10,,+1"), CONFIG_NAMES[i], 40, rowY);
+				g.SetColor(30, 30, 30);
+				if (locked)
+				{
+					g.SetColor(128, 128, 128);
+				}
+				if (CONFIG_VALUE_NAMES[i].Length > 0)
+				{
+					g.DrawString(LF("10,,+1"), CONFIG_VALUE_NAMES[i][value], 160, rowY, 2);
+				}
+				else
+				{
+					g.DrawString(LF("10,,+1"), value + string.Empty, 160, rowY, 2);
+				}
+			}
+		}
+
+		/// <summary>
+		/// Help page HelpX (0-25) of 26 over the help picture; the last page shows the three help
+		/// characters HelpFace/HelpBody. The arrows press LEFT and RIGHT, a tap elsewhere SELECT
+		/// (the next page).
+		/// </summary>
+		private void _draw0Help(bririlin.unity.ui.Graphics g)
+		{
+			DrawWindow(g, 200, 170, 0, MENU_STR[MENU_TUTORIAL] + " " + (HelpX + 1) + "/26");
+			surface.GameView.AddTouch(2);
+			surface.GameView.AddTouch(g, 1, 30 - KeyAnimeT / 4 % 3, 43, apdat_.resCom_.seb[0], 3, TITLE_HEIGHT);
+			surface.GameView.AddTouch(g, 1, 210 + KeyAnimeT / 4 % 3, 43, apdat_.resCom_.seb[0], 1, 18);
+			DrawEvent(g, 30, 75, EventGraphic);
+			if (HelpX == 25)
+			{
+				for (int i = 0; i < HelpFace.Length; i++)
+				{
+					DrawHuman(g, 84 + 30 * i, 128, HelpFace[i], HelpBody[i], 6 + WalkAnime[(KeyAnimeT / 6 + i) % 4]);
+				}
+			}
 		}
 	}
 }

@@ -761,7 +761,7 @@ namespace form
 						g.SetColor(255, 249, 201);
 						g.DrawString(tr[a], tmpX + 44, tmpY + (32 ) * a +12, -1);
 					}
-						surface.GameView.AddTouch(g, 0, tmpX,  tmpY+ (32 ) * a, 89,22, a, TouchOption.Create().Margin(10,10,5,5));
+						surface.GameView.AddTouch(g, 0, tmpX,  tmpY+ (32 ) * a, 89,22, 196608 | a, TouchOption.Create().Margin(10,10,5,5));
 				}
 
 
@@ -963,7 +963,7 @@ namespace form
 				case 196608:
 					return StatusY;
 				case 1114112:
-					return 0;
+					return -1;
 				case 131072:
 					if (state_ == STATE_SAVESLOT)
 						return selectSaveType_;

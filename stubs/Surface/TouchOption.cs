@@ -12,7 +12,7 @@ namespace bririlin.unity.surface
 		private int flag_;
 		private int[] extendValues_ = new int[0];
 
-		/// <summary>values: 種類ごとの値（例: スクロールバーの {最大, 表示数, 値}）</summary>
+		/// <summary>values: 種類ごとの値（例: Flag(4) のスクロールバーの {最大, 表示数, 行の値の種類}）</summary>
 		public static TouchOption Create(params int[] values)
 		{
 			TouchOption o = new TouchOption();
@@ -20,8 +20,8 @@ namespace bririlin.unity.surface
 			return o;
 		}
 
-		/// <summary>当たり判定を広げる</summary>
-		public TouchOption Margin(int left, int top, int right, int bottom)
+		/// <summary>当たり判定を広げる（左・右・上・下の順：並んだ行は Margin(20, 20, 0, 0) で左右だけ広げる）</summary>
+		public TouchOption Margin(int left, int right, int top, int bottom)
 		{
 			marginLeft_ = left;
 			marginTop_ = top;

@@ -1,0 +1,119 @@
+using bririlin.unity.form;
+using bririlin.unity.ui;
+using form;
+using main;
+using Xunit;
+
+namespace tests
+{
+	/// <summary>GameForm.NewGamePara のデータ表と、それを読む画面</summary>
+	public class DataTests
+	{
+		/// <summary>タイトルまで起動し（BootForm が NewGamePara を呼ぶ）、メインメニューの項目 entry を選んだ状態にする</summary>
+		private static Main OpenMenu(int entry)
+		{
+			GameHarness.NewDataDir();
+			Main m = GameHarness.BootToTitle();
+			AppData.GetInstance().save_ = new AppData.SaveData(32, 8, 16);
+			for (int i = 0; i < 6; i++)
+			{
+				MyFormBase.MenuList[i] = i;
+			}
+			MyFormBase.MenuListMax = 6;
+			MyFormBase.MenuSubY = entry;
+			MyFormBase.StatusX = 0;
+			MyFormBase.StatusY = 0;
+			MyFormBase.FormX = 0;
+			MyFormBase.ModeForm = 0;
+			MyFormBase.ModeMenu = 1;
+			MyFormBase.Shikin = 3000;
+			MyFormBase.AnimeDevNow = 0;
+			MyFormBase.BosyuZikkoWeek = 0;
+			FormManager.GetInstance().Push(new SubForm(SubForm.TYPE_DEFAULT));
+			GameHarness.Run(m, 3);
+			return m;
+		}
+
+		/// <summary>スタッフ→社員募集の一覧を開く</summary>
+		private static Main OpenRecruiting()
+		{
+			Main m = OpenMenu(3);
+			GameHarness.Press(m, Canvas.KEY_SELECT);
+			GameHarness.Press(m, Canvas.KEY_DOWN);
+			GameHarness.Press(m, Canvas.KEY_DOWN);
+			GameHarness.Press(m, Canvas.KEY_SELECT);
+			Assert.Equal(53, MyFormBase.ModeForm);
+			return m;
+		}
+
+		[Fact]
+		public void RecruitingListsTheMethodsOfTheFirstOffice()
+		{
+			Main m = OpenRecruiting();
+			Assert.True(MyFormBase.ListMax >= 2);
+			string[] s = GameHarness.Strings();
+			Assert.Contains("求人誌", s);
+			Assert.Contains("ネット募集", s);
+			Assert.Contains("100万", s);
+			// 引越しで出る方法はまだ無い
+			Assert.DoesNotContain("ヘッドハント", s);
+		}
+
+		[Fact]
+		public void RecruitingIsRefusedWhenTheFundsDoNotCoverItsCost()
+		{
+			Main m = OpenRecruiting();
+			MyFormBase.Shikin = 500;
+			// 3行目の「専門学校」は 800万
+			GameHarness.Press(m, Canvas.KEY_DOWN);
+			GameHarness.Press(m, Canvas.KEY_DOWN);
+			GameHarness.Press(m, Canvas.KEY_SELECT);
+			Assert.Equal(15, MyFormBase.ModeForm);
+			Assert.Equal(52, MyFormBase.ModeCaption);
+			Assert.Equal(500, MyFormBase.Shikin);
+			Assert.Equal(0, MyFormBase.BosyuZikkoWeek);
+		}
+
+		[Fact]
+		public void CheapestRecruitingIsPaidFromTheFundsAndStarts()
+		{
+			Main m = OpenRecruiting();
+			MyFormBase.Shikin = 500;
+			GameHarness.Press(m, Canvas.KEY_SELECT);
+			Assert.Equal(400, MyFormBase.Shikin);
+			Assert.True(MyFormBase.BosyuZikkoWeek > 0);
+			Assert.StartsWith("『求人誌』を行います。", MyFormBase.KaiwaLine[0]);
+		}
+
+		[Fact]
+		public void OfferListShowsTheSubcontractsOfANewGame()
+		{
+			Main m = OpenMenu(1);
+			GameHarness.Press(m, Canvas.KEY_SELECT);
+			Assert.Equal(43, MyFormBase.ModeForm);
+			Assert.True(MyFormBase.ListMax >= 2);
+			string[] s = GameHarness.Strings();
+			Assert.Contains("CMの下請け", s);
+			Assert.Contains("劇場版の下請け", s);
+			Assert.Contains("300万", s);
+		}
+
+		[Fact]
+		public void TVStationListShowsTheStationsThatCanBeUsed()
+		{
+			Main m = OpenMenu(4);
+			GameHarness.Press(m, Canvas.KEY_SELECT);
+			Assert.Equal(9, MyFormBase.ModeForm);
+			GameHarness.Press(m, Canvas.KEY_UP);
+			GameHarness.Press(m, Canvas.KEY_SELECT);
+			Assert.Equal(49, MyFormBase.ModeForm);
+			Assert.True(MyFormBase.ListMax >= 2);
+			Assert.Contains("ローカル局", GameHarness.Strings());
+			Assert.Contains("放送権を取得済みです", GameHarness.Strings());
+			GameHarness.Press(m, Canvas.KEY_RIGHT);
+			string[] s = GameHarness.Strings();
+			Assert.Contains("さくらテレビ", s);
+			Assert.Contains("放送権を取得していません", s);
+		}
+	}
+}

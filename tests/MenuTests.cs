@@ -1,0 +1,153 @@
+using bririlin.unity.form;
+using bririlin.unity.ui;
+using form;
+using main;
+using surface;
+using Xunit;
+
+namespace tests
+{
+	/// <summary>メインメニューとその下のメニュー（SubForm._draw0）</summary>
+	public class MenuTests
+	{
+		/// <summary>タイトルまで起動し、スタジオからメインメニューを開いた状態にする</summary>
+		private static Main OpenMainMenu()
+		{
+			GameHarness.NewDataDir();
+			Main m = GameHarness.BootToTitle();
+			AppData.GetInstance().save_ = new AppData.SaveData(32, 8, 16);
+			for (int i = 0; i < 6; i++)
+			{
+				MyFormBase.MenuList[i] = i;
+			}
+			MyFormBase.MenuListMax = 6;
+			MyFormBase.MenuSubY = 0;
+			MyFormBase.StatusY = 0;
+			MyFormBase.ModeForm = 0;
+			MyFormBase.ModeMenu = 1;
+			FormManager.GetInstance().Push(new SubForm(SubForm.TYPE_DEFAULT));
+			GameHarness.Run(m, 3);
+			return m;
+		}
+
+		[Fact]
+		public void MainMenuListsItsEntriesAndOpensTheSystemMenu()
+		{
+			Main m = OpenMainMenu();
+			string[] s = GameHarness.Strings();
+			Assert.Contains("アニメ", s);
+			Assert.Contains("データ", s);
+			Assert.Contains("ｼｽﾃﾑ", s);
+			GameHarness.Press(m, Canvas.KEY_UP);
+			Assert.Equal(5, MyFormBase.MenuSubY);
+			GameHarness.Press(m, Canvas.KEY_SELECT);
+			Assert.Equal(2, MyFormBase.ModeForm);
+			s = GameHarness.Strings();
+			Assert.Contains("セーブ", s);
+			Assert.Contains("ｹﾞｰﾑ終了", s);
+			Assert.Contains("ｼｽﾃﾑ", s);
+		}
+
+		[Fact]
+		public void SystemMenuOpensConfigWithItsValues()
+		{
+			Main m = OpenMainMenu();
+			AppData.GetInstance().sysSave_.ints[2] = 3;
+			// 画質は値が逆向き：1で描画優先
+			AppData.GetInstance().save_.ints[3] = 1;
+			MyFormBase.MenuSubY = 5;
+			GameHarness.Press(m, Canvas.KEY_SELECT);
+			GameHarness.Press(m, Canvas.KEY_DOWN);
+			Assert.Equal(1, MyFormBase.StatusY);
+			GameHarness.Press(m, Canvas.KEY_SELECT);
+			Assert.Equal(3, MyFormBase.ModeForm);
+			string[] s = GameHarness.Strings();
+			Assert.Contains("設定変更", s);
+			Assert.Contains("画面", s);
+			Assert.Contains("描画優先", s);
+			Assert.Contains("BGM", s);
+			Assert.Contains("3", s);
+			Assert.Contains("固定", s);
+		}
+
+		[Fact]
+		public void AnimeMenuShowsTheWorkInProduction()
+		{
+			Main m = OpenMainMenu();
+			MyFormBase.AnimeDevNow = 1;
+			MyFormBase.AnimeDevMode = 0;
+			MyFormBase.AnimeDevHero = -1;
+			GameHarness.Press(m, Canvas.KEY_SELECT);
+			Assert.Equal(5, MyFormBase.ModeForm);
+			string[] s = GameHarness.Strings();
+			Assert.Contains("アニメ制作", s);
+			Assert.Contains("キャラクター", s);
+			GameHarness.Press(m, Canvas.KEY_DOWN);
+			GameHarness.Press(m, Canvas.KEY_UP);
+			GameHarness.Press(m, Canvas.KEY_SELECT);
+			Assert.Equal(SubForm.TYPE_TEST2, MyFormBase.ModeForm);
+			Assert.Contains("現在制作中", GameHarness.Strings());
+		}
+
+		[Fact]
+		public void StaffMenuOpensRecruiting()
+		{
+			Main m = OpenMainMenu();
+			MyFormBase.BosyuZikkoWeek = 0;
+			MyFormBase.MenuSubY = 3;
+			GameHarness.Press(m, Canvas.KEY_RIGHT);
+			Assert.Equal(7, MyFormBase.ModeForm);
+			string[] s = GameHarness.Strings();
+			Assert.Contains("社員教育", s);
+			Assert.Contains("解雇", s);
+			GameHarness.Press(m, Canvas.KEY_DOWN);
+			GameHarness.Press(m, Canvas.KEY_DOWN);
+			GameHarness.Press(m, Canvas.KEY_SELECT);
+			Assert.Equal(53, MyFormBase.ModeForm);
+			s = GameHarness.Strings();
+			Assert.Contains("社員募集", s);
+			Assert.Contains("方法", s);
+		}
+
+		[Fact]
+		public void DataMenuOpensTheTrophies()
+		{
+			Main m = OpenMainMenu();
+			MyFormBase.StatusX = 0;
+			MyFormBase.MenuSubY = 4;
+			GameHarness.Press(m, Canvas.KEY_SELECT);
+			Assert.Equal(9, MyFormBase.ModeForm);
+			string[] s = GameHarness.Strings();
+			Assert.Contains("アニメ作品", s);
+			Assert.Contains("テレビ局", s);
+			GameHarness.Press(m, Canvas.KEY_UP);
+			GameHarness.Press(m, Canvas.KEY_UP);
+			GameHarness.Press(m, Canvas.KEY_SELECT);
+			Assert.Equal(34, MyFormBase.ModeForm);
+			Assert.Contains("受賞トロフィー 1/5", GameHarness.Strings());
+		}
+
+		[Fact]
+		public void TouchesGiveTheSameChoicesAsTheKeys()
+		{
+			Main m = OpenMainMenu();
+			// メインメニューの4行目（社員）：1回目でカーソル、2回目で決定
+			GameView.GetInstance().Tap(40, 41 + 26 * 3 + 10);
+			GameHarness.Run(m, 2);
+			Assert.Equal(3, MyFormBase.MenuSubY);
+			Assert.Equal(0, MyFormBase.ModeForm);
+			GameView.GetInstance().Tap(40, 41 + 26 * 3 + 10);
+			GameHarness.Run(m, 2);
+			Assert.Equal(7, MyFormBase.ModeForm);
+			// 開いた項目の行はサブメニューを閉じる
+			GameView.GetInstance().Tap(40, 41 + 26 * 3 + 10);
+			GameHarness.Run(m, 2);
+			Assert.Equal(0, MyFormBase.ModeForm);
+			Assert.Equal(1, MyFormBase.ModeMenu);
+			// 枠の外はキャンセル
+			GameView.GetInstance().Tap(230, 230);
+			GameHarness.Run(m, 2);
+			Assert.Equal(0, MyFormBase.ModeMenu);
+		}
+	}
+}

@@ -1,0 +1,114 @@
+using System.Linq;
+using bririlin.unity.form;
+using bririlin.unity.ui;
+using form;
+using main;
+using Xunit;
+
+namespace tests
+{
+	/// <summary>スタジオ画面（GameForm）と新しいゲーム</summary>
+	public class StudioTests
+	{
+		private static FormBase Top()
+		{
+			return FormManager.GetInstance().GetTopForm();
+		}
+
+		/// <summary>タイトルから空きスロットで新しいゲームを始める（画面24で「開始」）</summary>
+		private static Main StartNewGame()
+		{
+			GameHarness.NewDataDir();
+			Main m = GameHarness.BootToTitle();
+			GameHarness.Press(m, Canvas.KEY_SELECT);
+			GameHarness.Press(m, Canvas.KEY_SELECT);
+			Assert.Equal(24, MyFormBase.ModeForm);
+			GameHarness.Press(m, Canvas.KEY_DOWN);
+			GameHarness.Press(m, Canvas.KEY_DOWN);
+			GameHarness.Press(m, Canvas.KEY_SELECT);
+			return m;
+		}
+
+		/// <summary>会話は決定、ほかの画面は戻るで、スタジオ画面まで戻る</summary>
+		private static void PressUntilStudio(Main m)
+		{
+			for (int i = 0; i < 100 && !(Top() is GameForm); i++)
+			{
+				GameHarness.Press(m, MyFormBase.ModeForm == 14 ? Canvas.KEY_SELECT : Canvas.KEY_SOFT2, 2);
+			}
+			Assert.IsType<GameForm>(Top());
+		}
+
+		/// <summary>新しいゲームの挨拶を読み終えてスタジオに戻る</summary>
+		private static Main StartNewGameInStudio()
+		{
+			Main m = StartNewGame();
+			PressUntilStudio(m);
+			GameHarness.Run(m, 2);
+			Assert.Equal("ﾒﾆｭｰ", Canvas.GetInstance().GetSoftLabel(0));
+			return m;
+		}
+
+		[Fact]
+		public void NewGameReachesTheStudioWithTheSecretarysGreeting()
+		{
+			Main m = StartNewGame();
+			GameHarness.Run(m, 3);
+			Assert.Same(AppData.GetInstance().frmGame_, FormManager.GetInstance().GetForm(0));
+			Assert.Equal(14, MyFormBase.ModeForm);
+			Assert.StartsWith("はじめまして!!", MyFormBase.KaiwaLine[0]);
+			Assert.Equal(0, MyFormBase.TimeDay);
+			Assert.Equal(3000, MyFormBase.Shikin);
+			Assert.Equal(2, MyFormBase.HumanEnabled.Count(e => e > 0));
+			Assert.Contains("1年1月1週", GameHarness.Strings());
+		}
+
+		[Fact]
+		public void MainMenuOpensFromTheStudioAndEachEntryOpensItsScreen()
+		{
+			Main m = StartNewGameInStudio();
+			// 0アニメ 1オファー（無ければ秘書の会話） 2宣伝 3スタッフ 4データ 5システム
+			int[] screens = { 5, MyFormBase.SigotoEnabled.Any(e => e == 2) ? 43 : 14, 41, 7, 9, 2 };
+			for (int i = 0; i < 6; i++)
+			{
+				GameHarness.Press(m, Canvas.KEY_SELECT);
+				Assert.IsType<SubForm>(Top());
+				Assert.Equal(1, MyFormBase.ModeMenu);
+				Assert.Equal("戻る", Canvas.GetInstance().GetSoftLabel(1));
+				while (MyFormBase.MenuSubY != i)
+				{
+					GameHarness.Press(m, Canvas.KEY_DOWN);
+				}
+				GameHarness.Press(m, Canvas.KEY_SELECT);
+				Assert.Equal(screens[i], MyFormBase.ModeForm);
+				PressUntilStudio(m);
+			}
+		}
+
+		[Fact]
+		public void AFrameWithoutASubScreenMovesTheWalkers()
+		{
+			Main m = StartNewGameInStudio();
+			int[] walkers = Enumerable.Range(0, MyFormBase.HumanMax).Where(h => MyFormBase.HumanEnabled[h] > 0).ToArray();
+			string before = string.Join(",", walkers.Select(h => MyFormBase.HumanX[h] + ":" + MyFormBase.HumanY[h]));
+			GameHarness.Run(m, 20);
+			Assert.IsType<GameForm>(Top());
+			Assert.NotEqual(before, string.Join(",", walkers.Select(h => MyFormBase.HumanX[h] + ":" + MyFormBase.HumanY[h])));
+		}
+
+		[Fact]
+		public void CursorKeysMoveThePointerAndKeepTheCameraInsideTheOffice()
+		{
+			Main m = StartNewGameInStudio();
+			int x = MyFormBase.PointerX;
+			GameHarness.Press(m, Canvas.KEY_RIGHT, 1);
+			Assert.True(MyFormBase.PointerX > x);
+			for (int i = 0; i < 100; i++)
+			{
+				GameHarness.Press(m, Canvas.KEY_RIGHT, 1);
+			}
+			Assert.Equal(MyFormBase.OfficeX2, MyFormBase.PointerX);
+			Assert.Equal(MyFormBase.OfficeX2 - 240, MyFormBase.CameraX);
+		}
+	}
+}

@@ -1,0 +1,121 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using bririlin.unity;
+using bririlin.unity.form;
+using bririlin.unity.util;
+using form;
+using main;
+using surface;
+using Xunit;
+
+namespace tests
+{
+	public class TouchTests
+	{
+		/// <summary>タイトルのメニュー行の中ほど（0: スタート、1: 正式版へ）</summary>
+		private static void TapTitleRow(Main m, int row)
+		{
+			GameView.GetInstance().Tap(194, 181 + 32 * row);
+			GameHarness.Run(m, 3);
+		}
+
+		/// <summary>報告された出来事を集めながら action を行う</summary>
+		private static List<string> Reported(Action action)
+		{
+			List<string> lines = new List<string>();
+			Action<string> old = Host.Report;
+			Host.Report = s => lines.Add(s);
+			try
+			{
+				action();
+			}
+			finally
+			{
+				Host.Report = old;
+			}
+			return lines;
+		}
+
+		[Fact]
+		public void TapOnARowMovesTheCursorAndASecondTapChoosesIt()
+		{
+			GameHarness.NewDataDir();
+			Main m = GameHarness.BootToTitle();
+			MyFormBase.StatusY = 0;
+			List<string> first = Reported(() => TapTitleRow(m, 1));
+			Assert.Equal(1, MyFormBase.StatusY);
+			Assert.DoesNotContain(first, s => s.StartsWith("browser:"));
+			// 体験版：2回目のタップで正式版へのリンクを開く（キーのSELECTと同じ）
+			List<string> second = Reported(() => TapTitleRow(m, 1));
+			Assert.Contains(second, s => s.StartsWith("browser: market://"));
+		}
+
+		[Fact]
+		public void TapOnAnArrowPressesItsKey()
+		{
+			GameHarness.NewDataDir();
+			Main m = GameHarness.BootToTitle();
+			MyFormBase.StatusY = 0;
+			TapTitleRow(m, 0);
+			Assert.Contains("データを選択してください", GameHarness.Strings());
+			Assert.Contains("セーブスロット 1/2", GameHarness.Strings());
+			// 左の矢印はLEFTキー
+			GameView.GetInstance().Tap(40, 60);
+			GameHarness.Run(m, 3);
+			Assert.Contains("セーブスロット 2/2", GameHarness.Strings());
+		}
+
+		[Fact]
+		public void TapOutsideEveryAreaDoesNothing()
+		{
+			GameHarness.NewDataDir();
+			Main m = GameHarness.BootToTitle();
+			MyFormBase.StatusY = 0;
+			List<string> lines = Reported(() =>
+			{
+				GameView.GetInstance().Tap(20, 220);
+				GameHarness.Run(m, 3);
+			});
+			Assert.Empty(lines);
+			Assert.Equal(0, MyFormBase.StatusY);
+			Assert.Contains("スタート", GameHarness.Strings());
+			Assert.DoesNotContain("データを選択してください", GameHarness.Strings());
+		}
+
+		[Fact]
+		public void TapOnTheLogoStartsTheMascotInsteadOfChoosing()
+		{
+			GameHarness.NewDataDir();
+			Main m = GameHarness.BootToTitle();
+			MyFormBase.StatusY = 0;
+			Array.Clear(MyFormBase.TitleBririlinTime);
+			GameView.GetInstance().Tap(120, 100);
+			GameHarness.Run(m, 3);
+			Assert.Contains(MyFormBase.TitleBririlinTime, t => t > 0);
+			Assert.DoesNotContain("データを選択してください", GameHarness.Strings());
+		}
+
+		[Fact]
+		public void TheTitleLanguageButtonChangesTheLanguageCode()
+		{
+			GameHarness.NewDataDir();
+			Main m = GameHarness.BootToTitle();
+			try
+			{
+				Assert.Contains("日本語", GameHarness.Strings());
+				GameView.GetInstance().Tap(30, 25);
+				GameHarness.Run(m, 3);
+				Assert.Equal("en-US", Language.GetLanguageCode());
+				Assert.False(MyFormBase.Jp());
+				Assert.Equal(1, AppData.GetInstance().sysSave_.ints[13]);
+				Assert.Contains("English", GameHarness.Strings());
+				Assert.Contains("スタート", GameHarness.Strings());
+			}
+			finally
+			{
+				Language.SetLanguageCode("ja-JP");
+			}
+		}
+	}
+}
