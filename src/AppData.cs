@@ -286,6 +286,7 @@ namespace main
 			MyFormBase.StudioTimeido = 5;
 			MyFormBase.StudioClear = 0;
 			MyFormBase.WorkMax = 0;
+			MyFormBase.StudioStaffMax = 0;
 			MyFormBase.AnimeDevNow = 0;
 			MyFormBase.AnimeDevMode = 0;
 			MyFormBase.InfoPopTime = 0;

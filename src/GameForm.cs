@@ -324,14 +324,21 @@ namespace form
 					HumanIndex = keep;
 					g.DrawImage(imgItem[1], x + ObjecZX[i], y + ObjecZY[i], ObjecCX[i], 20 * (chair % 8), ObjecWX[i], ObjecWY[i]);
 					break;
+				case 2:
+					// テナントの区画（工事中だけ絵がある）
+					if (TenantKouziTime[ObjecData[i]] > 0)
+					{
+						g.DrawImage(imgKouzi, x, y, 0, 0, ObjecWX[i], ObjecWY[i]);
+					}
+					break;
 				case 3:
-					g.DrawImage(imgItem[ObjecGraph[i]], x, y, ObjecCX[i], 0, ObjecWX[i], ObjecWY[i]);
+					g.DrawImage(imgItem[ObjecGraph[i]], x, y, ObjecCX[i], ObjecCY[i], ObjecWX[i], ObjecWY[i]);
 					break;
 				case 5:
-					g.DrawImage(imgFloorOp, x, y, ObjecCX[i], 0, ObjecWX[i], ObjecWY[i]);
+					g.DrawImage(imgFloorOp, x, y, ObjecCX[i], ObjecCY[i], ObjecWX[i], ObjecWY[i]);
 					break;
 				case 6:
-					g.DrawImage(imgDoor, x, y, ObjecCX[i], 0, ObjecWX[i], ObjecWY[i]);
+					g.DrawImage(imgDoor, x, y, ObjecCX[i], ObjecCY[i], ObjecWX[i], ObjecWY[i]);
 					break;
 			}
 		}

@@ -846,7 +846,19 @@ namespace form
 		/// </summary>
 		public int CallBestWork()
 		{
-			throw new System.NotImplementedException();
+			int tBest = -1;
+			for (int i = 0; i < WorkEnabled.Length; i++)
+			{
+				if (WorkEnabled[i] > 0 && (tBest < 0 || WorkHanbaiKazu[i] > WorkHanbaiKazu[tBest]))
+				{
+					tBest = i;
+				}
+			}
+			if (tBest < 0)
+			{
+				tBest = StudioLastWork;
+			}
+			return tBest;
 		}
 
 		/// <summary>
@@ -854,7 +866,21 @@ namespace form
 		/// </summary>
 		public int CallHiyou(int kind)
 		{
-			throw new System.NotImplementedException();
+			int tRet = 0;
+			if (kind == 0)
+			{
+				// 放送費用＋舞台（局の係数）＋内容2つ
+				tRet = TVHiyou[AnimeDevTVIndex];
+				tRet += ButaiHiyou[AnimeDevButai] * TVKeisu[AnimeDevTVIndex] / 100;
+				tRet += CallSetteiHiyou(AnimeDevSettei[0]);
+				tRet += CallSetteiHiyou(AnimeDevSettei[1]);
+			}
+			else if (kind == 2)
+			{
+				// 今の設備の利用料（年間または一回）：導入費用の1割
+				tRet = SetubiHiyou[SetubiIndex] / 10;
+			}
+			return tRet;
 		}
 
 		/// <summary>
@@ -862,7 +888,12 @@ namespace form
 		/// </summary>
 		public int CallSetteiHiyou(int settei)
 		{
-			throw new System.NotImplementedException();
+			if (settei <= 0)
+			{
+				return 0;		// 内容なし
+			}
+			// 人気の高い内容ほど高く、局の係数がかかる
+			return (100 + SetteiNinki[settei] * 50) * TVKeisu[AnimeDevTVIndex] / 100;
 		}
 
 		/// <summary>
@@ -870,7 +901,13 @@ namespace form
 		/// </summary>
 		public int ChosenPer()
 		{
-			throw new System.NotImplementedException();
+			// 使う資料ﾎﾟｲﾝﾄと挑戦する社員の職業Lvで決まる
+			int tRet = 10 + ChosenData * 2 + ZyuminSkillLevel[ZyuminIndex][ZyuminSkillIndex[ZyuminIndex]] * 5;
+			if (tRet > 95)
+			{
+				tRet = 95;
+			}
+			return tRet;
 		}
 
 		/// <summary>
@@ -878,7 +915,14 @@ namespace form
 		/// </summary>
 		public bool CheckBit(int face, int body)
 		{
-			throw new System.NotImplementedException();
+			for (int i = 0; i < HeroMax; i++)
+			{
+				if (HeroBody[i] == body && HeroFace[i] == face)
+				{
+					return true;
+				}
+			}
+			return false;
 		}
 
 		/// <summary>
@@ -886,7 +930,33 @@ namespace form
 		/// </summary>
 		public void CheckStudio()
 		{
-			throw new System.NotImplementedException();
+			int P;
+			// 工事の終わったテナントの設備を数え直す
+			for (P = 0; P < SetubiPointBuild.Length; P++)
+			{
+				SetubiPointBuild[P] = 0;
+			}
+			for (P = 0; P < TenantMax; P++)
+			{
+				if (TenantKouziTime[P] == 0 && TenantSetubi[P] >= 0 && SetubiPoint[TenantSetubi[P]] >= 0)
+				{
+					SetubiPointBuild[SetubiPoint[TenantSetubi[P]]]++;
+				}
+			}
+			// 解雇で空いた(-1)社員の枠を詰める
+			int JCount = 0;
+			for (P = 0; P < StudioStaffMax; P++)
+			{
+				if (StaffZyumin[P] >= 0)
+				{
+					StaffZyumin[JCount++] = StaffZyumin[P];
+				}
+			}
+			for (P = JCount; P < StudioStaffMax; P++)
+			{
+				StaffZyumin[P] = -1;
+			}
+			StudioStaffMax = JCount;
 		}
 
 		public int StudioDataMax()
@@ -1278,7 +1348,86 @@ namespace form
 		/// </summary>
 		public int AddHuman(int zyumin, int syurui)
 		{
-			throw new System.NotImplementedException();
+			int P = 0;
+			int JHuman = -1;
+			for (P = 0; P < HumanMax; P++)
+			{
+				if (HumanEnabled[P] == 0)
+				{
+					JHuman = P;
+					break;
+				}
+			}
+			if (JHuman < 0)
+			{
+				return JHuman;
+			}
+			HumanEnabled[JHuman] = 1;
+			HumanSyurui[JHuman] = syurui;
+			HumanZyumin[JHuman] = (short)zyumin;
+			ZyuminHuman[zyumin] = (short)JHuman;
+			// 姿はまだ出さない（机へ向かう時に出る）
+			HumanObjec[JHuman] = (short)AddObjec(0, 0, 0, 0, 16, 30, 30, 0, 0, JHuman, 0);
+			// 入口（点200）から入ってくる
+			HumanNowPoint[JHuman] = 200;
+			HumanGoalPoint[JHuman] = 200;
+			HumanNextGoal[JHuman] = -1;
+			HumanX[JHuman] = (short)TargetX[200];
+			HumanY[JHuman] = (short)TargetY[200];
+			HumanPX[JHuman] = HumanX[JHuman];
+			HumanPY[JHuman] = HumanY[JHuman];
+			HumanZX[JHuman] = 0;
+			HumanZY[JHuman] = 0;
+			HumanDesk[JHuman] = 0;
+			HumanMode[JHuman] = 0;
+			HumanTime[JHuman] = 0;
+			HumanStop[JHuman] = 0;
+			HumanDegree[JHuman] = 90;
+			HumanAnime[JHuman] = 0;
+			HumanTempAnime[JHuman] = 0;
+			HumanWalkLong[JHuman] = 0;
+			HumanPNow[JHuman] = 0;
+			HumanPMax[JHuman] = 0;
+			for (P = 0; P < HumanAverageX[JHuman].Length; P++)
+			{
+				HumanAverageX[JHuman][P] = 0;
+				HumanAverageY[JHuman][P] = 0;
+			}
+			HumanLastPX[JHuman] = 0;
+			HumanLastPY[JHuman] = 0;
+			HumanChairTime[JHuman] = 0;
+			HumanMeetMode[JHuman] = 0;
+			HumanMeetLock[JHuman] = 0;
+			HumanReaction[JHuman] = 0;
+			HumanBallMode[JHuman] = 0;
+			HumanBallTime[JHuman] = 0;
+			HumanBallWait[JHuman] = 0;
+			HumanFireNow[JHuman] = 0;
+			HumanEffectMode[JHuman] = 0;
+			HumanEffectTime[JHuman] = 0;
+			HumanDrawMekuri[JHuman] = 0;
+			HumanDrawProcess[JHuman] = 0;
+			HumanStDesk[JHuman] = 0;
+			HumanStChair[JHuman] = 0;
+			HumanByte[JHuman][0] = 0;
+			if (syurui == 0)
+			{
+				// 社員として雇う：空いた枠(-1)があればそこへ
+				ZyuminEnabled[zyumin] = 3;
+				for (P = 0; P < StudioStaffMax; P++)
+				{
+					if (StaffZyumin[P] < 0)
+					{
+						break;
+					}
+				}
+				StaffZyumin[P] = (short)zyumin;
+				if (P == StudioStaffMax)
+				{
+					StudioStaffMax++;
+				}
+			}
+			return JHuman;
 		}
 
 		public void CommonCode(int TIndex)

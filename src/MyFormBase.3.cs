@@ -28,7 +28,20 @@ namespace form
 		/// </summary>
 		public void AddHero(int index, string name, int face, int body, int s0, int s1, int s2, int s3, int s4)
 		{
-			throw new System.NotImplementedException();
+			HeroName[index] = name;
+			HeroFace[index] = face - 1;
+			HeroBody[index] = body - 1;
+			HeroButai[index] = -1;		// 舞台はまだ無い
+			HeroLevel[index] = 0;
+			HeroLastDay[index] = TimeDay;
+			HeroProject[index] = ++SysHeroProjectMax;	// 作品（WorkHeroProject）から引く番号
+			HeroRankPoint[index] = 0;
+			HeroTime[index] = 0;
+			HeroSeikaku[index][0] = s0;
+			HeroSeikaku[index][1] = s1;
+			HeroSeikaku[index][2] = s2;
+			HeroSeikaku[index][3] = s3;
+			HeroSeikaku[index][4] = s4;
 		}
 
 		/// <summary>
@@ -36,7 +49,51 @@ namespace form
 		/// </summary>
 		public void HeroMove(int from, int to)
 		{
-			throw new System.NotImplementedException();
+			if (from == to)
+			{
+				return;
+			}
+			string tName = HeroName[from];
+			HeroName[from] = HeroName[to];
+			HeroName[to] = tName;
+			Swap(HeroFace, from, to);
+			Swap(HeroBody, from, to);
+			Swap(HeroButai, from, to);
+			Swap(HeroLevel, from, to);
+			Swap(HeroLastDay, from, to);
+			Swap(HeroProject, from, to);
+			Swap(HeroRankPoint, from, to);
+			Swap(HeroTime, from, to);
+			int[] tSeikaku = HeroSeikaku[from];
+			HeroSeikaku[from] = HeroSeikaku[to];
+			HeroSeikaku[to] = tSeikaku;
+			// 入れ替えた枠を指している番号も付け替える
+			if (AnimeDevHero == from)
+			{
+				AnimeDevHero = to;
+			}
+			else if (AnimeDevHero == to)
+			{
+				AnimeDevHero = from;
+			}
+			for (int i = 0; i < KyaraMax; i++)
+			{
+				if (KyaraZisya[i] == from)
+				{
+					KyaraZisya[i] = to;
+				}
+				else if (KyaraZisya[i] == to)
+				{
+					KyaraZisya[i] = from;
+				}
+			}
+		}
+
+		private static void Swap(int[] TArray, int TIndex, int TIndex2)
+		{
+			int tTemp = TArray[TIndex];
+			TArray[TIndex] = TArray[TIndex2];
+			TArray[TIndex2] = tTemp;
 		}
 
 		/// <summary>
@@ -44,7 +101,19 @@ namespace form
 		/// </summary>
 		public int CallHeroIndex(int work)
 		{
-			throw new System.NotImplementedException();
+			for (int i = 0; i < HeroMax; i++)
+			{
+				if (HeroBody[i] >= 0 && HeroProject[i] == WorkHeroProject[work])
+				{
+					return i;
+				}
+			}
+			// 主人公が引退などでいない時は制作中の主人公
+			if (AnimeDevHero >= 0)
+			{
+				return AnimeDevHero;
+			}
+			return 0;
 		}
 
 		public int HeroSougaku(int TIndex)
@@ -118,7 +187,72 @@ namespace form
 		/// </summary>
 		public int CallKumi(int butai, int settei1, int settei2, int mode)
 		{
-			throw new System.NotImplementedException();
+			// 舞台と内容1、舞台と内容2、内容1と内容2の3つの相性（内容0は「なし」）
+			int[] tKumi = new int[3];
+			if (settei1 > 0)
+			{
+				tKumi[0] = ButaiSetteiKumi[butai][settei1];
+			}
+			if (settei2 > 0)
+			{
+				tKumi[1] = ButaiSetteiKumi[butai][settei2];
+			}
+			if (settei1 > 0 && settei2 > 0)
+			{
+				tKumi[2] = SetteiSetteiKumi[settei1][settei2];
+			}
+			int tGood = 0;
+			int tBest = 0;
+			int tBit = 0;
+			int tBad = 0;
+			for (int i = 0; i < tKumi.Length; i++)
+			{
+				if (tKumi[i] == 1)
+				{
+					tGood++;
+				}
+				else if (tKumi[i] == 2)
+				{
+					tBest++;
+				}
+				else if (tKumi[i] == 3)
+				{
+					tBit++;
+				}
+				else if (tKumi[i] == 4)
+				{
+					tBad++;
+				}
+			}
+			if (mode == 1)
+			{
+				// 辞典に載せる
+				SysButaiZiten[butai] = 1;
+				SysSetteiZiten[settei1] = settei1 > 0 ? 1 : SysSetteiZiten[settei1];
+				SysSetteiZiten[settei2] = settei2 > 0 ? 1 : SysSetteiZiten[settei2];
+			}
+			int tRet = 0;
+			if (tBad > 0 && tGood + tBest > 0)
+			{
+				tRet = 3;		// 良いのと悪いのが混じっている（どちらに転ぶか）
+			}
+			else if (tBad > 0)
+			{
+				tRet = 4;
+			}
+			else if (tBest > 0 || tGood >= 2)
+			{
+				tRet = 2;
+			}
+			else if (tGood > 0)
+			{
+				tRet = 1;
+			}
+			else if (tBit > 0)
+			{
+				tRet = 3;
+			}
+			return tRet;
 		}
 
 		public int SetWorkHanbai()
@@ -277,7 +411,40 @@ namespace form
 		/// </summary>
 		public static int AddObjec(int x, int y, int cx, int cy, int wx, int wy, int sy, int option, int graph, int data, int visible)
 		{
-			throw new System.NotImplementedException();
+			// 空いている枠を使い、無ければ後ろに足す
+			int tIndex = ObjecMax;
+			for (int i = 0; i < ObjecMax; i++)
+			{
+				if (ObjecEnabled[i] == 0)
+				{
+					tIndex = i;
+					break;
+				}
+			}
+			if (tIndex == ObjecMax)
+			{
+				ObjecMax++;
+			}
+			ObjecEnabled[tIndex] = 1;
+			ObjecVisible[tIndex] = visible;
+			ObjecOption[tIndex] = option;
+			ObjecGraph[tIndex] = (sbyte)graph;
+			ObjecData[tIndex] = data;
+			ObjecX[tIndex] = (short)x;
+			ObjecY[tIndex] = (short)y;
+			ObjecCX[tIndex] = cx;
+			ObjecCY[tIndex] = cy;
+			ObjecWX[tIndex] = wx;
+			ObjecWY[tIndex] = wy;
+			ObjecSY[tIndex] = sy;
+			ObjecZX[tIndex] = 0;
+			ObjecZY[tIndex] = 0;
+			for (int j = 0; j < ObjecFukidasiTime[tIndex].Length; j++)
+			{
+				ObjecFukidasiTime[tIndex][j] = 0;
+			}
+			ObjecRefresh = 1;
+			return tIndex;
 		}
 
 		/// <summary>
@@ -285,7 +452,29 @@ namespace form
 		/// </summary>
 		public static void AddTarget(int point, int x, int y)
 		{
-			throw new System.NotImplementedException();
+			// 歩く人と同じく画面の10倍で持つ
+			TargetX[point] = x * 10;
+			TargetY[point] = y * 10;
+			// 先につながれた点との距離も置き直す
+			for (int i = 0; i < TargetCombineMax[point]; i++)
+			{
+				int tOther = TargetCombine[point][i];
+				TargetKyori[point][i] = TargetDistance(point, tOther);
+				for (int j = 0; j < TargetCombineMax[tOther]; j++)
+				{
+					if (TargetCombine[tOther][j] == point)
+					{
+						TargetKyori[tOther][j] = TargetKyori[point][i];
+					}
+				}
+			}
+		}
+
+		private static int TargetDistance(int a, int b)
+		{
+			int tX = TargetX[a] - TargetX[b];
+			int tY = TargetY[a] - TargetY[b];
+			return (int)Sqrt(tX * tX + tY * tY);
 		}
 
 		/// <summary>
@@ -293,7 +482,11 @@ namespace form
 		/// </summary>
 		public static void Combine(int a, int b)
 		{
-			throw new System.NotImplementedException();
+			int tKyori = TargetDistance(a, b);
+			TargetCombine[a][TargetCombineMax[a]] = (short)b;
+			TargetKyori[a][TargetCombineMax[a]++] = tKyori;
+			TargetCombine[b][TargetCombineMax[b]] = (short)a;
+			TargetKyori[b][TargetCombineMax[b]++] = tKyori;
 		}
 
 		/// <summary>
@@ -301,7 +494,14 @@ namespace form
 		/// </summary>
 		public static void AddTenant(int index, int x, int y)
 		{
-			throw new System.NotImplementedException();
+			TenantX[index] = x;
+			TenantY[index] = y;
+			// 区画そのもの（種類2）。設備の家具は CallSetTenant が種類3で置く
+			TenantObjec[index] = AddObjec(x, y, 0, 0, 92, 46, 0, 2, 0, index, 1);
+			if (TenantMax <= index)
+			{
+				TenantMax = index + 1;
+			}
 		}
 
 		/// <summary>
@@ -309,7 +509,7 @@ namespace form
 		/// </summary>
 		public int OfficeDesk()
 		{
-			throw new System.NotImplementedException();
+			return StDeskGraph[HumanStDesk[HumanIndex]];
 		}
 
 		/// <summary>
@@ -317,7 +517,7 @@ namespace form
 		/// </summary>
 		public int OfficeChair()
 		{
-			throw new System.NotImplementedException();
+			return StChairGraph[HumanStChair[HumanIndex]];
 		}
 
 		public static void CallHikkosi(int TMode)

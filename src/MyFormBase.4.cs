@@ -13,7 +13,9 @@ namespace form
 		/// </summary>
 		public void AddAwardOther(string name)
 		{
-			throw new System.NotImplementedException();
+			if (AwardOtherMax < AwardOtherName.Length) {
+				AwardOtherName[AwardOtherMax++] = name;
+			}
 		}
 
 		/// <summary>
@@ -22,7 +24,17 @@ namespace form
 		/// </summary>
 		public void AddKyara(string name, int face, int body, int s0, int s1, int s2, int s3, int s4)
 		{
-			throw new System.NotImplementedException();
+			KyaraName[KyaraMax] = name;
+			KyaraFace[KyaraMax] = face - 1;
+			KyaraBody[KyaraMax] = body - 1;
+			KyaraZisya[KyaraMax] = -1;		// 自社キャラなら呼び出し側が主人公の枠を入れる
+			KyaraTokuten[KyaraMax] = 0;
+			KyaraSeikaku[KyaraMax][0] = s0;
+			KyaraSeikaku[KyaraMax][1] = s1;
+			KyaraSeikaku[KyaraMax][2] = s2;
+			KyaraSeikaku[KyaraMax][3] = s3;
+			KyaraSeikaku[KyaraMax][4] = s4;
+			KyaraMax++;
 		}
 
 		/// <summary>
@@ -393,7 +405,16 @@ namespace form
 		/// </summary>
 		public void Calcu(int value, int kind)
 		{
-			throw new System.NotImplementedException();
+			Shikin += value;
+			// 収入は[0]、支出は[1]に、今年・今月・今週それぞれへ
+			int JInOut = 0;
+			if (value < 0) {
+				JInOut = 1;
+				value = -value;
+			}
+			for (int I = 0; I < SyusiList[kind][JInOut].Length; I++) {
+				SyusiList[kind][JInOut][I] += value;
+			}
 		}
 
 		/// <summary>
@@ -401,15 +422,28 @@ namespace form
 		/// </summary>
 		public void HiScoreSave()
 		{
-			throw new System.NotImplementedException();
+			// 0：最高視聴者アニメ、1：20年までの最高資金。前の記録を超えた時だけ書き換え、未登録に戻す
+			if (StudioBestWorkKazu > KirokuSuzi[0]) {
+				KirokuName[0] = StudioBestWorkName;
+				KirokuSuzi[0] = StudioBestWorkKazu;
+				KirokuTouroku[0] = 0;
+			}
+			if (Shikin > KirokuSuzi[1]) {
+				KirokuName[1] = StudioName;
+				KirokuSuzi[1] = Shikin;
+				KirokuTouroku[1] = 0;
+			}
 		}
 
 		/// <summary>
-		/// Moves the game to the next season.
+		/// Sets the season (GameSeason) from the current month.
 		/// </summary>
 		public void SeasonChange()
 		{
-			throw new System.NotImplementedException();
+			lock (SeasonChange_lock) {
+				// 今の月（TimeDay / 4 % 12 が1月から）の季節：0春(3-5月) 1夏 2秋 3冬(12-2月)
+				GameSeason = (TimeDay / 4 % 12 + 10) % 12 / 3;
+			}
 		}
 
 		/// <summary>

@@ -309,7 +309,13 @@ namespace form
         /// </summary>
         public void NextTarget(int point, int human, int mode)
         {
-            throw new System.NotImplementedException();
+            HumanPX[human] = TargetX[point];
+            HumanPY[human] = TargetY[point];
+            // 歩き出す前（歩行モード以外）なら、最初の一歩で目標を向き直す
+            if (HumanMode[human] != 1)
+            {
+                HumanWalkLong[human] = 0;
+            }
         }
     }
 }

@@ -712,7 +712,18 @@ namespace form
 		/// </summary>
 		public void GotoForm(int form)
 		{
-			throw new System.NotImplementedException();
+			// 新しい画面はカーソルも頁も時間も始めから
+			ModeForm = form;
+			StatusX = 0;
+			StatusY = 0;
+			FormX = 0;
+			FormY = 0;
+			FormPageNow = 0;
+			FormTime = 0;
+			FormTime2 = 0;
+			FormUnload = 0;
+			// 切り替えたキー入力に、同じフレームの新しい画面が反応しないように
+			Canvas.GetInstance().DecideKeyState();
 		}
 
 		/// <summary>
@@ -720,7 +731,13 @@ namespace form
 		/// </summary>
 		public void LoadForm()
 		{
-			throw new System.NotImplementedException();
+			FormX = MainFormX[ModeForm];
+			FormY = MainFormY[ModeForm];
+			StatusX = MainStatusX[ModeForm];
+			StatusY = MainStatusY[ModeForm];
+			FormPageNow = MainFormPageNow[ModeForm];
+			// 戻った画面が、戻るのに使ったキーに同じフレームで反応しないように
+			Canvas.GetInstance().DecideKeyState();
 		}
 
 		/// <summary>
@@ -728,7 +745,11 @@ namespace form
 		/// </summary>
 		public void SaveForm()
 		{
-			throw new System.NotImplementedException();
+			MainFormX[ModeForm] = FormX;
+			MainFormY[ModeForm] = FormY;
+			MainStatusX[ModeForm] = StatusX;
+			MainStatusY[ModeForm] = StatusY;
+			MainFormPageNow[ModeForm] = FormPageNow;
 		}
 
 		internal bool Check(int flag, int bit)

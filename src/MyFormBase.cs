@@ -127,9 +127,11 @@ namespace form
     internal static int FormUnload = -1;
     public static int TimeDay = 0;
     /// <summary>
-    /// Frames in one TimeDay step. TimeDay counts 4 steps a month and 48 a year.
+    /// Frames in one TimeDay step. TimeDay counts 4 steps a month and 48 a year. A production
+    /// (AnimeDevMax 7500, advanced by one per drawing staff member a frame) then takes the two
+    /// starting staff about four months, so the Lite year can air a first work.
     /// </summary>
-    internal const int TimeDayWidth = 100;
+    internal const int TimeDayWidth = 300;
     /// <summary>
     /// Last TimeDay of the Lite version: 49 is January of year 2, the first value the Lite end
     /// message shows as that month (year TaikenEnd / 48 + 1, month (TaikenEnd - 1) / 4 % 12 + 1).
@@ -933,7 +935,8 @@ namespace form
     internal static int ObjecIndex = 0;
     /// <summary>
     /// Drawn objects of the office (furniture, tenants, walkers), 100 slots. ObjecOption is
-    /// the kind (0 walker, 3 tenant, 5 room furniture); each object has 2 speech bubbles.
+    /// the kind (0 walker, 1 desk, 2 tenant lot, 3 tenant furniture, 4 chair, 5 room furniture,
+    /// 6 door); CX, CY, WX, WY are the part of its image. Each object has 2 speech bubbles.
     /// </summary>
     internal static int[] ObjecEnabled = new int[100];
     internal static int[] ObjecVisible = new int[100];
@@ -943,6 +946,7 @@ namespace form
     internal static short[] ObjecX = new short[100];
     internal static short[] ObjecY = new short[100];
     internal static int[] ObjecCX = new int[100];
+    internal static int[] ObjecCY = new int[100];
     internal static int[] ObjecWX = new int[100];
     internal static int[] ObjecWY = new int[100];
     internal static int[] ObjecSY = new int[100];
@@ -955,7 +959,8 @@ namespace form
     internal static int[] StudioObjecDoor = new int[2];
     /// <summary>
     /// Route points of the office, by number: desks 0 to 7, 40 to 42, 100 to 115 and the door
-    /// 200. TargetCombine lists up to 8 neighbours of each point, TargetKyori the distances.
+    /// 200, kept at ten times the screen pixels like the walkers. TargetCombine lists up to 8
+    /// neighbours of each point, TargetKyori the distances.
     /// </summary>
     internal static int[] TargetX = new int[201];
     internal static int[] TargetY = new int[201];
@@ -964,10 +969,15 @@ namespace form
     internal static int[][] TargetKyori = JTool.MakeArray<int[][]>(new int[] { 201, 8 });
     internal static int StatusX = 0;
     internal static int StatusY = 0;
-    internal static int MainFormX = 0;
-    internal static int MainFormY = 0;
-    internal static int MainStatusX = 0;
-    internal static int MainStatusY = 0;
+    /// <summary>
+    /// The cursor (FormX, FormY, StatusX, StatusY) and page (FormPageNow) SaveForm keeps for each
+    /// screen (by ModeForm, 0 to 100) while a sub-screen is open; LoadForm puts them back.
+    /// </summary>
+    internal static int[] MainFormX = new int[101];
+    internal static int[] MainFormY = new int[101];
+    internal static int[] MainStatusX = new int[101];
+    internal static int[] MainStatusY = new int[101];
+    internal static int[] MainFormPageNow = new int[101];
     internal static int InfoY = 0;
     internal static int InfoTime = 0;
     internal static int InfoOpen = 0;

@@ -1687,6 +1687,7 @@ namespace form
 									StaffZyumin[index] = -1;
 								}
 							}
+							CheckStudio();
 							index3 = Rndm(3);
 							text = string.Empty;
 							if (index3 == 0)

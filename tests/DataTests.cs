@@ -89,6 +89,8 @@ namespace tests
 		public void OfferListShowsTheSubcontractsOfANewGame()
 		{
 			Main m = OpenMenu(1);
+			// 初回の説明の会話は済んだことにする
+			MyFormBase.HelpTalk[SubForm.TYPE_SAVE_MENU] = 1;
 			GameHarness.Press(m, Canvas.KEY_SELECT);
 			Assert.Equal(43, MyFormBase.ModeForm);
 			Assert.True(MyFormBase.ListMax >= 2);
@@ -96,6 +98,29 @@ namespace tests
 			Assert.Contains("CMの下請け", s);
 			Assert.Contains("劇場版の下請け", s);
 			Assert.Contains("300万", s);
+		}
+
+		[Fact]
+		public void NewAnimeStartsWithAThemeAndListsTheThemesOfANewGame()
+		{
+			Main m = OpenMenu(0);
+			MyFormBase.AnimeDevSettei[0] = 0;
+			MyFormBase.AnimeDevSettei[1] = 0;
+			GameHarness.Press(m, Canvas.KEY_SELECT);
+			Assert.Equal(5, MyFormBase.ModeForm);
+			GameHarness.Press(m, Canvas.KEY_SELECT);
+			Assert.Equal(13, MyFormBase.ModeForm);
+			// 最初の企画には選べる内容が一つ入り、放送権のある局が選ばれている
+			Assert.Equal("恋愛", MyFormBase.SetteiName[MyFormBase.AnimeDevSettei[0]]);
+			Assert.Equal(3, MyFormBase.TVEnabled[MyFormBase.AnimeDevTVIndex]);
+			GameHarness.Press(m, Canvas.KEY_DOWN);
+			GameHarness.Press(m, Canvas.KEY_DOWN);
+			GameHarness.Press(m, Canvas.KEY_SELECT);
+			Assert.Equal(31, MyFormBase.ModeForm);
+			Assert.True(MyFormBase.ListMax >= 2);
+			string[] s = GameHarness.Strings();
+			Assert.Contains("恋愛", s);
+			Assert.Contains("友情", s);
 		}
 
 		[Fact]

@@ -90,23 +90,26 @@ namespace tests
 		}
 
 		[Fact]
-		public void StaffMenuOpensRecruiting()
+		public void StaffMenuOpensFiringOnTheStaffList()
 		{
 			Main m = OpenMainMenu();
-			MyFormBase.BosyuZikkoWeek = 0;
+			MyFormBase.StudioStaffMax = 1;
+			MyFormBase.StaffZyumin[0] = 3;
+			MyFormBase.ZyuminName[3] = "山田";
 			MyFormBase.MenuSubY = 3;
 			GameHarness.Press(m, Canvas.KEY_RIGHT);
 			Assert.Equal(7, MyFormBase.ModeForm);
 			string[] s = GameHarness.Strings();
 			Assert.Contains("社員教育", s);
-			Assert.Contains("解雇", s);
-			GameHarness.Press(m, Canvas.KEY_DOWN);
-			GameHarness.Press(m, Canvas.KEY_DOWN);
-			GameHarness.Press(m, Canvas.KEY_SELECT);
-			Assert.Equal(53, MyFormBase.ModeForm);
-			s = GameHarness.Strings();
 			Assert.Contains("社員募集", s);
-			Assert.Contains("方法", s);
+			GameHarness.Press(m, Canvas.KEY_UP);
+			Assert.Equal(3, MyFormBase.StatusY);
+			GameHarness.Press(m, Canvas.KEY_SELECT);
+			Assert.Equal(SubForm.TYPE_TEST, MyFormBase.ModeForm);
+			Assert.Equal(5, MyFormBase.FormPageNow);
+			s = GameHarness.Strings();
+			Assert.Contains("誰を解雇しますか 1/1", s);
+			Assert.Contains("山田", s);
 		}
 
 		[Fact]

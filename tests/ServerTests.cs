@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.IO;
 using System.Reflection;
 using bririlin.unity;
-using bririlin.unity.form;
 using bririlin.unity.ui;
 using form;
 using main;
@@ -92,6 +92,38 @@ namespace tests
 			finally
 			{
 				srv.Start();
+			}
+		}
+
+		[Fact]
+		public void AFailedLoadDownloadsTheDataFilesAgainAndShowsTheLoadError()
+		{
+			string dataDir = GameHarness.NewDataDir();
+			// 音のファイルだけ無いリソースフォルダ：読み込みは最後に失敗し、データファイルは落とせる
+			string resDir = Path.Combine(Path.GetTempPath(), "game-test-res-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(resDir);
+			foreach (string f in Directory.GetFiles(Host.ResDir))
+			{
+				if (Path.GetFileName(f) != AppData.RSFILENAMESS[1][4])
+				{
+					File.Copy(f, Path.Combine(resDir, Path.GetFileName(f)));
+				}
+			}
+			Environment.SetEnvironmentVariable("GAME_RES_DIR", resDir);
+			try
+			{
+				List<string> lines = Reported(() =>
+				{
+					Main m = GameHarness.Start();
+					Assert.True(GameHarness.RunUntil(m, () => !m.IsRunning), "the boot did not end");
+				});
+				Assert.Contains("dialog: ｴﾗｰ: 読み込みに失敗しました。", lines);
+				Assert.Equal(AppData.strDatFileName_.Length, Directory.GetFiles(dataDir, "rs1_*.rec").Length);
+				Assert.Equal(1, AppData.GetInstance().sysSave_.ints[1] & 1);
+			}
+			finally
+			{
+				Environment.SetEnvironmentVariable("GAME_RES_DIR", null);
 			}
 		}
 

@@ -67,8 +67,9 @@ namespace tests
 		public void MainMenuOpensFromTheStudioAndEachEntryOpensItsScreen()
 		{
 			Main m = StartNewGameInStudio();
-			// 0アニメ 1オファー（無ければ秘書の会話） 2宣伝 3スタッフ 4データ 5システム
-			int[] screens = { 5, MyFormBase.SigotoEnabled.Any(e => e == 2) ? 43 : 14, 41, 7, 9, 2 };
+			// 0アニメ 1オファー（受けられるものが無ければ秘書の会話だけ） 2宣伝 3スタッフ 4データ 5システム
+			bool offer = Enumerable.Range(0, MyFormBase.SigotoMax).Any(i => MyFormBase.SigotoEnabled[i] == 2 && MyFormBase.SigotoData[i] >= 0);
+			int[] screens = { 5, offer ? 43 : 0, 41, 7, 9, 2 };
 			for (int i = 0; i < 6; i++)
 			{
 				GameHarness.Press(m, Canvas.KEY_SELECT);
@@ -80,7 +81,8 @@ namespace tests
 					GameHarness.Press(m, Canvas.KEY_DOWN);
 				}
 				GameHarness.Press(m, Canvas.KEY_SELECT);
-				Assert.Equal(screens[i], MyFormBase.ModeForm);
+				// 初めての画面では秘書の説明（会話）が先に出て、読み終えるとその画面へ戻る
+				Assert.Equal(screens[i], MyFormBase.ModeForm == 14 ? MyFormBase.KaiwaMoforiForm : MyFormBase.ModeForm);
 				PressUntilStudio(m);
 			}
 		}

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using bririlin.unity;
-using bririlin.unity.form;
 using bririlin.unity.util;
 using form;
 using main;
@@ -64,6 +62,21 @@ namespace tests
 			GameView.GetInstance().Tap(40, 60);
 			GameHarness.Run(m, 3);
 			Assert.Contains("セーブスロット 2/2", GameHarness.Strings());
+		}
+
+		[Fact]
+		public void TapOnADialogButtonChoosesThatButtonAtOnce()
+		{
+			GameHarness.NewDataDir();
+			Main m = GameHarness.BootToTitle();
+			SubForm dialog = SubForm.MakeDialog("テスト", "はい\tいいえ");
+			FormManager.GetInstance().Push(dialog);
+			GameHarness.Run(m, 3);
+			// 「いいえ」のボタン（中心 x=153）
+			GameView.GetInstance().Tap(153, 160);
+			GameHarness.Run(m, 3);
+			Assert.Equal(1, dialog.result_);
+			Assert.IsType<TitleForm>(FormManager.GetInstance().GetTopForm());
 		}
 
 		[Fact]
