@@ -279,6 +279,9 @@ namespace main
 				MyFormBase.StudioName = name;
 			}
 			MyFormBase.TimeDay = 0;
+			MyFormBase.TimeBarTime = 0;
+			MyFormBase.KaiwaNextAction = 0;
+			MyFormBase.KaiwaNextShikin = 0;
 			MyFormBase.Shikin = NEWGAME_SHIKIN;
 			MyFormBase.StudioUriage = 0;
 			MyFormBase.StudioData = 0;

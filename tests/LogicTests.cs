@@ -8,8 +8,23 @@ using Xunit;
 namespace tests
 {
 	/// <summary>MyFormBase の仕組み（道順、事務所、費用と収支、ハイスコア、画面のカーソル）</summary>
-	public class LogicTests
+	public class LogicTests : System.IDisposable
 	{
+		/// <summary>画面とカーソルの状態は共有（static）なので、前のテストが途中の画面で終わっても
+		/// タイトルから始められるように、前後で戻しておく</summary>
+		public LogicTests()
+		{
+			Dispose();
+		}
+
+		public void Dispose()
+		{
+			MyFormBase.ModeForm = 0;
+			MyFormBase.ModeMenu = 0;
+			MyFormBase.StatusX = 0;
+			MyFormBase.StatusY = 0;
+		}
+
 		private static FormBase Top()
 		{
 			return FormManager.GetInstance().GetTopForm();
@@ -41,7 +56,7 @@ namespace tests
 			{
 				GameHarness.Press(m, MyFormBase.ModeForm == 14 ? Canvas.KEY_SELECT : key, 2);
 			}
-			Assert.True(done());
+			Assert.True(done(), "stuck at screen " + MyFormBase.ModeForm);
 		}
 
 		/// <summary>メインメニューの項目 entry を開く</summary>

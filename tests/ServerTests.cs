@@ -124,6 +124,7 @@ namespace tests
 			finally
 			{
 				Environment.SetEnvironmentVariable("GAME_RES_DIR", null);
+				Directory.Delete(resDir, true);
 			}
 		}
 

@@ -20,6 +20,9 @@ namespace tests
 		{
 			GameHarness.NewDataDir();
 			Main m = GameHarness.BootToTitle();
+			// タイトルのカーソルは起動したての位置から（前のテストのゲームが残した値を使わない）
+			MyFormBase.StatusY = 0;
+			MyFormBase.TitleMenu = 0;
 			GameHarness.Press(m, Canvas.KEY_SELECT);
 			GameHarness.Press(m, Canvas.KEY_SELECT);
 			Assert.Equal(24, MyFormBase.ModeForm);
