@@ -473,10 +473,11 @@ namespace form
 			}
 		}
 
-		/// <summary>中断データを保存する</summary>
+		/// <summary>中断データとセーブデータを保存する（「ゲームセーブ完了」を出す保存）</summary>
 		public static void GamePlaySave()
 		{
 			AppData.GetInstance().SaveSuspend();
+			AppData.GetInstance().SaveGame();
 		}
 
 		/// <summary>ドラッグ状態を戻す</summary>

@@ -45,6 +45,9 @@ namespace tests
 			StartServer();
 			FormManager fm = FormManager.GetInstance();
 			fm.RemoveAllForms();
+			// 前のテストが残したタイトルのカーソルと放置時間を戻す
+			MyFormBase.StatusY = 0;
+			MyFormBase.TitleMenu = 0;
 			typeof(FormManager).GetField("fpsUnlimited_", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(fm, true);
 			Main m = new Main();
 			m.Start();

@@ -85,13 +85,12 @@ namespace tests
 			AppData.currentSaveSlot_ = 0;
 			GameForm.GamePlaySave();
 			Assert.Equal(20202, ap.sysSave_.ints[8]);
-			Assert.Equal(-1, ap.sysSave_.ints[6]);
+			Assert.Equal(20202, ap.sysSave_.ints[6]);
 
 			Main m = GameHarness.BootToTitle();
 			ChangeGame(ap);
 			OpenSlots(m);
 			Assert.Contains("ブリスタ", GameHarness.Strings());
-			Assert.Contains("空きスロット", GameHarness.Strings());
 			// 中断データの行を選んで再開する
 			GameHarness.Press(m, Canvas.KEY_UP);
 			GameHarness.Press(m, Canvas.KEY_SELECT);
