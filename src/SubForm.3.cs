@@ -816,11 +816,11 @@ namespace form
                     {
                         if (StatusY == 0)
                         {
-                            // Both actions open the staff screen 10 on a list of the studio's
+                            // Both actions open the staff screen 2 on a list of the studio's
                             // staff, with the cursor on the current staff member. Page 4 sets
                             // EduBackForm and page 7 sets ModeFormBack.
                             EduBackForm = 0;
-                            GotoForm(ModeForm = TYPE_TEST);
+                            GotoForm(ModeForm = 2);
                             FormPageNow = 4;
                             ZyuminListMax = 0;
                             for (int i = 0; i < StudioStaffMax; i++)
@@ -835,7 +835,7 @@ namespace form
                         else if (StatusY == 1)
                         {
                             ModeFormBack = 0;
-                            GotoForm(ModeForm = TYPE_TEST);
+                            GotoForm(ModeForm = 2);
                             FormPageNow = 7;
                             ZyuminListMax = 0;
                             for (int i = 0; i < StudioStaffMax; i++)

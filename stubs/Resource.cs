@@ -142,6 +142,11 @@ namespace bririlin.unity.util
 			int ch = s.GetSoundType() == 0 ? 0 : 1;
 			if (ch == 0)
 			{
+				// 流れている BGM をもう一度鳴らしても始め直さない
+				if (bgm_ == s)
+				{
+					return;
+				}
 				bgm_ = s;
 			}
 			if (!mute_[ch])

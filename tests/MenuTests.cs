@@ -68,6 +68,15 @@ namespace tests
 			Assert.Contains("BGM", s);
 			Assert.Contains("3", s);
 			Assert.Contains("固定", s);
+			// BGMを上げて戻ると、システムセーブに書かれる
+			GameHarness.Press(m, Canvas.KEY_DOWN);
+			GameHarness.Press(m, Canvas.KEY_DOWN);
+			GameHarness.Press(m, Canvas.KEY_RIGHT);
+			GameHarness.Press(m, Canvas.KEY_SOFT2);
+			Assert.Equal(0, MyFormBase.ModeForm);
+			AppData.GetInstance().sysSave_.ints[2] = 0;
+			Assert.True(AppData.GetInstance().LoadSystem());
+			Assert.Equal(4, AppData.GetInstance().sysSave_.ints[2]);
 		}
 
 		[Fact]
