@@ -396,7 +396,7 @@ namespace form
 			}
 			if (AnimeDevNow > 0)
 			{
-				g.DrawString(LT("制作中『<0>』", SigotoName[AnimeDevSigoto]) + " " + (AnimeDevMax > 0 ? AnimeDevNow * 100 / AnimeDevMax : 0) + "%", 4, h - BAR_HEIGHT + 15);
+				g.DrawString((AnimeDevMode == 5 ? LT("制作中『<0>』", SigotoName[AnimeDevSigoto]) : LT("制作中")) + " " + (AnimeDevMax > 0 ? AnimeDevNow * 100 / AnimeDevMax : 0) + "%", 4, h - BAR_HEIGHT + 15);
 			}
 			if (MainMode != 2 && Active())
 			{
