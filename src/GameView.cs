@@ -17,9 +17,6 @@ namespace surface
 		/// <summary>ゲーム画面の高さ</summary>
 		public const int GAME_HEIGHT = 240;
 
-		/// <summary>SELECTキー</summary>
-		private const int KEY_SELECT = 1 << 20;
-
 		/// <summary>TouchOptionのフラグ：スクロールバー</summary>
 		private const int FLAG_SCROLLBAR = 4;
 
@@ -28,15 +25,8 @@ namespace surface
 		/// <summary>今のフレームに登録されたタッチ領域（後に描いたものが上）</summary>
 		private readonly List<TouchComponent> components_ = new List<TouchComponent>();
 
-		/// <summary>タッチエフェクト</summary>
-		private readonly List<TouchEffect> effects_ = new List<TouchEffect>();
-
 		/// <summary>押している領域（離すまで）</summary>
 		private TouchComponent pressed_;
-
-		/// <summary>最後に触れた位置</summary>
-		private int lastX_;
-		private int lastY_;
 
 		public static GameView GetInstance()
 		{
@@ -125,9 +115,7 @@ namespace surface
 		/// <summary>タッチエフェクトを足す</summary>
 		public TouchEffect AddEffect(int type, int x, int y, int n, TouchComponent c)
 		{
-			TouchEffect eff = new TouchEffect(type, x, y, n, c);
-			effects_.Add(eff);
-			return eff;
+			return new TouchEffect(type, x, y, n, c);
 		}
 
 		/// <summary>位置にあるタッチ領域（余白込み、後に描いたものが上）</summary>
@@ -160,30 +148,9 @@ namespace surface
 		public void Press(int x, int y)
 		{
 			pressed_ = FindComponent(x, y);
-			lastX_ = x;
-			lastY_ = y;
 			if (pressed_ != null)
 			{
 				Send(TouchEvent.TYPE_PRESS, x, y, pressed_);
-			}
-		}
-
-		/// <summary>押したまま動かす：押した領域にGRID_DRAG（前回からの移動量付き）、スクロールバーなら位置の値にする</summary>
-		public void Drag(int x, int y)
-		{
-			TouchComponent c = pressed_;
-			if (c == null)
-			{
-				return;
-			}
-			TouchEvent e = new TouchEvent(TouchEvent.TYPE_GRID_DRAG, x, y, c);
-			e.dx = x - lastX_;
-			e.dy = y - lastY_;
-			lastX_ = x;
-			lastY_ = y;
-			if (Send(e) && IsScrollBar(c))
-			{
-				Scroll(FormManager.GetInstance().GetTopForm(), c, y);
 			}
 		}
 
@@ -270,7 +237,7 @@ namespace surface
 				{
 					top.SetTouchValue(c.value, c.value & 0xffff);
 				}
-				canvas.KeyClick(KEY_SELECT);
+				canvas.KeyClick(Canvas.KEY_SELECT);
 			}
 			else if (IsScrollBar(c))
 			{
@@ -286,7 +253,7 @@ namespace surface
 			}
 			else if (top.GetTouchValue(c.value, c.value & 0xffff) == (c.value & 0xffff))
 			{
-				canvas.KeyClick(KEY_SELECT);
+				canvas.KeyClick(Canvas.KEY_SELECT);
 			}
 			else
 			{
