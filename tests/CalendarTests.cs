@@ -46,18 +46,8 @@ namespace tests
 		[Fact]
 		public void AWeekPassesInTheStudioAfterTimeDayWidthFrames()
 		{
-			GameHarness.NewDataDir();
-			Main m = GameHarness.BootToTitle();
-			GameHarness.Press(m, Canvas.KEY_SELECT);
-			GameHarness.Press(m, Canvas.KEY_SELECT);
-			GameHarness.Press(m, Canvas.KEY_DOWN);
-			GameHarness.Press(m, Canvas.KEY_DOWN);
-			GameHarness.Press(m, Canvas.KEY_SELECT);
-			for (int i = 0; i < 100 && !(FormManager.GetInstance().GetTopForm() is GameForm); i++)
-			{
-				GameHarness.Press(m, MyFormBase.ModeForm == 14 ? Canvas.KEY_SELECT : Canvas.KEY_SOFT2, 2);
-			}
-			Assert.IsType<GameForm>(FormManager.GetInstance().GetTopForm());
+			Main m = GameHarness.StartNewGame();
+			GameHarness.ToStudio(m);
 			Assert.Equal(0, MyFormBase.TimeDay);
 			GameHarness.Run(m, MyFormBase.TimeDayWidth - MyFormBase.TimeBarTime - 1);
 			Assert.Equal(0, MyFormBase.TimeDay);

@@ -9,35 +9,10 @@ namespace tests
 	/// <summary>GameForm.NewGamePara のデータ表と、それを読む画面</summary>
 	public class DataTests
 	{
-		/// <summary>タイトルまで起動し（BootForm が NewGamePara を呼ぶ）、メインメニューの項目 entry を選んだ状態にする</summary>
-		private static Main OpenMenu(int entry)
-		{
-			GameHarness.NewDataDir();
-			Main m = GameHarness.BootToTitle();
-			AppData.GetInstance().save_ = new AppData.SaveData(32, 8, 16);
-			for (int i = 0; i < 6; i++)
-			{
-				MyFormBase.MenuList[i] = i;
-			}
-			MyFormBase.MenuListMax = 6;
-			MyFormBase.MenuSubY = entry;
-			MyFormBase.StatusX = 0;
-			MyFormBase.StatusY = 0;
-			MyFormBase.FormX = 0;
-			MyFormBase.ModeForm = 0;
-			MyFormBase.ModeMenu = 1;
-			MyFormBase.Shikin = 3000;
-			MyFormBase.AnimeDevNow = 0;
-			MyFormBase.BosyuZikkoWeek = 0;
-			FormManager.GetInstance().Push(new SubForm(SubForm.TYPE_DEFAULT));
-			GameHarness.Run(m, 3);
-			return m;
-		}
-
 		/// <summary>スタッフ→社員募集の一覧を開く</summary>
 		private static Main OpenRecruiting()
 		{
-			Main m = OpenMenu(3);
+			Main m = GameHarness.OpenMainMenu(3);
 			GameHarness.Press(m, Canvas.KEY_SELECT);
 			GameHarness.Press(m, Canvas.KEY_DOWN);
 			GameHarness.Press(m, Canvas.KEY_DOWN);
@@ -88,7 +63,7 @@ namespace tests
 		[Fact]
 		public void OfferListShowsTheSubcontractsOfANewGame()
 		{
-			Main m = OpenMenu(1);
+			Main m = GameHarness.OpenMainMenu(1);
 			// 初回の説明の会話は済んだことにする
 			MyFormBase.HelpTalk[SubForm.TYPE_SAVE_MENU] = 1;
 			GameHarness.Press(m, Canvas.KEY_SELECT);
@@ -103,7 +78,7 @@ namespace tests
 		[Fact]
 		public void NewAnimeStartsWithAThemeAndListsTheThemesOfANewGame()
 		{
-			Main m = OpenMenu(0);
+			Main m = GameHarness.OpenMainMenu(0);
 			MyFormBase.AnimeDevSettei[0] = 0;
 			MyFormBase.AnimeDevSettei[1] = 0;
 			GameHarness.Press(m, Canvas.KEY_SELECT);
@@ -126,7 +101,7 @@ namespace tests
 		[Fact]
 		public void TVStationListShowsTheStationsThatCanBeUsed()
 		{
-			Main m = OpenMenu(4);
+			Main m = GameHarness.OpenMainMenu(4);
 			GameHarness.Press(m, Canvas.KEY_SELECT);
 			Assert.Equal(9, MyFormBase.ModeForm);
 			GameHarness.Press(m, Canvas.KEY_UP);

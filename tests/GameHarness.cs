@@ -1,8 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using bririlin.unity;
 using bririlin.unity.form;
 using bririlin.unity.ui;
 using form;
@@ -78,6 +80,72 @@ namespace tests
 			Assert.True(RunUntil(m, () => FormManager.GetInstance().GetTopForm() is TitleForm), "title not reached");
 			Run(m, 2);
 			return m;
+		}
+
+		/// <summary>タイトルの空きスロットから新しいゲームを始める（画面24で「開始」）</summary>
+		public static Main StartNewGame()
+		{
+			NewDataDir();
+			Main m = BootToTitle();
+			Press(m, Canvas.KEY_SELECT);
+			Press(m, Canvas.KEY_SELECT);
+			Assert.Equal(24, MyFormBase.ModeForm);
+			Press(m, Canvas.KEY_DOWN);
+			Press(m, Canvas.KEY_DOWN);
+			Press(m, Canvas.KEY_SELECT);
+			return m;
+		}
+
+		/// <summary>会話は決定、ほかの画面は戻るで、スタジオ画面まで戻る</summary>
+		public static void ToStudio(Main m)
+		{
+			for (int i = 0; i < 300 && !(FormManager.GetInstance().GetTopForm() is GameForm); i++)
+			{
+				Press(m, MyFormBase.ModeForm == 14 ? Canvas.KEY_SELECT : Canvas.KEY_SOFT2, 2);
+			}
+			Assert.True(FormManager.GetInstance().GetTopForm() is GameForm, "stuck at screen " + MyFormBase.ModeForm);
+		}
+
+		/// <summary>タイトルまで起動し（BootForm が NewGamePara を呼ぶ）、メインメニューの項目 entry を選んだ状態にする</summary>
+		public static Main OpenMainMenu(int entry)
+		{
+			NewDataDir();
+			Main m = BootToTitle();
+			AppData.GetInstance().save_ = new AppData.SaveData(32, 8, 16);
+			for (int i = 0; i < 6; i++)
+			{
+				MyFormBase.MenuList[i] = i;
+			}
+			MyFormBase.MenuListMax = 6;
+			MyFormBase.MenuSubY = entry;
+			MyFormBase.StatusX = 0;
+			MyFormBase.StatusY = 0;
+			MyFormBase.FormX = 0;
+			MyFormBase.ModeForm = 0;
+			MyFormBase.ModeMenu = 1;
+			MyFormBase.Shikin = 3000;
+			MyFormBase.AnimeDevNow = 0;
+			MyFormBase.BosyuZikkoWeek = 0;
+			FormManager.GetInstance().Push(new SubForm(SubForm.TYPE_DEFAULT));
+			Run(m, 3);
+			return m;
+		}
+
+		/// <summary>報告された出来事を集めながら action を行う</summary>
+		public static List<string> Reported(Action action)
+		{
+			List<string> lines = new List<string>();
+			Action<string> old = Host.Report;
+			Host.Report = s => { lock (lines) lines.Add(s); };
+			try
+			{
+				action();
+			}
+			finally
+			{
+				Host.Report = old;
+			}
+			return lines;
 		}
 
 		/// <summary>キーを1フレーム押して数フレーム進める</summary>

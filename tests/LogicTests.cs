@@ -25,11 +25,6 @@ namespace tests
 			MyFormBase.StatusY = 0;
 		}
 
-		private static FormBase Top()
-		{
-			return FormManager.GetInstance().GetTopForm();
-		}
-
 		private static GameForm Game()
 		{
 			return AppData.GetInstance().frmGame_;
@@ -38,14 +33,8 @@ namespace tests
 		/// <summary>タイトルの空きスロットから新しいゲームを始め、挨拶を読み終えてスタジオに戻る</summary>
 		private static Main StartNewGameInStudio()
 		{
-			GameHarness.NewDataDir();
-			Main m = GameHarness.BootToTitle();
-			GameHarness.Press(m, Canvas.KEY_SELECT);
-			GameHarness.Press(m, Canvas.KEY_SELECT);
-			GameHarness.Press(m, Canvas.KEY_DOWN);
-			GameHarness.Press(m, Canvas.KEY_DOWN);
-			GameHarness.Press(m, Canvas.KEY_SELECT);
-			PressUntil(m, () => Top() is GameForm, Canvas.KEY_SOFT2);
+			Main m = GameHarness.StartNewGame();
+			GameHarness.ToStudio(m);
 			return m;
 		}
 

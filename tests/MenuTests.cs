@@ -10,30 +10,10 @@ namespace tests
 	/// <summary>メインメニューとその下のメニュー（SubForm._draw0）</summary>
 	public class MenuTests
 	{
-		/// <summary>タイトルまで起動し、スタジオからメインメニューを開いた状態にする</summary>
-		private static Main OpenMainMenu()
-		{
-			GameHarness.NewDataDir();
-			Main m = GameHarness.BootToTitle();
-			AppData.GetInstance().save_ = new AppData.SaveData(32, 8, 16);
-			for (int i = 0; i < 6; i++)
-			{
-				MyFormBase.MenuList[i] = i;
-			}
-			MyFormBase.MenuListMax = 6;
-			MyFormBase.MenuSubY = 0;
-			MyFormBase.StatusY = 0;
-			MyFormBase.ModeForm = 0;
-			MyFormBase.ModeMenu = 1;
-			FormManager.GetInstance().Push(new SubForm(SubForm.TYPE_DEFAULT));
-			GameHarness.Run(m, 3);
-			return m;
-		}
-
 		[Fact]
 		public void MainMenuListsItsEntriesAndOpensTheSystemMenu()
 		{
-			Main m = OpenMainMenu();
+			Main m = GameHarness.OpenMainMenu(0);
 			string[] s = GameHarness.Strings();
 			Assert.Contains("アニメ", s);
 			Assert.Contains("データ", s);
@@ -51,7 +31,7 @@ namespace tests
 		[Fact]
 		public void SystemMenuOpensConfigWithItsValues()
 		{
-			Main m = OpenMainMenu();
+			Main m = GameHarness.OpenMainMenu(0);
 			AppData.GetInstance().sysSave_.ints[2] = 3;
 			// 画質は値が逆向き：1で描画優先
 			AppData.GetInstance().save_.ints[3] = 1;
@@ -82,7 +62,7 @@ namespace tests
 		[Fact]
 		public void AnimeMenuShowsTheWorkInProduction()
 		{
-			Main m = OpenMainMenu();
+			Main m = GameHarness.OpenMainMenu(0);
 			MyFormBase.AnimeDevNow = 1;
 			MyFormBase.AnimeDevMode = 0;
 			MyFormBase.AnimeDevHero = -1;
@@ -101,7 +81,7 @@ namespace tests
 		[Fact]
 		public void StaffMenuOpensFiringOnTheStaffList()
 		{
-			Main m = OpenMainMenu();
+			Main m = GameHarness.OpenMainMenu(0);
 			MyFormBase.StudioStaffMax = 1;
 			MyFormBase.StaffZyumin[0] = 3;
 			MyFormBase.ZyuminName[3] = "山田";
@@ -124,7 +104,7 @@ namespace tests
 		[Fact]
 		public void DataMenuOpensTheTrophies()
 		{
-			Main m = OpenMainMenu();
+			Main m = GameHarness.OpenMainMenu(0);
 			MyFormBase.StatusX = 0;
 			MyFormBase.MenuSubY = 4;
 			GameHarness.Press(m, Canvas.KEY_SELECT);
@@ -142,7 +122,7 @@ namespace tests
 		[Fact]
 		public void TouchesGiveTheSameChoicesAsTheKeys()
 		{
-			Main m = OpenMainMenu();
+			Main m = GameHarness.OpenMainMenu(0);
 			// メインメニューの4行目（社員）：1回目でカーソル、2回目で決定
 			GameView.GetInstance().Tap(40, 41 + 26 * 3 + 10);
 			GameHarness.Run(m, 2);

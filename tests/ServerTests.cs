@@ -13,23 +13,6 @@ namespace tests
 {
 	public class ServerTests
 	{
-		/// <summary>報告された出来事を集めながら action を行う</summary>
-		private static List<string> Reported(Action action)
-		{
-			List<string> lines = new List<string>();
-			Action<string> old = Host.Report;
-			Host.Report = s => { lock (lines) lines.Add(s); };
-			try
-			{
-				action();
-			}
-			finally
-			{
-				Host.Report = old;
-			}
-			return lines;
-		}
-
 		[Fact]
 		public void EveryEighthStartRegistersAgainAndTheTitleFollows()
 		{
@@ -50,7 +33,7 @@ namespace tests
 			Environment.SetEnvironmentVariable("GAME_SERVER_VERSION", (AppData.APPLI_VERSION + 1).ToString());
 			try
 			{
-				List<string> lines = Reported(() =>
+				List<string> lines = GameHarness.Reported(() =>
 				{
 					Main m = GameHarness.Start();
 					Assert.True(GameHarness.RunUntil(m, () => FormManager.GetInstance().GetTopForm() is SubForm), "no version-up dialog");
@@ -80,7 +63,7 @@ namespace tests
 			srv.Stop();
 			try
 			{
-				List<string> lines = Reported(() =>
+				List<string> lines = GameHarness.Reported(() =>
 				{
 					Main m = GameHarness.Start();
 					Assert.True(GameHarness.RunUntil(m, () => !m.IsRunning), "the boot did not end");
@@ -112,7 +95,7 @@ namespace tests
 			Environment.SetEnvironmentVariable("GAME_RES_DIR", resDir);
 			try
 			{
-				List<string> lines = Reported(() =>
+				List<string> lines = GameHarness.Reported(() =>
 				{
 					Main m = GameHarness.Start();
 					Assert.True(GameHarness.RunUntil(m, () => !m.IsRunning), "the boot did not end");

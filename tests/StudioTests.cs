@@ -15,38 +15,11 @@ namespace tests
 			return FormManager.GetInstance().GetTopForm();
 		}
 
-		/// <summary>タイトルから空きスロットで新しいゲームを始める（画面24で「開始」）</summary>
-		private static Main StartNewGame()
-		{
-			GameHarness.NewDataDir();
-			Main m = GameHarness.BootToTitle();
-			// タイトルのカーソルは起動したての位置から（前のテストのゲームが残した値を使わない）
-			MyFormBase.StatusY = 0;
-			MyFormBase.TitleMenu = 0;
-			GameHarness.Press(m, Canvas.KEY_SELECT);
-			GameHarness.Press(m, Canvas.KEY_SELECT);
-			Assert.Equal(24, MyFormBase.ModeForm);
-			GameHarness.Press(m, Canvas.KEY_DOWN);
-			GameHarness.Press(m, Canvas.KEY_DOWN);
-			GameHarness.Press(m, Canvas.KEY_SELECT);
-			return m;
-		}
-
-		/// <summary>会話は決定、ほかの画面は戻るで、スタジオ画面まで戻る</summary>
-		private static void PressUntilStudio(Main m)
-		{
-			for (int i = 0; i < 100 && !(Top() is GameForm); i++)
-			{
-				GameHarness.Press(m, MyFormBase.ModeForm == 14 ? Canvas.KEY_SELECT : Canvas.KEY_SOFT2, 2);
-			}
-			Assert.IsType<GameForm>(Top());
-		}
-
 		/// <summary>新しいゲームの挨拶を読み終えてスタジオに戻る</summary>
 		private static Main StartNewGameInStudio()
 		{
-			Main m = StartNewGame();
-			PressUntilStudio(m);
+			Main m = GameHarness.StartNewGame();
+			GameHarness.ToStudio(m);
 			GameHarness.Run(m, 2);
 			Assert.Equal("ﾒﾆｭｰ", Canvas.GetInstance().GetSoftLabel(0));
 			return m;
@@ -55,7 +28,7 @@ namespace tests
 		[Fact]
 		public void NewGameReachesTheStudioWithTheSecretarysGreeting()
 		{
-			Main m = StartNewGame();
+			Main m = GameHarness.StartNewGame();
 			GameHarness.Run(m, 3);
 			Assert.Same(AppData.GetInstance().frmGame_, FormManager.GetInstance().GetForm(0));
 			Assert.Equal(14, MyFormBase.ModeForm);
@@ -86,7 +59,7 @@ namespace tests
 				GameHarness.Press(m, Canvas.KEY_SELECT);
 				// 初めての画面では秘書の説明（会話）が先に出て、読み終えるとその画面へ戻る
 				Assert.Equal(screens[i], MyFormBase.ModeForm == 14 ? MyFormBase.KaiwaMoforiForm : MyFormBase.ModeForm);
-				PressUntilStudio(m);
+				GameHarness.ToStudio(m);
 			}
 		}
 

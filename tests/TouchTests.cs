@@ -18,34 +18,17 @@ namespace tests
 			GameHarness.Run(m, 3);
 		}
 
-		/// <summary>報告された出来事を集めながら action を行う</summary>
-		private static List<string> Reported(Action action)
-		{
-			List<string> lines = new List<string>();
-			Action<string> old = Host.Report;
-			Host.Report = s => lines.Add(s);
-			try
-			{
-				action();
-			}
-			finally
-			{
-				Host.Report = old;
-			}
-			return lines;
-		}
-
 		[Fact]
 		public void TapOnARowMovesTheCursorAndASecondTapChoosesIt()
 		{
 			GameHarness.NewDataDir();
 			Main m = GameHarness.BootToTitle();
 			MyFormBase.StatusY = 0;
-			List<string> first = Reported(() => TapTitleRow(m, 1));
+			List<string> first = GameHarness.Reported(() => TapTitleRow(m, 1));
 			Assert.Equal(1, MyFormBase.StatusY);
 			Assert.DoesNotContain(first, s => s.StartsWith("browser:"));
 			// 体験版：2回目のタップで正式版へのリンクを開く（キーのSELECTと同じ）
-			List<string> second = Reported(() => TapTitleRow(m, 1));
+			List<string> second = GameHarness.Reported(() => TapTitleRow(m, 1));
 			Assert.Contains(second, s => s.StartsWith("browser: market://"));
 		}
 
@@ -85,7 +68,7 @@ namespace tests
 			GameHarness.NewDataDir();
 			Main m = GameHarness.BootToTitle();
 			MyFormBase.StatusY = 0;
-			List<string> lines = Reported(() =>
+			List<string> lines = GameHarness.Reported(() =>
 			{
 				GameView.GetInstance().Tap(20, 220);
 				GameHarness.Run(m, 3);
