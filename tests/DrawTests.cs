@@ -13,9 +13,6 @@ namespace tests
 		{
 			GameHarness.NewDataDir();
 			Main m = GameHarness.BootToTitle();
-			// タイトルのカーソルと無操作カウントは共有の static なので、前のテストの値を消す
-			MyFormBase.StatusY = 0;
-			MyFormBase.TitleMenu = 0;
 			GameHarness.Press(m, Canvas.KEY_SELECT, 10);
 			string[] s = GameHarness.Strings();
 			Assert.Contains("セーブスロット 1/2", s);

@@ -39,9 +39,6 @@ namespace tests
 		/// <summary>タイトルのスタートからスロット画面へ</summary>
 		private static void OpenSlots(Main m)
 		{
-			// 前のテストがタイトルで長く待つと、最初のキーは無操作の数えを戻すだけになる
-			MyFormBase.TitleMenu = 0;
-			MyFormBase.StatusY = 0;
 			GameHarness.Press(m, Canvas.KEY_SELECT);
 		}
 

@@ -23,7 +23,6 @@ namespace tests
 		{
 			GameHarness.NewDataDir();
 			Main m = GameHarness.BootToTitle();
-			MyFormBase.StatusY = 0;
 			List<string> first = GameHarness.Reported(() => TapTitleRow(m, 1));
 			Assert.Equal(1, MyFormBase.StatusY);
 			Assert.DoesNotContain(first, s => s.StartsWith("browser:"));
@@ -37,7 +36,6 @@ namespace tests
 		{
 			GameHarness.NewDataDir();
 			Main m = GameHarness.BootToTitle();
-			MyFormBase.StatusY = 0;
 			TapTitleRow(m, 0);
 			Assert.Contains("データを選択してください", GameHarness.Strings());
 			Assert.Contains("セーブスロット 1/2", GameHarness.Strings());
@@ -67,7 +65,6 @@ namespace tests
 		{
 			GameHarness.NewDataDir();
 			Main m = GameHarness.BootToTitle();
-			MyFormBase.StatusY = 0;
 			List<string> lines = GameHarness.Reported(() =>
 			{
 				GameView.GetInstance().Tap(20, 220);
@@ -84,7 +81,6 @@ namespace tests
 		{
 			GameHarness.NewDataDir();
 			Main m = GameHarness.BootToTitle();
-			MyFormBase.StatusY = 0;
 			Array.Clear(MyFormBase.TitleBririlinTime);
 			GameView.GetInstance().Tap(120, 100);
 			GameHarness.Run(m, 3);
