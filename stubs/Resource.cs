@@ -88,11 +88,10 @@ namespace bririlin.unity.util
 		}
 	}
 
-	/// <summary>無音の音。番号と種類（0 BGM、1 効果音）とループ回数を持つ。</summary>
+	/// <summary>無音の音。番号と種類（0 BGM、1 効果音）を持つ。</summary>
 	public class Sound
 	{
 		public readonly int index;
-		private int loop_;
 		private int type_;
 
 		public Sound(int index)
@@ -100,19 +99,14 @@ namespace bririlin.unity.util
 			this.index = index;
 		}
 
+		/// <summary>ループ回数（無音なので使わない）</summary>
 		public void SetLoop(int loop)
 		{
-			loop_ = loop;
 		}
 
 		public void SetSoundType(int type)
 		{
 			type_ = type;
-		}
-
-		public int GetLoop()
-		{
-			return loop_;
 		}
 
 		public int GetSoundType()

@@ -25,11 +25,6 @@ namespace UnityEngine
 			Console.Error.WriteLine("warning: " + Text(message));
 		}
 
-		public static void LogError(object message)
-		{
-			Console.Error.WriteLine("error: " + Text(message));
-		}
-
 		private static string Text(object message)
 		{
 			if (message is object[] ary)
@@ -97,15 +92,6 @@ namespace UnityEngine
 				Dictionary<string, string> d = Read();
 				d[key] = value.ToString();
 				Write(d);
-			}
-		}
-
-		public static int GetInt(string key, int defaultValue = 0)
-		{
-			lock (lock_)
-			{
-				string v;
-				return Read().TryGetValue(key, out v) && int.TryParse(v, out int n) ? n : defaultValue;
 			}
 		}
 	}

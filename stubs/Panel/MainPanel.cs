@@ -14,15 +14,11 @@ namespace dalviren.panel
 		private static MainPanel open_;
 
 		private readonly string title_;
-		private readonly string initial_;
-		private readonly int length_;
 		private OnFinishMethod onFinish_;
 
 		public MainPanel(string title, string initial, int length)
 		{
 			title_ = title;
-			initial_ = initial;
-			length_ = length;
 		}
 
 		/// <summary>パネルが開いているか</summary>
@@ -51,15 +47,6 @@ namespace dalviren.panel
 			p.onFinish_(text);
 		}
 
-		public string GetTitle()
-		{
-			return title_;
-		}
-
-		public string GetInitial()
-		{
-			return initial_;
-		}
 	}
 }
 

@@ -38,7 +38,6 @@ namespace bririlin.unity.ui
 
 		/// <summary>ソフトラベル（4つ）</summary>
 		private readonly string[] softLabels_ = new string[4];
-		private int background_;
 		private bool linearFilter_;
 		private SurfaceManagerBase surfaceManager_;
 		private readonly Graphics graphics_ = new Graphics();
@@ -149,14 +148,9 @@ namespace bririlin.unity.ui
 			return softLabels_[index];
 		}
 
+		/// <summary>背景色（描画を記録するだけなので使わない）</summary>
 		public void SetBackground(int color)
 		{
-			background_ = color;
-		}
-
-		public int GetBackground()
-		{
-			return background_;
 		}
 
 		public bool IsLinearFilterEnable()

@@ -5,7 +5,6 @@ namespace bririlin.unity.ui
 	public class TextFormat
 	{
 		private int size_ = -1;
-		private string option_ = string.Empty;
 		private int offset_;
 
 		public static TextFormat Create(string format)
@@ -16,10 +15,6 @@ namespace bririlin.unity.ui
 			if (parts.Length > 0 && int.TryParse(parts[0], out v))
 			{
 				tf.size_ = v;
-			}
-			if (parts.Length > 1)
-			{
-				tf.option_ = parts[1];
 			}
 			if (parts.Length > 2 && int.TryParse(parts[2], out v))
 			{
@@ -32,11 +27,6 @@ namespace bririlin.unity.ui
 		public int GetFont()
 		{
 			return size_;
-		}
-
-		public string GetOption()
-		{
-			return option_;
 		}
 
 		/// <summary>縦ずらし</summary>
