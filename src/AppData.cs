@@ -233,11 +233,6 @@ namespace main
 			{
 				sysSave_ = SaveData.Read(r);
 			}
-			// 領域が増えた後も古いシステムセーブを読めるように
-			if (sysSave_.ints.Length < SYS_INT_MAX)
-			{
-				System.Array.Resize(ref sysSave_.ints, SYS_INT_MAX);
-			}
 			for (int i = 0; i < 2; i++)
 			{
 				MyFormBase.KirokuName[i] = sysSave_.strs[i];
