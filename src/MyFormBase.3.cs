@@ -53,9 +53,7 @@ namespace form
 			{
 				return;
 			}
-			string tName = HeroName[from];
-			HeroName[from] = HeroName[to];
-			HeroName[to] = tName;
+			Swap(HeroName, from, to);
 			Swap(HeroFace, from, to);
 			Swap(HeroBody, from, to);
 			Swap(HeroButai, from, to);
@@ -64,9 +62,7 @@ namespace form
 			Swap(HeroProject, from, to);
 			Swap(HeroRankPoint, from, to);
 			Swap(HeroTime, from, to);
-			int[] tSeikaku = HeroSeikaku[from];
-			HeroSeikaku[from] = HeroSeikaku[to];
-			HeroSeikaku[to] = tSeikaku;
+			Swap(HeroSeikaku, from, to);
 			// 入れ替えた枠を指している番号も付け替える
 			if (AnimeDevHero == from)
 			{
@@ -89,9 +85,9 @@ namespace form
 			}
 		}
 
-		private static void Swap(int[] TArray, int TIndex, int TIndex2)
+		private static void Swap<T>(T[] TArray, int TIndex, int TIndex2)
 		{
-			int tTemp = TArray[TIndex];
+			T tTemp = TArray[TIndex];
 			TArray[TIndex] = TArray[TIndex2];
 			TArray[TIndex2] = tTemp;
 		}
