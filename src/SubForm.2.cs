@@ -1435,6 +1435,7 @@ namespace form
 							KeyAnimeT = 0;
 							KaiwaPage = 0;
 							ModeForm = KaiwaMoforiForm;
+							canvas_.DecideKeyState();
 							FormTime = 0;
 							if (KaiwaNextShikin != 0)
 							{
@@ -1748,6 +1749,7 @@ namespace form
 						KeyTime = -999;
 					}
 					KeyNext107 = 1;
+					canvas_.DecideKeyState();
 				}
 				return true;
 			}

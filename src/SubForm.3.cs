@@ -816,11 +816,11 @@ namespace form
                     {
                         if (StatusY == 0)
                         {
-                            // Both actions open the staff screen 2 on a list of the studio's
+                            // Both actions open the staff list (screen TYPE_TEST) on the studio's
                             // staff, with the cursor on the current staff member. Page 4 sets
                             // EduBackForm and page 7 sets ModeFormBack.
                             EduBackForm = 0;
-                            GotoForm(ModeForm = 2);
+                            GotoForm(ModeForm = TYPE_TEST);
                             FormPageNow = 4;
                             ZyuminListMax = 0;
                             for (int i = 0; i < StudioStaffMax; i++)
@@ -835,7 +835,7 @@ namespace form
                         else if (StatusY == 1)
                         {
                             ModeFormBack = 0;
-                            GotoForm(ModeForm = 2);
+                            GotoForm(ModeForm = TYPE_TEST);
                             FormPageNow = 7;
                             ZyuminListMax = 0;
                             for (int i = 0; i < StudioStaffMax; i++)
@@ -1192,8 +1192,8 @@ namespace form
                         }
                         else if (StatusY == 3)
                         {
-                            // Creating needs ChosenHiyou in money, then the staff screen 2 page 3
-                            // picks a designer from the staff with job index 3.
+                            // Creating needs ChosenHiyou in money, then the staff list (screen
+                            // TYPE_TEST) page TYPE_TEST picks a designer from the staff with job index 3.
                             if (Shikin < ChosenHiyou)
                             {
                                 ModeFormBack = ModeForm;
@@ -1211,8 +1211,8 @@ namespace form
                                         ZyuminList[ZyuminListMax++] = StaffZyumin[i];
                                     }
                                 }
-                                GotoForm(ModeForm = 2);
-                                FormPageNow = 3;
+                                GotoForm(ModeForm = TYPE_TEST);
+                                FormPageNow = TYPE_TEST;
                                 AddKaiwa(LT("制作担当者を選びましょう。職業がｷｬﾗﾃﾞｻﾞｲﾝの人を選べます。"), ModeForm);
                             }
                         }
@@ -1349,7 +1349,7 @@ namespace form
                     }
                     if (canvas_.CheckKeyPulse(4194304))
                     {
-                        GotoForm(ModeForm = 2);
+                        GotoForm(ModeForm = TYPE_TEST);
                         LoadForm();
                     }
                     // A job change counts one use of the facility and pays CallHiyou(2). A job
@@ -2392,7 +2392,7 @@ namespace form
                                         List[ListMax++] = i;
                                     }
                                 }
-                                GotoForm(ModeForm = 2);
+                                GotoForm(ModeForm = TYPE_TEST);
                                 FormPageNow = 0;
                             }
                             else if (DebugStatusY == 1)

@@ -106,6 +106,15 @@ namespace tests
 			Assert.True(FormManager.GetInstance().GetTopForm() is GameForm, "stuck at screen " + MyFormBase.ModeForm);
 		}
 
+		/// <summary>会話を決定キーで読み終える</summary>
+		public static void ReadTalk(Main m)
+		{
+			for (int i = 0; i < 100 && MyFormBase.ModeForm == 14; i++)
+			{
+				Press(m, Canvas.KEY_SELECT);
+			}
+		}
+
 		/// <summary>タイトルまで起動し（BootForm が NewGamePara を呼ぶ）、メインメニューの項目 entry を選んだ状態にする</summary>
 		public static Main OpenMainMenu(int entry)
 		{

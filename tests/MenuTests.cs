@@ -102,6 +102,22 @@ namespace tests
 		}
 
 		[Fact]
+		public void AMessageClosedBySelectDoesNotActOnTheScreenBeneath()
+		{
+			Main m = GameHarness.OpenMainMenu(2);
+			GameHarness.Press(m, Canvas.KEY_SELECT);
+			GameHarness.ReadTalk(m);
+			Assert.Equal(41, MyFormBase.ModeForm);
+			// 資金が足りない宣伝を選ぶと「資金が足りません」、決定で閉じると一覧に戻るだけ
+			MyFormBase.Shikin = 0;
+			GameHarness.Press(m, Canvas.KEY_SELECT);
+			Assert.Equal(15, MyFormBase.ModeForm);
+			GameHarness.Press(m, Canvas.KEY_SELECT);
+			Assert.Equal(41, MyFormBase.ModeForm);
+			Assert.Equal(0, MyFormBase.Shikin);
+		}
+
+		[Fact]
 		public void DataMenuOpensTheTrophies()
 		{
 			Main m = GameHarness.OpenMainMenu(0);

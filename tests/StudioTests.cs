@@ -64,6 +64,53 @@ namespace tests
 		}
 
 		[Fact]
+		public void CreatingACharacterThroughItsScreensAddsTheHero()
+		{
+			Main m = StartNewGameInStudio();
+			int funds = MyFormBase.Shikin;
+			// メニュー → アニメ → キャラクター（初回は秘書の説明）→ 空きスロット
+			GameHarness.Press(m, Canvas.KEY_SELECT);
+			while (MyFormBase.MenuSubY != 0)
+			{
+				GameHarness.Press(m, Canvas.KEY_DOWN);
+			}
+			GameHarness.Press(m, Canvas.KEY_SELECT);
+			while (MyFormBase.StatusY != 1)
+			{
+				GameHarness.Press(m, Canvas.KEY_DOWN);
+			}
+			GameHarness.Press(m, Canvas.KEY_SELECT);
+			GameHarness.ReadTalk(m);
+			Assert.Equal(48, MyFormBase.ModeForm);
+			GameHarness.Press(m, Canvas.KEY_SELECT);
+			GameHarness.ReadTalk(m);
+			// 新キャラ制作モード：顔と体を1番目で決め、名前を入れて制作決定
+			Assert.Equal(55, MyFormBase.ModeForm);
+			GameHarness.Press(m, Canvas.KEY_SELECT);
+			GameHarness.Press(m, Canvas.KEY_SELECT);
+			GameHarness.Press(m, Canvas.KEY_DOWN);
+			GameHarness.Press(m, Canvas.KEY_SELECT);
+			GameHarness.Press(m, Canvas.KEY_SELECT);
+			GameHarness.Press(m, Canvas.KEY_DOWN);
+			GameHarness.Press(m, Canvas.KEY_SELECT);
+			dalviren.panel.MainPanel.Answer("ミカ");
+			GameHarness.Press(m, Canvas.KEY_DOWN);
+			GameHarness.Press(m, Canvas.KEY_SELECT);
+			GameHarness.ReadTalk(m);
+			// デザイン担当の一覧（社員一覧のページ TYPE_TEST）からキャラデザインの社員を選ぶ
+			Assert.Equal(SubForm.TYPE_TEST, MyFormBase.ModeForm);
+			Assert.Equal(SubForm.TYPE_TEST, MyFormBase.FormPageNow);
+			Assert.Contains("デザイン担当 1/1", GameHarness.Strings());
+			GameHarness.Press(m, Canvas.KEY_SELECT);
+			Assert.Equal(62, MyFormBase.ModeForm);
+			Assert.True(GameHarness.RunUntil(m, () => MyFormBase.FormUnload == 1));
+			GameHarness.Press(m, Canvas.KEY_SELECT);
+			Assert.Equal("ミカ", MyFormBase.HeroName[MyFormBase.HeroIndex]);
+			Assert.Equal(0, MyFormBase.HeroBody[MyFormBase.HeroIndex]);
+			Assert.Equal(funds - MyFormBase.ChosenHiyou, MyFormBase.Shikin);
+		}
+
+		[Fact]
 		public void AFrameWithoutASubScreenMovesTheWalkers()
 		{
 			Main m = StartNewGameInStudio();
