@@ -88,6 +88,11 @@ namespace form
 			{
 				return Push(new DebugForm());
 			}
+			PointerObjec = ObjecAt(PointerX, PointerY);
+			if (MainMode != 2 && canvas_.CheckKeyPulse(Canvas.KEY_SELECT) && OpenObjec())
+			{
+				return PushSubForm();
+			}
 			if (MainMode != 2 && apdat_.IsPushSoftLabel(7, Canvas.KEY_SELECT))
 			{
 				ModeMenu = 1;
@@ -117,6 +122,62 @@ namespace form
 		{
 			SoftKeyChange();
 			return Push(new SubForm(SubForm.TYPE_DEFAULT));
+		}
+
+		/// <summary>位置にある、事務所に描くオブジェクトのうち一番手前のもの（無ければ-1）</summary>
+		private static int ObjecAt(int x, int y)
+		{
+			int found = -1;
+			for (int i = 0; i < ObjecEnabled.Length; i++)
+			{
+				if (ObjecEnabled[i] > 0 && ObjecVisible[i] != 0
+					&& x >= ObjecX[i] && x < ObjecX[i] + ObjecWX[i] && y >= ObjecY[i] && y < ObjecY[i] + ObjecWY[i]
+					&& (found < 0 || Depth(i) >= Depth(found)))
+				{
+					found = i;
+				}
+			}
+			return found;
+		}
+
+		/// <summary>ポインタの下の社員なら画面50（教育・ﾚﾍﾞﾙｱｯﾌﾟ）、テナントの区画なら画面16を開く。どちらでもなければfalse</summary>
+		private bool OpenObjec()
+		{
+			if (PointerObjec < 0)
+			{
+				return false;
+			}
+			int data = ObjecData[PointerObjec];
+			if (ObjecOption[PointerObjec] == 0 && HumanSyurui[data] == 0)
+			{
+				ZyuminIndex = HumanZyumin[data];
+				GotoForm(ModeForm = 50);
+				return true;
+			}
+			// 区画（種類2）とその上の設備の家具（種類3）は、どちらもテナントの番号を持つ
+			if (ObjecOption[PointerObjec] != 2 && ObjecOption[PointerObjec] != 3)
+			{
+				return false;
+			}
+			TenantIndex = data;
+			GotoForm(ModeForm = SubForm.TITLE_HEIGHT);
+			if (TenantSetubi[data] >= 0)
+			{
+				// 導入済み（工事中を含む）：撤去・利用の頁
+				SetubiIndex = TenantSetubi[data];
+				FormPageNow = 1;
+				return true;
+			}
+			// 空き区画：導入できる設備の一覧
+			ListMax = 0;
+			for (int i = 0; i < SetubiMax; i++)
+			{
+				if (SetubiEnabled[i] == 2)
+				{
+					List[ListMax++] = i;
+				}
+			}
+			return true;
 		}
 
 		/// <summary>十字キーでポインタを動かし、カメラをポインタに追わせる</summary>
@@ -400,13 +461,13 @@ namespace form
 			}
 			if (MainMode != 2 && Active())
 			{
-				// ﾒﾆｭｰ（決定キー）
+				// ﾒﾆｭｰ（ソフトキー1。決定キーはポインタの下のものを開く）
 				g.DrawString(AppData.softLabels_[7], w - 4, h - BAR_HEIGHT + 15, Graphics.RIGHT);
-				surface.GameView.AddTouch(g, 4, w - 60, h - BAR_HEIGHT, 60, BAR_HEIGHT, 20);
+				surface.GameView.AddTouch(g, 4, w - 60, h - BAR_HEIGHT, 60, BAR_HEIGHT, 21);
 			}
 		}
 
-		/// <summary>事務所のドラッグでカメラを動かす</summary>
+		/// <summary>事務所のドラッグでカメラを動かし、タップでその位置を選ぶ</summary>
 		public override bool OnTouchEvent(TouchEvent e)
 		{
 			if (e.component == null || e.component.id != 17)
@@ -422,6 +483,13 @@ namespace form
 				CameraX -= e.dx;
 				CameraY -= e.dy;
 				ClampCamera();
+			}
+			else if (e.type == TouchEvent.TYPE_CLICK)
+			{
+				// タップはその位置にポインタを置いて決定キー
+				PointerX = CameraX + e.x;
+				PointerY = CameraY + e.y;
+				canvas_.KeyClick(Canvas.KEY_SELECT);
 			}
 			else if (e.type == TouchEvent.TYPE_UP || e.type == TouchEvent.TYPE_PRESS_RELEASE)
 			{

@@ -51,7 +51,7 @@ namespace tests
 		/// <summary>メインメニューの項目 entry を開く</summary>
 		private static void OpenMenu(Main m, int entry)
 		{
-			GameHarness.Press(m, Canvas.KEY_SELECT);
+			GameHarness.Press(m, Canvas.KEY_SOFT1);
 			while (MyFormBase.MenuSubY != entry)
 			{
 				GameHarness.Press(m, Canvas.KEY_DOWN);

@@ -3,6 +3,7 @@ using bririlin.unity.form;
 using bririlin.unity.ui;
 using form;
 using main;
+using surface;
 using Xunit;
 
 namespace tests
@@ -48,7 +49,7 @@ namespace tests
 			int[] screens = { 5, offer ? 43 : 0, 41, 7, 9, 2 };
 			for (int i = 0; i < 6; i++)
 			{
-				GameHarness.Press(m, Canvas.KEY_SELECT);
+				GameHarness.Press(m, Canvas.KEY_SOFT1);
 				Assert.IsType<SubForm>(Top());
 				Assert.Equal(1, MyFormBase.ModeMenu);
 				Assert.Equal("戻る", Canvas.GetInstance().GetSoftLabel(1));
@@ -69,7 +70,7 @@ namespace tests
 			Main m = StartNewGameInStudio();
 			int funds = MyFormBase.Shikin;
 			// メニュー → アニメ → キャラクター（初回は秘書の説明）→ 空きスロット
-			GameHarness.Press(m, Canvas.KEY_SELECT);
+			GameHarness.Press(m, Canvas.KEY_SOFT1);
 			while (MyFormBase.MenuSubY != 0)
 			{
 				GameHarness.Press(m, Canvas.KEY_DOWN);
@@ -119,6 +120,68 @@ namespace tests
 			GameHarness.Run(m, 20);
 			Assert.IsType<GameForm>(Top());
 			Assert.NotEqual(before, string.Join(",", walkers.Select(h => MyFormBase.HumanX[h] + ":" + MyFormBase.HumanY[h])));
+		}
+
+		[Fact]
+		public void ATapOnAStaffMemberOpensTheirMenuAndEducationOpensTheirList()
+		{
+			Main m = StartNewGameInStudio();
+			int zyumin = MyFormBase.StaffZyumin[1];
+			int human = MyFormBase.ZyuminHuman[zyumin];
+			int objec = MyFormBase.HumanObjec[human];
+			// 席に着くまで待ち、頭のあたりをタップする（決定キーと同じ）
+			Assert.True(GameHarness.RunUntil(m, () => MyFormBase.ObjecVisible[objec] != 0 && MyFormBase.HumanAnime[human] >= 40 && MyFormBase.HumanMode[human] < 50, 2000));
+			GameView.GetInstance().Tap(MyFormBase.ObjecX[objec] - MyFormBase.CameraX + 8, MyFormBase.ObjecY[objec] - MyFormBase.CameraY + 4);
+			GameHarness.Run(m, 2);
+			Assert.Equal(objec, MyFormBase.PointerObjec);
+			Assert.Equal(50, MyFormBase.ModeForm);
+			Assert.Equal(zyumin, MyFormBase.ZyuminIndex);
+			Assert.Contains("ﾚﾍﾞﾙｱｯﾌﾟ", GameHarness.Strings());
+			// 教育する：社員教育の一覧（頁4）で、その社員にカーソル
+			GameHarness.Press(m, Canvas.KEY_SELECT);
+			Assert.Equal(SubForm.TYPE_TEST, MyFormBase.ModeForm);
+			Assert.Equal(4, MyFormBase.FormPageNow);
+			Assert.Equal(zyumin, MyFormBase.ZyuminList[MyFormBase.StatusX]);
+		}
+
+		[Fact]
+		public void SelectOnATenantLotBuildsItsEquipmentAndThenOffersItsUse()
+		{
+			Main m = StartNewGameInStudio();
+			// 左上の区画（テナント0）へポインタを動かして決定
+			for (int i = 0; i < 12; i++)
+			{
+				GameHarness.Press(m, Canvas.KEY_LEFT);
+			}
+			for (int i = 0; i < 13; i++)
+			{
+				GameHarness.Press(m, Canvas.KEY_UP);
+			}
+			GameHarness.Press(m, Canvas.KEY_SELECT);
+			Assert.Equal(SubForm.TITLE_HEIGHT, MyFormBase.ModeForm);
+			Assert.Equal(0, MyFormBase.TenantIndex);
+			Assert.Equal(0, MyFormBase.FormPageNow);
+			Assert.Contains("テナント導入 1/" + MyFormBase.ListMax, GameHarness.Strings());
+			// 資金が足りなければ「資金が足りません」
+			MyFormBase.Shikin = 0;
+			GameHarness.Press(m, Canvas.KEY_SELECT);
+			Assert.Equal(15, MyFormBase.ModeForm);
+			Assert.Equal(52, MyFormBase.ModeCaption);
+			GameHarness.Press(m, Canvas.KEY_SELECT);
+			MyFormBase.Shikin = 3000;
+			int setubi = MyFormBase.List[0];
+			GameHarness.Press(m, Canvas.KEY_SELECT);
+			Assert.Equal(0, MyFormBase.ModeForm);
+			Assert.Equal(3000 - MyFormBase.SetubiHiyou[setubi], MyFormBase.Shikin);
+			Assert.Equal(setubi, MyFormBase.TenantSetubi[0]);
+			Assert.Contains(MyFormBase.SetubiName[setubi] + "を導入します", GameHarness.Strings());
+			// 工事が終わった区画は撤去・利用の頁を開く
+			Assert.True(GameHarness.RunUntil(m, () => MyFormBase.TenantKouziTime[0] == 0, 2000));
+			GameHarness.ToStudio(m);
+			GameHarness.Press(m, Canvas.KEY_SELECT);
+			Assert.Equal(SubForm.TITLE_HEIGHT, MyFormBase.ModeForm);
+			Assert.Equal(1, MyFormBase.FormPageNow);
+			Assert.Equal(setubi, MyFormBase.SetubiIndex);
 		}
 
 		[Fact]
