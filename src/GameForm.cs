@@ -68,6 +68,8 @@ namespace form
 		public override bool Update()
 		{
 			base.Update();
+			// サブフォームと同じく今のBGMを流す（ロードして入った時も）
+			apdat_.PlayBgm(SoundBGM);
 			if (ModeMenu != 1)
 			{
 				ModeMenu = 0;

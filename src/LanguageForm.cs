@@ -17,7 +17,7 @@ namespace system.form
 		/// <summary>ボタンの表示名</summary>
 		private static readonly string[] NAMES = { "日本語", "English", "中文" };
 
-		/// <summary>言語ボタンを描き、タッチ領域を登録する</summary>
+		/// <summary>言語ボタンを描き、タッチ領域を登録する。「終了」のソフトキーが押されたら onExit</summary>
 		/// <param name="g">グラフィックス</param>
 		/// <param name="onExit">ゲームを終了する処理</param>
 		/// <param name="y">ボタンのY座標</param>
@@ -30,6 +30,11 @@ namespace system.form
 			g.SetColor(30, 30, 30);
 			g.DrawString(name, 32, y, 2);
 			surface.GameView.AddTouch(g, TOUCH_ID, 4, y - 2, 56, 16, 0);
+			// 「終了」のソフトキーでゲームを終了する
+			if (AppData.GetInstance().IsPushSoftLabel(11))
+			{
+				onExit();
+			}
 		}
 
 		/// <summary>言語ボタンのタッチ：次の言語にする</summary>

@@ -297,6 +297,16 @@ namespace form
                 case 0x00010000:
                     return 0;
                 case 0x00020000:
+                    // On the grids the chosen cell is the cursor's, numbered as SetTouchValue
+                    // numbers it, so a tap on another cell moves the cursor first.
+                    if (type_ != 1 && ModeForm == 48)
+                    {
+                        return StatusX + StatusY * 4;
+                    }
+                    if (type_ != 1 && ModeForm == 56)
+                    {
+                        return StatusX + StatusY * 6;
+                    }
                     return select_;
                 case 0x000c0000:
                     return MenuSubY;

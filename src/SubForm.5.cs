@@ -1154,6 +1154,11 @@ namespace form
 			if (ModeForm == 2)
 			{
 				sub = new string[] { MENU_STR[MENU_SAVE], MENU_STR[MENU_CONFIG], MENU_STR[MENU_TUTORIAL], MENU_STR[MENU_RANKING], MENU_STR[MENU_EXIT] };
+				if (GameDefines.ButtonsURL_SeltSite.Length > 0)
+				{
+					// 自社サイトのボタン（タッチだけ。キーのカーソルは上の5行を回る）
+					sub = new string[] { sub[0], sub[1], sub[2], sub[3], sub[4], MENU_STR[MENU_INFO] };
+				}
 			}
 			else if (ModeForm == 5)
 			{
@@ -1209,6 +1214,16 @@ namespace form
 				scrollValue_ = 0;
 				select_ = StatusY;
 				DrawMenu(g, sub, x, y, 88, StatusY);
+				if (sub.Length == 6 && ModeForm == 2)
+				{
+					// 行の上にサイトの値を重ねる。GetTouchValue はこの値に0を返すので、下位を1にして
+					// 1回のタップで SetTouchValue（クリック報告とリンク）に届くようにする
+					int originX = g.GetOriginX();
+					int originY = g.GetOriginY();
+					g.SetOrigin(0, 0);
+					surface.GameView.AddTouch(g, 9, x + 2, y + 1 + 26 * 5, 88, 26, 0x00150000 | 1);
+					g.SetOrigin(originX, originY);
+				}
 			}
 		}
 
@@ -1270,7 +1285,7 @@ namespace form
 
 		/// <summary>
 		/// Help page HelpX (0-25) of 26 over the help picture; the last page shows the three help
-		/// characters HelpFace/HelpBody. The arrows press LEFT and RIGHT, a tap elsewhere SELECT
+		/// characters HelpFace/HelpBody, hero designs. The arrows press LEFT and RIGHT, a tap elsewhere SELECT
 		/// (the next page).
 		/// </summary>
 		private void _draw0Help(bririlin.unity.ui.Graphics g)
@@ -1284,7 +1299,7 @@ namespace form
 			{
 				for (int i = 0; i < HelpFace.Length; i++)
 				{
-					DrawHuman(g, 84 + 30 * i, 128, HelpFace[i], HelpBody[i], 6 + WalkAnime[(KeyAnimeT / 6 + i) % 4]);
+					DrawHero(g, 75 + 30 * i, 128, HelpFace[i], HelpBody[i]);
 				}
 			}
 		}

@@ -1,6 +1,7 @@
 // Stand-in for the maker's framework: string, bit, log and language helpers (bririlin.unity.util).
 using System;
 using System.Collections.Generic;
+using System.IO;
 using bririlin.common.cfg;
 
 namespace bririlin.unity.util
@@ -75,10 +76,21 @@ namespace bririlin.unity.util
 		}
 	}
 
-	/// <summary>言語。翻訳表は持たないので TranslateText は原文を返す。既定は ja-JP。</summary>
+	/// <summary>
+	/// 言語。翻訳表は持たないので TranslateText は原文を返す。既定は ja-JP。
+	/// 端末のフレームワークと同じく、選んだコードはセーブフォルダの language.txt に残り、次の起動で戻る。
+	/// </summary>
 	public static class Language
 	{
-		private static string code_ = "ja-JP";
+		private static string code_;
+
+		/// <summary>code_ を読んだ language.txt</summary>
+		private static string file_;
+
+		private static string FilePath
+		{
+			get { return Path.Combine(Host.DataDir, "language.txt"); }
+		}
 
 		public static string TranslateText(string text)
 		{
@@ -92,22 +104,31 @@ namespace bririlin.unity.util
 
 		public static string GetLanguageCode()
 		{
+			// 起動して（またはセーブフォルダが変わって）初めて聞かれた時に読む
+			if (file_ != FilePath)
+			{
+				file_ = FilePath;
+				code_ = File.Exists(file_) ? File.ReadAllText(file_).Trim() : "ja-JP";
+			}
 			return code_;
 		}
 
 		public static void SetLanguageCode(string code)
 		{
 			code_ = code;
+			file_ = FilePath;
+			Directory.CreateDirectory(Host.DataDir);
+			File.WriteAllText(file_, code);
 		}
 
 		public static bool Japanese()
 		{
-			return code_ == "ja-JP";
+			return GetLanguageCode() == "ja-JP";
 		}
 
 		public static bool English()
 		{
-			return code_ == "en-US";
+			return GetLanguageCode() == "en-US";
 		}
 	}
 

@@ -1,4 +1,5 @@
 using bririlin.unity.form;
+using bririlin.unity.ui;
 using form;
 using main;
 using Xunit;
@@ -17,6 +18,19 @@ namespace tests
 			Assert.Contains("スタート", s);
 			Assert.Contains("正式版へ", s);
 			Assert.Contains("Lite版", s);
+		}
+
+		[Fact]
+		public void TheTitlesExitSoftKeyEndsTheGameAfterItsMessage()
+		{
+			GameHarness.NewDataDir();
+			Main m = GameHarness.BootToTitle();
+			Assert.Equal("終了", Canvas.GetInstance().GetSoftLabel(0));
+			GameHarness.Press(m, Canvas.KEY_SOFT1);
+			Assert.Contains("ゲームを終了します", GameHarness.Strings());
+			Assert.True(m.IsRunning);
+			GameHarness.Press(m, Canvas.KEY_SELECT);
+			Assert.False(m.IsRunning);
 		}
 
 		[Fact]

@@ -60,6 +60,24 @@ namespace tests
 		}
 
 		[Fact]
+		public void HelpsLastPageDrawsEveryCharacterItsUpdatePicks()
+		{
+			Main m = GameHarness.OpenMainMenu(5);
+			GameHarness.Press(m, Canvas.KEY_SELECT);
+			GameHarness.Press(m, Canvas.KEY_DOWN);
+			GameHarness.Press(m, Canvas.KEY_DOWN);
+			GameHarness.Press(m, Canvas.KEY_SELECT);
+			Assert.Equal(4, MyFormBase.ModeForm);
+			// 26頁目に入るたびに3人を選び直す（選び方は乱数）
+			for (int i = 0; i < 30; i++)
+			{
+				GameHarness.Press(m, Canvas.KEY_LEFT);
+				Assert.Contains("遊び方 26/26", GameHarness.Strings());
+				GameHarness.Press(m, Canvas.KEY_RIGHT);
+			}
+		}
+
+		[Fact]
 		public void AnimeMenuShowsTheWorkInProduction()
 		{
 			Main m = GameHarness.OpenMainMenu(0);

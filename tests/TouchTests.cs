@@ -89,7 +89,7 @@ namespace tests
 		}
 
 		[Fact]
-		public void TheTitleLanguageButtonChangesTheLanguageCode()
+		public void TheTitleLanguageButtonChangesTheLanguageCodeAndTheNextStartKeepsIt()
 		{
 			GameHarness.NewDataDir();
 			Main m = GameHarness.BootToTitle();
@@ -103,6 +103,14 @@ namespace tests
 				Assert.Equal(1, AppData.GetInstance().sysSave_.ints[13]);
 				Assert.Contains("English", GameHarness.Strings());
 				Assert.Contains("スタート", GameHarness.Strings());
+				// 選んだ言語は端末（セーブフォルダ）に残る：別の端末では日本語、この端末の次の起動では英語
+				string dir = Host.DataDir;
+				GameHarness.NewDataDir();
+				Assert.Equal("ja-JP", Language.GetLanguageCode());
+				Environment.SetEnvironmentVariable("GAME_DATA_DIR", dir);
+				GameHarness.BootToTitle();
+				Assert.Equal(1, AppData.GetInstance().sysSave_.ints[13]);
+				Assert.Contains("English", GameHarness.Strings());
 			}
 			finally
 			{

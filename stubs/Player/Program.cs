@@ -65,7 +65,10 @@ namespace player
 						Console.WriteLine("usage: tap X Y");
 						return true;
 					}
-					surface.GameView.GetInstance().Tap(x, y);
+					if (!Canvas.GetInstance().TapSoftLabel(x, y))
+					{
+						surface.GameView.GetInstance().Tap(x, y);
+					}
 					return Run(FRAMES_AFTER_INPUT);
 				case "text":
 					if (!dalviren.panel.MainPanel.IsOpen)

@@ -15,7 +15,7 @@ namespace server
 	/// regist → "OK\n版\n"（版は GAME_SERVER_VERSION、既定 1）、
 	/// getscore → "OK\nscore,その他の引数の値...\n"、
 	/// getselfsite → "pid~1~Url+site?pid=pid"（'@' 区切りの1件）、
-	/// siteclick → "OK"、dl → Host.ResDir の file 引数のファイル。
+	/// siteclick → "OK"（届いたことを Host.Report で報告）、dl → Host.ResDir の file 引数のファイル。
 	/// </summary>
 	public class GameServer
 	{
@@ -116,6 +116,7 @@ namespace server
 					body = Text(string.Join("@", new string[] { pid + "~1~" + Url + "site?pid=" + pid }));
 					break;
 				case "siteclick":
+					Host.Report("site click: " + c.Request.Url.Query);
 					body = Text("OK");
 					break;
 				case "dl":

@@ -137,6 +137,26 @@ namespace bririlin.unity.ui
 			softLabels_[3] = soft4;
 		}
 
+		/// <summary>ソフトラベルの帯：ゲーム画面（240x240）の下の y 240〜263。左半分が SOFT1、右半分が SOFT2</summary>
+		public const int SOFT_STRIP_Y = 240;
+		public const int SOFT_STRIP_HEIGHT = 24;
+
+		/// <summary>プレイヤー用: 帯の上のタップ。空でないソフトラベルの所ならそのソフトキーを押して true</summary>
+		public bool TapSoftLabel(int x, int y)
+		{
+			if (y < SOFT_STRIP_Y || y >= SOFT_STRIP_Y + SOFT_STRIP_HEIGHT || x < 0 || x >= 240)
+			{
+				return false;
+			}
+			int index = x < 120 ? 0 : 1;
+			if (string.IsNullOrWhiteSpace(softLabels_[index]))
+			{
+				return false;
+			}
+			Press(index == 0 ? KEY_SOFT1 : KEY_SOFT2);
+			return true;
+		}
+
 		/// <summary>ラベルの反映（設定時に反映済み）</summary>
 		public void UpdateSoftLabel()
 		{
