@@ -1285,8 +1285,8 @@ namespace form
 
 		/// <summary>
 		/// Help page HelpX (0-25) of 26 over the help picture; the last page shows the three help
-		/// characters HelpFace/HelpBody, hero designs. The arrows press LEFT and RIGHT, a tap elsewhere SELECT
-		/// (the next page).
+		/// characters HelpFace/HelpBody, drawn as hero designs. The arrows press LEFT and RIGHT, a
+		/// tap elsewhere SELECT (the next page).
 		/// </summary>
 		private void _draw0Help(bririlin.unity.ui.Graphics g)
 		{
