@@ -84,13 +84,8 @@ namespace bririlin.unity.util
 	{
 		private static string code_;
 
-		/// <summary>code_ を読んだ language.txt</summary>
-		private static string file_;
-
-		private static string FilePath
-		{
-			get { return Path.Combine(Host.DataDir, "language.txt"); }
-		}
+		/// <summary>code_ を読んだセーブフォルダ</summary>
+		private static string dir_;
 
 		public static string TranslateText(string text)
 		{
@@ -105,10 +100,11 @@ namespace bririlin.unity.util
 		public static string GetLanguageCode()
 		{
 			// 起動して（またはセーブフォルダが変わって）初めて聞かれた時に読む
-			if (file_ != FilePath)
+			if (dir_ != Host.DataDir)
 			{
-				file_ = FilePath;
-				code_ = File.Exists(file_) ? File.ReadAllText(file_).Trim() : "ja-JP";
+				dir_ = Host.DataDir;
+				string file = Path.Combine(dir_, "language.txt");
+				code_ = File.Exists(file) ? File.ReadAllText(file).Trim() : "ja-JP";
 			}
 			return code_;
 		}
@@ -116,9 +112,9 @@ namespace bririlin.unity.util
 		public static void SetLanguageCode(string code)
 		{
 			code_ = code;
-			file_ = FilePath;
-			Directory.CreateDirectory(Host.DataDir);
-			File.WriteAllText(file_, code);
+			dir_ = Host.DataDir;
+			Directory.CreateDirectory(dir_);
+			File.WriteAllText(Path.Combine(dir_, "language.txt"), code);
 		}
 
 		public static bool Japanese()
