@@ -430,8 +430,8 @@ namespace form
 		/// </summary>
 		public void DrawEvent(Graphics g, int x, int y, int graphic)
 		{
-			// イベントの絵は 180x80、1 枚に 6 つ縦に並ぶ
-			g.DrawImage(imgEvent[graphic / 6], x, y, 0, graphic % 6 * 80, 180, 80);
+			// イベントの絵は 180x80、1 枚に 8 つ縦に並ぶ（2 枚で 0～15）
+			g.DrawImage(imgEvent[graphic / 8], x, y, 0, graphic % 8 * 80, 180, 80);
 		}
 
 		/// <summary>

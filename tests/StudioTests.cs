@@ -144,11 +144,9 @@ namespace tests
 			Assert.Equal(zyumin, MyFormBase.ZyuminList[MyFormBase.StatusX]);
 		}
 
-		[Fact]
-		public void SelectOnATenantLotBuildsItsEquipmentAndThenOffersItsUse()
+		/// <summary>左上の区画（テナント0）へポインタを動かして決定</summary>
+		private static void SelectTopLeftLot(Main m)
 		{
-			Main m = StartNewGameInStudio();
-			// 左上の区画（テナント0）へポインタを動かして決定
 			for (int i = 0; i < 12; i++)
 			{
 				GameHarness.Press(m, Canvas.KEY_LEFT);
@@ -158,6 +156,38 @@ namespace tests
 				GameHarness.Press(m, Canvas.KEY_UP);
 			}
 			GameHarness.Press(m, Canvas.KEY_SELECT);
+		}
+
+		[Fact]
+		public void AVacantLotOpensItsListAfterTheNewAnimePlanIsLeft()
+		{
+			Main m = StartNewGameInStudio();
+			// ﾒﾆｭｰ → アニメ → アニメ制作（企画書はイベント絵14）を開いて戻る
+			GameHarness.Press(m, Canvas.KEY_SOFT1);
+			while (MyFormBase.MenuSubY != 0)
+			{
+				GameHarness.Press(m, Canvas.KEY_DOWN);
+			}
+			GameHarness.Press(m, Canvas.KEY_SELECT);
+			while (MyFormBase.StatusY != 0)
+			{
+				GameHarness.Press(m, Canvas.KEY_DOWN);
+			}
+			GameHarness.Press(m, Canvas.KEY_SELECT);
+			GameHarness.ReadTalk(m);
+			Assert.Equal(13, MyFormBase.ModeForm);
+			Assert.Equal(14, MyFormBase.EventGraphic);
+			GameHarness.ToStudio(m);
+			SelectTopLeftLot(m);
+			Assert.Equal(SubForm.TITLE_HEIGHT, MyFormBase.ModeForm);
+			Assert.Contains("テナント導入 1/" + MyFormBase.ListMax, GameHarness.Strings());
+		}
+
+		[Fact]
+		public void SelectOnATenantLotBuildsItsEquipmentAndThenOffersItsUse()
+		{
+			Main m = StartNewGameInStudio();
+			SelectTopLeftLot(m);
 			Assert.Equal(SubForm.TITLE_HEIGHT, MyFormBase.ModeForm);
 			Assert.Equal(0, MyFormBase.TenantIndex);
 			Assert.Equal(0, MyFormBase.FormPageNow);
