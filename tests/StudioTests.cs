@@ -64,23 +64,29 @@ namespace tests
 			}
 		}
 
-		[Fact]
-		public void CreatingACharacterThroughItsScreensAddsTheHero()
+		/// <summary>ﾒﾆｭｰ → アニメ → その行（0 アニメ制作、1 キャラクター）を選ぶ</summary>
+		private static void OpenAnimeMenuRow(Main m, int row)
 		{
-			Main m = StartNewGameInStudio();
-			int funds = MyFormBase.Shikin;
-			// メニュー → アニメ → キャラクター（初回は秘書の説明）→ 空きスロット
 			GameHarness.Press(m, Canvas.KEY_SOFT1);
 			while (MyFormBase.MenuSubY != 0)
 			{
 				GameHarness.Press(m, Canvas.KEY_DOWN);
 			}
 			GameHarness.Press(m, Canvas.KEY_SELECT);
-			while (MyFormBase.StatusY != 1)
+			while (MyFormBase.StatusY != row)
 			{
 				GameHarness.Press(m, Canvas.KEY_DOWN);
 			}
 			GameHarness.Press(m, Canvas.KEY_SELECT);
+		}
+
+		[Fact]
+		public void CreatingACharacterThroughItsScreensAddsTheHero()
+		{
+			Main m = StartNewGameInStudio();
+			int funds = MyFormBase.Shikin;
+			// メニュー → アニメ → キャラクター（初回は秘書の説明）→ 空きスロット
+			OpenAnimeMenuRow(m, 1);
 			GameHarness.ReadTalk(m);
 			Assert.Equal(48, MyFormBase.ModeForm);
 			GameHarness.Press(m, Canvas.KEY_SELECT);
@@ -163,17 +169,7 @@ namespace tests
 		{
 			Main m = StartNewGameInStudio();
 			// ﾒﾆｭｰ → アニメ → アニメ制作（企画書はイベント絵14）を開いて戻る
-			GameHarness.Press(m, Canvas.KEY_SOFT1);
-			while (MyFormBase.MenuSubY != 0)
-			{
-				GameHarness.Press(m, Canvas.KEY_DOWN);
-			}
-			GameHarness.Press(m, Canvas.KEY_SELECT);
-			while (MyFormBase.StatusY != 0)
-			{
-				GameHarness.Press(m, Canvas.KEY_DOWN);
-			}
-			GameHarness.Press(m, Canvas.KEY_SELECT);
+			OpenAnimeMenuRow(m, 0);
 			GameHarness.ReadTalk(m);
 			Assert.Equal(13, MyFormBase.ModeForm);
 			Assert.Equal(14, MyFormBase.EventGraphic);
