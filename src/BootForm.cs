@@ -565,14 +565,20 @@ namespace form
 			// starting over.
 			loadCnt_ = rs.GetNumRecords();
 			int i = rs.GetNumRecords();
-			while (i < strDatFileName_.Length)
+			try
 			{
-				byte[] buf = apdat_.PhpDlFile2(null, strDatFileName_[i]);
-				rs.AddRecord(buf);
-				i++;
-				loadCnt_++;
+				while (i < strDatFileName_.Length)
+				{
+					byte[] buf = apdat_.PhpDlFile2(null, strDatFileName_[i]);
+					rs.AddRecord(buf);
+					i++;
+					loadCnt_++;
+				}
 			}
-			rs.CloseRecordStore();
+			finally
+			{
+				rs.CloseRecordStore();
+			}
 			// Sets bit 1 of ints[1] to mark the download as complete.
 			apdat_.sysSave_.ints[1] = BitUtil.On(apdat_.sysSave_.ints[1], 1);
 			apdat_.SaveSystem();

@@ -126,11 +126,11 @@ namespace form
 			}
 			else if (HeroRankPoint[TIndex] < 60)
 			{
-				tRet += 6000 + (HeroRankPoint[TIndex] - 30) * 100 / 30;
+				tRet += 6000 + (HeroRankPoint[TIndex] - 30) * 100;
 			}
 			else if (HeroRankPoint[TIndex] < 80)
 			{
-				tRet += 9000 + (HeroRankPoint[TIndex] - 60) * 50 / 20;
+				tRet += 9000 + (HeroRankPoint[TIndex] - 60) * 50;
 			}
 			else
 			{
@@ -970,7 +970,6 @@ namespace form
 				tPlus2[2] += SetubiPointBuild[2] * 10;
 				tPlus2[3] += SetubiPointBuild[3] * 10;
 				tRet += tPlus2[TIndex];
-				tRet += tPlus[TIndex];
 			}
 			else
 			{

@@ -63,9 +63,9 @@ namespace form {
 							Print( "たどり着けない " + a + " " + HumanNowPoint[ a ] + "," + HumanGoalPoint[ a ] );
 						}
 						else {
-							// Leaving the desk starts the chair wobble sequence handled at the end
-							// of the loop.
-							if ( HumanNowPoint[ a ] == HumanDesk[ a ] ) {
+							// Leaving a real desk (below OfficeDeskMax) starts the chair wobble
+							// sequence handled at the end of the loop.
+							if ( HumanNowPoint[ a ] == HumanDesk[ a ] && HumanDesk[ a ] < OfficeDeskMax ) {
 								HumanChairTime[ a ] = 1;
 							}
 							HumanPNow[ a ] = 0;
@@ -952,6 +952,11 @@ namespace form {
 							}
 						}
 						else {
+							// The partner's lock is released here too, or they can never be
+							// visited again.
+							if ( ZyuminEnabled[ ( int ) HumanMeetZyumin[ a ] ] == 3 && HumanMeetLock[ ( int ) ZyuminHuman[ ( int ) HumanMeetZyumin[ a ] ] ] > 0 ) {
+								HumanMeetLock[ ( int ) ZyuminHuman[ ( int ) HumanMeetZyumin[ a ] ] ]--;
+							}
 							HumanMeetMode[ a ] = 0;
 							HumanMode[ a ] = 0;
 							HumanTime[ a ] = 0;

@@ -812,8 +812,8 @@ namespace form
 				if (!Jp())
 				{
 					// The fractional digit uses the absolute value so that negative amounts do not
-					// print a minus sign after the decimal point.
-					return '$' + (comma ? Comma(value / 10) : string.Empty + (value / 10))
+					// print a minus sign after the decimal point; a loss under 1K keeps its sign.
+					return '$' + (value < 0 && value / 10 == 0 ? "-" : string.Empty) + (comma ? Comma(value / 10) : string.Empty + (value / 10))
 					+ '.' + (JMath.Abs(value) % 10) + 'K';
 				}
 			}
@@ -821,10 +821,9 @@ namespace form
 			{
 				if (!Jp())
 				{
-					// The remainder is not zero-padded, so 1205 gives "$12.5" rather than
-					// "$12.05".
-					return '$' + (comma ? Comma(value / 100) : string.Empty + (value / 100))
-					+ '.' + (JMath.Abs(value) % 100);
+					// The cents are zero-padded, so 1205 gives "$12.05".
+					return '$' + (value < 0 && value / 100 == 0 ? "-" : string.Empty) + (comma ? Comma(value / 100) : string.Empty + (value / 100))
+					+ '.' + (JMath.Abs(value) % 100).ToString("00");
 				}
 			}
 			else if (text.Equals("\\"))

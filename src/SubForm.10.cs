@@ -638,9 +638,9 @@ namespace form
                     // Integer math keeps the fill from 0 to 56 px, matching the 56 px frame drawn
                     // around it.
                     int l2 = l * 56 / 60;
-                    g.DrawImage(imgBar, 131, y - 195 + 195 + 9 + 18 * i, 0, TYPE_TEST, 56, 8);
-                    g.DrawImage(imgBar, 131, y - 195 + 195 + 9 + 18 * i, 0, 18, l2, 8);  // バー
-                    g.DrawImage(imgBar, 131 + 56, y - 195 + 195 + 9 + 18 * i, 0, TYPE_TEST, 1, 8);
+                    g.DrawImage(imgBar, 131, y - 195 + 195 + 9, 0, TYPE_TEST, 56, 8);
+                    g.DrawImage(imgBar, 131, y - 195 + 195 + 9, 0, 18, l2, 8);  // バー
+                    g.DrawImage(imgBar, 131 + 56, y - 195 + 195 + 9, 0, TYPE_TEST, 1, 8);
                     if (FormTime <= 70)
                     {
                         g.SetColor(30, 30, 30);

@@ -93,9 +93,9 @@ public partial class SubForm : MyFormBase
 
 			g.SetClip(32,76, 176,78);
 			int j=0;
-			// The loop stops before index 0, so hero 0 is never drawn; heroes with HeroBody below
-			// zero are skipped and the rest move left 20 pixels each.
-			for(int i=HeroMax-1; i>0; i--)
+			// Every hero down to index 0 is drawn; heroes with HeroBody below zero are skipped and
+			// the rest move left 20 pixels each.
+			for(int i=HeroMax-1; i>=0; i--)
 			{
 				if(HeroBody[i] >= 0)
 				{
@@ -178,11 +178,10 @@ public partial class SubForm : MyFormBase
 			if(per > 60) per=60;
 
 			int fill=per*56/60;
-			// ch now holds the chair graph, so the bar's y is y+9+18*ch and moves with the chair
-			// index.
-			g.DrawImage(imgBar, 131, y-195+195+2+7+18*ch, 0,10,56,8);
-			g.DrawImage(imgBar, 131, y-195+195+2+7+18*ch, 0,18,fill,8);
-			g.DrawImage(imgBar, 131+56, y-195+195+2+7+18*ch, 0,10,1,8);
+			// The bar stays at y+9 whatever chair ch is drawn.
+			g.DrawImage(imgBar, 131, y-195+195+2+7, 0,10,56,8);
+			g.DrawImage(imgBar, 131, y-195+195+2+7, 0,18,fill,8);
+			g.DrawImage(imgBar, 131+56, y-195+195+2+7, 0,10,1,8);
 
 			if(FormTime <= 70)
 			{

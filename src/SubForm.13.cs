@@ -508,9 +508,12 @@ namespace form
                     TalkingDataGA.IsTapTapInstalled();
                     break;
                 case 0x00150000:
-                    // The click report runs on its own thread so the HTTP request does not hold up
-                    // the browser launch on the next line.
-                    java.lang.JThread thread1 = new java.lang.JThread(new System.Threading.ThreadStart(OnClick));
+                    // PlayerPrefs can only be used on the main thread, so the first-click flag is
+                    // read and set here. The click report runs on its own thread so the HTTP
+                    // request does not hold up the browser launch on the next line.
+                    int isclick = UnityEngine.PlayerPrefs.HasKey("isclick") ? 1 : 0;
+                    UnityEngine.PlayerPrefs.SetInt("isclick", 1);
+                    java.lang.JThread thread1 = new java.lang.JThread(new System.Threading.ThreadStart(() => OnClick(isclick)));
                     thread1.Start();
                     UnityEngine.Application.OpenURL (GameDefines.ButtonsURL_SeltSite);
                     break;
@@ -521,25 +524,14 @@ namespace form
         }
 		
 		/// <summary>
-		/// This reports a click on the promotional-site button. isclick is 0 on the first click
+		/// This reports a click on the promotional-site button. isclick (i) is 0 on the first click
 		/// ever recorded in PlayerPrefs and 1 on every later one. Any exception is only logged, so
 		/// a failed report never reaches the caller.
 		/// </summary>
-		private void OnClick()
+		private void OnClick(int i)
 		{
 			try
 			{
-				int i = 0;
-				// The "isclick" key persists across sessions, so only the very first click sends
-				// 0.
-				if(UnityEngine.PlayerPrefs.HasKey("isclick"))
-				{
-					i = 1;
-				}
-				else
-				{
-					UnityEngine.PlayerPrefs.SetInt("isclick",1);
-				}
 				string channel = "&channel="+ThirdPartyPlatform.ChannelId;
 				string pid = "&pid="+GameDefines.GAME_ID;
 				string roleid = "&roleid="+Singleton<Globals>.Instance.MGameDataManager.MActorData.PlayerID;

@@ -940,12 +940,12 @@ namespace form
 						else
 						{
 							index3 = Rndm(100);
-							if (Rndm(100) < 30)
+							if (index3 < 30)
 							{
 								KikakuPowerPer = 110;
 								text = LT("ありがたき幸せ。");
 							}
-							else if (Rndm(100) < 60)
+							else if (index3 < 60)
 							{
 								text = LT("ついに私の出番ですね!!");
 							}
@@ -961,11 +961,11 @@ namespace form
 								text += LT("ちょうど<0>を舞台にした"
 									+ "アニメを制作したかったところです。/", ButaiName[AnimeDevButai]);
 							}
-							if (index3 <= 45)
+							else if (index3 <= 45)
 							{
 								text += LT("舞台が<0>だとあの名作が有名ですが…/", ButaiName[AnimeDevButai]);
 							}
-							if (index3 <= 60)
+							else if (index3 <= 60)
 							{
 								text += LT("<0>が舞台なので制作がとても楽しみです。/", ButaiName[AnimeDevButai]);
 							}

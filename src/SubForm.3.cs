@@ -901,6 +901,8 @@ namespace form
                             switch (HenkaMode)
                             {
                                 case 0:
+                                    SoundPlay(1, 0);
+                                    EventGraphic = 1;
                                     break;
                                 case 1:
                                     if (temp2 < 0)
@@ -917,12 +919,7 @@ namespace form
                                     }
                                     break;
                             }
-                            // The fixed sound and graphic 1 below are set after the switch, so the
-                            // sound and EventGraphic chosen in case 1 are replaced before
-                            // EventGChange is called.
                             HenkaMode = 0;
-                            SoundPlay(1, 0);
-                            EventGraphic = 1;
                             GameForm.EventGChange(0, EventGraphic);
                             AddKaiwa(text, 0, 0, 15, 3);
                             ModeForm = 29;
@@ -1706,8 +1703,9 @@ namespace form
                             SeikakuUp[StatusY]--;
                         }
                     }
-                    // The wrap check comes after the adjust check, so a row 6 or -1 at that point
-                    // skips the adjust.
+                    // The wrap check comes after the adjust check, so a row 6 at that point skips
+                    // the adjust; a row of -1 never meets left or right here, since Update clears
+                    // two direction keys held together.
                     if (StatusY > 5)
                     {
                         StatusY = 0;

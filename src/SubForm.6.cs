@@ -179,7 +179,7 @@ namespace form
                 }
                 else if (MyFormBase.FormPageNow == 5) {
                     g.SetColor(30, 30, 30);
-                    int excuseIndex = MyFormBase.ZyuminIndex % 8;
+                    int excuseIndex = MyFormBase.ZyuminIndex % 9;
                     if (excuseIndex == 0) {
                         g.DrawString(MyFormBase.LF("10,,+1"), Language.TranslateText("先月家を買っちゃいました…", true), 120.0f, 198.0f, 2);
                     }
@@ -921,7 +921,7 @@ namespace form
                 else {
                     MyFormBase.DrawFuki2(g, 188, 166, 31);
                 }
-                if (MyFormBase.ZyuminTairyokuNow[MyFormBase.ZyuminIndex] / SubForm.TYPE_TEST < MyFormBase.EduTairyoku[MyFormBase.List[MyFormBase.FormX * 6 + MyFormBase.StatusY]]) {
+                if (MyFormBase.FormX * 6 + MyFormBase.StatusY < MyFormBase.ListMax && MyFormBase.ZyuminTairyokuNow[MyFormBase.ZyuminIndex] / SubForm.TYPE_TEST < MyFormBase.EduTairyoku[MyFormBase.List[MyFormBase.FormX * 6 + MyFormBase.StatusY]]) {
                     MyFormBase.DrawYen(g, 106, 200, MyFormBase.ZyuminTairyokuNow[MyFormBase.ZyuminIndex] / SubForm.TYPE_TEST, 0, 1, 2);
                 }
                 else {

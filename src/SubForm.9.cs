@@ -26,7 +26,7 @@ namespace form
 				// Six items per page. The page count is (ListMax - 1) / 6 + 1, so 13 items give 3
 				// pages. An empty list still shows 1 page, because C# integer division truncates
 				// -1 / 6 to 0.
-				DrawWindow(g, 220, 170, TYPE_TEST2, LT("アイテム使う <0>/<1>", (StatusX+1)+"\t"+((ListMax - 1) / 6 + 1)));
+				DrawWindow(g, 220, 170, TYPE_TEST2, LT("アイテム使う <0>/<1>", (FormX+1)+"\t"+((ListMax - 1) / 6 + 1)));
 				DrawBox(g, 17, 85, 223, 195);
 				// The page arrows appear only when there is more than one page. KeyAnimeT / 4 % 3
 				// steps through 0, 1 and 2, which makes the arrows wobble sideways.
@@ -50,17 +50,17 @@ namespace form
 					if (FormX * 6 + i < ListMax) {
 						g.DrawImage(imgDataIcon, 24f, 106f + TITLE_HEIGHT * i - 15, 0, 17, 17, 17);
 						g.SetColor(30, 30, 30);
-						g.DrawString(ItemName[List[FormX+i]] + " ", 46f, (float)(106 + TITLE_HEIGHT * i));
-						g.DrawString(LT("<0>個", Unit(ItemHave[List[FormX+i]], true)), 212f, (float)(106 + TITLE_HEIGHT * i), 4);
+						g.DrawString(ItemName[List[FormX*6+i]] + " ", 46f, (float)(106 + TITLE_HEIGHT * i));
+						g.DrawString(LT("<0>個", Unit(ItemHave[List[FormX*6+i]], true)), 212f, (float)(106 + TITLE_HEIGHT * i), 4);
 					}
 					
 				}
 				
 				// The memo is shown only when the cursor row points at an existing entry, so a
 				// short last page never indexes past the list.
-				if (FormX +StatusY< ListMax) {
+				if (FormX*6 +StatusY< ListMax) {
 					g.SetColor(30, 30, 30);
-					g.DrawString(ItemMemo[List[FormX+StatusY]], 120f, 210f, 2);
+					g.DrawString(ItemMemo[List[FormX*6+StatusY]], 120f, 210f, 2);
 				}
 				
 			}

@@ -414,8 +414,8 @@ namespace form
 						else if (dialog_.result_ == 2)
 						{
 							// Type 0 uses ints[8 + slot] and type 1 uses ints[6 + slot]; -1 marks
-							// the entry as empty. A failed SaveSystem is swallowed, so the cleared
-							// entry stays in memory only.
+							// the entry as empty. A failed SaveSystem shows the save failure, since
+							// the cleared entry then stays in memory only.
 							apdat_.sysSave_.ints[(selectSaveType_ == 0 ? 8 : 6) + selectSave_] = -1;
 							 
 							try
@@ -424,6 +424,7 @@ namespace form
 							}
 							catch( System.Exception )
 							{
+								formMan_.Push(new bririlin.unity.form.FormBase[]{SubForm.MakeDialog(Language.TranslateText("セーブに失敗しました", true))});
 							}
 						}
 						dialog_ = null;

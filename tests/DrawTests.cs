@@ -49,5 +49,41 @@ namespace tests
 			Assert.Equal(Graphics.GetColorOfRGB(255, 30, 30), d[1].Color);
 			Assert.Equal(Graphics.GetColorOfRGB(30, 30, 255), d[2].Color);
 		}
+
+		[Fact]
+		public void EnglishAmountsShowTheirCentsWithTwoDigits()
+		{
+			try
+			{
+				bririlin.unity.util.Language.SetLanguageCode("en-US");
+				Assert.Equal("$12.05", MyFormBase.YEN("円", 1205, true));
+			}
+			finally
+			{
+				bririlin.unity.util.Language.SetLanguageCode("ja-JP");
+			}
+		}
+
+		[Fact]
+		public void TheQualityChallengeBarStaysBesideItsStaffWhateverTheirChair()
+		{
+			Main m = GameHarness.StartNewGame();
+			GameHarness.ToStudio(m);
+			MyFormBase.ZyuminIndex = MyFormBase.StaffZyumin[0];
+			MyFormBase.HumanIndex = MyFormBase.ZyuminHuman[MyFormBase.ZyuminIndex];
+			MyFormBase.ModeForm = 58;
+			MyFormBase.FormPageNow = 2;
+			int[] barY = new int[2];
+			for (int chair = 0; chair < 2; chair++)
+			{
+				MyFormBase.HumanStChair[MyFormBase.HumanIndex] = (sbyte)chair;
+				MyFormBase.FormTime = 30;
+				GameHarness.Run(m, 3);
+				Assert.Equal(58, MyFormBase.ModeForm);
+				// 挑戦中のバーの枠（56x8）
+				barY[chair] = Canvas.GetInstance().BeginPaint().Records.Single(d => d.Kind == "image" && d.Width == 56 && d.Height == 8).Y;
+			}
+			Assert.Equal(barY[0], barY[1]);
+		}
 	}
 }

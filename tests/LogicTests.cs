@@ -223,6 +223,40 @@ namespace tests
 		}
 
 		[Fact]
+		public void ALikedSkillAddsItsBonusOnceToTheStatItBoosts()
+		{
+			GameHarness.NewDataDir();
+			GameHarness.BootToTitle();
+			MyFormBase f = Game();
+			int z = MyFormBase.StaffZyumin[0];
+			MyFormBase.ZyuminSkillIndex[z] = 1;
+			MyFormBase.ZyuminLikeSkill[z] = 0;
+			int plain = f.ZyuminParaNow_(z, 0);
+			MyFormBase.ZyuminLikeSkill[z] = 1;
+			Assert.Equal(plain + MyFormBase.ZyuminParaNow[z][0] * 20 / 100, f.ZyuminParaNow_(z, 0));
+			// ほかの能力は変わらない
+			Assert.Equal(f.ZyuminParaNow_(z, 1), MyFormBase.ZyuminParaNow[z][1] * MyFormBase.SkillParaPer[1][1] / 100 + MyFormBase.ZyuminEduPlus[z][1] + MyFormBase.SetubiPointBuild[1] * 10);
+		}
+
+		[Fact]
+		public void AHerosValueRisesEvenlyAcrossTheRankBands()
+		{
+			GameHarness.NewDataDir();
+			GameHarness.BootToTitle();
+			MyFormBase f = Game();
+			MyFormBase.HeroLevel[0] = 0;
+			MyFormBase.HeroRankPoint[0] = 1;
+			int last = f.HeroSougaku(0);
+			for (int p = 2; p < 100; p++)
+			{
+				MyFormBase.HeroRankPoint[0] = p;
+				int now = f.HeroSougaku(0);
+				Assert.InRange(now - last, 1, 200);
+				last = now;
+			}
+		}
+
+		[Fact]
 		public void ThemeCombinationsRateGoodBadAndMixed()
 		{
 			GameHarness.NewDataDir();
