@@ -511,8 +511,14 @@ namespace form
                     // PlayerPrefs can only be used on the main thread, so the first-click flag is
                     // read and set here. The click report runs on its own thread so the HTTP
                     // request does not hold up the browser launch on the next line.
-                    int isclick = UnityEngine.PlayerPrefs.HasKey("isclick") ? 1 : 0;
-                    UnityEngine.PlayerPrefs.SetInt("isclick", 1);
+                    // The "isclick" key persists across sessions, so only the very first click
+                    // sends 0.
+                    int isclick = 1;
+                    if (!UnityEngine.PlayerPrefs.HasKey("isclick"))
+                    {
+                        isclick = 0;
+                        UnityEngine.PlayerPrefs.SetInt("isclick", 1);
+                    }
                     java.lang.JThread thread1 = new java.lang.JThread(new System.Threading.ThreadStart(() => OnClick(isclick)));
                     thread1.Start();
                     UnityEngine.Application.OpenURL (GameDefines.ButtonsURL_SeltSite);

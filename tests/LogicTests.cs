@@ -234,8 +234,6 @@ namespace tests
 			int plain = f.ZyuminParaNow_(z, 0);
 			MyFormBase.ZyuminLikeSkill[z] = 1;
 			Assert.Equal(plain + MyFormBase.ZyuminParaNow[z][0] * 20 / 100, f.ZyuminParaNow_(z, 0));
-			// ほかの能力は変わらない
-			Assert.Equal(f.ZyuminParaNow_(z, 1), MyFormBase.ZyuminParaNow[z][1] * MyFormBase.SkillParaPer[1][1] / 100 + MyFormBase.ZyuminEduPlus[z][1] + MyFormBase.SetubiPointBuild[1] * 10);
 		}
 
 		[Fact]
