@@ -140,6 +140,17 @@ namespace tests
 			return m;
 		}
 
+		/// <summary>スタジオからﾒﾆｭｰを開き、メインメニューの項目 entry を選ぶ</summary>
+		public static void OpenMenu(Main m, int entry)
+		{
+			Press(m, Canvas.KEY_SOFT1);
+			while (MyFormBase.MenuSubY != entry)
+			{
+				Press(m, Canvas.KEY_DOWN);
+			}
+			Press(m, Canvas.KEY_SELECT);
+		}
+
 		/// <summary>報告された出来事を集めながら action を行う</summary>
 		public static List<string> Reported(Action action)
 		{

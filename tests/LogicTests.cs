@@ -48,17 +48,6 @@ namespace tests
 			Assert.True(done(), "stuck at screen " + MyFormBase.ModeForm);
 		}
 
-		/// <summary>メインメニューの項目 entry を開く</summary>
-		private static void OpenMenu(Main m, int entry)
-		{
-			GameHarness.Press(m, Canvas.KEY_SOFT1);
-			while (MyFormBase.MenuSubY != entry)
-			{
-				GameHarness.Press(m, Canvas.KEY_DOWN);
-			}
-			GameHarness.Press(m, Canvas.KEY_SELECT);
-		}
-
 		[Fact]
 		public void StaffWalkFromTheDoorToTheirDesksOverTheJoinedPoints()
 		{
@@ -117,7 +106,7 @@ namespace tests
 		{
 			Main m = StartNewGameInStudio();
 			MyFormBase.Shikin = 10;
-			OpenMenu(m, 0);
+			GameHarness.OpenMenu(m, 0);
 			GameHarness.Press(m, Canvas.KEY_SELECT);
 			Assert.Equal(13, MyFormBase.ModeForm);
 			Assert.Contains(MyFormBase.YEN(Game().CallHiyou(0), true), GameHarness.Strings());
@@ -132,7 +121,7 @@ namespace tests
 		public void NewAnimeCostsTheStationTheStageAndTheThemes()
 		{
 			Main m = StartNewGameInStudio();
-			OpenMenu(m, 0);
+			GameHarness.OpenMenu(m, 0);
 			GameHarness.Press(m, Canvas.KEY_SELECT);
 			int tv = MyFormBase.AnimeDevTVIndex;
 			int cost = MyFormBase.TVHiyou[tv] + MyFormBase.ButaiHiyou[MyFormBase.AnimeDevButai] * MyFormBase.TVKeisu[tv] / 100
@@ -152,7 +141,7 @@ namespace tests
 		public void PromotionIsBookedAndTheListKeepsItsCursorAfterTheFanChart()
 		{
 			Main m = StartNewGameInStudio();
-			OpenMenu(m, 2);
+			GameHarness.OpenMenu(m, 2);
 			Assert.Equal(41, MyFormBase.ModeForm);
 			int row = Enumerable.Range(1, MyFormBase.ListMax - 1).First(i => MyFormBase.SendenHiyou[MyFormBase.List[i]] <= 3000);
 			while (MyFormBase.StatusY != row)
@@ -203,7 +192,7 @@ namespace tests
 			Main m = StartNewGameInStudio();
 			int first = MyFormBase.StaffZyumin[0];
 			int second = MyFormBase.StaffZyumin[1];
-			OpenMenu(m, 3);
+			GameHarness.OpenMenu(m, 3);
 			while (MyFormBase.StatusY != 3)
 			{
 				GameHarness.Press(m, Canvas.KEY_DOWN);

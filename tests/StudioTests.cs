@@ -67,12 +67,7 @@ namespace tests
 		/// <summary>ﾒﾆｭｰ → アニメ → その行（0 アニメ制作、1 キャラクター）を選ぶ</summary>
 		private static void OpenAnimeMenuRow(Main m, int row)
 		{
-			GameHarness.Press(m, Canvas.KEY_SOFT1);
-			while (MyFormBase.MenuSubY != 0)
-			{
-				GameHarness.Press(m, Canvas.KEY_DOWN);
-			}
-			GameHarness.Press(m, Canvas.KEY_SELECT);
+			GameHarness.OpenMenu(m, 0);
 			while (MyFormBase.StatusY != row)
 			{
 				GameHarness.Press(m, Canvas.KEY_DOWN);
