@@ -16,15 +16,15 @@ namespace form
 			string text;
 			if (ModeMenu == 1 && ModeForm == 0)
 			{
-				if (canvas_.CheckKeyRepeat(131072))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
 				{
 					MenuSubY--;
 				}
-				if (canvas_.CheckKeyRepeat(524288))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
 				{
 					MenuSubY++;
 				}
-				if (canvas_.CheckKeyPulse(2097152))
+				if (canvas_.CheckKeyPulse(Canvas.KEY_SOFT1))
 				{
 					ModeMenu = 0;
 					GameForm.GamePlaySave();
@@ -32,12 +32,12 @@ namespace form
 					ModeForm = 15;
 					ModeCaption = 51;
 				}
-				if (canvas_.CheckKeyPulse(4194304))
+				if (canvas_.CheckKeyPulse(Canvas.KEY_SOFT2))
 				{
 					ModeMenu = 0;
 					KeyPress = 0;
 				}
-				if (canvas_.CheckKeyPulse(1048576) || canvas_.CheckKeyRepeat(262144))
+				if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT) || canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 				{
 					MenuSubTime = 0;
 					StatusY = 0;
@@ -142,7 +142,7 @@ namespace form
 			}
 			if (ModeForm == 2)
 			{
-				if (canvas_.CheckKeyRepeat(131072))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
 				{
 					StatusY--;
 					if (StatusY < 0)
@@ -150,7 +150,7 @@ namespace form
 						StatusY = 4;
 					}
 				}
-				if (canvas_.CheckKeyRepeat(524288))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
 				{
 					StatusY++;
 					if (StatusY > 4)
@@ -158,17 +158,17 @@ namespace form
 						StatusY = 0;
 					}
 				}
-				if (canvas_.CheckKeyPulse(2097152))
+				if (canvas_.CheckKeyPulse(Canvas.KEY_SOFT1))
 				{
 					Canvas.OpenBrowser(GameDefines.URL_SITE);
 				}
-				if (canvas_.CheckKeyPulse(4194304) || canvas_.CheckKeyRepeat(65536))
+				if (canvas_.CheckKeyPulse(Canvas.KEY_SOFT2) || canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 				{
 					MenuZenkaiY[MenuList[MenuSubY]] = StatusY;
 					ModeForm = 0;
 					KeyTime = -999;
 				}
-				if (canvas_.CheckKeyPulse(1048576))
+				if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT))
 				{
 					ModeMenu = 0;
 					MenuZenkaiY[MenuList[MenuSubY]] = StatusY;
@@ -223,11 +223,11 @@ namespace form
 				// CONFIG
 				frame_ = (frame_ + 1) % 20;
 				ModeFormZenkai = -1;
-				if (canvas_.CheckKeyRepeat(131072))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
 				{
 					select_ = ((select_ - 1 + CONFIG_NAMES.Length) % CONFIG_NAMES.Length);
 				}
-				if (canvas_.CheckKeyRepeat(524288))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
 				{
 					select_ = ((select_ + 1) % CONFIG_NAMES.Length);
 				}
@@ -252,12 +252,12 @@ namespace form
 				{
 					if (select_ != CONFIG_ORIENTATION || !Config.TRIAL_VERSION)
 					{
-						if (canvas_.CheckKeyRepeat(65536))
+						if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 						{
 							value = (value - 1 + CONFIG_VALUE_MAX[select_])
 								% CONFIG_VALUE_MAX[select_];
 						}
-						if (canvas_.CheckKeyRepeat(262144))
+						if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 						{
 							value = (value + 1) % CONFIG_VALUE_MAX[select_];
 						}
@@ -282,7 +282,7 @@ namespace form
 					}
 					SetTouchValue(CONFIG_VALUES[select_], value);
 				}
-				if (canvas_.CheckKeyPulse(4194304))
+				if (canvas_.CheckKeyPulse(Canvas.KEY_SOFT2))
 				{
 					try
 					{
@@ -303,12 +303,12 @@ namespace form
 			if (ModeForm == 4)
 			{
 				index2 = 0;
-				if (canvas_.CheckKeyRepeat(262144) || canvas_.CheckKeyPulse(1048576))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT) || canvas_.CheckKeyPulse(Canvas.KEY_SELECT))
 				{
 					HelpX++;
 					index2 = 1;
 				}
-				if (canvas_.CheckKeyRepeat(65536))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 				{
 					HelpX--;
 					index2 = 1;
@@ -374,7 +374,7 @@ namespace form
 			}
 			if (ModeForm == 5)
 			{
-				if (canvas_.CheckKeyRepeat(131072))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
 				{
 					StatusY--;
 					if (StatusY < 0)
@@ -382,7 +382,7 @@ namespace form
 						StatusY = 1;
 					}
 				}
-				if (canvas_.CheckKeyRepeat(524288))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
 				{
 					StatusY++;
 					if (StatusY > 1)
@@ -390,13 +390,13 @@ namespace form
 						StatusY = 0;
 					}
 				}
-				if (canvas_.CheckKeyPulse(4194304) || canvas_.CheckKeyRepeat(65536))
+				if (canvas_.CheckKeyPulse(Canvas.KEY_SOFT2) || canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 				{
 					MenuZenkaiY[MenuList[MenuSubY]] = StatusY;
 					ModeForm = 0;
 					KeyTime = -999;
 				}
-				if (canvas_.CheckKeyPulse(1048576) || canvas_.CheckKeyRepeat(262144))
+				if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT) || canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 				{
 					ModeMenu = 0;
 					MenuZenkaiY[MenuList[MenuSubY]] = StatusY;
@@ -469,7 +469,7 @@ namespace form
 			DebugCode = 6180;
 			if (ModeForm == 7)
 			{
-				if (canvas_.CheckKeyRepeat(131072))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
 				{
 					StatusY--;
 					if (StatusY < 0)
@@ -477,7 +477,7 @@ namespace form
 						StatusY = 3;
 					}
 				}
-				if (canvas_.CheckKeyRepeat(524288))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
 				{
 					StatusY++;
 					if (StatusY > 3)
@@ -485,13 +485,13 @@ namespace form
 						StatusY = 0;
 					}
 				}
-				if (canvas_.CheckKeyPulse(4194304) || canvas_.CheckKeyRepeat(65536))
+				if (canvas_.CheckKeyPulse(Canvas.KEY_SOFT2) || canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 				{
 					MenuZenkaiY[MenuList[MenuSubY]] = StatusY;
 					ModeForm = 0;
 					KeyTime = -999;
 				}
-				if (canvas_.CheckKeyPulse(1048576) || canvas_.CheckKeyRepeat(262144))
+				if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT) || canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 				{
 					ModeMenu = 0;
 					MenuZenkaiY[MenuList[MenuSubY]] = StatusY;
@@ -575,7 +575,7 @@ namespace form
 			DebugCode = 6200;
 			if (ModeForm == 9)
 			{
-				if (canvas_.CheckKeyRepeat(131072))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
 				{
 					StatusY--;
 					if (StatusY < 0)
@@ -583,7 +583,7 @@ namespace form
 						StatusY = 4;
 					}
 				}
-				if (canvas_.CheckKeyRepeat(524288))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
 				{
 					StatusY++;
 					if (StatusY > 4)
@@ -591,13 +591,13 @@ namespace form
 						StatusY = 0;
 					}
 				}
-				if (canvas_.CheckKeyPulse(4194304) || canvas_.CheckKeyRepeat(65536))
+				if (canvas_.CheckKeyPulse(Canvas.KEY_SOFT2) || canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 				{
 					MenuZenkaiY[MenuList[MenuSubY]] = StatusY;
 					ModeForm = 0;
 					KeyTime = -999;
 				}
-				if (canvas_.CheckKeyPulse(1048576) || canvas_.CheckKeyRepeat(262144))
+				if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT) || canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 				{
 					ModeMenu = 0;
 					MenuZenkaiY[MenuList[MenuSubY]] = StatusY;
@@ -658,7 +658,7 @@ namespace form
 			{
 				if (FormPageNow == 0)
 				{
-					if (canvas_.CheckKeyRepeat(262144))
+					if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 					{
 						StatusX++;
 						if (StatusX > ListMax - 1)
@@ -666,7 +666,7 @@ namespace form
 							StatusX = 0;
 						}
 					}
-					if (canvas_.CheckKeyRepeat(65536))
+					if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 					{
 						StatusX--;
 						if (StatusX < 0)
@@ -677,7 +677,7 @@ namespace form
 				}
 				else
 				{
-					if (canvas_.CheckKeyRepeat(262144))
+					if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 					{
 						StatusX++;
 						if (StatusX > ZyuminListMax - 1)
@@ -685,7 +685,7 @@ namespace form
 							StatusX = 0;
 						}
 					}
-					if (canvas_.CheckKeyRepeat(65536))
+					if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 					{
 						StatusX--;
 						if (StatusX < 0)
@@ -694,7 +694,7 @@ namespace form
 						}
 					}
 				}
-				if (canvas_.CheckKeyRepeat(131072))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
 				{
 					FormY--;
 					if (FormY < 0)
@@ -702,7 +702,7 @@ namespace form
 						FormY = 0;
 					}
 				}
-				if (canvas_.CheckKeyRepeat(524288))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
 				{
 					FormY++;
 					if (FormY > 1)
@@ -710,7 +710,7 @@ namespace form
 						FormY = 1;
 					}
 				}
-				if (canvas_.CheckKeyPulse(2097152) && FormPageNow == 0)
+				if (canvas_.CheckKeyPulse(Canvas.KEY_SOFT1) && FormPageNow == 0)
 				{
 					SaveForm();
 					AddKaiwa(LT("自社の社員を表示します"), ModeForm);
@@ -722,7 +722,7 @@ namespace form
 					}
 					StatusX = 0;
 				}
-				if (canvas_.CheckKeyPulse(4194304))
+				if (canvas_.CheckKeyPulse(Canvas.KEY_SOFT2))
 				{
 					if (FormPageNow == 0)
 					{
@@ -773,7 +773,7 @@ namespace form
 						ModeForm = 0;
 					}
 				}
-				if (canvas_.CheckKeyPulse(1048576))
+				if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT))
 				{
 					if (FormPageNow == 0)
 					{
@@ -1140,14 +1140,14 @@ namespace form
 			DebugCode = 6220;
 			if (ModeForm == TYPE_TEST2)
 			{
-				if (canvas_.CheckKeyPulse(2097152))
+				if (canvas_.CheckKeyPulse(Canvas.KEY_SOFT1))
 				{
 					ModeFormBack = ModeForm;
 					ModeForm = 15;
 					ModeCaption = 154;
 					YesNoX = 1;
 				}
-				if (canvas_.CheckKeyPulse(1048576))
+				if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT))
 				{
 					if (AnimeDevMode == 3)
 					{
@@ -1173,7 +1173,7 @@ namespace form
 			}
 			if (ModeForm == TYPE_SAVE_MENU)
 			{
-				if (canvas_.CheckKeyRepeat(131072))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
 				{
 					StatusY--;
 					if (StatusY < 0)
@@ -1191,7 +1191,7 @@ namespace form
 						}
 					}
 				}
-				if (canvas_.CheckKeyRepeat(524288))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
 				{
 					StatusY++;
 					if (StatusY > 7)
@@ -1205,7 +1205,7 @@ namespace form
 						}
 					}
 				}
-				if (canvas_.CheckKeyRepeat(262144))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 				{
 					StatusX++;
 					if (StatusX > 1)
@@ -1213,7 +1213,7 @@ namespace form
 						StatusX = 0;
 					}
 				}
-				if (canvas_.CheckKeyRepeat(65536))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 				{
 					StatusX--;
 					if (StatusX < 0)
@@ -1221,7 +1221,7 @@ namespace form
 						StatusX = 1;
 					}
 				}
-				if (canvas_.CheckKeyPulse(2097152))
+				if (canvas_.CheckKeyPulse(Canvas.KEY_SOFT1))
 				{
 					index = FormY + StatusY;
 					if (index > 0)
@@ -1254,7 +1254,7 @@ namespace form
 						}
 					}
 				}
-				if (canvas_.CheckKeyPulse(1048576))
+				if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT))
 				{
 					index = FormY + StatusY;
 					if (index < ZyuminListMax)
@@ -1278,7 +1278,7 @@ namespace form
 			DebugCode = 6240;
 			if (ModeForm == 13)
 			{
-				if (canvas_.CheckKeyRepeat(131072))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
 				{
 					StatusY--;
 					if (StatusY < 0)
@@ -1286,7 +1286,7 @@ namespace form
 						StatusY = 3;
 					}
 				}
-				if (canvas_.CheckKeyRepeat(524288))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
 				{
 					StatusY++;
 					if (StatusY > 3)
@@ -1294,7 +1294,7 @@ namespace form
 						StatusY = 0;
 					}
 				}
-				if (canvas_.CheckKeyPulse(1048576))
+				if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT))
 				{
 					if (StatusY == 0)
 					{
@@ -1407,7 +1407,7 @@ namespace form
 			if (ModeForm == 14)
 			{
 				DebugCode = 906000;
-				if (canvas_.CheckKeyPulse(1048576))
+				if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT))
 				{
 					DebugCode = 906010;
 					if (StringEx.Length(KaiwaLine[KaiwaPage * 4]) +
@@ -1595,7 +1595,7 @@ namespace form
 			}
 			if (ModeForm == 15)
 			{
-				if (canvas_.CheckKeyRepeat(262144) || canvas_.CheckKeyRepeat(65536))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT) || canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 				{
 					YesNoX++;
 					if (YesNoX > 1)
@@ -1603,9 +1603,9 @@ namespace form
 						YesNoX = 0;
 					}
 				}
-				if (canvas_.CheckKeyPulse(4194304) || canvas_.CheckKeyPulse(1048576))
+				if (canvas_.CheckKeyPulse(Canvas.KEY_SOFT2) || canvas_.CheckKeyPulse(Canvas.KEY_SELECT))
 				{
-					if (ModeCaption >= 150 && canvas_.CheckKeyState(1048576) && YesNoX == 0)
+					if (ModeCaption >= 150 && canvas_.CheckKeyState(Canvas.KEY_SELECT) && YesNoX == 0)
 					{
 						if (ModeCaption == 150)
 						{
@@ -1758,7 +1758,7 @@ namespace form
 			{
 				if (FormPageNow == 0)
 				{
-					if (canvas_.CheckKeyRepeat(262144))
+					if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 					{
 						StatusX++;
 						if (StatusX > ListMax - 1)
@@ -1766,7 +1766,7 @@ namespace form
 							StatusX = 0;
 						}
 					}
-					if (canvas_.CheckKeyRepeat(65536))
+					if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 					{
 						StatusX--;
 						if (StatusX < 0)
@@ -1774,7 +1774,7 @@ namespace form
 							StatusX = ListMax - 1;
 						}
 					}
-					if (canvas_.CheckKeyPulse(1048576))
+					if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT))
 					{
 						SetubiIndex = List[StatusX];
 						if (Shikin < SetubiHiyou[SetubiIndex])
@@ -1795,12 +1795,12 @@ namespace form
 				}
 				else
 				{
-					if (canvas_.CheckKeyRepeat(262144) || canvas_.CheckKeyRepeat(65536))
+					if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT) || canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 					{
 						StatusX++;
 						StatusX %= 2;
 					}
-					if (canvas_.CheckKeyPulse(1048576))
+					if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT))
 					{
 						if (StatusX == 0 || SetubiUse[SetubiIndex] == 0)
 						{
@@ -1887,7 +1887,7 @@ namespace form
 			if (ModeForm == 17)
 			{
 				// skill up
-				if (canvas_.CheckKeyPulse(1048576) && FormUnload == 1)
+				if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT) && FormUnload == 1)
 				{
 					FormUnload = 0;
 					for (index = 0; index < 4; index++)
@@ -1907,7 +1907,7 @@ namespace form
 			}
 			if (ModeForm == 18)
 			{
-				if (canvas_.CheckKeyRepeat(131072))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
 				{
 					StatusY--;
 					if (StatusY < 0)
@@ -1915,7 +1915,7 @@ namespace form
 						StatusY = 5;
 					}
 				}
-				if (canvas_.CheckKeyRepeat(524288))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
 				{
 					StatusY++;
 					if (StatusY > 5)
@@ -1923,7 +1923,7 @@ namespace form
 						StatusY = 0;
 					}
 				}
-				if (canvas_.CheckKeyRepeat(262144))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 				{
 					FormX++;
 					if (FormX > (ListMax - 1) / 6)
@@ -1931,7 +1931,7 @@ namespace form
 						FormX = 0;
 					}
 				}
-				if (canvas_.CheckKeyRepeat(65536))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 				{
 					FormX--;
 					if (FormX < 0)
@@ -1939,12 +1939,12 @@ namespace form
 						FormX = (ListMax - 1) / 6;
 					}
 				}
-				if (canvas_.CheckKeyPulse(4194304))
+				if (canvas_.CheckKeyPulse(Canvas.KEY_SOFT2))
 				{
 					ModeForm = TYPE_TEST;
 					LoadForm();
 				}
-				if (canvas_.CheckKeyPulse(1048576))
+				if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT))
 				{
 					if (FormX * 6 + StatusY < ListMax)
 					{
@@ -2044,7 +2044,7 @@ namespace form
 			}
 			if (ModeForm == 19)
 			{
-				if (canvas_.CheckKeyPulse(1048576) && FormUnload == 1)
+				if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT) && FormUnload == 1)
 				{
 					FormUnload = 0;
 					for (index = 0; index < 4; index++)
@@ -2064,12 +2064,12 @@ namespace form
 			}
 			if (ModeForm == 20)
 			{
-				if (canvas_.CheckKeyRepeat(262144) || canvas_.CheckKeyRepeat(65536))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT) || canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 				{
 					StatusX++;
 					StatusX %= 2;
 				}
-				if (canvas_.CheckKeyPulse(1048576))
+				if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT))
 				{
 					if (StatusX == 0)
 					{
@@ -2192,7 +2192,7 @@ namespace form
 			}
 			if (ModeForm == 21)
 			{
-				if (canvas_.CheckKeyRepeat(262144))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 				{
 					FormX++;
 					if (FormX > 2)
@@ -2200,7 +2200,7 @@ namespace form
 						FormX = 0;
 					}
 				}
-				if (canvas_.CheckKeyRepeat(65536))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 				{
 					FormX--;
 					if (FormX < 0)
@@ -2210,13 +2210,13 @@ namespace form
 				}
 				if (StatusX == 0)
 				{
-					if (canvas_.CheckKeyRepeat(131072) || canvas_.CheckKeyRepeat(524288))
+					if (canvas_.CheckKeyRepeat(Canvas.KEY_UP) || canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
 					{
 						StatusY++;
 						StatusY %= 2;
 					}
 				}
-				if (canvas_.CheckKeyPulse(1048576))
+				if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT))
 				{
 					if (FormX == 0)
 					{
@@ -2269,7 +2269,7 @@ namespace form
 			}
 			if (ModeForm == 22)
 			{
-				if (canvas_.CheckKeyRepeat(262144))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 				{
 					StatusX++;
 					if (StatusX >= WorkListMax)
@@ -2277,7 +2277,7 @@ namespace form
 						StatusX = 0;
 					}
 				}
-				if (canvas_.CheckKeyRepeat(65536))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 				{
 					StatusX--;
 					if (StatusX < 0)
@@ -2289,7 +2289,7 @@ namespace form
 			}
 			if (ModeForm == 24)
 			{
-				if (canvas_.CheckKeyRepeat(131072))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
 				{
 					StatusY--;
 					if (StatusY < 0)
@@ -2297,7 +2297,7 @@ namespace form
 						StatusY = 2;
 					}
 				}
-				if (canvas_.CheckKeyRepeat(524288))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
 				{
 					StatusY++;
 					if (StatusY > 2)
@@ -2305,12 +2305,12 @@ namespace form
 						StatusY = 0;
 					}
 				}
-				if (canvas_.CheckKeyPulse(4194304))
+				if (canvas_.CheckKeyPulse(Canvas.KEY_SOFT2))
 				{
 					ModeForm = 0;
 					StatusY = 0;
 				}
-				if (canvas_.CheckKeyPulse(1048576))
+				if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT))
 				{
 					if (StatusY == 0)
 					{
@@ -2376,7 +2376,7 @@ namespace form
 			}
 			if (ModeForm == 25)
 			{
-				if (canvas_.CheckKeyPulse(1048576) && FormUnload == 1)
+				if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT) && FormUnload == 1)
 				{
 					FormUnload = 0;
 					SoundPlay(0, -1);
@@ -2533,7 +2533,7 @@ namespace form
 			DebugCode = 6285;
 			if (ModeForm == 29)
 			{
-				if (canvas_.CheckKeyRepeat(262144) || canvas_.CheckKeyRepeat(65536))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT) || canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 				{
 					if (KaiwaPage >= (KaiwaMax - 1) / 3 && EventYesNo >= 0)
 					{
@@ -2541,7 +2541,7 @@ namespace form
 						EventYesNo %= 2;
 					}
 				}
-				if (canvas_.CheckKeyPulse(1048576))
+				if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT))
 				{
 					DebugCode = 62850;
 					if (FormUnload == 1)
@@ -2703,7 +2703,7 @@ namespace form
 			{
 				if (FormPageNow == 1)
 				{
-					if (canvas_.CheckKeyPulse(1048576) && FormUnload == 1)
+					if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT) && FormUnload == 1)
 					{
 						FormUnload = 0;
 						for (index = 0; index < StudioFan.Length; index++)
@@ -2727,15 +2727,15 @@ namespace form
 			DebugCode = 6295;
 			if (ModeForm == 31)
 			{
-				if (canvas_.CheckKeyRepeat(131072))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
 				{
 					StatusY--;
 				}
-				if (canvas_.CheckKeyRepeat(524288))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
 				{
 					StatusY++;
 				}
-				if (canvas_.CheckKeyRepeat(262144))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 				{
 					FormX++;
 					if (FormX > (ListMax - 1) / 6)
@@ -2743,7 +2743,7 @@ namespace form
 						FormX = 0;
 					}
 				}
-				if (canvas_.CheckKeyRepeat(65536))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 				{
 					FormX--;
 					if (FormX < 0)
@@ -2759,19 +2759,19 @@ namespace form
 				{
 					StatusY = 6;
 				}
-				if (canvas_.CheckKeyPulse(2097152))
+				if (canvas_.CheckKeyPulse(Canvas.KEY_SOFT1))
 				{
 					for (index = 0; index < SetteiMax; index++)
 					{
 						SetteiTempUse[index] = 0;
 					}
 				}
-				if (canvas_.CheckKeyPulse(4194304))
+				if (canvas_.CheckKeyPulse(Canvas.KEY_SOFT2))
 				{
 					ModeForm = 13;
 					LoadForm();
 				}
-				if (canvas_.CheckKeyPulse(1048576))
+				if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT))
 				{
 					if (StatusY == 6)
 					{
@@ -2841,7 +2841,7 @@ namespace form
 			DebugCode = 6300;
 			if (ModeForm == 32)
 			{
-				if (canvas_.CheckKeyPulse(1048576) && FormUnload == 1)
+				if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT) && FormUnload == 1)
 				{
 					FormUnload = 0;
 					SoundPlay(0, -1);
@@ -2857,11 +2857,11 @@ namespace form
 			}
 			if (ModeForm == 33)
 			{
-				if (canvas_.CheckKeyRepeat(131072))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
 				{
 					StatusY--;
 				}
-				if (canvas_.CheckKeyRepeat(524288))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
 				{
 					StatusY++;
 				}
@@ -2873,11 +2873,11 @@ namespace form
 				{
 					StatusY = 0;
 				}
-				if (canvas_.CheckKeyPulse(4194304))
+				if (canvas_.CheckKeyPulse(Canvas.KEY_SOFT2))
 				{
 					ModeForm = 0;
 				}
-				if (canvas_.CheckKeyPulse(1048576))
+				if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT))
 				{
 					if (StatusY == 4)
 					{
@@ -2888,11 +2888,11 @@ namespace form
 			}
 			if (ModeForm == 34)
 			{
-				if (canvas_.CheckKeyRepeat(262144))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 				{
 					StatusX++;
 				}
-				if (canvas_.CheckKeyRepeat(65536))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 				{
 					StatusX--;
 				}
@@ -2907,11 +2907,11 @@ namespace form
 			}
 			if (ModeForm == 35)
 			{
-				if (canvas_.CheckKeyRepeat(131072))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
 				{
 					StatusY--;
 				}
-				if (canvas_.CheckKeyRepeat(524288))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
 				{
 					StatusY++;
 				}
@@ -2923,7 +2923,7 @@ namespace form
 				{
 					StatusY = 0;
 				}
-				if (canvas_.CheckKeyPulse(1048576))
+				if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT))
 				{
 					index2 = StatusY;
 					SaveForm();
@@ -2969,7 +2969,7 @@ namespace form
 			}
 			if (ModeForm == 36)
 			{
-				if (canvas_.CheckKeyRepeat(262144) || canvas_.CheckKeyPulse(1048576))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT) || canvas_.CheckKeyPulse(Canvas.KEY_SELECT))
 				{
 					StatusX++;
 					if (StatusX > 2)
@@ -2977,7 +2977,7 @@ namespace form
 						StatusX = 0;
 					}
 				}
-				if (canvas_.CheckKeyRepeat(65536))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 				{
 					StatusX--;
 					if (StatusX < 0)
@@ -2985,7 +2985,7 @@ namespace form
 						StatusX = 2;
 					}
 				}
-				if (canvas_.CheckKeyPulse(4194304))
+				if (canvas_.CheckKeyPulse(Canvas.KEY_SOFT2))
 				{
 					ModeForm = 21;
 					LoadForm();
@@ -2994,7 +2994,7 @@ namespace form
 			}
 			if (ModeForm == 37)
 			{
-				if (canvas_.CheckKeyRepeat(131072))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
 				{
 					StatusY--;
 					if (StatusY < 0)
@@ -3002,7 +3002,7 @@ namespace form
 						StatusY = 5;
 					}
 				}
-				if (canvas_.CheckKeyRepeat(524288))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
 				{
 					StatusY++;
 					if (StatusY > 5)
@@ -3010,7 +3010,7 @@ namespace form
 						StatusY = 0;
 					}
 				}
-				if (canvas_.CheckKeyRepeat(262144))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 				{
 					FormX++;
 					if (FormX > (WorkListMax - 1) / 6)
@@ -3018,7 +3018,7 @@ namespace form
 						FormX = 0;
 					}
 				}
-				if (canvas_.CheckKeyRepeat(65536))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 				{
 					FormX--;
 					if (FormX < 0)
@@ -3026,7 +3026,7 @@ namespace form
 						FormX = (WorkListMax - 1) / 6;
 					}
 				}
-				if (canvas_.CheckKeyPulse(1048576))
+				if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT))
 				{
 					index2 = FormX * 6 + StatusY;
 					if (index2 < WorkListMax)
@@ -3040,7 +3040,7 @@ namespace form
 			}
 			if (ModeForm == 39)
 			{
-				if (canvas_.CheckKeyPulse(4194304) || canvas_.CheckKeyPulse(1048576))
+				if (canvas_.CheckKeyPulse(Canvas.KEY_SOFT2) || canvas_.CheckKeyPulse(Canvas.KEY_SELECT))
 				{
 					GotoForm(ModeForm = 21);
 					LoadForm();
