@@ -96,9 +96,9 @@ namespace form
 							{
 								if (SendenHiyou[List[index3]] > SendenHiyou[List[index3 - 1]])
 								{
-									int temp = List[index3 - 1];
+									int previous = List[index3 - 1];
 									List[index3 - 1] = List[index3];
-									List[index3] = temp;
+									List[index3] = previous;
 								}
 								else
 								{
@@ -247,7 +247,7 @@ namespace form
 						value = 1;
 					}
 				}
-				int temp = value;
+				int oldValue = value;
 				if (select_ != CONFIG_SPEED || apdat_.sysSave_.ints[TYPE_TEST2] != 0)
 				{
 					if (select_ != CONFIG_ORIENTATION || !Config.TRIAL_VERSION)
@@ -263,7 +263,7 @@ namespace form
 						}
 					}
 				}
-				if (temp != value)
+				if (oldValue != value)
 				{
 					if (CONFIG_VALUE_REVERSE[select_])
 					{
@@ -1444,9 +1444,9 @@ namespace form
 							KaiwaNextShikin = 0;
 							if (KaiwaNextAction > 0)
 							{
-								int temp = KaiwaNextAction;
+								int action = KaiwaNextAction;
 								KaiwaNextAction = 0;
-								if (temp == 1)
+								if (action == 1)
 								{
 									SoundBGM = 5;
 									SoundPlay(0, SoundBGM);
@@ -1458,11 +1458,11 @@ namespace form
 									GotoForm(ModeForm = 25);
 									FormPageNow = 0;
 								}
-								if (temp == 2)
+								if (action == 2)
 								{
 									CommonCode(1, SaiyoZyumin, 0);
 								}
-								if (temp == 3)
+								if (action == 3)
 								{
 									Calcu(-TVKenriHiyou[TVIndex], 1);
 									EventGraphic = 1;
@@ -1472,11 +1472,11 @@ namespace form
 									AddKaiwa(LT("<0>での|放送権が獲得できました!!", TVName[TVIndex]), 0, 0, 15, 3);
 									ModeForm = 29;
 								}
-								if (temp == 4)
+								if (action == 4)
 								{
 									SoundPlay(0, -1);
 								}
-								if (temp == 5)
+								if (action == 5)
 								{
 									EventGraphic = TYPE_TEST;
 									GameForm.EventGChange(0, EventGraphic);
@@ -1495,12 +1495,12 @@ namespace form
 									EventNextShikinMode = 2;
 									AnimeDevNow = 0;
 								}
-								if (temp == 6)
+								if (action == 6)
 								{
 									GameForm.EventGChange(0, 15);
 									GotoForm(ModeForm = 58);
 								}
-								if (temp == 7)
+								if (action == 7)
 								{
 									SoundBGM = 6;
 									SoundPlay(0, SoundBGM);
@@ -1511,7 +1511,7 @@ namespace form
 									SishaStopOn = 0;
 									SishaStopTime = 0;
 								}
-								if (temp == 8)
+								if (action == 8)
 								{
 									EventGraphic = 4;
 									GameForm.EventGChange(0, EventGraphic);
@@ -1521,7 +1521,7 @@ namespace form
 									AddKaiwa(LT("テレビ局が増えました|視聴者の拡大が見込めます!!"), 0, 0, 15, 3);
 									ModeForm = 29;
 								}
-								if (temp == 9)
+								if (action == 9)
 								{
 									EventGraphic = TYPE_TEST;
 									GameForm.EventGChange(0, EventGraphic);
@@ -1532,7 +1532,7 @@ namespace form
 										"費用\u3000<0>", YEN(HikkosiHiyou[OfficeMode], true)), 0, 0, 15, 3);
 									GotoForm(ModeForm = 29);
 								}
-								if (temp == TYPE_TEST)
+								if (action == TYPE_TEST)
 								{
 									SoundBGM = 3;
 									SoundPlay(0, SoundBGM);
@@ -1540,7 +1540,7 @@ namespace form
 									FormTime = 0;
 									MainMode = 2;
 								}
-								if (temp == TYPE_TEST2)
+								if (action == TYPE_TEST2)
 								{
 									SoundPlay(0, -1);
 									MainMode = 0;
@@ -1575,7 +1575,7 @@ namespace form
 										Print("受賞e");
 									}
 								}
-								if (temp == 99)
+								if (action == 99)
 								{
 									formMan_.RemoveAllForms();
 									string packageName = IApplication.GetCurrentApp().GetPackageName();
