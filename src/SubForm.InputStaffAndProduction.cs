@@ -2084,8 +2084,7 @@ namespace form
 							{
 								return;
 							}
-							data.StreamingData sd = data.StreamingData.GetInstance();
-							if (sd.CheckIfHaveBanWord(name))
+							if (data.StreamingData.GetInstance().CheckIfHaveBanWord(name))
 							{
 								Push("不可使用禁用词，请重试");
 								return;
@@ -2325,8 +2324,7 @@ namespace form
 							{
 								return;
 							}
-							data.StreamingData sd = data.StreamingData.GetInstance();
-							if (sd.CheckIfHaveBanWord(name))
+							if (data.StreamingData.GetInstance().CheckIfHaveBanWord(name))
 							{
 								Push("不可使用禁用词，请重试");
 								return;
@@ -2347,8 +2345,7 @@ namespace form
 							{
 								return;
 							}
-							data.StreamingData sd = data.StreamingData.GetInstance();
-							if (sd.CheckIfHaveBanWord(name))
+							if (data.StreamingData.GetInstance().CheckIfHaveBanWord(name))
 							{
 								Push("不可使用禁用词，请重试");
 								return;
