@@ -1,6 +1,7 @@
 namespace form
 {
 	using violet;
+	using bririlin.unity.ui;
 	public partial class SubForm : MyFormBase
 	{
             /// <summary>
@@ -18,7 +19,7 @@ namespace form
                 if (ModeForm == 40)
                 {
                     // Up and down wrap the row inside one column without changing FormX.
-                    if (canvas_.CheckKeyRepeat(131072))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
                     {
                         StatusY--;
                         if (StatusY < 0)
@@ -26,7 +27,7 @@ namespace form
                             StatusY = 5 - 0;
                         }
                     }
-                    if (canvas_.CheckKeyRepeat(524288))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
                     {
                         StatusY++;
                         if (StatusY > 5 - 0)
@@ -37,7 +38,7 @@ namespace form
                     // Right and left step whole columns. The cell index is FormX * 6 + StatusY;
                     // the last column can be partly empty, so any confirm on this grid has to
                     // check the index against ListMax.
-                    if (canvas_.CheckKeyRepeat(262144))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
                     {
                         FormX++;
                         if (FormX > (ListMax - 1) / 6)
@@ -45,7 +46,7 @@ namespace form
                             FormX = 0;
                         }
                     }
-                    if (canvas_.CheckKeyRepeat(65536))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
                     {
                         FormX--;
                         if (FormX < 0)
@@ -59,7 +60,7 @@ namespace form
                 // purchase on confirm.
                 if (ModeForm == 41)
                 {
-                    if (canvas_.CheckKeyRepeat(131072))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
                     {
                         StatusY--;
                         if (StatusY < 0)
@@ -67,7 +68,7 @@ namespace form
                             StatusY = 5 - 0;
                         }
                     }
-                    if (canvas_.CheckKeyRepeat(524288))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
                     {
                         StatusY++;
                         if (StatusY > 5 - 0)
@@ -75,7 +76,7 @@ namespace form
                             StatusY = 0;
                         }
                     }
-                    if (canvas_.CheckKeyRepeat(262144))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
                     {
                         FormX++;
                         if (FormX > (ListMax - 1) / 6)
@@ -83,7 +84,7 @@ namespace form
                             FormX = 0;
                         }
                     }
-                    if (canvas_.CheckKeyRepeat(65536))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
                     {
                         FormX--;
                         if (FormX < 0)
@@ -93,7 +94,7 @@ namespace form
                     }
                     // The bound check stops a confirm on an empty cell of the last column from
                     // reading List past ListMax.
-                    if (canvas_.CheckKeyPulse(1048576) && (FormX * 6 + StatusY) < ListMax)
+                    if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT) && (FormX * 6 + StatusY) < ListMax)
                     {
                         SendenIndex = List[FormX * 6 + StatusY];
                         // Too little money opens the shared caption screen 15 with caption 52, and
@@ -176,7 +177,7 @@ namespace form
                 // 0..4 and FormX over (ListMax - 1) / 5.
                 if (ModeForm == 43)
                 {
-                    if (canvas_.CheckKeyRepeat(131072))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
                     {
                         StatusY--;
                         if (StatusY < 0)
@@ -184,7 +185,7 @@ namespace form
                             StatusY = 5 - 1;
                         }
                     }
-                    if (canvas_.CheckKeyRepeat(524288))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
                     {
                         StatusY++;
                         if (StatusY > 5 - 1)
@@ -192,7 +193,7 @@ namespace form
                             StatusY = 0;
                         }
                     }
-                    if (canvas_.CheckKeyRepeat(262144))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
                     {
                         FormX++;
                         if (FormX > (ListMax - 1) / 5)
@@ -200,7 +201,7 @@ namespace form
                             FormX = 0;
                         }
                     }
-                    if (canvas_.CheckKeyRepeat(65536))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
                     {
                         FormX--;
                         if (FormX < 0)
@@ -210,7 +211,7 @@ namespace form
                     }
                     // Confirm opens the detail screen 44 with StatusX set to the flat index FormX
                     // * 5 + StatusY of the chosen entry.
-                    if (canvas_.CheckKeyPulse(1048576) && (FormX * 5 + StatusY) < ListMax)
+                    if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT) && (FormX * 5 + StatusY) < ListMax)
                     {
                         int n = FormX * 5 + StatusY;
                         SaveForm();
@@ -225,7 +226,7 @@ namespace form
                 // Back returns to 43 and restores its saved cursor.
                 if (ModeForm == 44)
                 {
-                    if (canvas_.CheckKeyRepeat(262144))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
                     {
                         StatusX++;
                         if (StatusX > ListMax - 1)
@@ -233,7 +234,7 @@ namespace form
                             StatusX = 0;
                         }
                     }
-                    if (canvas_.CheckKeyRepeat(65536))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
                     {
                         StatusX--;
                         if (StatusX < 0)
@@ -241,12 +242,12 @@ namespace form
                             StatusX = ListMax - 1;
                         }
                     }
-                    if (canvas_.CheckKeyPulse(4194304))
+                    if (canvas_.CheckKeyPulse(Canvas.KEY_SOFT2))
                     {
                         GotoForm(ModeForm = 43);
                         LoadForm();
                     }
-                    if (canvas_.CheckKeyPulse(1048576))
+                    if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT))
                     {
                         // A job with a positive SigotoData cost is paid with data points and
                         // finishes at once. A job with no data cost becomes the current
@@ -339,7 +340,7 @@ namespace form
                     {
                         // Left and right walk HeroList, which screen 48 built from the occupied
                         // slots, and wrap at HeroListMax.
-                        if (canvas_.CheckKeyRepeat(262144))
+                        if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
                         {
                             StatusX++;
                             if (StatusX > HeroListMax - 1)
@@ -347,7 +348,7 @@ namespace form
                                 StatusX = 0;
                             }
                         }
-                        if (canvas_.CheckKeyRepeat(65536))
+                        if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
                         {
                             StatusX--;
                             if (StatusX < 0)
@@ -357,7 +358,7 @@ namespace form
                         }
                         // Retire key: first counts the occupied character slots, which HeroBody >=
                         // 0 marks.
-                        if (canvas_.CheckKeyPulse(2097152))
+                        if (canvas_.CheckKeyPulse(Canvas.KEY_SOFT1))
                         {
                             n = 0;
                             for (int i = 0; i < HeroMax; i++)
@@ -388,7 +389,7 @@ namespace form
                             }
                         }
                         // Back goes to the character grid 48 and restores its saved cursor.
-                        if (canvas_.CheckKeyPulse(4194304))
+                        if (canvas_.CheckKeyPulse(Canvas.KEY_SOFT2))
                         {
                             ModeForm = 48;
                             LoadForm();
@@ -396,7 +397,7 @@ namespace form
                     }
                     else if (FormPageNow == 2)
                     {
-                        if (canvas_.CheckKeyRepeat(262144))
+                        if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
                         {
                             StatusX++;
                             if (StatusX > HeroListMax - 1)
@@ -404,7 +405,7 @@ namespace form
                                 StatusX = 0;
                             }
                         }
-                        if (canvas_.CheckKeyRepeat(65536))
+                        if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
                         {
                             StatusX--;
                             if (StatusX < 0)
@@ -412,14 +413,14 @@ namespace form
                                 StatusX = HeroListMax - 1;
                             }
                         }
-                        if (canvas_.CheckKeyPulse(4194304))
+                        if (canvas_.CheckKeyPulse(Canvas.KEY_SOFT2))
                         {
                             ModeForm = 48;
                             LoadForm();
                         }
                         // Confirm makes HeroIndex the production lead and stores the stage on the
                         // character.
-                        if (canvas_.CheckKeyPulse(1048576))
+                        if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT))
                         {
                             AnimeDevHero = HeroIndex;
                             HeroButai[HeroIndex] = AnimeDevButai;
@@ -475,7 +476,7 @@ namespace form
                     }
                     else if (FormPageNow == 3)
                     {
-                        if (canvas_.CheckKeyPulse(4194304) || canvas_.CheckKeyPulse(1048576))
+                        if (canvas_.CheckKeyPulse(Canvas.KEY_SOFT2) || canvas_.CheckKeyPulse(Canvas.KEY_SELECT))
                         {
                             ModeForm = 0;
                         }
@@ -486,7 +487,7 @@ namespace form
                 // screen 13; confirm stores the chosen stage first.
                 if (ModeForm == 47)
                 {
-                    if (canvas_.CheckKeyRepeat(131072))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
                     {
                         StatusY--;
                         if (StatusY < 0)
@@ -494,7 +495,7 @@ namespace form
                             StatusY = 5 - 1;
                         }
                     }
-                    if (canvas_.CheckKeyRepeat(524288))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
                     {
                         StatusY++;
                         if (StatusY > 5 - 1)
@@ -502,7 +503,7 @@ namespace form
                             StatusY = 0;
                         }
                     }
-                    if (canvas_.CheckKeyRepeat(262144))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
                     {
                         FormX++;
                         if (FormX > (ListMax - 1) / 5)
@@ -510,7 +511,7 @@ namespace form
                             FormX = 0;
                         }
                     }
-                    if (canvas_.CheckKeyRepeat(65536))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
                     {
                         FormX--;
                         if (FormX < 0)
@@ -518,12 +519,12 @@ namespace form
                             FormX = (ListMax - 1) / 5;
                         }
                     }
-                    if (canvas_.CheckKeyPulse(4194304))
+                    if (canvas_.CheckKeyPulse(Canvas.KEY_SOFT2))
                     {
                         GotoForm(ModeForm = 13);
                         LoadForm();
                     }
-                    if (canvas_.CheckKeyPulse(1048576) && (FormX * 5 + StatusY) < ListMax)
+                    if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT) && (FormX * 5 + StatusY) < ListMax)
                     {
                         // The state is saved before leaving, so the LoadForm that follows on
                         // screen 13 gets screen 13's own saved cursor back.
@@ -538,7 +539,7 @@ namespace form
                 // four. The slot index is FormX * 8 + StatusY * 4 + StatusX.
                 if (ModeForm == 48)
                 {
-                    if (canvas_.CheckKeyRepeat(131072))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
                     {
                         StatusY--;
                         if (StatusY < 0)
@@ -546,7 +547,7 @@ namespace form
                             StatusY = 2 - 1;
                         }
                     }
-                    if (canvas_.CheckKeyRepeat(524288))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
                     {
                         StatusY++;
                         if (StatusY > 2 - 1)
@@ -556,7 +557,7 @@ namespace form
                     }
                     // Moving off the right or left edge of a row also changes the page, so the
                     // cursor moves through slots in order; the page count is (HeroMax - 1) / 8.
-                    if (canvas_.CheckKeyRepeat(262144))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
                     {
                         StatusX++;
                         if (StatusX > 4 - 1)
@@ -569,7 +570,7 @@ namespace form
                             }
                         }
                     }
-                    if (canvas_.CheckKeyRepeat(65536))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
                     {
                         StatusX--;
                         if (StatusX < 0)
@@ -585,17 +586,17 @@ namespace form
                     if (FormPageNow == 0)
                     {
                         // On page 0 this key does nothing.
-                        if (canvas_.CheckKeyPulse(2097152))
+                        if (canvas_.CheckKeyPulse(Canvas.KEY_SOFT1))
                         {
 
                         }
-                        if (canvas_.CheckKeyPulse(4194304))
+                        if (canvas_.CheckKeyPulse(Canvas.KEY_SOFT2))
                         {
                             ModeForm = 0;
                         }
                         // An occupied slot opens its detail screen. An empty slot starts making a
                         // new character.
-                        if (canvas_.CheckKeyPulse(1048576))
+                        if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT))
                         {
                             HeroIndex = FormX * 8 + StatusY * 4 + StatusX;
                             if (HeroBody[FormX * 8 + StatusY * 4 + StatusX] >= 0)
@@ -655,11 +656,11 @@ namespace form
                     }
                     else if (FormPageNow == 2)
                     {
-                        if (canvas_.CheckKeyPulse(4194304))
+                        if (canvas_.CheckKeyPulse(Canvas.KEY_SOFT2))
                         {
                             FormPageNow = 0;
                         }
-                        if (canvas_.CheckKeyPulse(1048576))
+                        if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT))
                         {
                             HeroMove(HeroIndex, FormX * 8 + StatusY * 4 + StatusX);
                             FormPageNow = 0;
@@ -673,14 +674,14 @@ namespace form
                     }
                     else if (FormPageNow == 3)
                     {
-                        if (canvas_.CheckKeyPulse(4194304))
+                        if (canvas_.CheckKeyPulse(Canvas.KEY_SOFT2))
                         {
                             ModeFormBack = ModeForm;
                             ModeForm = 15;
                             ModeCaption = 154;
                             YesNoX = 1;
                         }
-                        if (canvas_.CheckKeyPulse(1048576))
+                        if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT))
                         {
                             if (HeroBody[FormX * 8 + StatusY * 4 + StatusX] >= 0)
                             {
@@ -709,7 +710,7 @@ namespace form
                 // indexes List.
                 if (ModeForm == 49)
                 {
-                    if (canvas_.CheckKeyRepeat(131072))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
                     {
                         StatusY--;
                         if (StatusY < 0)
@@ -717,7 +718,7 @@ namespace form
                             StatusY = 4 - 1;
                         }
                     }
-                    if (canvas_.CheckKeyRepeat(524288))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
                     {
                         StatusY++;
                         if (StatusY > 4 - 1)
@@ -725,7 +726,7 @@ namespace form
                             StatusY = 0;
                         }
                     }
-                    if (canvas_.CheckKeyRepeat(262144))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
                     {
                         StatusX++;
                         if (StatusX > ListMax - 1)
@@ -733,7 +734,7 @@ namespace form
                             StatusX = 0;
                         }
                     }
-                    if (canvas_.CheckKeyRepeat(65536))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
                     {
                         StatusX--;
                         if (StatusX < 0)
@@ -741,7 +742,7 @@ namespace form
                             StatusX = ListMax - 1;
                         }
                     }
-                    if (canvas_.CheckKeyPulse(4194304))
+                    if (canvas_.CheckKeyPulse(Canvas.KEY_SOFT2))
                     {
                         // Back returns to screen 13 only on page 0; on any other page it closes to
                         // screen 0.
@@ -755,7 +756,7 @@ namespace form
                             ModeForm = 0;
                         }
                     }
-                    if (canvas_.CheckKeyPulse(1048576))
+                    if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT))
                     {
                         if (FormPageNow == 0)
                         {
@@ -796,7 +797,7 @@ namespace form
                 // branch cannot be reached from these keys.
                 if (ModeForm == 50)
                 {
-                    if (canvas_.CheckKeyRepeat(131072))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
                     {
                         StatusY--;
                         if (StatusY < 0)
@@ -804,7 +805,7 @@ namespace form
                             StatusY = 2 - 1;
                         }
                     }
-                    if (canvas_.CheckKeyRepeat(524288))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
                     {
                         StatusY++;
                         if (StatusY > 2 - 1)
@@ -812,7 +813,7 @@ namespace form
                             StatusY = 0;
                         }
                     }
-                    if (canvas_.CheckKeyPulse(1048576))
+                    if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT))
                     {
                         if (StatusY == 0)
                         {
@@ -859,19 +860,19 @@ namespace form
                 {
                     // Right or confirm turns the page. Confirm on the last page wraps to page 0
                     // and also sets KeyFlag to 6.
-                    if (canvas_.CheckKeyRepeat(262144) || canvas_.CheckKeyPulse(1048576))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT) || canvas_.CheckKeyPulse(Canvas.KEY_SELECT))
                     {
                         KaiwaPage++;
                         if (KaiwaPage > (KaiwaMax - 1) / 6)
                         {
                             KaiwaPage = 0;
-                            if (canvas_.CheckKeyPulse(1048576))
+                            if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT))
                             {
                                 KeyFlag = 6;
                             }
                         }
                     }
-                    if (canvas_.CheckKeyRepeat(65536))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
                     {
                         KaiwaPage--;
                         if (KaiwaPage < 0)
@@ -882,7 +883,7 @@ namespace form
                     // Closing the log applies a pending fan change result. With any non-zero
                     // change, the studio-wide message depends on the sign of the total when
                     // HenkaMode is 1.
-                    if (canvas_.CheckKeyPulse(4194304))
+                    if (canvas_.CheckKeyPulse(Canvas.KEY_SOFT2))
                     {
                         ModeForm = 0;
                         int temp = 0;
@@ -935,7 +936,7 @@ namespace form
                 // List.
                 if (ModeForm == 52)
                 {
-                    if (canvas_.CheckKeyRepeat(262144))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
                     {
                         StatusX++;
                         if (StatusX > ListMax - 1)
@@ -943,7 +944,7 @@ namespace form
                             StatusX = 0;
                         }
                     }
-                    if (canvas_.CheckKeyRepeat(65536))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
                     {
                         StatusX--;
                         if (StatusX < 0)
@@ -951,14 +952,14 @@ namespace form
                             StatusX = ListMax - 1;
                         }
                     }
-                    if (canvas_.CheckKeyPulse(4194304))
+                    if (canvas_.CheckKeyPulse(Canvas.KEY_SOFT2))
                     {
                         ModeForm = 35;
                         LoadForm();
                     }
                     // Confirm always goes back to screen 35. An item the staff member does not own
                     // yet is bought and thanked for first; an owned one is just equipped.
-                    if (canvas_.CheckKeyPulse(1048576))
+                    if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT))
                     {
                         ModeForm = 35;
                         if (FormPageNow == 0)
@@ -993,7 +994,7 @@ namespace form
                 // the index and is checked against ListMax.
                 if (ModeForm == 53)
                 {
-                    if (canvas_.CheckKeyRepeat(131072))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
                     {
                         StatusY--;
                         if (StatusY < 0)
@@ -1001,7 +1002,7 @@ namespace form
                             StatusY = 5 - 0;
                         }
                     }
-                    if (canvas_.CheckKeyRepeat(524288))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
                     {
                         StatusY++;
                         if (StatusY > 5 - 0)
@@ -1009,7 +1010,7 @@ namespace form
                             StatusY = 0;
                         }
                     }
-                    if (canvas_.CheckKeyPulse(1048576) && StatusY < ListMax)
+                    if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT) && StatusY < ListMax)
                     {
                         BosyuZikkoIndex = List[StatusY];
                         if (Shikin < BosyuHiyou[BosyuZikkoIndex])
@@ -1034,7 +1035,7 @@ namespace form
                 // categories is shown.
                 if (ModeForm == 54)
                 {
-                    if (canvas_.CheckKeyRepeat(262144))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
                     {
                         FormX++;
                         if (FormX > 4 - 1)
@@ -1042,7 +1043,7 @@ namespace form
                             FormX = 0;
                         }
                     }
-                    if (canvas_.CheckKeyRepeat(65536))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
                     {
                         FormX--;
                         if (FormX < 0)
@@ -1053,7 +1054,7 @@ namespace form
                     // Closing the screen gives out ranking points. KyaraRank[j][i] is place j
                     // (0..4) in category i; only entries whose KyaraZisya is 0 or more count as
                     // the studio's own characters.
-                    if (canvas_.CheckKeyPulse(4194304))
+                    if (canvas_.CheckKeyPulse(Canvas.KEY_SOFT2))
                     {
                         string text = string.Empty;
                         int temp = 0;
@@ -1126,7 +1127,7 @@ namespace form
                 // Screen 55: new character menu with rows for face, body, name and create.
                 if (ModeForm == 55)
                 {
-                    if (canvas_.CheckKeyRepeat(131072))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
                     {
                         StatusY--;
                         if (StatusY < 0)
@@ -1134,7 +1135,7 @@ namespace form
                             StatusY = 4 - 1;
                         }
                     }
-                    if (canvas_.CheckKeyRepeat(524288))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
                     {
                         StatusY++;
                         if (StatusY > 4 - 1)
@@ -1142,11 +1143,11 @@ namespace form
                             StatusY = 0;
                         }
                     }
-                    if (canvas_.CheckKeyPulse(4194304))
+                    if (canvas_.CheckKeyPulse(Canvas.KEY_SOFT2))
                     {
                         ModeForm = 0;
                     }
-                    if (canvas_.CheckKeyPulse(1048576))
+                    if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT))
                     {
                         if (StatusY == 0)
                         {
@@ -1220,7 +1221,7 @@ namespace form
                 // returns to 55 without changing the choice.
                 if (ModeForm == 56)
                 {
-                    if (canvas_.CheckKeyRepeat(131072))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
                     {
                         StatusY--;
                         if (StatusY < 0)
@@ -1228,7 +1229,7 @@ namespace form
                             StatusY = 3 - 1;
                         }
                     }
-                    if (canvas_.CheckKeyRepeat(524288))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
                     {
                         StatusY++;
                         if (StatusY > 3 - 1)
@@ -1236,13 +1237,13 @@ namespace form
                             StatusY = 0;
                         }
                     }
-                    if (canvas_.CheckKeyPulse(4194304))
+                    if (canvas_.CheckKeyPulse(Canvas.KEY_SOFT2))
                     {
                         GotoForm(ModeForm = 55);
                     }
                     // Moving past a row edge changes the page rather than the row. The page count
                     // comes from the face or body total, whichever the current page shows.
-                    if (canvas_.CheckKeyRepeat(262144))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
                     {
                         StatusX++;
                         if (StatusX > 2 * 3 - 1)
@@ -1262,7 +1263,7 @@ namespace form
                             }
                         }
                     }
-                    if (canvas_.CheckKeyRepeat(65536))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
                     {
                         StatusX--;
                         if (StatusX < 0)
@@ -1284,7 +1285,7 @@ namespace form
                     }
                     // Only cells inside the total and unlocked, with SysNewHero value 1 or more,
                     // can be chosen.
-                    if (canvas_.CheckKeyPulse(1048576))
+                    if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT))
                     {
                         if (FormPageNow == 0)
                         {
@@ -1308,7 +1309,7 @@ namespace form
                 // entry and StatusY the row inside the window.
                 if (ModeForm == 57)
                 {
-                    if (canvas_.CheckKeyRepeat(131072))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
                     {
                         // At the top the window scrolls up. Past the first entry it wraps to the
                         // last, with FormY clamped to 0 when the list is shorter than five.
@@ -1328,7 +1329,7 @@ namespace form
                             }
                         }
                     }
-                    if (canvas_.CheckKeyRepeat(524288))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
                     {
                         // At the bottom the window scrolls down. Past the end it wraps to the
                         // first entry.
@@ -1344,14 +1345,14 @@ namespace form
                             }
                         }
                     }
-                    if (canvas_.CheckKeyPulse(4194304))
+                    if (canvas_.CheckKeyPulse(Canvas.KEY_SOFT2))
                     {
                         GotoForm(ModeForm = TYPE_TEST);
                         LoadForm();
                     }
                     // A job change counts one use of the facility and pays CallHiyou(2). A job
                     // never used before starts at level 1.
-                    if (canvas_.CheckKeyPulse(1048576) && (FormY + StatusY) < ListMax)
+                    if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT) && (FormY + StatusY) < ListMax)
                     {
                         SetubiUseMax[SetubiIndex]++;
                         Calcu(-(CallHiyou(2)), 3);
@@ -1372,12 +1373,12 @@ namespace form
                 {
                     if (FormPageNow == 0)
                     {
-                        if (canvas_.CheckKeyRepeat(262144) || canvas_.CheckKeyRepeat(65536))
+                        if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT) || canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
                         {
                             StatusX++;
                             StatusX %= 2;
                         }
-                        if (canvas_.CheckKeyPulse(1048576))
+                        if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT))
                         {
                             if (StatusX == 0)
                             {
@@ -1418,7 +1419,7 @@ namespace form
                     {
                         // Up or right raises the stake and down or left lowers it; it always stays
                         // within 1..StudioData.
-                        if (canvas_.CheckKeyRepeat(131072) || canvas_.CheckKeyRepeat(262144))
+                        if (canvas_.CheckKeyRepeat(Canvas.KEY_UP) || canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
                         {
                             if (KeyRunOK < 21)
                             {
@@ -1433,7 +1434,7 @@ namespace form
                                 ChosenData = StudioData;
                             }
                         }
-                        if (canvas_.CheckKeyRepeat(524288) || canvas_.CheckKeyRepeat(65536))
+                        if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN) || canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
                         {
                             if (KeyRunOK < 21)
                             {
@@ -1448,11 +1449,11 @@ namespace form
                                 ChosenData = 1;
                             }
                         }
-                        if (canvas_.CheckKeyPulse(4194304))
+                        if (canvas_.CheckKeyPulse(Canvas.KEY_SOFT2))
                         {
                             FormPageNow = 0;
                         }
-                        if (canvas_.CheckKeyPulse(1048576))
+                        if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT))
                         {
                             // DebugCode is set at each step, marking how far this block has got.
                             DebugCode = 5000;
@@ -1518,7 +1519,7 @@ namespace form
                     {
                         // The result is applied only after FormUnload reaches 1, and FormUnload is
                         // cleared so it is applied once.
-                        if (canvas_.CheckKeyPulse(1048576) && FormUnload == 1)
+                        if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT) && FormUnload == 1)
                         {
                             FormUnload = 0;
                             string text;
@@ -1567,19 +1568,19 @@ namespace form
                 // FormUnload is 1.
                 if (ModeForm == 59 && FormUnload == 1)
                 {
-                    if (canvas_.CheckKeyRepeat(262144) || canvas_.CheckKeyPulse(1048576))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT) || canvas_.CheckKeyPulse(Canvas.KEY_SELECT))
                     {
                         FormX++;
                         if (FormX > (TextLineMax - 1) / 5)
                         {
                             FormX = 0;
-                            if (canvas_.CheckKeyPulse(1048576))
+                            if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT))
                             {
                                 KeyFlag = 6;
                             }
                         }
                     }
-                    if (canvas_.CheckKeyRepeat(65536))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
                     {
                         FormX--;
                         if (FormX < 0)
@@ -1589,7 +1590,7 @@ namespace form
                     }
                     // Closing keeps the studio's best score, then checks the broadcaster's liked
                     // and disliked stages for this work.
-                    if (canvas_.CheckKeyPulse(4194304))
+                    if (canvas_.CheckKeyPulse(Canvas.KEY_SOFT2))
                     {
                         if (StudioTokutenMax < WorkTokuten[WorkIndex]) { StudioTokutenMax = WorkTokuten[WorkIndex]; }
                         FormX = 0;
@@ -1679,11 +1680,11 @@ namespace form
                 // button.
                 if (ModeForm == 60)
                 {
-                    if (canvas_.CheckKeyRepeat(131072))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
                     {
                         StatusY--;
                     }
-                    if (canvas_.CheckKeyRepeat(524288))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
                     {
                         StatusY++;
                     }
@@ -1692,12 +1693,12 @@ namespace form
                         // A point can only be added while a point is left and the trait would stay
                         // under 99. It can only be taken back from that trait's own added points,
                         // so the total stays the same.
-                        if (canvas_.CheckKeyRepeat(262144) && SeikakuPoint > 0 && (HeroSeikaku[HeroIndex][StatusY] + SeikakuUp[StatusY]) < 99)
+                        if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT) && SeikakuPoint > 0 && (HeroSeikaku[HeroIndex][StatusY] + SeikakuUp[StatusY]) < 99)
                         {
                             SeikakuPoint--;
                             SeikakuUp[StatusY]++;
                         }
-                        if (canvas_.CheckKeyRepeat(65536) && SeikakuUp[StatusY] > 0)
+                        if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT) && SeikakuUp[StatusY] > 0)
                         {
                             SeikakuPoint++;
                             SeikakuUp[StatusY]--;
@@ -1714,7 +1715,7 @@ namespace form
                     {
                         StatusY = 5;
                     }
-                    if (canvas_.CheckKeyPulse(1048576) && StatusY == 5)
+                    if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT) && StatusY == 5)
                     {
                         // Every point has to be given out before confirming.
                         if (SeikakuPoint > 0)
@@ -1738,7 +1739,7 @@ namespace form
                 }
                 if (ModeForm == 61)
                 {
-                    if (canvas_.CheckKeyPulse(1048576) && FormUnload == 1)
+                    if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT) && FormUnload == 1)
                     {
                         FormUnload = 0;
                         ModeForm = 0;
@@ -1748,7 +1749,7 @@ namespace form
                 // Screen 62: final step of making a character, run once when FormUnload reaches 1.
                 if (ModeForm == 62)
                 {
-                    if (canvas_.CheckKeyPulse(1048576) && FormUnload == 1)
+                    if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT) && FormUnload == 1)
                     {
                         FormUnload = 0;
                         Calcu(-ChosenHiyou, 0);
@@ -1819,7 +1820,7 @@ namespace form
                 // Screen 91: two-way toggle. Back also sets StatusY to 2 on screen 0.
                 if (ModeForm == 91)
                 {
-                    if (canvas_.CheckKeyRepeat(262144))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
                     {
                         StatusX++;
                         if (StatusX >= 2)
@@ -1827,7 +1828,7 @@ namespace form
                             StatusX = 0;
                         }
                     }
-                    if (canvas_.CheckKeyRepeat(65536))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
                     {
                         StatusX--;
                         if (StatusX < 0)
@@ -1835,7 +1836,7 @@ namespace form
                             StatusX = 1;
                         }
                     }
-                    if (canvas_.CheckKeyPulse(4194304))
+                    if (canvas_.CheckKeyPulse(Canvas.KEY_SOFT2))
                     {
                         ModeForm = 0;
                         StatusY = 2;
@@ -1854,7 +1855,7 @@ namespace form
                 {
                     if (DebugScrollBar == 0)
                     {
-                        if (canvas_.CheckKeyRepeat(131072))
+                        if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
                         {
                             DebugStatusY--;
                             if (DebugStatusY < 0)
@@ -1864,7 +1865,7 @@ namespace form
                         }
                         // Moving down past row 5 moves focus onto the scroll bar instead of
                         // wrapping.
-                        if (canvas_.CheckKeyRepeat(524288))
+                        if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
                         {
                             DebugStatusY++;
                             if (DebugStatusY > 5)
@@ -1875,7 +1876,7 @@ namespace form
                         }
                         if (DebugStatusY == 0)
                         {
-                            if (canvas_.CheckKeyRepeat(262144))
+                            if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
                             {
                                 DebugFaceIndex++;
                                 if (DebugFaceIndex >= DDFaceMax)
@@ -1883,7 +1884,7 @@ namespace form
                                     DebugFaceIndex = 0;
                                 }
                             }
-                            if (canvas_.CheckKeyRepeat(65536))
+                            if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
                             {
                                 DebugFaceIndex--;
                                 if (DebugFaceIndex < 0)
@@ -1894,7 +1895,7 @@ namespace form
                         }
                         if (DebugStatusY == 1)
                         {
-                            if (canvas_.CheckKeyRepeat(262144))
+                            if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
                             {
                                 DebugBodyIndex++;
                                 if (DebugBodyIndex >= DDBodyMax)
@@ -1902,7 +1903,7 @@ namespace form
                                     DebugBodyIndex = 0;
                                 }
                             }
-                            if (canvas_.CheckKeyRepeat(65536))
+                            if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
                             {
                                 DebugBodyIndex--;
                                 if (DebugBodyIndex < 0)
@@ -1913,7 +1914,7 @@ namespace form
                         }
                         if (DebugStatusY == 2)
                         {
-                            if (canvas_.CheckKeyRepeat(262144))
+                            if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
                             {
                                 // The fire value moves in steps of 3 from 0 to 30 with wrap.
                                 DebugHumanFire += 3;
@@ -1922,7 +1923,7 @@ namespace form
                                     DebugHumanFire = 0;
                                 }
                             }
-                            if (canvas_.CheckKeyRepeat(65536))
+                            if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
                             {
                                 DebugHumanFire -= 3;
                                 if (DebugHumanFire < 0)
@@ -1933,7 +1934,7 @@ namespace form
                         }
                         if (DebugStatusY == 3)
                         {
-                            if (canvas_.CheckKeyRepeat(262144))
+                            if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
                             {
                                 DebugHumanDirec++;
                                 if (DebugHumanDirec >= 4)
@@ -1941,7 +1942,7 @@ namespace form
                                     DebugHumanDirec = 0;
                                 }
                             }
-                            if (canvas_.CheckKeyRepeat(65536))
+                            if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
                             {
                                 DebugHumanDirec--;
                                 if (DebugHumanDirec < 0)
@@ -1952,7 +1953,7 @@ namespace form
                         }
                         if (DebugStatusY == 4)
                         {
-                            if (canvas_.CheckKeyRepeat(262144) || canvas_.CheckKeyRepeat(65536))
+                            if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT) || canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
                             {
                                 DebugVisNumber++;
                                 DebugVisNumber %= 2;
@@ -1960,7 +1961,7 @@ namespace form
                         }
                         if (DebugStatusY == 5)
                         {
-                            if (canvas_.CheckKeyRepeat(262144) || canvas_.CheckKeyRepeat(65536))
+                            if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT) || canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
                             {
                                 DebugHumanAlpha++;
                                 if (DebugHumanAlpha >= 2)
@@ -1973,11 +1974,11 @@ namespace form
                     else if (DebugScrollBar == 1)
                     {
                         KeyAnimeT = 0;
-                        if (canvas_.CheckKeyRepeat(131072))
+                        if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
                         {
                             DebugScrollBar = 0;
                         }
-                        if (canvas_.CheckKeyRepeat(524288))
+                        if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
                         {
                             DebugScrollBar = 2;
                         }
@@ -1985,11 +1986,11 @@ namespace form
                     else if (DebugScrollBar == 2)
                     {
                         KeyAnimeT = 0;
-                        if (canvas_.CheckKeyRepeat(131072))
+                        if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
                         {
                             DebugScrollBar = 1;
                         }
-                        if (canvas_.CheckKeyRepeat(524288))
+                        if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
                         {
                             DebugScrollBar = 3;
                         }
@@ -1997,11 +1998,11 @@ namespace form
                     else if (DebugScrollBar == 3)
                     {
                         KeyAnimeT = 0;
-                        if (canvas_.CheckKeyRepeat(131072))
+                        if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
                         {
                             DebugScrollBar = 2;
                         }
-                        if (canvas_.CheckKeyRepeat(524288))
+                        if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
                         {
                             DebugScrollBar = 4;
                         }
@@ -2009,11 +2010,11 @@ namespace form
                     else if (DebugScrollBar == 4)
                     {
                         KeyAnimeT = 0;
-                        if (canvas_.CheckKeyRepeat(131072))
+                        if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
                         {
                             DebugScrollBar = 3;
                         }
-                        if (canvas_.CheckKeyRepeat(524288))
+                        if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
                         {
                             DebugScrollBar = 5;
                         }
@@ -2021,33 +2022,33 @@ namespace form
                     else if (DebugScrollBar == 5)
                     {
                         KeyAnimeT = 0;
-                        if (canvas_.CheckKeyRepeat(131072))
+                        if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
                         {
                             DebugScrollBar = 4;
                         }
-                        if (canvas_.CheckKeyRepeat(524288))
+                        if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
                         {
                             DebugScrollBar = 6;
                         }
                     }
                     else if (DebugScrollBar == 6)
                     {
-                        if (canvas_.CheckKeyRepeat(131072))
+                        if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
                         {
                             DebugScrollBar = 5;
                         }
-                        if (canvas_.CheckKeyRepeat(524288))
+                        if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
                         {
                             DebugScrollBar = 7;
                         }
                     }
                     else if (DebugScrollBar == 7)
                     {
-                        if (canvas_.CheckKeyRepeat(131072))
+                        if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
                         {
                             DebugScrollBar = 6;
                         }
-                        if (canvas_.CheckKeyRepeat(524288))
+                        if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
                         {
                         }
                     }
@@ -2057,7 +2058,7 @@ namespace form
                 // row opens the next page; moving past the top stays on the first page.
                 if (ModeForm == 99)
                 {
-                    if (canvas_.CheckKeyRepeat(131072))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
                     {
                         DebugStatusY--;
                         if (DebugStatusY < 0)
@@ -2071,7 +2072,7 @@ namespace form
                             }
                         }
                     }
-                    if (canvas_.CheckKeyRepeat(524288))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
                     {
                         DebugStatusY++;
                         if (DebugStatusY > 10 - 1)
@@ -2088,7 +2089,7 @@ namespace form
                     {
                         if (DebugStatusY >= 1 && DebugStatusY <= 2)
                         {
-                            if (canvas_.CheckKeyRepeat(262144) || canvas_.CheckKeyRepeat(65536))
+                            if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT) || canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
                             {
                                 // Rows 1 and 2 switch between 0 and 1.
                                 DM_On[DebugStatusY - 1]++;
@@ -2100,7 +2101,7 @@ namespace form
                         }
                         if (DebugStatusY == 3)
                         {
-                            if (canvas_.CheckKeyRepeat(262144))
+                            if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
                             {
                                 DM_On[DebugStatusY]++;
                                 // On the sound rows 0 means off and 1..max picks a track, so the
@@ -2110,7 +2111,7 @@ namespace form
                                     DM_On[DebugStatusY] = 0;
                                 }
                             }
-                            if (canvas_.CheckKeyRepeat(65536))
+                            if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
                             {
                                 DM_On[DebugStatusY]--;
                                 if (DM_On[DebugStatusY] < 0)
@@ -2121,7 +2122,7 @@ namespace form
                         }
                         if (DebugStatusY == 4)
                         {
-                            if (canvas_.CheckKeyRepeat(262144))
+                            if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
                             {
                                 DM_On[DebugStatusY]++;
                                 if (DM_On[DebugStatusY] > DDSE)
@@ -2129,7 +2130,7 @@ namespace form
                                     DM_On[DebugStatusY] = 0;
                                 }
                             }
-                            if (canvas_.CheckKeyRepeat(65536))
+                            if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
                             {
                                 DM_On[DebugStatusY]--;
                                 if (DM_On[DebugStatusY] < 0)
@@ -2141,7 +2142,7 @@ namespace form
                         if (DebugStatusY == 5)
                         {
                             int n = 7;
-                            if (canvas_.CheckKeyRepeat(262144))
+                            if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
                             {
                                 DebugZougakuX++;
                                 if (DebugZougakuX > (n - 1))
@@ -2149,7 +2150,7 @@ namespace form
                                     DebugZougakuX = 0;
                                 }
                             }
-                            if (canvas_.CheckKeyRepeat(65536))
+                            if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
                             {
                                 DebugZougakuX--;
                                 if (DebugZougakuX < 0)
@@ -2161,7 +2162,7 @@ namespace form
                         if (DebugStatusY == 6)
                         {
                             int n = 6;
-                            if (canvas_.CheckKeyRepeat(262144))
+                            if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
                             {
                                 DebugEventX++;
                                 if (DebugEventX > (n - 1))
@@ -2169,7 +2170,7 @@ namespace form
                                     DebugEventX = 0;
                                 }
                             }
-                            if (canvas_.CheckKeyRepeat(65536))
+                            if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
                             {
                                 DebugEventX--;
                                 if (DebugEventX < 0)
@@ -2181,7 +2182,7 @@ namespace form
                         if (DebugStatusY == 8)
                         {
                             int n = 3;
-                            if (canvas_.CheckKeyRepeat(262144))
+                            if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
                             {
                                 DebugHikkosiX++;
                                 if (DebugHikkosiX > (n - 1))
@@ -2189,7 +2190,7 @@ namespace form
                                     DebugHikkosiX = 0;
                                 }
                             }
-                            if (canvas_.CheckKeyRepeat(65536))
+                            if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
                             {
                                 DebugHikkosiX--;
                                 if (DebugHikkosiX < 0)
@@ -2200,7 +2201,7 @@ namespace form
                         }
                         if (DebugStatusY == 9)
                         {
-                            if (canvas_.CheckKeyRepeat(262144))
+                            if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
                             {
                                 fukiIndex_++;
                                 if (fukiIndex_ > FUKIDASHI_END)
@@ -2208,7 +2209,7 @@ namespace form
                                     fukiIndex_ = 1;
                                 }
                             }
-                            if (canvas_.CheckKeyRepeat(65536))
+                            if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
                             {
                                 fukiIndex_--;
                                 if (fukiIndex_ < 1)
@@ -2217,7 +2218,7 @@ namespace form
                                 }
                             }
                         }
-                        if (canvas_.CheckKeyPulse(1048576))
+                        if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT))
                         {
                             if (DebugStatusY == 0)
                             {
@@ -2378,7 +2379,7 @@ namespace form
                     }
                     else if (DebugFormY == 1)
                     {
-                        if (canvas_.CheckKeyPulse(1048576))
+                        if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT))
                         {
                             if (DebugStatusY == 0)
                             {
@@ -2472,11 +2473,11 @@ namespace form
                         // On the second page, row 0 moves TimeDay with no bounds.
                         if (DebugStatusY == 0)
                         {
-                            if (canvas_.CheckKeyRepeat(262144))
+                            if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
                             {
                                 TimeDay++;
                             }
-                            if (canvas_.CheckKeyRepeat(65536))
+                            if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
                             {
                                 TimeDay--;
                             }
@@ -2492,7 +2493,7 @@ namespace form
                             }
                         }
                     }
-                    if (canvas_.CheckKeyPulse(4194304))
+                    if (canvas_.CheckKeyPulse(Canvas.KEY_SOFT2))
                     {
                         ModeForm = 0;
                         KeyTime = -999;
