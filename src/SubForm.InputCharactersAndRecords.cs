@@ -150,16 +150,16 @@ namespace form
                                 Print(i + " 現状" + StudioFan[i] + " 最大" + SendenFanMax[SendenIndex] + " 変化" + SendenFanPlus[SendenIndex][i] + " 結果" + FanHenka[i]);
                             }
                             // Counts the groups whose fans actually change.
-                            int n = 0;
+                            int changedCount = 0;
                             for (int i = 0; i < 5; i++)
                             {
                                 if (FanHenka[i] != 0)
                                 {
-                                    n++;
+                                    changedCount++;
                                 }
                             }
                             // When no group changes, HelpTalk[9] is set to 1.
-                            if (n == 0)
+                            if (changedCount == 0)
                             {
                                 HelpTalk[9] = 1;
                             }
@@ -213,12 +213,12 @@ namespace form
                     // * 5 + StatusY of the chosen entry.
                     if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT) && (FormX * 5 + StatusY) < ListMax)
                     {
-                        int n = FormX * 5 + StatusY;
+                        int listIndex = FormX * 5 + StatusY;
                         SaveForm();
                         // StatusX is assigned after GotoForm, so any value GotoForm gives StatusX
                         // is replaced by the chosen index.
                         GotoForm(ModeForm = 44);
-                        StatusX = n;
+                        StatusX = listIndex;
                     }
                     return true;
                 }
@@ -335,7 +335,7 @@ namespace form
                 // picks the lead for a new production, page 3 is information only.
                 if (ModeForm == 46)
                 {
-                    int n;
+                    int heroCount;
                     if (FormPageNow == 1)
                     {
                         // Left and right walk HeroList, which screen 48 built from the occupied
@@ -360,12 +360,12 @@ namespace form
                         // 0 marks.
                         if (canvas_.CheckKeyPulse(Canvas.KEY_SOFT1))
                         {
-                            n = 0;
+                            heroCount = 0;
                             for (int i = 0; i < HeroMax; i++)
                             {
                                 if (HeroBody[i] >= 0)
                                 {
-                                    n++;
+                                    heroCount++;
                                 }
                             }
                             // A character cannot be retired while it is the lead of a production
@@ -376,7 +376,7 @@ namespace form
                             {
                                 AddKaiwa(LT("現在制作中のアニメに登場しているキャラは引退できません。"), ModeForm);
                             }
-                            else if (n <= 1)
+                            else if (heroCount <= 1)
                             {
                                 AddKaiwa(LT("最後の一体は引退できません。"), ModeForm);
                             }
@@ -628,17 +628,17 @@ namespace form
                             else
                             {
                                 SaveForm();
-                                int n = 0;
+                                int designerCount = 0;
                                 // Making a character needs at least one staff member whose job
                                 // index is 3.
                                 for (int i = 0; i < StudioStaffMax; i++)
                                 {
                                     if (ZyuminSkillIndex[StaffZyumin[i]] == 3)
                                     {
-                                        n++;
+                                        designerCount++;
                                     }
                                 }
-                                if (n == 0)
+                                if (designerCount == 0)
                                 {
                                     AddKaiwa(LT("新キャラを生み出すには職業が『ｷｬﾗﾃﾞｻﾞｲﾝ』の人が必要ですが…現在スタジオ内にいないようです。/社員を転職させるか、新規募集をしてみましょう!!"), ModeForm);
                                 }
@@ -886,17 +886,17 @@ namespace form
                     if (canvas_.CheckKeyPulse(Canvas.KEY_SOFT2))
                     {
                         ModeForm = 0;
-                        int temp = 0;
-                        int temp2 = 0;
+                        int anyChange = 0;
+                        int totalChange = 0;
                         for (int i = 0; i < 5; i++)
                         {
                             if (FanHenka[i] != 0)
                             {
-                                temp2 = temp2 + FanHenka[i];
-                                temp = 1;
+                                totalChange = totalChange + FanHenka[i];
+                                anyChange = 1;
                             }
                         }
-                        if (temp == 1)
+                        if (anyChange == 1)
                         {
                             string text = string.Empty;
                             switch (HenkaMode)
@@ -906,7 +906,7 @@ namespace form
                                     EventGraphic = 1;
                                     break;
                                 case 1:
-                                    if (temp2 < 0)
+                                    if (totalChange < 0)
                                     {
                                         SoundPlay(1, 5);
                                         EventGraphic = 9;
@@ -1057,14 +1057,14 @@ namespace form
                     if (canvas_.CheckKeyPulse(Canvas.KEY_SOFT2))
                     {
                         string text = string.Empty;
-                        int temp = 0;
+                        int rankedCount = 0;
                         for (int i = 0; i < 4; i++)
                         {
                             for (int j = 0; j < 5; j++)
                             {
                                 if (KyaraZisya[KyaraRank[j][i]] >= 0)
                                 {
-                                    if (temp > 0)
+                                    if (rankedCount > 0)
                                     {
                                         text = text + "/";
                                     }
@@ -1080,28 +1080,28 @@ namespace form
                                         text += LT("<0> <1>位に|", HeroName[KyaraZisya[KyaraRank[j][i]]] + "\t" + (j + 1));
                                         text += LT("『<0>』が|ランクインしました!!", RankName[i]);
                                     }
-                                    temp++;
-                                    int n = 0;
+                                    rankedCount++;
+                                    int points = 0;
                                     // Points are 6 minus the index, so first place gets 6 and
                                     // fifth gets 2. Category 0 counts triple, giving 18 for its
                                     // first place.
                                     if (i == 0)
                                     {
-                                        n = (6 - j) * 3;
+                                        points = (6 - j) * 3;
                                     }
                                     else
                                     {
-                                        n = (6 - j);
+                                        points = (6 - j);
                                     }
-                                    HeroRankPoint[KyaraZisya[KyaraRank[j][i]]] += n;
-                                    Print(HeroName[KyaraZisya[KyaraRank[j][i]]] + "が" + RankName[i] + " " + (j + 1) + "位に入って" + n + "ﾎﾟｲﾝﾄｹﾞｯﾄ\u3000累計" + HeroRankPoint[KyaraZisya[KyaraRank[j][i]]]);
+                                    HeroRankPoint[KyaraZisya[KyaraRank[j][i]]] += points;
+                                    Print(HeroName[KyaraZisya[KyaraRank[j][i]]] + "が" + RankName[i] + " " + (j + 1) + "位に入って" + points + "ﾎﾟｲﾝﾄｹﾞｯﾄ\u3000累計" + HeroRankPoint[KyaraZisya[KyaraRank[j][i]]]);
                                 }
                             }
                         }
                         // Any entry gives the celebration screen 29. With none, a one-time
                         // explanation replaces the usual message, and HelpTalk[31] records that it
                         // was shown.
-                        if (temp > 0)
+                        if (rankedCount > 0)
                         {
                             text += LT("/キャラクターの市場価値が|アップしましたよ。");
                             EventGraphic = 1;
@@ -1530,8 +1530,7 @@ namespace form
                                     AnimeDevPara[i] = AnimeDevPara[i] + DevParaUpTemp[i];
                                 }
                                 text = string.Empty;
-                                int n = Rndm(2);
-                                if (n == 0)
+                                if (Rndm(2) == 0)
                                 {
                                     text = LT("チャンスを頂き|ありがとうございました。");
                                 }
@@ -1545,12 +1544,12 @@ namespace form
                             else
                             {
                                 AnimeDevPara[4] = AnimeDevPara[4] + DevParaUpTemp[4];
-                                int n = Rndm(3);
-                                if (n == 0)
+                                int roll = Rndm(3);
+                                if (roll == 0)
                                 {
                                     text = LT("あわわわ…大変なことになってしまいました…今後の制作で盛り返します。/ごめんなさい。");
                                 }
-                                else if (n == 1)
+                                else if (roll == 1)
                                 {
                                     text = LT("惜しかったですが…失敗してしまいました…/次回は頑張ります。");
                                 }
@@ -1753,45 +1752,45 @@ namespace form
                     {
                         FormUnload = 0;
                         Calcu(-ChosenHiyou, 0);
-                        int n = Rndm(5);
-                        int temp = 0;
-                        int n2 = 0;
+                        int favouredTrait = Rndm(5);
+                        int power = 0;
+                        int totalPoints = 0;
                         // The maker's power is stat0 + 2 * stat1 + 2 * stat2 + stat3 / 2, raised
                         // by 20% for job 3 and 40% for job 5.
-                        temp = temp + ZyuminParaNow_(ZyuminIndex, 0);
-                        temp = temp + ZyuminParaNow_(ZyuminIndex, 1) * 2;
-                        temp = temp + ZyuminParaNow_(ZyuminIndex, 2) * 2;
-                        temp = temp + ZyuminParaNow_(ZyuminIndex, 3) / 2;
+                        power = power + ZyuminParaNow_(ZyuminIndex, 0);
+                        power = power + ZyuminParaNow_(ZyuminIndex, 1) * 2;
+                        power = power + ZyuminParaNow_(ZyuminIndex, 2) * 2;
+                        power = power + ZyuminParaNow_(ZyuminIndex, 3) / 2;
                         if (ZyuminSkillIndex[ZyuminIndex] == 3)
                         {
-                            temp = temp * 120 / 100;
+                            power = power * 120 / 100;
                         }
                         if (ZyuminSkillIndex[ZyuminIndex] == 5)
                         {
-                            temp = temp * 140 / 100;
+                            power = power * 140 / 100;
                         }
                         // Total points: 20 at power 0, rising 15 per 200 power up to 65 at 600,
                         // then 15 per 500 power after that. Example: power 300 gives 35 + 100 * 15
                         // / 200 = 42.
-                        if (temp <= 200)
+                        if (power <= 200)
                         {
-                            n2 = 20 + temp * 15 / 200;
+                            totalPoints = 20 + power * 15 / 200;
                         }
-                        else if (temp <= 400)
+                        else if (power <= 400)
                         {
-                            n2 = 35 + (temp - 200) * 15 / 200;
+                            totalPoints = 35 + (power - 200) * 15 / 200;
                         }
-                        else if (temp <= 600)
+                        else if (power <= 600)
                         {
-                            n2 = 50 + (temp - 400) * 15 / 200;
+                            totalPoints = 50 + (power - 400) * 15 / 200;
                         }
                         else
                         {
-                            n2 = 65 + (temp - 600) * 15 / 500;
+                            totalPoints = 65 + (power - 600) * 15 / 500;
                         }
-                        Print("キャラ制作者 " + ZyuminName[ZyuminIndex] + " POWER" + temp);
-                        Print("合計ポイントは " + n2 + " 割り振りの中心は " + n);
-                        // Points are handed out at random over the five traits. Trait n is in the
+                        Print("キャラ制作者 " + ZyuminName[ZyuminIndex] + " POWER" + power);
+                        Print("合計ポイントは " + totalPoints + " 割り振りの中心は " + favouredTrait);
+                        // Points are handed out at random over the five traits. favouredTrait is in the
                         // list twice, so it is about twice as likely as each other trait.
                         TListMax = 0;
                         TList[TListMax++] = 0;
@@ -1799,14 +1798,14 @@ namespace form
                         TList[TListMax++] = 2;
                         TList[TListMax++] = 3;
                         TList[TListMax++] = 4;
-                        TList[TListMax++] = n;
-                        int[] array = new int[5];
-                        for (int i = 0; i < n2; i++)
+                        TList[TListMax++] = favouredTrait;
+                        int[] traitPoints = new int[5];
+                        for (int i = 0; i < totalPoints; i++)
                         {
-                            array[TList[Rndm(TListMax)]]++;
+                            traitPoints[TList[Rndm(TListMax)]]++;
                         }
                         // The face and body are stored one-based, so the chosen index plus 1.
-                        AddHero(HeroIndex, NewHeroName, NewHeroFaceIndex + 1, NewHeroBodyIndex + 1, array[0], array[1], array[2], array[3], array[4]);
+                        AddHero(HeroIndex, NewHeroName, NewHeroFaceIndex + 1, NewHeroBodyIndex + 1, traitPoints[0], traitPoints[1], traitPoints[2], traitPoints[3], traitPoints[4]);
                         HeroStudioMakeMax++;
                         EventGraphic = 4;
                         GameForm.EventGChange(0, EventGraphic);
@@ -2141,11 +2140,11 @@ namespace form
                         }
                         if (DebugStatusY == 5)
                         {
-                            int n = 7;
+                            int choiceCount = 7;
                             if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
                             {
                                 DebugZougakuX++;
-                                if (DebugZougakuX > (n - 1))
+                                if (DebugZougakuX > (choiceCount - 1))
                                 {
                                     DebugZougakuX = 0;
                                 }
@@ -2155,17 +2154,17 @@ namespace form
                                 DebugZougakuX--;
                                 if (DebugZougakuX < 0)
                                 {
-                                    DebugZougakuX = n - 1;
+                                    DebugZougakuX = choiceCount - 1;
                                 }
                             }
                         }
                         if (DebugStatusY == 6)
                         {
-                            int n = 6;
+                            int choiceCount = 6;
                             if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
                             {
                                 DebugEventX++;
-                                if (DebugEventX > (n - 1))
+                                if (DebugEventX > (choiceCount - 1))
                                 {
                                     DebugEventX = 0;
                                 }
@@ -2175,17 +2174,17 @@ namespace form
                                 DebugEventX--;
                                 if (DebugEventX < 0)
                                 {
-                                    DebugEventX = n - 1;
+                                    DebugEventX = choiceCount - 1;
                                 }
                             }
                         }
                         if (DebugStatusY == 8)
                         {
-                            int n = 3;
+                            int choiceCount = 3;
                             if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
                             {
                                 DebugHikkosiX++;
-                                if (DebugHikkosiX > (n - 1))
+                                if (DebugHikkosiX > (choiceCount - 1))
                                 {
                                     DebugHikkosiX = 0;
                                 }
@@ -2195,7 +2194,7 @@ namespace form
                                 DebugHikkosiX--;
                                 if (DebugHikkosiX < 0)
                                 {
-                                    DebugHikkosiX = n - 1;
+                                    DebugHikkosiX = choiceCount - 1;
                                 }
                             }
                         }
