@@ -969,7 +969,7 @@ namespace form
                                 ZyuminHaveStDesk[ZyuminIndex][List[StatusX]] = 1;
                                 Calcu(-StDeskHiyou[List[StatusX]], 5);
                                 string text = LT("ありがとうございます!!|新しい机で作業もグングンはかどりそうです。");
-                                AddKaiwa(text, ModeForm, 1, (!Jp()) ? 15 : 14, (byte)4, LT("<0>さん", ZyuminName[ZyuminIndex]), ZyuminFace[ZyuminIndex], ZyuminBody[ZyuminIndex]);
+                                AddKaiwa(text, ModeForm, 1, (!Jp()) ? 15 : 14, 4, LT("<0>さん", ZyuminName[ZyuminIndex]), ZyuminFace[ZyuminIndex], ZyuminBody[ZyuminIndex]);
                             }
                             // The chosen item is set on the staff member's human slot whether it
                             // was just bought or already owned.
@@ -982,7 +982,7 @@ namespace form
                                 ZyuminHaveStChair[ZyuminIndex][List[StatusX]] = 1;
                                 Calcu(-StChairHiyou[List[StatusX]], 5);
                                 string text = LT("ありがとうございます!!|新しい椅子で作業もガンガンはかどりそうです。");
-                                AddKaiwa(text, ModeForm, 1, (!Jp()) ? 15 : 14, (byte)4, LT("<0>さん", ZyuminName[ZyuminIndex]), ZyuminFace[ZyuminIndex], ZyuminBody[ZyuminIndex]);
+                                AddKaiwa(text, ModeForm, 1, (!Jp()) ? 15 : 14, 4, LT("<0>さん", ZyuminName[ZyuminIndex]), ZyuminFace[ZyuminIndex], ZyuminBody[ZyuminIndex]);
                             }
                             HumanStChair[(int)ZyuminHuman[ZyuminIndex]] = (sbyte)List[StatusX];
                         }
@@ -1363,7 +1363,7 @@ namespace form
                         }
                         string text = LT("ありがとうございます!!|今後は<0>の道を極めていけるよう頑張ります!!", SkillName[ZyuminSkillIndex[ZyuminIndex]]);
                         AddMessage(LT("<0>さん 転職成功", ZyuminName[ZyuminIndex]));
-                        AddKaiwa(text, 0, 1, (!Jp()) ? 15 : 14, (byte)4, LT("<0>さん", ZyuminName[ZyuminIndex]), ZyuminFace[ZyuminIndex], ZyuminBody[ZyuminIndex]);
+                        AddKaiwa(text, 0, 1, (!Jp()) ? 15 : 14, 4, LT("<0>さん", ZyuminName[ZyuminIndex]), ZyuminFace[ZyuminIndex], ZyuminBody[ZyuminIndex]);
                     }
                     return true;
                 }
@@ -1539,7 +1539,7 @@ namespace form
                                     text = LT("ありがとうございました、我ながら良い働きができました。");
                                 }
                                 text += LT("|この作品の完成が楽しみですね!!");
-                                AddKaiwa(text, 0, 1, (!Jp()) ? 15 : 14, (byte)4, LT("<0>さん", ZyuminName[ZyuminIndex]), ZyuminFace[ZyuminIndex], ZyuminBody[ZyuminIndex]);
+                                AddKaiwa(text, 0, 1, (!Jp()) ? 15 : 14, 4, LT("<0>さん", ZyuminName[ZyuminIndex]), ZyuminFace[ZyuminIndex], ZyuminBody[ZyuminIndex]);
                             }
                             else
                             {
@@ -1557,7 +1557,7 @@ namespace form
                                 {
                                     text = LT("ご、ごめんなさい!!このあと挽回できるよう頑張りますから!!");
                                 }
-                                AddKaiwa(text, 0, 1, (!Jp()) ? 15 : 14, (byte)4, LT("<0>さん", ZyuminName[ZyuminIndex]), ZyuminFace[ZyuminIndex], ZyuminBody[ZyuminIndex]);
+                                AddKaiwa(text, 0, 1, (!Jp()) ? 15 : 14, 4, LT("<0>さん", ZyuminName[ZyuminIndex]), ZyuminFace[ZyuminIndex], ZyuminBody[ZyuminIndex]);
                             }
                         }
                     }
