@@ -425,17 +425,17 @@ namespace form
                             AnimeDevHero = HeroIndex;
                             HeroButai[HeroIndex] = AnimeDevButai;
                             Print("主人公決定処理 - 内容のレベルアップ加算 " + SetteiTempMax);
-                            // Each chosen setting at level TYPE_TEST or higher gains the lead's
+                            // Each chosen setting at level 10 or higher gains the lead's
                             // values of the up to two personality traits it needs. The sum is
-                            // capped at SetteiSeikakuLevel for its tier, SetteiLevel / TYPE_TEST.
+                            // capped at SetteiSeikakuLevel for its tier, SetteiLevel / 10.
                             for (int i = 0; i < SetteiTempMax; i++)
                             {
                                 if (AnimeDevSettei[i] > 0)
                                 {
                                     int settei = AnimeDevSettei[i];
                                     Print("設定1 " + SetteiName[settei] + " 現在値" + SetteiHaveSeikaku[settei]);
-                                    // Settings below TYPE_TEST are tier 0 and gain nothing.
-                                    if (SetteiLevel[settei] < TYPE_TEST)
+                                    // Settings below 10 are tier 0 and gain nothing.
+                                    if (SetteiLevel[settei] < 10)
                                     {
                                         continue;
                                     }
@@ -444,14 +444,14 @@ namespace form
                                         // A negative trait id means an empty slot. The tier must
                                         // be 4 or less because it is used as an index into
                                         // SetteiSeikakuLevel.
-                                        if (SetteiNeedSeikaku[settei][j] >= 0 && SetteiLevel[settei] / TYPE_TEST <= 4)
+                                        if (SetteiNeedSeikaku[settei][j] >= 0 && SetteiLevel[settei] / 10 <= 4)
                                         {
                                             int seikaku = SetteiNeedSeikaku[settei][j];
                                             Print("\t加算 + " + SeikakuName[seikaku] + "分 " + HeroSeikaku[HeroIndex][seikaku]);
                                             SetteiHaveSeikaku[settei] += HeroSeikaku[HeroIndex][seikaku];
-                                            if (SetteiHaveSeikaku[settei] > SetteiSeikakuLevel[SetteiLevel[settei] / TYPE_TEST])
+                                            if (SetteiHaveSeikaku[settei] > SetteiSeikakuLevel[SetteiLevel[settei] / 10])
                                             {
-                                                SetteiHaveSeikaku[settei] = SetteiSeikakuLevel[SetteiLevel[settei] / TYPE_TEST];
+                                                SetteiHaveSeikaku[settei] = SetteiSeikakuLevel[SetteiLevel[settei] / 10];
                                             }
                                             Print("\t最終結果 + " + SetteiHaveSeikaku[settei]);
                                         }
@@ -817,11 +817,11 @@ namespace form
                     {
                         if (StatusY == 0)
                         {
-                            // Both actions open the staff list (screen TYPE_TEST) on the studio's
+                            // Both actions open the staff list (screen 10) on the studio's
                             // staff, with the cursor on the current staff member. Page 4 sets
                             // EduBackForm and page 7 sets ModeFormBack.
                             EduBackForm = 0;
-                            GotoForm(ModeForm = TYPE_TEST);
+                            GotoForm(ModeForm = 10);
                             FormPageNow = 4;
                             ZyuminListMax = 0;
                             for (int i = 0; i < StudioStaffMax; i++)
@@ -836,7 +836,7 @@ namespace form
                         else if (StatusY == 1)
                         {
                             ModeFormBack = 0;
-                            GotoForm(ModeForm = TYPE_TEST);
+                            GotoForm(ModeForm = 10);
                             FormPageNow = 7;
                             ZyuminListMax = 0;
                             for (int i = 0; i < StudioStaffMax; i++)
@@ -1191,7 +1191,7 @@ namespace form
                         else if (StatusY == 3)
                         {
                             // Creating needs ChosenHiyou in money, then the staff list (screen
-                            // TYPE_TEST) page TYPE_TEST picks a designer from the staff with job index 3.
+                            // 10) page 10 picks a designer from the staff with job index 3.
                             if (Shikin < ChosenHiyou)
                             {
                                 ModeFormBack = ModeForm;
@@ -1209,8 +1209,8 @@ namespace form
                                         ZyuminList[ZyuminListMax++] = StaffZyumin[i];
                                     }
                                 }
-                                GotoForm(ModeForm = TYPE_TEST);
-                                FormPageNow = TYPE_TEST;
+                                GotoForm(ModeForm = 10);
+                                FormPageNow = 10;
                                 AddKaiwa(LT("制作担当者を選びましょう。職業がｷｬﾗﾃﾞｻﾞｲﾝの人を選べます。"), ModeForm);
                             }
                         }
@@ -1347,7 +1347,7 @@ namespace form
                     }
                     if (canvas_.CheckKeyPulse(Canvas.KEY_SOFT2))
                     {
-                        GotoForm(ModeForm = TYPE_TEST);
+                        GotoForm(ModeForm = 10);
                         LoadForm();
                     }
                     // A job change counts one use of the facility and pays CallHiyou(2). A job
@@ -2390,7 +2390,7 @@ namespace form
                                         List[ListMax++] = i;
                                     }
                                 }
-                                GotoForm(ModeForm = TYPE_TEST);
+                                GotoForm(ModeForm = 10);
                                 FormPageNow = 0;
                             }
                             else if (DebugStatusY == 1)

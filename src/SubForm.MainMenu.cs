@@ -34,13 +34,13 @@ namespace form
 						}
 						GaichuUpEnd = 1;
 						GaichuEndTime = 0;
-						// The popup's bubble count depends on GaichuPoint: up to 20 uses the
-						// TYPE_TEST count at rhythm 5, up to 50 uses 13 bubbles, above that
-						// TITLE_HEIGHT bubbles at rhythm 3.
+						// The popup's bubble count depends on GaichuPoint: up to 20 uses
+						// 10 bubbles at rhythm 5, up to 50 uses 13 bubbles, above that
+						// 16 bubbles at rhythm 3.
 						if (GaichuPoint <= 20)
 						{
 							KikakuUpRizumu = 5;
-							KikakuUpTime = TYPE_TEST;
+							KikakuUpTime = 10;
 						}
 						else
 						{
@@ -52,7 +52,7 @@ namespace form
 							else
 							{
 								KikakuUpRizumu = 3;
-								KikakuUpTime = TITLE_HEIGHT;
+								KikakuUpTime = 16;
 							}
 						}
 						KikakuUpIndex = 4;
@@ -186,9 +186,9 @@ namespace form
 					SoundBGM = 5;
 					SoundPlay(0, SoundBGM);
 				}
-				// Only the TYPE_TEST value of the countdown clears the comment, and only while the
+				// Only the value 10 of the countdown clears the comment, and only while the
 				// session is still open.
-				if (KikakuUpNext == TYPE_TEST && GaichuUpEnd == 0)
+				if (KikakuUpNext == 10 && GaichuUpEnd == 0)
 				{
 					GaichuComment = string.Empty;
 				}
@@ -219,7 +219,7 @@ namespace form
 							}
 							if (KikakuUpKaisu == 2)
 							{
-								if (KikakuUpPower <= TITLE_HEIGHT && Rndm(2) <= 0)
+								if (KikakuUpPower <= 16 && Rndm(2) <= 0)
 								{
 									if (Rndm(2) == 0)
 									{
@@ -308,7 +308,7 @@ namespace form
 								{
 									if (KikakuUpKaisu == 4)
 									{
-										if (KikakuUpPower <= 120 || Rndm(TYPE_SAVE_MENU) == 0)
+										if (KikakuUpPower <= 120 || Rndm(12) == 0)
 										{
 											GaichuComment = LT("よし、あとこれを追加だ。");
 											GaichuUpEnd = 1;
@@ -417,7 +417,7 @@ namespace form
 								{
 									if (highIndex == 0)
 									{
-										if (highValue <= TYPE_SAVE_MENU)
+										if (highValue <= 12)
 										{
 											GaichuComment = LT("元気に画面をかけまわる");
 										}
@@ -430,7 +430,7 @@ namespace form
 									{
 										if (highIndex == 1)
 										{
-											if (highValue <= TYPE_SAVE_MENU)
+											if (highValue <= 12)
 											{
 												GaichuComment = LT("軽いジョークを飛ばす");
 											}
@@ -443,7 +443,7 @@ namespace form
 										{
 											if (highIndex == 2)
 											{
-												if (highValue <= TYPE_SAVE_MENU)
+												if (highValue <= 12)
 												{
 													GaichuComment = LT("何でもないような生活を見せる");
 												}
@@ -456,7 +456,7 @@ namespace form
 											{
 												if (highIndex == 3)
 												{
-													if (highValue <= TYPE_SAVE_MENU)
+													if (highValue <= 12)
 													{
 														GaichuComment = LT("はにかむ笑顔で魅力を出す");
 													}
@@ -469,7 +469,7 @@ namespace form
 												{
 													if (highIndex == 4)
 													{
-														if (highValue <= TYPE_SAVE_MENU)
+														if (highValue <= 12)
 														{
 															GaichuComment = LT("後姿で哀愁を誘う…");
 														}
@@ -571,7 +571,7 @@ namespace form
 									{
 										if (KikakuUpKaisu == 4)
 										{
-											if (KikakuUpPower <= 120 || Rndm(TYPE_SAVE_MENU) == 0)
+											if (KikakuUpPower <= 120 || Rndm(12) == 0)
 											{
 												GaichuComment = LT("こんなクライマックスに!!");
 												GaichuUpEnd = 1;
@@ -684,7 +684,7 @@ namespace form
 									// Above power 100 the bubble count grows with power: power 150
 									// adds 150/25 = 6 to the base; from 230 upward it switches to
 									// a slower slope, where power 830 adds (830-230)*25/600 = 25.
-									KikakuUpTime = TYPE_TEST + Rndm(6) + KikakuUpPower / 25;
+									KikakuUpTime = 10 + Rndm(6) + KikakuUpPower / 25;
 								}
 								else
 								{
@@ -1193,7 +1193,7 @@ namespace form
 				{
 					if (ModeForm != 0 && i == MenuSubY)
 					{
-						surface.GameView.AddTouch(g, 4, x + 2, y - 1 + 26 * i + 2, 80, 26, TITLE_HEIGHT);
+						surface.GameView.AddTouch(g, 4, x + 2, y - 1 + 26 * i + 2, 80, 26, 16);
 					}
 					else
 					{
@@ -1257,7 +1257,7 @@ namespace form
 					g.FillRect(36, rowY - 1, 168, 14);
 					if (!locked)
 					{
-						surface.GameView.AddTouch(g, 1, 112 - KeyAnimeT / 4 % 3, rowY, apdat_.resCom_.seb[0], 3, TITLE_HEIGHT);
+						surface.GameView.AddTouch(g, 1, 112 - KeyAnimeT / 4 % 3, rowY, apdat_.resCom_.seb[0], 3, 16);
 						surface.GameView.AddTouch(g, 1, 196 + KeyAnimeT / 4 % 3, rowY, apdat_.resCom_.seb[0], 1, 18);
 					}
 				}
@@ -1292,7 +1292,7 @@ namespace form
 		{
 			DrawWindow(g, 200, 170, 0, MENU_STR[MENU_TUTORIAL] + " " + (HelpX + 1) + "/26");
 			surface.GameView.AddTouch(2);
-			surface.GameView.AddTouch(g, 1, 30 - KeyAnimeT / 4 % 3, 43, apdat_.resCom_.seb[0], 3, TITLE_HEIGHT);
+			surface.GameView.AddTouch(g, 1, 30 - KeyAnimeT / 4 % 3, 43, apdat_.resCom_.seb[0], 3, 16);
 			surface.GameView.AddTouch(g, 1, 210 + KeyAnimeT / 4 % 3, 43, apdat_.resCom_.seb[0], 1, 18);
 			DrawEvent(g, 30, 75, EventGraphic);
 			if (HelpX == 25)
