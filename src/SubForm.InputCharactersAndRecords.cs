@@ -1,6 +1,7 @@
 namespace form
 {
 	using violet;
+	using bririlin.unity.ui;
 	public partial class SubForm : MyFormBase
 	{
             /// <summary>
@@ -18,7 +19,7 @@ namespace form
                 if (ModeForm == 40)
                 {
                     // Up and down wrap the row inside one column without changing FormX.
-                    if (canvas_.CheckKeyRepeat(131072))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
                     {
                         StatusY--;
                         if (StatusY < 0)
@@ -26,7 +27,7 @@ namespace form
                             StatusY = 5 - 0;
                         }
                     }
-                    if (canvas_.CheckKeyRepeat(524288))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
                     {
                         StatusY++;
                         if (StatusY > 5 - 0)
@@ -37,7 +38,7 @@ namespace form
                     // Right and left step whole columns. The cell index is FormX * 6 + StatusY;
                     // the last column can be partly empty, so any confirm on this grid has to
                     // check the index against ListMax.
-                    if (canvas_.CheckKeyRepeat(262144))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
                     {
                         FormX++;
                         if (FormX > (ListMax - 1) / 6)
@@ -45,7 +46,7 @@ namespace form
                             FormX = 0;
                         }
                     }
-                    if (canvas_.CheckKeyRepeat(65536))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
                     {
                         FormX--;
                         if (FormX < 0)
@@ -59,7 +60,7 @@ namespace form
                 // purchase on confirm.
                 if (ModeForm == 41)
                 {
-                    if (canvas_.CheckKeyRepeat(131072))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
                     {
                         StatusY--;
                         if (StatusY < 0)
@@ -67,7 +68,7 @@ namespace form
                             StatusY = 5 - 0;
                         }
                     }
-                    if (canvas_.CheckKeyRepeat(524288))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
                     {
                         StatusY++;
                         if (StatusY > 5 - 0)
@@ -75,7 +76,7 @@ namespace form
                             StatusY = 0;
                         }
                     }
-                    if (canvas_.CheckKeyRepeat(262144))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
                     {
                         FormX++;
                         if (FormX > (ListMax - 1) / 6)
@@ -83,7 +84,7 @@ namespace form
                             FormX = 0;
                         }
                     }
-                    if (canvas_.CheckKeyRepeat(65536))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
                     {
                         FormX--;
                         if (FormX < 0)
@@ -93,7 +94,7 @@ namespace form
                     }
                     // The bound check stops a confirm on an empty cell of the last column from
                     // reading List past ListMax.
-                    if (canvas_.CheckKeyPulse(1048576) && (FormX * 6 + StatusY) < ListMax)
+                    if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT) && (FormX * 6 + StatusY) < ListMax)
                     {
                         SendenIndex = List[FormX * 6 + StatusY];
                         // Too little money opens the shared caption screen 15 with caption 52, and
@@ -149,16 +150,16 @@ namespace form
                                 Print(i + " 現状" + StudioFan[i] + " 最大" + SendenFanMax[SendenIndex] + " 変化" + SendenFanPlus[SendenIndex][i] + " 結果" + FanHenka[i]);
                             }
                             // Counts the groups whose fans actually change.
-                            int n = 0;
+                            int changedCount = 0;
                             for (int i = 0; i < 5; i++)
                             {
                                 if (FanHenka[i] != 0)
                                 {
-                                    n++;
+                                    changedCount++;
                                 }
                             }
                             // When no group changes, HelpTalk[9] is set to 1.
-                            if (n == 0)
+                            if (changedCount == 0)
                             {
                                 HelpTalk[9] = 1;
                             }
@@ -176,7 +177,7 @@ namespace form
                 // 0..4 and FormX over (ListMax - 1) / 5.
                 if (ModeForm == 43)
                 {
-                    if (canvas_.CheckKeyRepeat(131072))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
                     {
                         StatusY--;
                         if (StatusY < 0)
@@ -184,7 +185,7 @@ namespace form
                             StatusY = 5 - 1;
                         }
                     }
-                    if (canvas_.CheckKeyRepeat(524288))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
                     {
                         StatusY++;
                         if (StatusY > 5 - 1)
@@ -192,7 +193,7 @@ namespace form
                             StatusY = 0;
                         }
                     }
-                    if (canvas_.CheckKeyRepeat(262144))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
                     {
                         FormX++;
                         if (FormX > (ListMax - 1) / 5)
@@ -200,7 +201,7 @@ namespace form
                             FormX = 0;
                         }
                     }
-                    if (canvas_.CheckKeyRepeat(65536))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
                     {
                         FormX--;
                         if (FormX < 0)
@@ -210,14 +211,14 @@ namespace form
                     }
                     // Confirm opens the detail screen 44 with StatusX set to the flat index FormX
                     // * 5 + StatusY of the chosen entry.
-                    if (canvas_.CheckKeyPulse(1048576) && (FormX * 5 + StatusY) < ListMax)
+                    if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT) && (FormX * 5 + StatusY) < ListMax)
                     {
-                        int n = FormX * 5 + StatusY;
+                        int listIndex = FormX * 5 + StatusY;
                         SaveForm();
                         // StatusX is assigned after GotoForm, so any value GotoForm gives StatusX
                         // is replaced by the chosen index.
                         GotoForm(ModeForm = 44);
-                        StatusX = n;
+                        StatusX = listIndex;
                     }
                     return true;
                 }
@@ -225,7 +226,7 @@ namespace form
                 // Back returns to 43 and restores its saved cursor.
                 if (ModeForm == 44)
                 {
-                    if (canvas_.CheckKeyRepeat(262144))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
                     {
                         StatusX++;
                         if (StatusX > ListMax - 1)
@@ -233,7 +234,7 @@ namespace form
                             StatusX = 0;
                         }
                     }
-                    if (canvas_.CheckKeyRepeat(65536))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
                     {
                         StatusX--;
                         if (StatusX < 0)
@@ -241,12 +242,12 @@ namespace form
                             StatusX = ListMax - 1;
                         }
                     }
-                    if (canvas_.CheckKeyPulse(4194304))
+                    if (canvas_.CheckKeyPulse(Canvas.KEY_SOFT2))
                     {
                         GotoForm(ModeForm = 43);
                         LoadForm();
                     }
-                    if (canvas_.CheckKeyPulse(1048576))
+                    if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT))
                     {
                         // A job with a positive SigotoData cost is paid with data points and
                         // finishes at once. A job with no data cost becomes the current
@@ -334,12 +335,12 @@ namespace form
                 // picks the lead for a new production, page 3 is information only.
                 if (ModeForm == 46)
                 {
-                    int n;
+                    int heroCount;
                     if (FormPageNow == 1)
                     {
                         // Left and right walk HeroList, which screen 48 built from the occupied
                         // slots, and wrap at HeroListMax.
-                        if (canvas_.CheckKeyRepeat(262144))
+                        if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
                         {
                             StatusX++;
                             if (StatusX > HeroListMax - 1)
@@ -347,7 +348,7 @@ namespace form
                                 StatusX = 0;
                             }
                         }
-                        if (canvas_.CheckKeyRepeat(65536))
+                        if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
                         {
                             StatusX--;
                             if (StatusX < 0)
@@ -357,14 +358,14 @@ namespace form
                         }
                         // Retire key: first counts the occupied character slots, which HeroBody >=
                         // 0 marks.
-                        if (canvas_.CheckKeyPulse(2097152))
+                        if (canvas_.CheckKeyPulse(Canvas.KEY_SOFT1))
                         {
-                            n = 0;
+                            heroCount = 0;
                             for (int i = 0; i < HeroMax; i++)
                             {
                                 if (HeroBody[i] >= 0)
                                 {
-                                    n++;
+                                    heroCount++;
                                 }
                             }
                             // A character cannot be retired while it is the lead of a production
@@ -375,7 +376,7 @@ namespace form
                             {
                                 AddKaiwa(LT("現在制作中のアニメに登場しているキャラは引退できません。"), ModeForm);
                             }
-                            else if (n <= 1)
+                            else if (heroCount <= 1)
                             {
                                 AddKaiwa(LT("最後の一体は引退できません。"), ModeForm);
                             }
@@ -388,7 +389,7 @@ namespace form
                             }
                         }
                         // Back goes to the character grid 48 and restores its saved cursor.
-                        if (canvas_.CheckKeyPulse(4194304))
+                        if (canvas_.CheckKeyPulse(Canvas.KEY_SOFT2))
                         {
                             ModeForm = 48;
                             LoadForm();
@@ -396,7 +397,7 @@ namespace form
                     }
                     else if (FormPageNow == 2)
                     {
-                        if (canvas_.CheckKeyRepeat(262144))
+                        if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
                         {
                             StatusX++;
                             if (StatusX > HeroListMax - 1)
@@ -404,7 +405,7 @@ namespace form
                                 StatusX = 0;
                             }
                         }
-                        if (canvas_.CheckKeyRepeat(65536))
+                        if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
                         {
                             StatusX--;
                             if (StatusX < 0)
@@ -412,29 +413,29 @@ namespace form
                                 StatusX = HeroListMax - 1;
                             }
                         }
-                        if (canvas_.CheckKeyPulse(4194304))
+                        if (canvas_.CheckKeyPulse(Canvas.KEY_SOFT2))
                         {
                             ModeForm = 48;
                             LoadForm();
                         }
                         // Confirm makes HeroIndex the production lead and stores the stage on the
                         // character.
-                        if (canvas_.CheckKeyPulse(1048576))
+                        if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT))
                         {
                             AnimeDevHero = HeroIndex;
                             HeroButai[HeroIndex] = AnimeDevButai;
                             Print("主人公決定処理 - 内容のレベルアップ加算 " + SetteiTempMax);
-                            // Each chosen setting at level TYPE_TEST or higher gains the lead's
+                            // Each chosen setting at level 10 or higher gains the lead's
                             // values of the up to two personality traits it needs. The sum is
-                            // capped at SetteiSeikakuLevel for its tier, SetteiLevel / TYPE_TEST.
+                            // capped at SetteiSeikakuLevel for its tier, SetteiLevel / 10.
                             for (int i = 0; i < SetteiTempMax; i++)
                             {
                                 if (AnimeDevSettei[i] > 0)
                                 {
                                     int settei = AnimeDevSettei[i];
                                     Print("設定1 " + SetteiName[settei] + " 現在値" + SetteiHaveSeikaku[settei]);
-                                    // Settings below TYPE_TEST are tier 0 and gain nothing.
-                                    if (SetteiLevel[settei] < TYPE_TEST)
+                                    // Settings below 10 are tier 0 and gain nothing.
+                                    if (SetteiLevel[settei] < 10)
                                     {
                                         continue;
                                     }
@@ -443,14 +444,14 @@ namespace form
                                         // A negative trait id means an empty slot. The tier must
                                         // be 4 or less because it is used as an index into
                                         // SetteiSeikakuLevel.
-                                        if (SetteiNeedSeikaku[settei][j] >= 0 && SetteiLevel[settei] / TYPE_TEST <= 4)
+                                        if (SetteiNeedSeikaku[settei][j] >= 0 && SetteiLevel[settei] / 10 <= 4)
                                         {
                                             int seikaku = SetteiNeedSeikaku[settei][j];
                                             Print("\t加算 + " + SeikakuName[seikaku] + "分 " + HeroSeikaku[HeroIndex][seikaku]);
                                             SetteiHaveSeikaku[settei] += HeroSeikaku[HeroIndex][seikaku];
-                                            if (SetteiHaveSeikaku[settei] > SetteiSeikakuLevel[SetteiLevel[settei] / TYPE_TEST])
+                                            if (SetteiHaveSeikaku[settei] > SetteiSeikakuLevel[SetteiLevel[settei] / 10])
                                             {
-                                                SetteiHaveSeikaku[settei] = SetteiSeikakuLevel[SetteiLevel[settei] / TYPE_TEST];
+                                                SetteiHaveSeikaku[settei] = SetteiSeikakuLevel[SetteiLevel[settei] / 10];
                                             }
                                             Print("\t最終結果 + " + SetteiHaveSeikaku[settei]);
                                         }
@@ -475,7 +476,7 @@ namespace form
                     }
                     else if (FormPageNow == 3)
                     {
-                        if (canvas_.CheckKeyPulse(4194304) || canvas_.CheckKeyPulse(1048576))
+                        if (canvas_.CheckKeyPulse(Canvas.KEY_SOFT2) || canvas_.CheckKeyPulse(Canvas.KEY_SELECT))
                         {
                             ModeForm = 0;
                         }
@@ -486,7 +487,7 @@ namespace form
                 // screen 13; confirm stores the chosen stage first.
                 if (ModeForm == 47)
                 {
-                    if (canvas_.CheckKeyRepeat(131072))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
                     {
                         StatusY--;
                         if (StatusY < 0)
@@ -494,7 +495,7 @@ namespace form
                             StatusY = 5 - 1;
                         }
                     }
-                    if (canvas_.CheckKeyRepeat(524288))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
                     {
                         StatusY++;
                         if (StatusY > 5 - 1)
@@ -502,7 +503,7 @@ namespace form
                             StatusY = 0;
                         }
                     }
-                    if (canvas_.CheckKeyRepeat(262144))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
                     {
                         FormX++;
                         if (FormX > (ListMax - 1) / 5)
@@ -510,7 +511,7 @@ namespace form
                             FormX = 0;
                         }
                     }
-                    if (canvas_.CheckKeyRepeat(65536))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
                     {
                         FormX--;
                         if (FormX < 0)
@@ -518,12 +519,12 @@ namespace form
                             FormX = (ListMax - 1) / 5;
                         }
                     }
-                    if (canvas_.CheckKeyPulse(4194304))
+                    if (canvas_.CheckKeyPulse(Canvas.KEY_SOFT2))
                     {
                         GotoForm(ModeForm = 13);
                         LoadForm();
                     }
-                    if (canvas_.CheckKeyPulse(1048576) && (FormX * 5 + StatusY) < ListMax)
+                    if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT) && (FormX * 5 + StatusY) < ListMax)
                     {
                         // The state is saved before leaving, so the LoadForm that follows on
                         // screen 13 gets screen 13's own saved cursor back.
@@ -538,7 +539,7 @@ namespace form
                 // four. The slot index is FormX * 8 + StatusY * 4 + StatusX.
                 if (ModeForm == 48)
                 {
-                    if (canvas_.CheckKeyRepeat(131072))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
                     {
                         StatusY--;
                         if (StatusY < 0)
@@ -546,7 +547,7 @@ namespace form
                             StatusY = 2 - 1;
                         }
                     }
-                    if (canvas_.CheckKeyRepeat(524288))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
                     {
                         StatusY++;
                         if (StatusY > 2 - 1)
@@ -556,7 +557,7 @@ namespace form
                     }
                     // Moving off the right or left edge of a row also changes the page, so the
                     // cursor moves through slots in order; the page count is (HeroMax - 1) / 8.
-                    if (canvas_.CheckKeyRepeat(262144))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
                     {
                         StatusX++;
                         if (StatusX > 4 - 1)
@@ -569,7 +570,7 @@ namespace form
                             }
                         }
                     }
-                    if (canvas_.CheckKeyRepeat(65536))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
                     {
                         StatusX--;
                         if (StatusX < 0)
@@ -585,17 +586,17 @@ namespace form
                     if (FormPageNow == 0)
                     {
                         // On page 0 this key does nothing.
-                        if (canvas_.CheckKeyPulse(2097152))
+                        if (canvas_.CheckKeyPulse(Canvas.KEY_SOFT1))
                         {
 
                         }
-                        if (canvas_.CheckKeyPulse(4194304))
+                        if (canvas_.CheckKeyPulse(Canvas.KEY_SOFT2))
                         {
                             ModeForm = 0;
                         }
                         // An occupied slot opens its detail screen. An empty slot starts making a
                         // new character.
-                        if (canvas_.CheckKeyPulse(1048576))
+                        if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT))
                         {
                             HeroIndex = FormX * 8 + StatusY * 4 + StatusX;
                             if (HeroBody[FormX * 8 + StatusY * 4 + StatusX] >= 0)
@@ -627,17 +628,17 @@ namespace form
                             else
                             {
                                 SaveForm();
-                                int n = 0;
+                                int designerCount = 0;
                                 // Making a character needs at least one staff member whose job
                                 // index is 3.
                                 for (int i = 0; i < StudioStaffMax; i++)
                                 {
                                     if (ZyuminSkillIndex[StaffZyumin[i]] == 3)
                                     {
-                                        n++;
+                                        designerCount++;
                                     }
                                 }
-                                if (n == 0)
+                                if (designerCount == 0)
                                 {
                                     AddKaiwa(LT("新キャラを生み出すには職業が『ｷｬﾗﾃﾞｻﾞｲﾝ』の人が必要ですが…現在スタジオ内にいないようです。/社員を転職させるか、新規募集をしてみましょう!!"), ModeForm);
                                 }
@@ -655,11 +656,11 @@ namespace form
                     }
                     else if (FormPageNow == 2)
                     {
-                        if (canvas_.CheckKeyPulse(4194304))
+                        if (canvas_.CheckKeyPulse(Canvas.KEY_SOFT2))
                         {
                             FormPageNow = 0;
                         }
-                        if (canvas_.CheckKeyPulse(1048576))
+                        if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT))
                         {
                             HeroMove(HeroIndex, FormX * 8 + StatusY * 4 + StatusX);
                             FormPageNow = 0;
@@ -673,14 +674,14 @@ namespace form
                     }
                     else if (FormPageNow == 3)
                     {
-                        if (canvas_.CheckKeyPulse(4194304))
+                        if (canvas_.CheckKeyPulse(Canvas.KEY_SOFT2))
                         {
                             ModeFormBack = ModeForm;
                             ModeForm = 15;
                             ModeCaption = 154;
                             YesNoX = 1;
                         }
-                        if (canvas_.CheckKeyPulse(1048576))
+                        if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT))
                         {
                             if (HeroBody[FormX * 8 + StatusY * 4 + StatusX] >= 0)
                             {
@@ -709,7 +710,7 @@ namespace form
                 // indexes List.
                 if (ModeForm == 49)
                 {
-                    if (canvas_.CheckKeyRepeat(131072))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
                     {
                         StatusY--;
                         if (StatusY < 0)
@@ -717,7 +718,7 @@ namespace form
                             StatusY = 4 - 1;
                         }
                     }
-                    if (canvas_.CheckKeyRepeat(524288))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
                     {
                         StatusY++;
                         if (StatusY > 4 - 1)
@@ -725,7 +726,7 @@ namespace form
                             StatusY = 0;
                         }
                     }
-                    if (canvas_.CheckKeyRepeat(262144))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
                     {
                         StatusX++;
                         if (StatusX > ListMax - 1)
@@ -733,7 +734,7 @@ namespace form
                             StatusX = 0;
                         }
                     }
-                    if (canvas_.CheckKeyRepeat(65536))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
                     {
                         StatusX--;
                         if (StatusX < 0)
@@ -741,7 +742,7 @@ namespace form
                             StatusX = ListMax - 1;
                         }
                     }
-                    if (canvas_.CheckKeyPulse(4194304))
+                    if (canvas_.CheckKeyPulse(Canvas.KEY_SOFT2))
                     {
                         // Back returns to screen 13 only on page 0; on any other page it closes to
                         // screen 0.
@@ -755,7 +756,7 @@ namespace form
                             ModeForm = 0;
                         }
                     }
-                    if (canvas_.CheckKeyPulse(1048576))
+                    if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT))
                     {
                         if (FormPageNow == 0)
                         {
@@ -796,7 +797,7 @@ namespace form
                 // branch cannot be reached from these keys.
                 if (ModeForm == 50)
                 {
-                    if (canvas_.CheckKeyRepeat(131072))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
                     {
                         StatusY--;
                         if (StatusY < 0)
@@ -804,7 +805,7 @@ namespace form
                             StatusY = 2 - 1;
                         }
                     }
-                    if (canvas_.CheckKeyRepeat(524288))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
                     {
                         StatusY++;
                         if (StatusY > 2 - 1)
@@ -812,15 +813,15 @@ namespace form
                             StatusY = 0;
                         }
                     }
-                    if (canvas_.CheckKeyPulse(1048576))
+                    if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT))
                     {
                         if (StatusY == 0)
                         {
-                            // Both actions open the staff list (screen TYPE_TEST) on the studio's
+                            // Both actions open the staff list (screen 10) on the studio's
                             // staff, with the cursor on the current staff member. Page 4 sets
                             // EduBackForm and page 7 sets ModeFormBack.
                             EduBackForm = 0;
-                            GotoForm(ModeForm = TYPE_TEST);
+                            GotoForm(ModeForm = 10);
                             FormPageNow = 4;
                             ZyuminListMax = 0;
                             for (int i = 0; i < StudioStaffMax; i++)
@@ -835,7 +836,7 @@ namespace form
                         else if (StatusY == 1)
                         {
                             ModeFormBack = 0;
-                            GotoForm(ModeForm = TYPE_TEST);
+                            GotoForm(ModeForm = 10);
                             FormPageNow = 7;
                             ZyuminListMax = 0;
                             for (int i = 0; i < StudioStaffMax; i++)
@@ -859,19 +860,19 @@ namespace form
                 {
                     // Right or confirm turns the page. Confirm on the last page wraps to page 0
                     // and also sets KeyFlag to 6.
-                    if (canvas_.CheckKeyRepeat(262144) || canvas_.CheckKeyPulse(1048576))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT) || canvas_.CheckKeyPulse(Canvas.KEY_SELECT))
                     {
                         KaiwaPage++;
                         if (KaiwaPage > (KaiwaMax - 1) / 6)
                         {
                             KaiwaPage = 0;
-                            if (canvas_.CheckKeyPulse(1048576))
+                            if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT))
                             {
                                 KeyFlag = 6;
                             }
                         }
                     }
-                    if (canvas_.CheckKeyRepeat(65536))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
                     {
                         KaiwaPage--;
                         if (KaiwaPage < 0)
@@ -882,20 +883,20 @@ namespace form
                     // Closing the log applies a pending fan change result. With any non-zero
                     // change, the studio-wide message depends on the sign of the total when
                     // HenkaMode is 1.
-                    if (canvas_.CheckKeyPulse(4194304))
+                    if (canvas_.CheckKeyPulse(Canvas.KEY_SOFT2))
                     {
                         ModeForm = 0;
-                        int temp = 0;
-                        int temp2 = 0;
+                        int anyChange = 0;
+                        int totalChange = 0;
                         for (int i = 0; i < 5; i++)
                         {
                             if (FanHenka[i] != 0)
                             {
-                                temp2 = temp2 + FanHenka[i];
-                                temp = 1;
+                                totalChange = totalChange + FanHenka[i];
+                                anyChange = 1;
                             }
                         }
-                        if (temp == 1)
+                        if (anyChange == 1)
                         {
                             string text = string.Empty;
                             switch (HenkaMode)
@@ -905,7 +906,7 @@ namespace form
                                     EventGraphic = 1;
                                     break;
                                 case 1:
-                                    if (temp2 < 0)
+                                    if (totalChange < 0)
                                     {
                                         SoundPlay(1, 5);
                                         EventGraphic = 9;
@@ -935,7 +936,7 @@ namespace form
                 // List.
                 if (ModeForm == 52)
                 {
-                    if (canvas_.CheckKeyRepeat(262144))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
                     {
                         StatusX++;
                         if (StatusX > ListMax - 1)
@@ -943,7 +944,7 @@ namespace form
                             StatusX = 0;
                         }
                     }
-                    if (canvas_.CheckKeyRepeat(65536))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
                     {
                         StatusX--;
                         if (StatusX < 0)
@@ -951,14 +952,14 @@ namespace form
                             StatusX = ListMax - 1;
                         }
                     }
-                    if (canvas_.CheckKeyPulse(4194304))
+                    if (canvas_.CheckKeyPulse(Canvas.KEY_SOFT2))
                     {
                         ModeForm = 35;
                         LoadForm();
                     }
                     // Confirm always goes back to screen 35. An item the staff member does not own
                     // yet is bought and thanked for first; an owned one is just equipped.
-                    if (canvas_.CheckKeyPulse(1048576))
+                    if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT))
                     {
                         ModeForm = 35;
                         if (FormPageNow == 0)
@@ -968,7 +969,7 @@ namespace form
                                 ZyuminHaveStDesk[ZyuminIndex][List[StatusX]] = 1;
                                 Calcu(-StDeskHiyou[List[StatusX]], 5);
                                 string text = LT("ありがとうございます!!|新しい机で作業もグングンはかどりそうです。");
-                                AddKaiwa(text, ModeForm, 1, (!Jp()) ? 15 : 14, (byte)4, LT("<0>さん", ZyuminName[ZyuminIndex]), ZyuminFace[ZyuminIndex], ZyuminBody[ZyuminIndex]);
+                                AddKaiwa(text, ModeForm, 1, (!Jp()) ? 15 : 14, 4, LT("<0>さん", ZyuminName[ZyuminIndex]), ZyuminFace[ZyuminIndex], ZyuminBody[ZyuminIndex]);
                             }
                             // The chosen item is set on the staff member's human slot whether it
                             // was just bought or already owned.
@@ -981,7 +982,7 @@ namespace form
                                 ZyuminHaveStChair[ZyuminIndex][List[StatusX]] = 1;
                                 Calcu(-StChairHiyou[List[StatusX]], 5);
                                 string text = LT("ありがとうございます!!|新しい椅子で作業もガンガンはかどりそうです。");
-                                AddKaiwa(text, ModeForm, 1, (!Jp()) ? 15 : 14, (byte)4, LT("<0>さん", ZyuminName[ZyuminIndex]), ZyuminFace[ZyuminIndex], ZyuminBody[ZyuminIndex]);
+                                AddKaiwa(text, ModeForm, 1, (!Jp()) ? 15 : 14, 4, LT("<0>さん", ZyuminName[ZyuminIndex]), ZyuminFace[ZyuminIndex], ZyuminBody[ZyuminIndex]);
                             }
                             HumanStChair[(int)ZyuminHuman[ZyuminIndex]] = (sbyte)List[StatusX];
                         }
@@ -993,7 +994,7 @@ namespace form
                 // the index and is checked against ListMax.
                 if (ModeForm == 53)
                 {
-                    if (canvas_.CheckKeyRepeat(131072))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
                     {
                         StatusY--;
                         if (StatusY < 0)
@@ -1001,7 +1002,7 @@ namespace form
                             StatusY = 5 - 0;
                         }
                     }
-                    if (canvas_.CheckKeyRepeat(524288))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
                     {
                         StatusY++;
                         if (StatusY > 5 - 0)
@@ -1009,7 +1010,7 @@ namespace form
                             StatusY = 0;
                         }
                     }
-                    if (canvas_.CheckKeyPulse(1048576) && StatusY < ListMax)
+                    if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT) && StatusY < ListMax)
                     {
                         BosyuZikkoIndex = List[StatusY];
                         if (Shikin < BosyuHiyou[BosyuZikkoIndex])
@@ -1034,7 +1035,7 @@ namespace form
                 // categories is shown.
                 if (ModeForm == 54)
                 {
-                    if (canvas_.CheckKeyRepeat(262144))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
                     {
                         FormX++;
                         if (FormX > 4 - 1)
@@ -1042,7 +1043,7 @@ namespace form
                             FormX = 0;
                         }
                     }
-                    if (canvas_.CheckKeyRepeat(65536))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
                     {
                         FormX--;
                         if (FormX < 0)
@@ -1053,17 +1054,17 @@ namespace form
                     // Closing the screen gives out ranking points. KyaraRank[j][i] is place j
                     // (0..4) in category i; only entries whose KyaraZisya is 0 or more count as
                     // the studio's own characters.
-                    if (canvas_.CheckKeyPulse(4194304))
+                    if (canvas_.CheckKeyPulse(Canvas.KEY_SOFT2))
                     {
                         string text = string.Empty;
-                        int temp = 0;
+                        int rankedCount = 0;
                         for (int i = 0; i < 4; i++)
                         {
                             for (int j = 0; j < 5; j++)
                             {
                                 if (KyaraZisya[KyaraRank[j][i]] >= 0)
                                 {
-                                    if (temp > 0)
+                                    if (rankedCount > 0)
                                     {
                                         text = text + "/";
                                     }
@@ -1079,28 +1080,28 @@ namespace form
                                         text += LT("<0> <1>位に|", HeroName[KyaraZisya[KyaraRank[j][i]]] + "\t" + (j + 1));
                                         text += LT("『<0>』が|ランクインしました!!", RankName[i]);
                                     }
-                                    temp++;
-                                    int n = 0;
+                                    rankedCount++;
+                                    int points = 0;
                                     // Points are 6 minus the index, so first place gets 6 and
                                     // fifth gets 2. Category 0 counts triple, giving 18 for its
                                     // first place.
                                     if (i == 0)
                                     {
-                                        n = (6 - j) * 3;
+                                        points = (6 - j) * 3;
                                     }
                                     else
                                     {
-                                        n = (6 - j);
+                                        points = (6 - j);
                                     }
-                                    HeroRankPoint[KyaraZisya[KyaraRank[j][i]]] += n;
-                                    Print(HeroName[KyaraZisya[KyaraRank[j][i]]] + "が" + RankName[i] + " " + (j + 1) + "位に入って" + n + "ﾎﾟｲﾝﾄｹﾞｯﾄ\u3000累計" + HeroRankPoint[KyaraZisya[KyaraRank[j][i]]]);
+                                    HeroRankPoint[KyaraZisya[KyaraRank[j][i]]] += points;
+                                    Print(HeroName[KyaraZisya[KyaraRank[j][i]]] + "が" + RankName[i] + " " + (j + 1) + "位に入って" + points + "ﾎﾟｲﾝﾄｹﾞｯﾄ\u3000累計" + HeroRankPoint[KyaraZisya[KyaraRank[j][i]]]);
                                 }
                             }
                         }
                         // Any entry gives the celebration screen 29. With none, a one-time
                         // explanation replaces the usual message, and HelpTalk[31] records that it
                         // was shown.
-                        if (temp > 0)
+                        if (rankedCount > 0)
                         {
                             text += LT("/キャラクターの市場価値が|アップしましたよ。");
                             EventGraphic = 1;
@@ -1126,7 +1127,7 @@ namespace form
                 // Screen 55: new character menu with rows for face, body, name and create.
                 if (ModeForm == 55)
                 {
-                    if (canvas_.CheckKeyRepeat(131072))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
                     {
                         StatusY--;
                         if (StatusY < 0)
@@ -1134,7 +1135,7 @@ namespace form
                             StatusY = 4 - 1;
                         }
                     }
-                    if (canvas_.CheckKeyRepeat(524288))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
                     {
                         StatusY++;
                         if (StatusY > 4 - 1)
@@ -1142,11 +1143,11 @@ namespace form
                             StatusY = 0;
                         }
                     }
-                    if (canvas_.CheckKeyPulse(4194304))
+                    if (canvas_.CheckKeyPulse(Canvas.KEY_SOFT2))
                     {
                         ModeForm = 0;
                     }
-                    if (canvas_.CheckKeyPulse(1048576))
+                    if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT))
                     {
                         if (StatusY == 0)
                         {
@@ -1190,7 +1191,7 @@ namespace form
                         else if (StatusY == 3)
                         {
                             // Creating needs ChosenHiyou in money, then the staff list (screen
-                            // TYPE_TEST) page TYPE_TEST picks a designer from the staff with job index 3.
+                            // 10) page 10 picks a designer from the staff with job index 3.
                             if (Shikin < ChosenHiyou)
                             {
                                 ModeFormBack = ModeForm;
@@ -1208,8 +1209,8 @@ namespace form
                                         ZyuminList[ZyuminListMax++] = StaffZyumin[i];
                                     }
                                 }
-                                GotoForm(ModeForm = TYPE_TEST);
-                                FormPageNow = TYPE_TEST;
+                                GotoForm(ModeForm = 10);
+                                FormPageNow = 10;
                                 AddKaiwa(LT("制作担当者を選びましょう。職業がｷｬﾗﾃﾞｻﾞｲﾝの人を選べます。"), ModeForm);
                             }
                         }
@@ -1220,7 +1221,7 @@ namespace form
                 // returns to 55 without changing the choice.
                 if (ModeForm == 56)
                 {
-                    if (canvas_.CheckKeyRepeat(131072))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
                     {
                         StatusY--;
                         if (StatusY < 0)
@@ -1228,7 +1229,7 @@ namespace form
                             StatusY = 3 - 1;
                         }
                     }
-                    if (canvas_.CheckKeyRepeat(524288))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
                     {
                         StatusY++;
                         if (StatusY > 3 - 1)
@@ -1236,13 +1237,13 @@ namespace form
                             StatusY = 0;
                         }
                     }
-                    if (canvas_.CheckKeyPulse(4194304))
+                    if (canvas_.CheckKeyPulse(Canvas.KEY_SOFT2))
                     {
                         GotoForm(ModeForm = 55);
                     }
                     // Moving past a row edge changes the page rather than the row. The page count
                     // comes from the face or body total, whichever the current page shows.
-                    if (canvas_.CheckKeyRepeat(262144))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
                     {
                         StatusX++;
                         if (StatusX > 2 * 3 - 1)
@@ -1262,7 +1263,7 @@ namespace form
                             }
                         }
                     }
-                    if (canvas_.CheckKeyRepeat(65536))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
                     {
                         StatusX--;
                         if (StatusX < 0)
@@ -1284,7 +1285,7 @@ namespace form
                     }
                     // Only cells inside the total and unlocked, with SysNewHero value 1 or more,
                     // can be chosen.
-                    if (canvas_.CheckKeyPulse(1048576))
+                    if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT))
                     {
                         if (FormPageNow == 0)
                         {
@@ -1308,7 +1309,7 @@ namespace form
                 // entry and StatusY the row inside the window.
                 if (ModeForm == 57)
                 {
-                    if (canvas_.CheckKeyRepeat(131072))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
                     {
                         // At the top the window scrolls up. Past the first entry it wraps to the
                         // last, with FormY clamped to 0 when the list is shorter than five.
@@ -1328,7 +1329,7 @@ namespace form
                             }
                         }
                     }
-                    if (canvas_.CheckKeyRepeat(524288))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
                     {
                         // At the bottom the window scrolls down. Past the end it wraps to the
                         // first entry.
@@ -1344,14 +1345,14 @@ namespace form
                             }
                         }
                     }
-                    if (canvas_.CheckKeyPulse(4194304))
+                    if (canvas_.CheckKeyPulse(Canvas.KEY_SOFT2))
                     {
-                        GotoForm(ModeForm = TYPE_TEST);
+                        GotoForm(ModeForm = 10);
                         LoadForm();
                     }
                     // A job change counts one use of the facility and pays CallHiyou(2). A job
                     // never used before starts at level 1.
-                    if (canvas_.CheckKeyPulse(1048576) && (FormY + StatusY) < ListMax)
+                    if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT) && (FormY + StatusY) < ListMax)
                     {
                         SetubiUseMax[SetubiIndex]++;
                         Calcu(-(CallHiyou(2)), 3);
@@ -1362,7 +1363,7 @@ namespace form
                         }
                         string text = LT("ありがとうございます!!|今後は<0>の道を極めていけるよう頑張ります!!", SkillName[ZyuminSkillIndex[ZyuminIndex]]);
                         AddMessage(LT("<0>さん 転職成功", ZyuminName[ZyuminIndex]));
-                        AddKaiwa(text, 0, 1, (!Jp()) ? 15 : 14, (byte)4, LT("<0>さん", ZyuminName[ZyuminIndex]), ZyuminFace[ZyuminIndex], ZyuminBody[ZyuminIndex]);
+                        AddKaiwa(text, 0, 1, (!Jp()) ? 15 : 14, 4, LT("<0>さん", ZyuminName[ZyuminIndex]), ZyuminFace[ZyuminIndex], ZyuminBody[ZyuminIndex]);
                     }
                     return true;
                 }
@@ -1372,12 +1373,12 @@ namespace form
                 {
                     if (FormPageNow == 0)
                     {
-                        if (canvas_.CheckKeyRepeat(262144) || canvas_.CheckKeyRepeat(65536))
+                        if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT) || canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
                         {
                             StatusX++;
                             StatusX %= 2;
                         }
-                        if (canvas_.CheckKeyPulse(1048576))
+                        if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT))
                         {
                             if (StatusX == 0)
                             {
@@ -1418,7 +1419,7 @@ namespace form
                     {
                         // Up or right raises the stake and down or left lowers it; it always stays
                         // within 1..StudioData.
-                        if (canvas_.CheckKeyRepeat(131072) || canvas_.CheckKeyRepeat(262144))
+                        if (canvas_.CheckKeyRepeat(Canvas.KEY_UP) || canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
                         {
                             if (KeyRunOK < 21)
                             {
@@ -1433,7 +1434,7 @@ namespace form
                                 ChosenData = StudioData;
                             }
                         }
-                        if (canvas_.CheckKeyRepeat(524288) || canvas_.CheckKeyRepeat(65536))
+                        if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN) || canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
                         {
                             if (KeyRunOK < 21)
                             {
@@ -1448,11 +1449,11 @@ namespace form
                                 ChosenData = 1;
                             }
                         }
-                        if (canvas_.CheckKeyPulse(4194304))
+                        if (canvas_.CheckKeyPulse(Canvas.KEY_SOFT2))
                         {
                             FormPageNow = 0;
                         }
-                        if (canvas_.CheckKeyPulse(1048576))
+                        if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT))
                         {
                             // DebugCode is set at each step, marking how far this block has got.
                             DebugCode = 5000;
@@ -1518,7 +1519,7 @@ namespace form
                     {
                         // The result is applied only after FormUnload reaches 1, and FormUnload is
                         // cleared so it is applied once.
-                        if (canvas_.CheckKeyPulse(1048576) && FormUnload == 1)
+                        if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT) && FormUnload == 1)
                         {
                             FormUnload = 0;
                             string text;
@@ -1529,8 +1530,7 @@ namespace form
                                     AnimeDevPara[i] = AnimeDevPara[i] + DevParaUpTemp[i];
                                 }
                                 text = string.Empty;
-                                int n = Rndm(2);
-                                if (n == 0)
+                                if (Rndm(2) == 0)
                                 {
                                     text = LT("チャンスを頂き|ありがとうございました。");
                                 }
@@ -1539,17 +1539,17 @@ namespace form
                                     text = LT("ありがとうございました、我ながら良い働きができました。");
                                 }
                                 text += LT("|この作品の完成が楽しみですね!!");
-                                AddKaiwa(text, 0, 1, (!Jp()) ? 15 : 14, (byte)4, LT("<0>さん", ZyuminName[ZyuminIndex]), ZyuminFace[ZyuminIndex], ZyuminBody[ZyuminIndex]);
+                                AddKaiwa(text, 0, 1, (!Jp()) ? 15 : 14, 4, LT("<0>さん", ZyuminName[ZyuminIndex]), ZyuminFace[ZyuminIndex], ZyuminBody[ZyuminIndex]);
                             }
                             else
                             {
                                 AnimeDevPara[4] = AnimeDevPara[4] + DevParaUpTemp[4];
-                                int n = Rndm(3);
-                                if (n == 0)
+                                int roll = Rndm(3);
+                                if (roll == 0)
                                 {
                                     text = LT("あわわわ…大変なことになってしまいました…今後の制作で盛り返します。/ごめんなさい。");
                                 }
-                                else if (n == 1)
+                                else if (roll == 1)
                                 {
                                     text = LT("惜しかったですが…失敗してしまいました…/次回は頑張ります。");
                                 }
@@ -1557,7 +1557,7 @@ namespace form
                                 {
                                     text = LT("ご、ごめんなさい!!このあと挽回できるよう頑張りますから!!");
                                 }
-                                AddKaiwa(text, 0, 1, (!Jp()) ? 15 : 14, (byte)4, LT("<0>さん", ZyuminName[ZyuminIndex]), ZyuminFace[ZyuminIndex], ZyuminBody[ZyuminIndex]);
+                                AddKaiwa(text, 0, 1, (!Jp()) ? 15 : 14, 4, LT("<0>さん", ZyuminName[ZyuminIndex]), ZyuminFace[ZyuminIndex], ZyuminBody[ZyuminIndex]);
                             }
                         }
                     }
@@ -1567,19 +1567,19 @@ namespace form
                 // FormUnload is 1.
                 if (ModeForm == 59 && FormUnload == 1)
                 {
-                    if (canvas_.CheckKeyRepeat(262144) || canvas_.CheckKeyPulse(1048576))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT) || canvas_.CheckKeyPulse(Canvas.KEY_SELECT))
                     {
                         FormX++;
                         if (FormX > (TextLineMax - 1) / 5)
                         {
                             FormX = 0;
-                            if (canvas_.CheckKeyPulse(1048576))
+                            if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT))
                             {
                                 KeyFlag = 6;
                             }
                         }
                     }
-                    if (canvas_.CheckKeyRepeat(65536))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
                     {
                         FormX--;
                         if (FormX < 0)
@@ -1589,7 +1589,7 @@ namespace form
                     }
                     // Closing keeps the studio's best score, then checks the broadcaster's liked
                     // and disliked stages for this work.
-                    if (canvas_.CheckKeyPulse(4194304))
+                    if (canvas_.CheckKeyPulse(Canvas.KEY_SOFT2))
                     {
                         if (StudioTokutenMax < WorkTokuten[WorkIndex]) { StudioTokutenMax = WorkTokuten[WorkIndex]; }
                         FormX = 0;
@@ -1679,11 +1679,11 @@ namespace form
                 // button.
                 if (ModeForm == 60)
                 {
-                    if (canvas_.CheckKeyRepeat(131072))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
                     {
                         StatusY--;
                     }
-                    if (canvas_.CheckKeyRepeat(524288))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
                     {
                         StatusY++;
                     }
@@ -1692,12 +1692,12 @@ namespace form
                         // A point can only be added while a point is left and the trait would stay
                         // under 99. It can only be taken back from that trait's own added points,
                         // so the total stays the same.
-                        if (canvas_.CheckKeyRepeat(262144) && SeikakuPoint > 0 && (HeroSeikaku[HeroIndex][StatusY] + SeikakuUp[StatusY]) < 99)
+                        if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT) && SeikakuPoint > 0 && (HeroSeikaku[HeroIndex][StatusY] + SeikakuUp[StatusY]) < 99)
                         {
                             SeikakuPoint--;
                             SeikakuUp[StatusY]++;
                         }
-                        if (canvas_.CheckKeyRepeat(65536) && SeikakuUp[StatusY] > 0)
+                        if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT) && SeikakuUp[StatusY] > 0)
                         {
                             SeikakuPoint++;
                             SeikakuUp[StatusY]--;
@@ -1714,7 +1714,7 @@ namespace form
                     {
                         StatusY = 5;
                     }
-                    if (canvas_.CheckKeyPulse(1048576) && StatusY == 5)
+                    if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT) && StatusY == 5)
                     {
                         // Every point has to be given out before confirming.
                         if (SeikakuPoint > 0)
@@ -1738,7 +1738,7 @@ namespace form
                 }
                 if (ModeForm == 61)
                 {
-                    if (canvas_.CheckKeyPulse(1048576) && FormUnload == 1)
+                    if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT) && FormUnload == 1)
                     {
                         FormUnload = 0;
                         ModeForm = 0;
@@ -1748,49 +1748,49 @@ namespace form
                 // Screen 62: final step of making a character, run once when FormUnload reaches 1.
                 if (ModeForm == 62)
                 {
-                    if (canvas_.CheckKeyPulse(1048576) && FormUnload == 1)
+                    if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT) && FormUnload == 1)
                     {
                         FormUnload = 0;
                         Calcu(-ChosenHiyou, 0);
-                        int n = Rndm(5);
-                        int temp = 0;
-                        int n2 = 0;
+                        int favouredTrait = Rndm(5);
+                        int power = 0;
+                        int totalPoints = 0;
                         // The maker's power is stat0 + 2 * stat1 + 2 * stat2 + stat3 / 2, raised
                         // by 20% for job 3 and 40% for job 5.
-                        temp = temp + ZyuminParaNow_(ZyuminIndex, 0);
-                        temp = temp + ZyuminParaNow_(ZyuminIndex, 1) * 2;
-                        temp = temp + ZyuminParaNow_(ZyuminIndex, 2) * 2;
-                        temp = temp + ZyuminParaNow_(ZyuminIndex, 3) / 2;
+                        power = power + ZyuminParaNow_(ZyuminIndex, 0);
+                        power = power + ZyuminParaNow_(ZyuminIndex, 1) * 2;
+                        power = power + ZyuminParaNow_(ZyuminIndex, 2) * 2;
+                        power = power + ZyuminParaNow_(ZyuminIndex, 3) / 2;
                         if (ZyuminSkillIndex[ZyuminIndex] == 3)
                         {
-                            temp = temp * 120 / 100;
+                            power = power * 120 / 100;
                         }
                         if (ZyuminSkillIndex[ZyuminIndex] == 5)
                         {
-                            temp = temp * 140 / 100;
+                            power = power * 140 / 100;
                         }
                         // Total points: 20 at power 0, rising 15 per 200 power up to 65 at 600,
                         // then 15 per 500 power after that. Example: power 300 gives 35 + 100 * 15
                         // / 200 = 42.
-                        if (temp <= 200)
+                        if (power <= 200)
                         {
-                            n2 = 20 + temp * 15 / 200;
+                            totalPoints = 20 + power * 15 / 200;
                         }
-                        else if (temp <= 400)
+                        else if (power <= 400)
                         {
-                            n2 = 35 + (temp - 200) * 15 / 200;
+                            totalPoints = 35 + (power - 200) * 15 / 200;
                         }
-                        else if (temp <= 600)
+                        else if (power <= 600)
                         {
-                            n2 = 50 + (temp - 400) * 15 / 200;
+                            totalPoints = 50 + (power - 400) * 15 / 200;
                         }
                         else
                         {
-                            n2 = 65 + (temp - 600) * 15 / 500;
+                            totalPoints = 65 + (power - 600) * 15 / 500;
                         }
-                        Print("キャラ制作者 " + ZyuminName[ZyuminIndex] + " POWER" + temp);
-                        Print("合計ポイントは " + n2 + " 割り振りの中心は " + n);
-                        // Points are handed out at random over the five traits. Trait n is in the
+                        Print("キャラ制作者 " + ZyuminName[ZyuminIndex] + " POWER" + power);
+                        Print("合計ポイントは " + totalPoints + " 割り振りの中心は " + favouredTrait);
+                        // Points are handed out at random over the five traits. favouredTrait is in the
                         // list twice, so it is about twice as likely as each other trait.
                         TListMax = 0;
                         TList[TListMax++] = 0;
@@ -1798,14 +1798,14 @@ namespace form
                         TList[TListMax++] = 2;
                         TList[TListMax++] = 3;
                         TList[TListMax++] = 4;
-                        TList[TListMax++] = n;
-                        int[] array = new int[5];
-                        for (int i = 0; i < n2; i++)
+                        TList[TListMax++] = favouredTrait;
+                        int[] traitPoints = new int[5];
+                        for (int i = 0; i < totalPoints; i++)
                         {
-                            array[TList[Rndm(TListMax)]]++;
+                            traitPoints[TList[Rndm(TListMax)]]++;
                         }
                         // The face and body are stored one-based, so the chosen index plus 1.
-                        AddHero(HeroIndex, NewHeroName, NewHeroFaceIndex + 1, NewHeroBodyIndex + 1, array[0], array[1], array[2], array[3], array[4]);
+                        AddHero(HeroIndex, NewHeroName, NewHeroFaceIndex + 1, NewHeroBodyIndex + 1, traitPoints[0], traitPoints[1], traitPoints[2], traitPoints[3], traitPoints[4]);
                         HeroStudioMakeMax++;
                         EventGraphic = 4;
                         GameForm.EventGChange(0, EventGraphic);
@@ -1819,7 +1819,7 @@ namespace form
                 // Screen 91: two-way toggle. Back also sets StatusY to 2 on screen 0.
                 if (ModeForm == 91)
                 {
-                    if (canvas_.CheckKeyRepeat(262144))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
                     {
                         StatusX++;
                         if (StatusX >= 2)
@@ -1827,7 +1827,7 @@ namespace form
                             StatusX = 0;
                         }
                     }
-                    if (canvas_.CheckKeyRepeat(65536))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
                     {
                         StatusX--;
                         if (StatusX < 0)
@@ -1835,7 +1835,7 @@ namespace form
                             StatusX = 1;
                         }
                     }
-                    if (canvas_.CheckKeyPulse(4194304))
+                    if (canvas_.CheckKeyPulse(Canvas.KEY_SOFT2))
                     {
                         ModeForm = 0;
                         StatusY = 2;
@@ -1854,7 +1854,7 @@ namespace form
                 {
                     if (DebugScrollBar == 0)
                     {
-                        if (canvas_.CheckKeyRepeat(131072))
+                        if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
                         {
                             DebugStatusY--;
                             if (DebugStatusY < 0)
@@ -1864,7 +1864,7 @@ namespace form
                         }
                         // Moving down past row 5 moves focus onto the scroll bar instead of
                         // wrapping.
-                        if (canvas_.CheckKeyRepeat(524288))
+                        if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
                         {
                             DebugStatusY++;
                             if (DebugStatusY > 5)
@@ -1875,7 +1875,7 @@ namespace form
                         }
                         if (DebugStatusY == 0)
                         {
-                            if (canvas_.CheckKeyRepeat(262144))
+                            if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
                             {
                                 DebugFaceIndex++;
                                 if (DebugFaceIndex >= DDFaceMax)
@@ -1883,7 +1883,7 @@ namespace form
                                     DebugFaceIndex = 0;
                                 }
                             }
-                            if (canvas_.CheckKeyRepeat(65536))
+                            if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
                             {
                                 DebugFaceIndex--;
                                 if (DebugFaceIndex < 0)
@@ -1894,7 +1894,7 @@ namespace form
                         }
                         if (DebugStatusY == 1)
                         {
-                            if (canvas_.CheckKeyRepeat(262144))
+                            if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
                             {
                                 DebugBodyIndex++;
                                 if (DebugBodyIndex >= DDBodyMax)
@@ -1902,7 +1902,7 @@ namespace form
                                     DebugBodyIndex = 0;
                                 }
                             }
-                            if (canvas_.CheckKeyRepeat(65536))
+                            if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
                             {
                                 DebugBodyIndex--;
                                 if (DebugBodyIndex < 0)
@@ -1913,7 +1913,7 @@ namespace form
                         }
                         if (DebugStatusY == 2)
                         {
-                            if (canvas_.CheckKeyRepeat(262144))
+                            if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
                             {
                                 // The fire value moves in steps of 3 from 0 to 30 with wrap.
                                 DebugHumanFire += 3;
@@ -1922,7 +1922,7 @@ namespace form
                                     DebugHumanFire = 0;
                                 }
                             }
-                            if (canvas_.CheckKeyRepeat(65536))
+                            if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
                             {
                                 DebugHumanFire -= 3;
                                 if (DebugHumanFire < 0)
@@ -1933,7 +1933,7 @@ namespace form
                         }
                         if (DebugStatusY == 3)
                         {
-                            if (canvas_.CheckKeyRepeat(262144))
+                            if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
                             {
                                 DebugHumanDirec++;
                                 if (DebugHumanDirec >= 4)
@@ -1941,7 +1941,7 @@ namespace form
                                     DebugHumanDirec = 0;
                                 }
                             }
-                            if (canvas_.CheckKeyRepeat(65536))
+                            if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
                             {
                                 DebugHumanDirec--;
                                 if (DebugHumanDirec < 0)
@@ -1952,7 +1952,7 @@ namespace form
                         }
                         if (DebugStatusY == 4)
                         {
-                            if (canvas_.CheckKeyRepeat(262144) || canvas_.CheckKeyRepeat(65536))
+                            if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT) || canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
                             {
                                 DebugVisNumber++;
                                 DebugVisNumber %= 2;
@@ -1960,7 +1960,7 @@ namespace form
                         }
                         if (DebugStatusY == 5)
                         {
-                            if (canvas_.CheckKeyRepeat(262144) || canvas_.CheckKeyRepeat(65536))
+                            if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT) || canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
                             {
                                 DebugHumanAlpha++;
                                 if (DebugHumanAlpha >= 2)
@@ -1973,11 +1973,11 @@ namespace form
                     else if (DebugScrollBar == 1)
                     {
                         KeyAnimeT = 0;
-                        if (canvas_.CheckKeyRepeat(131072))
+                        if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
                         {
                             DebugScrollBar = 0;
                         }
-                        if (canvas_.CheckKeyRepeat(524288))
+                        if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
                         {
                             DebugScrollBar = 2;
                         }
@@ -1985,11 +1985,11 @@ namespace form
                     else if (DebugScrollBar == 2)
                     {
                         KeyAnimeT = 0;
-                        if (canvas_.CheckKeyRepeat(131072))
+                        if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
                         {
                             DebugScrollBar = 1;
                         }
-                        if (canvas_.CheckKeyRepeat(524288))
+                        if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
                         {
                             DebugScrollBar = 3;
                         }
@@ -1997,11 +1997,11 @@ namespace form
                     else if (DebugScrollBar == 3)
                     {
                         KeyAnimeT = 0;
-                        if (canvas_.CheckKeyRepeat(131072))
+                        if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
                         {
                             DebugScrollBar = 2;
                         }
-                        if (canvas_.CheckKeyRepeat(524288))
+                        if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
                         {
                             DebugScrollBar = 4;
                         }
@@ -2009,11 +2009,11 @@ namespace form
                     else if (DebugScrollBar == 4)
                     {
                         KeyAnimeT = 0;
-                        if (canvas_.CheckKeyRepeat(131072))
+                        if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
                         {
                             DebugScrollBar = 3;
                         }
-                        if (canvas_.CheckKeyRepeat(524288))
+                        if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
                         {
                             DebugScrollBar = 5;
                         }
@@ -2021,33 +2021,33 @@ namespace form
                     else if (DebugScrollBar == 5)
                     {
                         KeyAnimeT = 0;
-                        if (canvas_.CheckKeyRepeat(131072))
+                        if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
                         {
                             DebugScrollBar = 4;
                         }
-                        if (canvas_.CheckKeyRepeat(524288))
+                        if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
                         {
                             DebugScrollBar = 6;
                         }
                     }
                     else if (DebugScrollBar == 6)
                     {
-                        if (canvas_.CheckKeyRepeat(131072))
+                        if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
                         {
                             DebugScrollBar = 5;
                         }
-                        if (canvas_.CheckKeyRepeat(524288))
+                        if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
                         {
                             DebugScrollBar = 7;
                         }
                     }
                     else if (DebugScrollBar == 7)
                     {
-                        if (canvas_.CheckKeyRepeat(131072))
+                        if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
                         {
                             DebugScrollBar = 6;
                         }
-                        if (canvas_.CheckKeyRepeat(524288))
+                        if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
                         {
                         }
                     }
@@ -2057,7 +2057,7 @@ namespace form
                 // row opens the next page; moving past the top stays on the first page.
                 if (ModeForm == 99)
                 {
-                    if (canvas_.CheckKeyRepeat(131072))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
                     {
                         DebugStatusY--;
                         if (DebugStatusY < 0)
@@ -2071,7 +2071,7 @@ namespace form
                             }
                         }
                     }
-                    if (canvas_.CheckKeyRepeat(524288))
+                    if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
                     {
                         DebugStatusY++;
                         if (DebugStatusY > 10 - 1)
@@ -2088,7 +2088,7 @@ namespace form
                     {
                         if (DebugStatusY >= 1 && DebugStatusY <= 2)
                         {
-                            if (canvas_.CheckKeyRepeat(262144) || canvas_.CheckKeyRepeat(65536))
+                            if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT) || canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
                             {
                                 // Rows 1 and 2 switch between 0 and 1.
                                 DM_On[DebugStatusY - 1]++;
@@ -2100,7 +2100,7 @@ namespace form
                         }
                         if (DebugStatusY == 3)
                         {
-                            if (canvas_.CheckKeyRepeat(262144))
+                            if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
                             {
                                 DM_On[DebugStatusY]++;
                                 // On the sound rows 0 means off and 1..max picks a track, so the
@@ -2110,7 +2110,7 @@ namespace form
                                     DM_On[DebugStatusY] = 0;
                                 }
                             }
-                            if (canvas_.CheckKeyRepeat(65536))
+                            if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
                             {
                                 DM_On[DebugStatusY]--;
                                 if (DM_On[DebugStatusY] < 0)
@@ -2121,7 +2121,7 @@ namespace form
                         }
                         if (DebugStatusY == 4)
                         {
-                            if (canvas_.CheckKeyRepeat(262144))
+                            if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
                             {
                                 DM_On[DebugStatusY]++;
                                 if (DM_On[DebugStatusY] > DDSE)
@@ -2129,7 +2129,7 @@ namespace form
                                     DM_On[DebugStatusY] = 0;
                                 }
                             }
-                            if (canvas_.CheckKeyRepeat(65536))
+                            if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
                             {
                                 DM_On[DebugStatusY]--;
                                 if (DM_On[DebugStatusY] < 0)
@@ -2140,67 +2140,67 @@ namespace form
                         }
                         if (DebugStatusY == 5)
                         {
-                            int n = 7;
-                            if (canvas_.CheckKeyRepeat(262144))
+                            int choiceCount = 7;
+                            if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
                             {
                                 DebugZougakuX++;
-                                if (DebugZougakuX > (n - 1))
+                                if (DebugZougakuX > (choiceCount - 1))
                                 {
                                     DebugZougakuX = 0;
                                 }
                             }
-                            if (canvas_.CheckKeyRepeat(65536))
+                            if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
                             {
                                 DebugZougakuX--;
                                 if (DebugZougakuX < 0)
                                 {
-                                    DebugZougakuX = n - 1;
+                                    DebugZougakuX = choiceCount - 1;
                                 }
                             }
                         }
                         if (DebugStatusY == 6)
                         {
-                            int n = 6;
-                            if (canvas_.CheckKeyRepeat(262144))
+                            int choiceCount = 6;
+                            if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
                             {
                                 DebugEventX++;
-                                if (DebugEventX > (n - 1))
+                                if (DebugEventX > (choiceCount - 1))
                                 {
                                     DebugEventX = 0;
                                 }
                             }
-                            if (canvas_.CheckKeyRepeat(65536))
+                            if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
                             {
                                 DebugEventX--;
                                 if (DebugEventX < 0)
                                 {
-                                    DebugEventX = n - 1;
+                                    DebugEventX = choiceCount - 1;
                                 }
                             }
                         }
                         if (DebugStatusY == 8)
                         {
-                            int n = 3;
-                            if (canvas_.CheckKeyRepeat(262144))
+                            int choiceCount = 3;
+                            if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
                             {
                                 DebugHikkosiX++;
-                                if (DebugHikkosiX > (n - 1))
+                                if (DebugHikkosiX > (choiceCount - 1))
                                 {
                                     DebugHikkosiX = 0;
                                 }
                             }
-                            if (canvas_.CheckKeyRepeat(65536))
+                            if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
                             {
                                 DebugHikkosiX--;
                                 if (DebugHikkosiX < 0)
                                 {
-                                    DebugHikkosiX = n - 1;
+                                    DebugHikkosiX = choiceCount - 1;
                                 }
                             }
                         }
                         if (DebugStatusY == 9)
                         {
-                            if (canvas_.CheckKeyRepeat(262144))
+                            if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
                             {
                                 fukiIndex_++;
                                 if (fukiIndex_ > FUKIDASHI_END)
@@ -2208,7 +2208,7 @@ namespace form
                                     fukiIndex_ = 1;
                                 }
                             }
-                            if (canvas_.CheckKeyRepeat(65536))
+                            if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
                             {
                                 fukiIndex_--;
                                 if (fukiIndex_ < 1)
@@ -2217,7 +2217,7 @@ namespace form
                                 }
                             }
                         }
-                        if (canvas_.CheckKeyPulse(1048576))
+                        if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT))
                         {
                             if (DebugStatusY == 0)
                             {
@@ -2378,7 +2378,7 @@ namespace form
                     }
                     else if (DebugFormY == 1)
                     {
-                        if (canvas_.CheckKeyPulse(1048576))
+                        if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT))
                         {
                             if (DebugStatusY == 0)
                             {
@@ -2390,7 +2390,7 @@ namespace form
                                         List[ListMax++] = i;
                                     }
                                 }
-                                GotoForm(ModeForm = TYPE_TEST);
+                                GotoForm(ModeForm = 10);
                                 FormPageNow = 0;
                             }
                             else if (DebugStatusY == 1)
@@ -2472,11 +2472,11 @@ namespace form
                         // On the second page, row 0 moves TimeDay with no bounds.
                         if (DebugStatusY == 0)
                         {
-                            if (canvas_.CheckKeyRepeat(262144))
+                            if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
                             {
                                 TimeDay++;
                             }
-                            if (canvas_.CheckKeyRepeat(65536))
+                            if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
                             {
                                 TimeDay--;
                             }
@@ -2492,7 +2492,7 @@ namespace form
                             }
                         }
                     }
-                    if (canvas_.CheckKeyPulse(4194304))
+                    if (canvas_.CheckKeyPulse(Canvas.KEY_SOFT2))
                     {
                         ModeForm = 0;
                         KeyTime = -999;
