@@ -5,62 +5,57 @@ namespace form {
 
 	public partial class SubForm : MyFormBase {
         private void _draw2(Graphics g) {
-			int num2;
-			int num3;
-			int num4;
-			int num5;
-			int num6;
-			int num7;
+			int i;
 			Font font = g.GetFont(null);
-			if (ModeForm == 0x14) {
+			if (ModeForm == 20) {
 				DrawWindow(g, 220, 170, TYPE_TEST2, Language.TranslateText("作品が完成", true));
-				DrawBox(g, 17, 85, 0xdf, 0xc3);
+				DrawBox(g, 17, 85, 223, 195);
 				g.SetColor(30, 30, 30);
 				g.DrawString(LF("11,,"), WorkName[WorkIndex], 120f, 70f, 2);
-				g.DrawImage(imgButai[ButaiGraph[AnimeDevButai]], 32f, 107f, 0, 0, 0x48, 0x2a);
-				DrawHero(g, 0x20, 0x79, HeroFace[AnimeDevHero], HeroBody[AnimeDevHero]);
+				g.DrawImage(imgButai[ButaiGraph[AnimeDevButai]], 32f, 107f, 0, 0, 72, 42);
+				DrawHero(g, 32, 121, HeroFace[AnimeDevHero], HeroBody[AnimeDevHero]);
 				if (Jp()) {
 					g.SetColor(30, 30, 30);
 					g.DrawString(HeroName[AnimeDevHero], 170f, 96f, 2);
 				}
 				else {
-					TextLayout.Draw(LF("11,,"), g, HeroName[AnimeDevHero], 120f, 96f, 100f, 12f, Graphics.GetColorOfRGB(30, 30, 30), 4, 0x22);
+					TextLayout.Draw(LF("11,,"), g, HeroName[AnimeDevHero], 120f, 96f, 100f, 12f, Graphics.GetColorOfRGB(30, 30, 30), 4, 34);
 				}
 				g.SetColor(60, 100, 200);
 				g.DrawString(LF("11,,"), ButaiName[AnimeDevButai], 70f, 92f, 2);
-				for (num2 = 0; num2 < 2; num2++) {
+				for (i = 0; i < 2; i++) {
 					g.SetColor(30, 30, 30);
-					g.DrawImage(imgDataIcon, 124f, (float) (0x74 + (0x12 * num2)), 160, 0, TITLE_HEIGHT, TITLE_HEIGHT);
-					g.DrawString(LF("11,,"), SetteiName[AnimeDevSettei[num2]], 176f, (float) ((130 + (0x12 * num2)) - TYPE_SAVE_MENU), 2);
+					g.DrawImage(imgDataIcon, 124f, (float) (116 + (18 * i)), 160, 0, TITLE_HEIGHT, TITLE_HEIGHT);
+					g.DrawString(LF("11,,"), SetteiName[AnimeDevSettei[i]], 176f, (float) ((130 + (18 * i)) - TYPE_SAVE_MENU), 2);
 				}
-				int num8 = 0x1a;
-				int num9 = 170;
-				for (num2 = 0; num2 < 4; num2++) {
-					g.DrawImage(imgDataIcon2, (float) ((((num8 - 1) + (0x62 * (num2 % 2))) - 2)), (float) (((num9 + (0x12 * (num2 / 2))) - 14) + (4 * (num2 / 4))), 0x15 * num2, 0, 0x15, 0x11);
-					g.SetColor(0xcc, 0xdd, 0xf7);
-					g.DrawString(LF("10,,+1"), LT(dataName2[num2]), (float) (((num8 + 0x15) + (0x62 * (num2 % 2))) + 1), (float) (((((num9 + (0x12 * (num2 / 2))) - TYPE_TEST) + (4 * (num2 / 4))) - 2) + 1), 1);
-					g.SetColor(0x2c, 0x74, 0xdd);
-					g.DrawString(LF("10,,+1"), LT(dataName2[num2]), (float) ((num8 + 0x15) + (0x62 * (num2 % 2))), (float) ((((num9 + (0x12 * (num2 / 2))) - TYPE_TEST) + (4 * (num2 / 4))) - 2), 1);
-					DrawYen2(g, ((num8 + 90) + (0x62 * (num2 % 2))), ((num9 + (0x12 * (num2 / 2))) - TYPE_TEST2) + (4 * (num2 / 4)), AnimeDevPara[num2], 1, 1 + (num2 / 4));
-					if (((WorkMax > 1) && (StudioMaxPara[num2] < AnimeDevPara[num2])) && (((KeyAnimeT / 20) % 2) == 0)) {
-						g.DrawImage(imgMain, ((num8 + 0x15) + (0x62 * (num2 % 2))) - (!Jp() ? 5 : 0), ((num9 + (0x12 * (num2 / 2))) - TYPE_SAVE_MENU) + (4 * (num2 / 4)), 0x91, !Jp() ? 20 : 0x13, !Jp() ? 0x29 : 0x1d, !Jp() ? TYPE_SAVE_MENU : 14);
+				int paraX = 26;
+				int paraY = 170;
+				for (i = 0; i < 4; i++) {
+					g.DrawImage(imgDataIcon2, (float) ((((paraX - 1) + (98 * (i % 2))) - 2)), (float) (((paraY + (18 * (i / 2))) - 14) + (4 * (i / 4))), 21 * i, 0, 21, 17);
+					g.SetColor(204, 221, 247);
+					g.DrawString(LF("10,,+1"), LT(dataName2[i]), (float) (((paraX + 21) + (98 * (i % 2))) + 1), (float) (((((paraY + (18 * (i / 2))) - TYPE_TEST) + (4 * (i / 4))) - 2) + 1), 1);
+					g.SetColor(44, 116, 221);
+					g.DrawString(LF("10,,+1"), LT(dataName2[i]), (float) ((paraX + 21) + (98 * (i % 2))), (float) ((((paraY + (18 * (i / 2))) - TYPE_TEST) + (4 * (i / 4))) - 2), 1);
+					DrawYen2(g, ((paraX + 90) + (98 * (i % 2))), ((paraY + (18 * (i / 2))) - TYPE_TEST2) + (4 * (i / 4)), AnimeDevPara[i], 1, 1 + (i / 4));
+					if (((WorkMax > 1) && (StudioMaxPara[i] < AnimeDevPara[i])) && (((KeyAnimeT / 20) % 2) == 0)) {
+						g.DrawImage(imgMain, ((paraX + 21) + (98 * (i % 2))) - (!Jp() ? 5 : 0), ((paraY + (18 * (i / 2))) - TYPE_SAVE_MENU) + (4 * (i / 4)), 145, !Jp() ? 20 : 19, !Jp() ? 41 : 29, !Jp() ? TYPE_SAVE_MENU : 14);
 					}
 				}
-				g.SetColor(0x9c, 0xd8, 0xff);
-				g.FillRect(((0x4e + (0x54 * StatusX)) - 30) - 1, 197f, 62f, 14f);
-				g.DrawImage(imgMain, (float) ((((0x4e + (0x54 * StatusX)) + ((KeyAnimeT / 4) % 3)) + 30) - 2), 199f, 66, 0, TITLE_HEIGHT, TYPE_TEST);
+				g.SetColor(156, 216, 255);
+				g.FillRect(((78 + (84 * StatusX)) - 30) - 1, 197f, 62f, 14f);
+				g.DrawImage(imgMain, (float) ((((78 + (84 * StatusX)) + ((KeyAnimeT / 4) % 3)) + 30) - 2), 199f, 66, 0, TITLE_HEIGHT, TYPE_TEST);
 				g.SetColor(30, 30, 30);
 				g.DrawString(LF("11,,"), Language.TranslateText("ﾀｲﾄﾙ変更", true), 78f, 198f, 2);
 				g.DrawString(LF("11,,"), Language.TranslateText("放送する", true), 162f, 198f, 2);
-				surface.GameView.AddTouch(g, 3, 0x2f, 0xc5, 0x3e, 14, 0xf0000);
-				surface.GameView.AddTouch(g, 3, 0x83, 0xc5, 0x3e, 14, 0xf0001);
+				surface.GameView.AddTouch(g, 3, 47, 197, 62, 14, 0xf0000);
+				surface.GameView.AddTouch(g, 3, 131, 197, 62, 14, 0xf0001);
 			}
-			if (ModeForm == 0x15) {
+			if (ModeForm == 21) {
 				DrawWindow(g, 220, 170, TYPE_TEST2, LT("スタジオ情報 <0>/3", (long) (FormX + 1)));
-				surface.GameView.AddTouch(g, 1, 0x18 - ((KeyAnimeT / 4) % 3), 0x36, apdat_.resCom_.seb[0], 3, TITLE_HEIGHT);
-				surface.GameView.AddTouch(g, 1, 0xd6 + ((KeyAnimeT / 4) % 3), 0x36, apdat_.resCom_.seb[0], 1, 0x12);
+				surface.GameView.AddTouch(g, 1, 24 - ((KeyAnimeT / 4) % 3), 54, apdat_.resCom_.seb[0], 3, TITLE_HEIGHT);
+				surface.GameView.AddTouch(g, 1, 214 + ((KeyAnimeT / 4) % 3), 54, apdat_.resCom_.seb[0], 1, 18);
 				if (FormX == 0) {
-					DrawBox(g, 17, 85, 0xdf, 0xc3);
+					DrawBox(g, 17, 85, 223, 195);
 					g.DrawImage(imgInterface[TYPE_TEST], 26f, 68f, TITLE_HEIGHT * OfficeMode, 0, TITLE_HEIGHT, TITLE_HEIGHT);
 					if (Jp()) {
 						g.SetColor(60, 100, 200);
@@ -69,61 +64,61 @@ namespace form {
 					else {
 						TextLayout.Draw(g, StudioName, 45f, 70f, 170f, 12f, Graphics.GetColorOfRGB(60, 100, 200), 4, 2);
 					}
-					num3 = 0;
-					for (num2 = 0; num2 < HumanMax; num2++) {
-						if ((HumanEnabled[num2] > 0) && (HumanSyurui[num2] == 0)) {
-							num3++;
+					int staffCount = 0;
+					for (i = 0; i < HumanMax; i++) {
+						if ((HumanEnabled[i] > 0) && (HumanSyurui[i] == 0)) {
+							staffCount++;
 						}
 					}
 					g.SetColor(60, 100, 200);
 					g.DrawString(LF("10,,+1"), Language.TranslateText("社員", true), 28f, 94f);
-					g.DrawImage(imgInterface[0], 28f, 115f, 0x29, 0xa4, 0x29, 13);
-					g.DrawImage(imgInterface[0], 28f, 135f, 0x53, 0xa4, 0x26, 13);
+					g.DrawImage(imgInterface[0], 28f, 115f, 41, 164, 41, 13);
+					g.DrawImage(imgInterface[0], 28f, 135f, 83, 164, 38, 13);
 					g.DrawString(LF("10,,+1"), Language.TranslateText("最高視聴者", true), 28f, 154f);
 					g.DrawString(LF("10,,+1"), Language.TranslateText("今期の利益", true), 28f, 174f);
 					g.DrawString(LF("10,,+1"), Language.TranslateText("ファン数", true), 126f, 94f);
 					g.DrawString(LF("10,,+1"), Language.TranslateText("舞台", true), 126f, 114f);
 					g.DrawString(LF("10,,+1"), Language.TranslateText("内容", true), 126f, 134f);
 					g.SetColor(30, 30, 30);
-					g.DrawString(LF("10,,+1"), LT("", (long) num3), 118f, 94f, 4);
+					g.DrawString(LF("10,,+1"), LT("", (long) staffCount), 118f, 94f, 4);
 					g.DrawString(LF("10,,+1"), StudioBurando + "", 106f, 114f, 4);
 					g.DrawString(LF("10,,+1"), StudioTimeido + "", 106f, 134f, 4);
-					num3 = 0;
-					for (num2 = 0; num2 < 5; num2++) {
-						num3 += StudioFan[num2];
+					int fanTotal = 0;
+					for (i = 0; i < 5; i++) {
+						fanTotal += StudioFan[i];
 					}
-					DrawYen(g, 0xd4, 0x60, num3, 0, 1, 0);
-					num3 = 0;
-					for (num2 = 0; num2 < ButaiMax; num2++) {
-						if (ButaiEnabled[num2] >= 2) {
-							num3++;
+					DrawYen(g, 212, 96, fanTotal, 0, 1, 0);
+					int butaiCount = 0;
+					for (i = 0; i < ButaiMax; i++) {
+						if (ButaiEnabled[i] >= 2) {
+							butaiCount++;
 						}
 					}
-					g.DrawString(LF("10,,+1"), LT("", (long) num3), 212f, 114f, 4);
-					num3 = 0;
-					for (num2 = 0; num2 < SetteiMax; num2++) {
-						if (SetteiEnabled[num2] >= 2) {
-							num3++;
+					g.DrawString(LF("10,,+1"), LT("", (long) butaiCount), 212f, 114f, 4);
+					int setteiCount = 0;
+					for (i = 0; i < SetteiMax; i++) {
+						if (SetteiEnabled[i] >= 2) {
+							setteiCount++;
 						}
 					}
-					g.DrawString(LF("10,,+1"), LT("", (long) num3), 212f, 134f, 4);
-					g.SetColor(0x9c, 0xd8, 0xff);
-					g.FillRect(120f, (0x6a + (20 * (3 + StatusY))) - 13, 96f, 14f);
-					g.DrawImage(imgMain, (float) ((0xd4 + ((KeyAnimeT / 4) % 3)) - 2), (float) (((0x6a + ((StatusY + 3) * 20)) - TYPE_SAVE_MENU) + 1), 66, 0, TITLE_HEIGHT, TYPE_TEST);
-					surface.GameView.AddTouch(g, 3, 0x78, 0x99, 0x60, 14, 0x20000, TouchOption.Create(0x100).Margin(20, 20, 20, 20));
-					surface.GameView.AddTouch(g, 3, 0x78, 0xad, 0x60, 14, 0x20001, TouchOption.Create(0x100).Margin(20, 20, 20, 20));
-					num3 = 0;
-					for (num2 = 0; num2 < SyusiList.Length; num2++) {
-						num3 += SyusiList[num2][0][0];
-						num3 -= SyusiList[num2][1][0];
+					g.DrawString(LF("10,,+1"), LT("", (long) setteiCount), 212f, 134f, 4);
+					g.SetColor(156, 216, 255);
+					g.FillRect(120f, (106 + (20 * (3 + StatusY))) - 13, 96f, 14f);
+					g.DrawImage(imgMain, (float) ((212 + ((KeyAnimeT / 4) % 3)) - 2), (float) (((106 + ((StatusY + 3) * 20)) - TYPE_SAVE_MENU) + 1), 66, 0, TITLE_HEIGHT, TYPE_TEST);
+					surface.GameView.AddTouch(g, 3, 120, 153, 96, 14, 0x20000, TouchOption.Create(256).Margin(20, 20, 20, 20));
+					surface.GameView.AddTouch(g, 3, 120, 173, 96, 14, 0x20001, TouchOption.Create(256).Margin(20, 20, 20, 20));
+					int profit = 0;
+					for (i = 0; i < SyusiList.Length; i++) {
+						profit += SyusiList[i][0][0];
+						profit -= SyusiList[i][1][0];
 					}
-					if (num3 >= 0) {
+					if (profit >= 0) {
 						g.SetColor(30, 30, 30);
 					}
 					else {
-						g.SetColor(0xff, 30, 30);
+						g.SetColor(255, 30, 30);
 					}
-					g.DrawString(LF("10,,+1"), YEN("万", (long) num3, true), 212f, 174f, 4);
+					g.DrawString(LF("10,,+1"), YEN("万", (long) profit, true), 212f, 174f, 4);
 					g.SetColor(30, 30, 30);
 					g.DrawString(LF("10,,+1"), LT("<0>人", Unit(StudioBestWorkKazu, true)), 212f, 154f, 4);
 					g.SetColor(30, 30, 30);
@@ -140,65 +135,65 @@ namespace form {
 					DrawFan(g, 0);
 				}
 				else if (FormX == 2) {
-					DrawBox(g, 17, 85, 0xdf, 0xc3);
+					DrawBox(g, 17, 85, 223, 195);
 					g.SetColor(60, 100, 200);
 					g.DrawString(Language.TranslateText("コンプリート辞典", true), 120f, 70f, 2);
-					int[] numArray = new int[5];
-					for (num2 = 0; num2 < 5; num2++) {
-						if (num2 == 0) {
-							num4 = 0;
-							for (num3 = 0; num3 < ButaiMax; num3++) {
-								if (SysButaiZiten[num3] > 0) {
-									num4++;
+					int[] percent = new int[5];
+					for (i = 0; i < 5; i++) {
+						if (i == 0) {
+							int found = 0;
+							for (int j = 0; j < ButaiMax; j++) {
+								if (SysButaiZiten[j] > 0) {
+									found++;
 								}
 							}
-							numArray[num2] = (num4 * 100) / ButaiMax;
+							percent[i] = (found * 100) / ButaiMax;
 						}
-						else if (num2 == 1) {
-							num4 = 0;
-							for (num3 = 0; num3 < SetteiMax; num3++) {
-								if (SysSetteiZiten[num3] > 0) {
-									num4++;
+						else if (i == 1) {
+							int found = 0;
+							for (int j = 0; j < SetteiMax; j++) {
+								if (SysSetteiZiten[j] > 0) {
+									found++;
 								}
 							}
-							numArray[num2] = (num4 * 100) / (SetteiMax - 1);
+							percent[i] = (found * 100) / (SetteiMax - 1);
 						}
-						else if (num2 == 2) {
-							num4 = 0;
-							for (num3 = 0; num3 < DDHeroFaceMax; num3++) {
-								if (SysNewHeroFace[num3] > 0) {
-									num4++;
+						else if (i == 2) {
+							int found = 0;
+							for (int j = 0; j < DDHeroFaceMax; j++) {
+								if (SysNewHeroFace[j] > 0) {
+									found++;
 								}
 							}
-							numArray[num2] = (num4 * 100) / DDHeroFaceMax;
+							percent[i] = (found * 100) / DDHeroFaceMax;
 						}
-						else if (num2 == 3) {
-							num4 = 0;
-							for (num3 = 0; num3 < DDHeroBodyMax; num3++) {
-								if (SysNewHeroBody[num3] > 0) {
-									num4++;
+						else if (i == 3) {
+							int found = 0;
+							for (int j = 0; j < DDHeroBodyMax; j++) {
+								if (SysNewHeroBody[j] > 0) {
+									found++;
 								}
 							}
-							numArray[num2] = (num4 * 100) / DDHeroBodyMax;
+							percent[i] = (found * 100) / DDHeroBodyMax;
 						}
-						else if (num2 == 4) {
-							num4 = 0;
-							for (num3 = 0; num3 < SigotoMax; num3++) {
-								if (SysSigotoZiten[num3] > 0) {
-									num4++;
+						else if (i == 4) {
+							int found = 0;
+							for (int j = 0; j < SigotoMax; j++) {
+								if (SysSigotoZiten[j] > 0) {
+									found++;
 								}
 							}
-							numArray[num2] = (num4 * 100) / SigotoMax;
+							percent[i] = (found * 100) / SigotoMax;
 						}
 						g.SetColor(30, 30, 30);
-						g.DrawString(LF("10,,+1"), numArray[num2] + "%", 118f, (float) (((0x6a + (20 * num2)) - TYPE_SAVE_MENU)), 4);
-						num7 = (numArray[num2] * 80) / 100;
-						g.DrawImage(imgBar, 124f, (float) (((0x6a + (20 * num2)) - TYPE_TEST)), 0, TYPE_TEST, 80, 8);
-						g.DrawImage(imgBar, 204f, (float) (((0x6a + (20 * num2)) - TYPE_TEST)), 0, TYPE_TEST, 1, 8);
-						g.DrawImage(imgBar, 124f, (float) (((0x6a + (20 * num2)) - TYPE_TEST)), 0, 0x12, num7, 8);
-						g.DrawImage(imgBar, (float) ((0x7c + num7)), (float) (((0x6a + (20 * num2)) - TYPE_TEST)), 0, TYPE_TEST, 1, 8);
+						g.DrawString(LF("10,,+1"), percent[i] + "%", 118f, (float) (((106 + (20 * i)) - TYPE_SAVE_MENU)), 4);
+						int barWidth = (percent[i] * 80) / 100;
+						g.DrawImage(imgBar, 124f, (float) (((106 + (20 * i)) - TYPE_TEST)), 0, TYPE_TEST, 80, 8);
+						g.DrawImage(imgBar, 204f, (float) (((106 + (20 * i)) - TYPE_TEST)), 0, TYPE_TEST, 1, 8);
+						g.DrawImage(imgBar, 124f, (float) (((106 + (20 * i)) - TYPE_TEST)), 0, 18, barWidth, 8);
+						g.DrawImage(imgBar, (float) ((124 + barWidth)), (float) (((106 + (20 * i)) - TYPE_TEST)), 0, TYPE_TEST, 1, 8);
 					}
-					g.DrawString(LT("合計 <0>%になっています", (long) ((((numArray[0] + numArray[1]) + numArray[2]) + numArray[3]) + numArray[4]) / 5), 120f, 198f, 2);
+					g.DrawString(LT("合計 <0>%になっています", (long) ((((percent[0] + percent[1]) + percent[2]) + percent[3]) + percent[4]) / 5), 120f, 198f, 2);
 					g.SetColor(30, 30, 30);
 					g.DrawString(LF("10,,+1"), Language.TranslateText("舞台の数", true), 34f, 94f);
 					g.DrawString(LF("10,,+1"), Language.TranslateText("内容の数", true), 34f, 114f);
@@ -207,40 +202,40 @@ namespace form {
 					g.DrawString(LF("10,,+1"), Language.TranslateText("商品ｵﾌｧｰ", true), 34f, 174f);
 				}
 			}
-			if (ModeForm == 0x16) {
+			if (ModeForm == 22) {
 				DrawWindow(g, 220, 170, TYPE_TEST2, LT("作品詳細 <0>/<1>", ((StatusX + 1) + "\t") + WorkListMax));
 				if (WorkListMax > 1) {
-					surface.GameView.AddTouch(g, 1, 0x18 - ((KeyAnimeT / 4) % 3), 0x36, apdat_.resCom_.seb[0], 3, TITLE_HEIGHT);
-					surface.GameView.AddTouch(g, 1, 0xd6 + ((KeyAnimeT / 4) % 3), 0x36, apdat_.resCom_.seb[0], 1, 0x12);
+					surface.GameView.AddTouch(g, 1, 24 - ((KeyAnimeT / 4) % 3), 54, apdat_.resCom_.seb[0], 3, TITLE_HEIGHT);
+					surface.GameView.AddTouch(g, 1, 214 + ((KeyAnimeT / 4) % 3), 54, apdat_.resCom_.seb[0], 1, 18);
 				}
-				DrawBox(g, 17, 85, 0xdf, 0xc3);
+				DrawBox(g, 17, 85, 223, 195);
 				WorkIndex = WorkList[StatusX];
 				g.SetColor(30, 30, 30);
 				g.DrawString(LF("10,,+1"), WorkName[WorkIndex], 28f, 70f);
-				g.DrawString(LF("10,+8,+1"), LT("<0>年 <1>月 放送", (((WorkDate[WorkIndex] / 0x30) + 1) + "\t") + (((WorkDate[WorkIndex] / 4) % TYPE_SAVE_MENU) + 1)), 212f, 198f, 4);
-				g.DrawImage(imgButai[ButaiGraph[WorkButai[WorkIndex]]], 32f, 107f, 0, 0, 0x48, 0x2a);
-				DrawHero(g, 0x20, 0x79, WorkHeroFace[WorkIndex], WorkHeroBody[WorkIndex]);
-				for (num2 = 0; num2 < 2; num2++) {
+				g.DrawString(LF("10,+8,+1"), LT("<0>年 <1>月 放送", (((WorkDate[WorkIndex] / 48) + 1) + "\t") + (((WorkDate[WorkIndex] / 4) % TYPE_SAVE_MENU) + 1)), 212f, 198f, 4);
+				g.DrawImage(imgButai[ButaiGraph[WorkButai[WorkIndex]]], 32f, 107f, 0, 0, 72, 42);
+				DrawHero(g, 32, 121, WorkHeroFace[WorkIndex], WorkHeroBody[WorkIndex]);
+				for (i = 0; i < 2; i++) {
 					g.SetColor(30, 30, 30);
-					g.DrawImage(imgDataIcon, 24f, (float) (0x9c + (0x12 * num2)), 160, 0, TITLE_HEIGHT, TITLE_HEIGHT);
-					g.DrawString(LF("10,,+1"), SetteiName[WorkSettei[WorkIndex][num2]], 76f, (float) ((170 + (0x12 * num2)) - TYPE_SAVE_MENU), 2);
+					g.DrawImage(imgDataIcon, 24f, (float) (156 + (18 * i)), 160, 0, TITLE_HEIGHT, TITLE_HEIGHT);
+					g.DrawString(LF("10,,+1"), SetteiName[WorkSettei[WorkIndex][i]], 76f, (float) ((170 + (18 * i)) - TYPE_SAVE_MENU), 2);
 				}
 				g.SetColor(60, 100, 200);
 				g.DrawString(LF("10,,+1"), ButaiName[WorkButai[WorkIndex]], 70f, 92f, 2);
 				g.SetColor(60, 100, 200);
 				g.DrawString(LF("10,,+1"), TVName[WorkTV[WorkIndex]], 26f, 198f);
-				int num10 = 0x90;
-				int num11 = 0x64;
+				int scoreX = 144;
+				int scoreY = 100;
 				if (WorkTokuten[WorkIndex] >= 100) {
-					g.DrawImage(imgNum[6], (float) ((((num10 - 20) - (!Jp() ? 5 : 0)))), (float) num11, 20 * ((WorkTokuten[WorkIndex] / 100) % TYPE_TEST), 0, 20, 0x17);
+					g.DrawImage(imgNum[6], (float) ((((scoreX - 20) - (!Jp() ? 5 : 0)))), (float) scoreY, 20 * ((WorkTokuten[WorkIndex] / 100) % TYPE_TEST), 0, 20, 23);
 				}
 				if (WorkTokuten[WorkIndex] >= TYPE_TEST) {
-					g.DrawImage(imgNum[6], (float) ((num10 - (!Jp() ? 5 : 0))), (float) num11, 20 * ((WorkTokuten[WorkIndex] / TYPE_TEST) % TYPE_TEST), 0, 20, 0x17);
+					g.DrawImage(imgNum[6], (float) ((scoreX - (!Jp() ? 5 : 0))), (float) scoreY, 20 * ((WorkTokuten[WorkIndex] / TYPE_TEST) % TYPE_TEST), 0, 20, 23);
 				}
-				g.DrawImage(imgNum[6], (float) ((((num10 + 20) - (!Jp() ? 5 : 0)))), (float) num11, 20 * (WorkTokuten[WorkIndex] % TYPE_TEST), 0, 20, 0x17);
-				g.DrawImage(imgInterface[0], ((num10 + 20) + 20) - (!Jp() ? 5 : 0), (num11 + 0x17) - TYPE_TEST2, 0x29, 0x72, 9 + (!Jp() ? 4 : 0), TYPE_TEST2);
+				g.DrawImage(imgNum[6], (float) ((((scoreX + 20) - (!Jp() ? 5 : 0)))), (float) scoreY, 20 * (WorkTokuten[WorkIndex] % TYPE_TEST), 0, 20, 23);
+				g.DrawImage(imgInterface[0], ((scoreX + 20) + 20) - (!Jp() ? 5 : 0), (scoreY + 23) - TYPE_TEST2, 41, 114, 9 + (!Jp() ? 4 : 0), TYPE_TEST2);
 				if (WorkTokuten[WorkIndex] >= 80) {
-					g.DrawImage(imgInterface[0], (float) ((num10 + 0x34)), 90f, 0xbd, 0xa6, 0x20, 0x21);
+					g.DrawImage(imgInterface[0], (float) ((scoreX + 52)), 90f, 189, 166, 32, 33);
 				}
 				g.DrawString(LF("10,,+1"), Language.TranslateText("最高視聴率", true), 118f, 132f);
 				g.DrawString(LF("10,,+1"), Language.TranslateText("制作費", true), 118f, 152f);
@@ -251,9 +246,9 @@ namespace form {
 				g.DrawString(LF("10,,+1"), YEN("万", (long) WorkHiyou[WorkIndex], true), 211f, 152f, 4);
 				g.DrawString(LF("10,,+1"), YEN("万", (long) WorkRieki[WorkIndex], true), 211f, 172f, 4);
 			}
-			if (ModeForm == 0x17) {
+			if (ModeForm == 23) {
 				DrawWindow(g, 220, 170, TYPE_TEST2, Language.TranslateText("試写会の結果", true));
-				DrawBox(g, 17, 85, 0xdf, 0xc3);
+				DrawBox(g, 17, 85, 223, 195);
 				g.SetColor(30, 30, 30);
 				g.DrawString(Language.TranslateText("楽しかった", true), 88f, 108f, 4);
 				g.DrawString(Language.TranslateText("感動した", true), 88f, 124f, 4);
@@ -261,12 +256,12 @@ namespace form {
 				g.DrawString(Language.TranslateText("迫力がある", true), 88f, 156f, 4);
 				g.DrawString(Language.TranslateText("つまらない", true), 88f, 172f, 4);
 				g.DrawString(Language.TranslateText("その他", true), 88f, 188f, 4);
-				DrawYen(g, 0x76, 0x62, 0x63, 0, 1);
-				DrawYen(g, 0x76, 0x72, 0x2b, 0, 1);
-				DrawYen(g, 0x76, 130, TYPE_SAVE_MENU, 0, 1);
-				DrawYen(g, 0x76, 0x92, 0x29, 0, 1);
-				DrawYen(g, 0x76, 0xa2, 7, 0, 1);
-				DrawYen(g, 0x76, 0xb2, 0x63, 0, 1);
+				DrawYen(g, 118, 98, 99, 0, 1);
+				DrawYen(g, 118, 114, 43, 0, 1);
+				DrawYen(g, 118, 130, TYPE_SAVE_MENU, 0, 1);
+				DrawYen(g, 118, 146, 41, 0, 1);
+				DrawYen(g, 118, 162, 7, 0, 1);
+				DrawYen(g, 118, 178, 99, 0, 1);
 				g.DrawImage(imgBar, 130f, 100f, 0, 0, 80, 5);
 				g.DrawImage(imgBar, 130f, 116f, 0, 0, 80, 5);
 				g.DrawImage(imgBar, 130f, 132f, 0, 0, 80, 5);
@@ -274,134 +269,134 @@ namespace form {
 				g.DrawImage(imgBar, 130f, 164f, 0, 0, 80, 5);
 				g.DrawImage(imgBar, 130f, 180f, 0, 0, 80, 5);
 			}
-			if (ModeForm == 0x18) {
-				DrawWindow(g, 0xd6, 0xb0, TYPE_TEST2, Language.TranslateText("はじめから", true));
-				DrawBox(g, 20, 0x42, 220, 0xc6);
-				DrawEvent(g, 30, 0x4b, EventGraphic);
+			if (ModeForm == 24) {
+				DrawWindow(g, 214, 176, TYPE_TEST2, Language.TranslateText("はじめから", true));
+				DrawBox(g, 20, 66, 220, 198);
+				DrawEvent(g, 30, 75, EventGraphic);
 				g.SetClip(31f, 76f, 178f, 78f);
-				DrawHuman(g, 0x3a, 120, 0, 100, 3 + (0x12 * ((KeyAnimeT / TYPE_TEST) % 2)));
-				DrawHuman(g, 80, 120, 0, 0x65, 3 + (0x12 * (((KeyAnimeT + 5) / TYPE_TEST) % 2)));
+				DrawHuman(g, 58, 120, 0, 100, 3 + (18 * ((KeyAnimeT / TYPE_TEST) % 2)));
+				DrawHuman(g, 80, 120, 0, 101, 3 + (18 * (((KeyAnimeT + 5) / TYPE_TEST) % 2)));
 				FormTime2++;
-				num3 = 220 - (FormTime2 * 1);
-				num4 = 6 + WalkAnime[(FormTime2 / 5) % 4];
-				if (num3 < 0x8c) {
-					num3 = 0x8c;
-					num4 = 6 + (TITLE_HEIGHT * ((KeyAnimeT / TYPE_TEST) % 2));
+				int walkX = 220 - (FormTime2 * 1);
+				int pose = 6 + WalkAnime[(FormTime2 / 5) % 4];
+				if (walkX < 140) {
+					walkX = 140;
+					pose = 6 + (TITLE_HEIGHT * ((KeyAnimeT / TYPE_TEST) % 2));
 				}
-				DrawHuman(g, num3, 120, ZyuminFace[(int) HumanZyumin[0]], ZyuminBody[(int) HumanZyumin[0]], num4);
-				num3 = 0xf2 - (FormTime2 * 1);
-				num4 = 6 + WalkAnime[((FormTime2 + 5) / 5) % 4];
-				if (num3 < 0xa2) {
-					num3 = 0xa2;
-					num4 = 6 + (TITLE_HEIGHT * (((KeyAnimeT + 5) / TYPE_TEST) % 2));
+				DrawHuman(g, walkX, 120, ZyuminFace[(int) HumanZyumin[0]], ZyuminBody[(int) HumanZyumin[0]], pose);
+				walkX = 242 - (FormTime2 * 1);
+				pose = 6 + WalkAnime[((FormTime2 + 5) / 5) % 4];
+				if (walkX < 162) {
+					walkX = 162;
+					pose = 6 + (TITLE_HEIGHT * (((KeyAnimeT + 5) / TYPE_TEST) % 2));
 				}
-				DrawHuman(g, num3, 120, ZyuminFace[(int) HumanZyumin[1]], ZyuminBody[(int) HumanZyumin[1]], num4);
+				DrawHuman(g, walkX, 120, ZyuminFace[(int) HumanZyumin[1]], ZyuminBody[(int) HumanZyumin[1]], pose);
 				if ((FormTime2 >= 100) && (FormTime2 < 140)) {
-					DrawFuki2(g, 0x58, 99, 0x36);
+					DrawFuki2(g, 88, 99, 54);
 				}
 				if ((FormTime2 >= 150) && (FormTime2 < 190)) {
-					DrawFuki2(g, 0x94, 99, 0x35);
+					DrawFuki2(g, 148, 99, 53);
 				}
 				g.ClearClip();
 				g.SetColor(60, 100, 200);
 				g.DrawString(LF("10,-5,+2"), Language.TranslateText("スタジオ名", true), 32f, 160f);
 				g.DrawString(LF("10,-5,+2"), Language.TranslateText("好きなアニメ", true), 32f, 178f);
-				g.SetColor(0x9c, 0xd8, 0xff);
+				g.SetColor(156, 216, 255);
 				if (StatusY <= 1) {
-					g.FillRect((float) ((((Jp() ? 0x20 : 0x16) + 0x7e) - 0x30) - 2), (float) ((0x9f + (StatusY * 0x12))), 100 + (!Jp() ? TYPE_TEST : 0), 14f);
-					g.DrawImage(imgMain, (float) ((0xd0 - (KeyAnimeT / 5) % 3)), (float) ((0x9f + (StatusY * 0x12)) + 2), 66, 0, TITLE_HEIGHT, TYPE_TEST);
+					g.FillRect((float) ((((Jp() ? 32 : 22) + 126) - 48) - 2), (float) ((159 + (StatusY * 18))), 100 + (!Jp() ? TYPE_TEST : 0), 14f);
+					g.DrawImage(imgMain, (float) ((208 - (KeyAnimeT / 5) % 3)), (float) ((159 + (StatusY * 18)) + 2), 66, 0, TITLE_HEIGHT, TYPE_TEST);
 				}
 				else {
 					g.FillRect(84f, 200f, 72f, 14f);
-					g.DrawImage(imgMain, (float) ((0x9c - ((KeyAnimeT / 5) % 3)) - 2), 202f, 66, 0, TITLE_HEIGHT, TYPE_TEST);
+					g.DrawImage(imgMain, (float) ((156 - ((KeyAnimeT / 5) % 3)) - 2), 202f, 66, 0, TITLE_HEIGHT, TYPE_TEST);
 				}
-				surface.GameView.AddTouch(g, 3, 0x6c, 0x9f, 100, 14, 0x20000, TouchOption.Create(0x100).Margin(20, 20, 20, 20));
-				surface.GameView.AddTouch(g, 3, 0x6c, 0xb1, 100, 14, 0x20001, TouchOption.Create(0x100).Margin(20, 20, 20, 20));
+				surface.GameView.AddTouch(g, 3, 108, 159, 100, 14, 0x20000, TouchOption.Create(256).Margin(20, 20, 20, 20));
+				surface.GameView.AddTouch(g, 3, 108, 177, 100, 14, 0x20001, TouchOption.Create(256).Margin(20, 20, 20, 20));
 				if (Jp()) {
 					g.SetColor(30, 30, 30);
 					g.DrawString(StudioName, 158f, 160f, 2);
 					g.DrawString(StudioLoveAnime, 158f, 178f, 2);
 				}
 				else {
-					TextLayout.Draw(LF("10,,"), g, StudioName, 96f, 160f, 112f, 12f, Graphics.GetColorOfRGB(30, 30, 30), 4, 0x22);
-					TextLayout.Draw(LF("10,,"), g, StudioLoveAnime, 96f, 178f, 112f, 12f, Graphics.GetColorOfRGB(30, 30, 30), 4, 0x22);
+					TextLayout.Draw(LF("10,,"), g, StudioName, 96f, 160f, 112f, 12f, Graphics.GetColorOfRGB(30, 30, 30), 4, 34);
+					TextLayout.Draw(LF("10,,"), g, StudioLoveAnime, 96f, 178f, 112f, 12f, Graphics.GetColorOfRGB(30, 30, 30), 4, 34);
 				}
-				surface.GameView.AddTouch(g, 3, 0x54, 200, 0x48, 14, 0x20002, TouchOption.Create(0x100).Margin(20, 20, 20, 20));
+				surface.GameView.AddTouch(g, 3, 84, 200, 72, 14, 0x20002, TouchOption.Create(256).Margin(20, 20, 20, 20));
 				g.DrawString(LF("10,,"), Language.TranslateText("ゲーム開始", true), 120f, 202f, 2);
 			}
-			if (ModeForm == 0x19) {
+			if (ModeForm == 25) {
 				if (FormPageNow == 0) {
-					DrawWindow(g, 220, 0x9a, 2, Language.TranslateText("脚本の執筆", true));
+					DrawWindow(g, 220, 154, 2, Language.TranslateText("脚本の執筆", true));
 					g.SetColor(60, 100, 200);
 					g.DrawString(LF("11,,+1"), LT("<0>さんが構想中", ZyuminName[(int) HumanZyumin[HumanIndex]]), 120f, 68f, 2);
 				}
 				else if (FormPageNow == 1) {
-					DrawWindow(g, 220, 0x9a, 2, Language.TranslateText("キャラクター活躍中", true));
+					DrawWindow(g, 220, 154, 2, Language.TranslateText("キャラクター活躍中", true));
 					g.SetColor(60, 100, 200);
 					g.DrawString(LT("『<0>』", HeroName[HeroIndex]), 120f, 68f, 2);
 				}
 				else if (FormPageNow == 2) {
-					DrawWindow(g, 220, 0x9a, 2, LT("クライマックスの制作"));
+					DrawWindow(g, 220, 154, 2, LT("クライマックスの制作"));
 				}
 				else if (FormPageNow == 3) {
-					DrawWindow(g, 220, 0x9a, 2, Language.TranslateText("キャラクター制作", true));
+					DrawWindow(g, 220, 154, 2, Language.TranslateText("キャラクター制作", true));
 				}
-				DrawBox(g, 17, 0x54, 0xdf, 0xb2);
+				DrawBox(g, 17, 84, 223, 178);
 				g.SetClip(0f, 86f, 240f, 90f);
 				g.DrawImage(imgEvent[0], 20f, 90f, 0, 0, 200, 80);
 				if ((FormPageNow == 0) || (FormPageNow == 2)) {
-					num3 = 0x20;
-					num4 = 0x6c;
-					num5 = OfficeDesk();
-					g.DrawImage(imgItem[0], (float) num3, (float) num4, 0x36 * (num5 / 5), 0x30 * (num5 % 5), 0x36, 0x30);
-					g.DrawImage(imgItem[5], (float) ((num3 + 0x15)), (float) ((num4 + 20)), 1, TITLE_HEIGHT + (14 * ((FormTime2 / 5) % 3)), 30, 13);
-					num6 = 0x2b;
+					int deskX = 32;
+					int deskY = 108;
+					int desk = OfficeDesk();
+					g.DrawImage(imgItem[0], (float) deskX, (float) deskY, 54 * (desk / 5), 48 * (desk % 5), 54, 48);
+					g.DrawImage(imgItem[5], (float) ((deskX + 21)), (float) ((deskY + 20)), 1, TITLE_HEIGHT + (14 * ((FormTime2 / 5) % 3)), 30, 13);
+					int pose = 43;
 					if (KikakuUpTime > 0) {
 						FormTime2++;
-						num6 = 0x2b + DrawAnime[(FormTime / 2) % DrawAnime.Length];
+						pose = 43 + DrawAnime[(FormTime / 2) % DrawAnime.Length];
 					}
-					DrawHuman(g, (num3 + 9), (num4 + 13), ZyuminFace[(int) HumanZyumin[HumanIndex]], ZyuminBody[(int) HumanZyumin[HumanIndex]], num6);
-					num5 = OfficeChair();
-					g.DrawImage(imgItem[1], (float) ((num3 + 6)), (float) ((num4 + 27)), 0x13, 20 * (num5 % 8), 0x13, 20);
+					DrawHuman(g, (deskX + 9), (deskY + 13), ZyuminFace[(int) HumanZyumin[HumanIndex]], ZyuminBody[(int) HumanZyumin[HumanIndex]], pose);
+					int chair = OfficeChair();
+					g.DrawImage(imgItem[1], (float) ((deskX + 6)), (float) ((deskY + 27)), 19, 20 * (chair % 8), 19, 20);
 				}
 				else if (FormPageNow == 1) {
-					num3 = 0x15;
-					num4 = 0x6a;
-					g.DrawImage(imgButai[ButaiGraph[AnimeDevButai]], (float) num3, (float) num4, 0, 0, 0x48, 0x2a);
-					num5 = 0;
+					int butaiX = 21;
+					int butaiY = 106;
+					g.DrawImage(imgButai[ButaiGraph[AnimeDevButai]], (float) butaiX, (float) butaiY, 0, 0, 72, 42);
+					int bob = 0;
 					if (KikakuUpTime > 0) {
-						num5 = (KeyAnimeT / 3) % 2;
+						bob = (KeyAnimeT / 3) % 2;
 					}
-					DrawHero(g, num3 + 0x16, (num4 + TYPE_SAVE_MENU) + num5, HeroFace[HeroIndex], HeroBody[HeroIndex]);
+					DrawHero(g, butaiX + 22, (butaiY + TYPE_SAVE_MENU) + bob, HeroFace[HeroIndex], HeroBody[HeroIndex]);
 					if (KikakuUpTime > 0) {
-						g.DrawImage(imgEffect[6], (float) ((num3 + 0x16)), (float) ((num4 + TYPE_SAVE_MENU)), 30 * ((FormTime / 4) % 4), 0, 30, 0x25);
+						g.DrawImage(imgEffect[6], (float) ((butaiX + 22)), (float) ((butaiY + TYPE_SAVE_MENU)), 30 * ((FormTime / 4) % 4), 0, 30, 37);
 					}
 				}
-				num3 = 50;
-				num4 = 0x72;
-				for (num2 = 0; num2 < GaichuUpMode.Length; num2++) {
-					if (GaichuUpMode[num2] != 0) {
-						if (GaichuUpMode[num2] == 1) {
-							num3 = 50;
-							g.DrawImage(imgDataIcon2, (float) num3, (float) ((num4 + GaichuUpY[num2])), 0x15 * GaichuUpIndex[num2], 0, 0x15, 0x11);
+				int iconX = 50;
+				int iconY = 114;
+				for (i = 0; i < GaichuUpMode.Length; i++) {
+					if (GaichuUpMode[i] != 0) {
+						if (GaichuUpMode[i] == 1) {
+							iconX = 50;
+							g.DrawImage(imgDataIcon2, (float) iconX, (float) ((iconY + GaichuUpY[i])), 21 * GaichuUpIndex[i], 0, 21, 17);
 						}
-						else if (GaichuUpMode[num2] == 2) {
-							num3 = 0x62;
-							g.DrawImage(imgDataIcon2, (float) ((num3 + (30 * GaichuUpIndex[num2]))), (float) ((num4 + GaichuUpY[num2])), 0x15 * GaichuUpIndex[num2], 0, 0x15, 0x11);
+						else if (GaichuUpMode[i] == 2) {
+							iconX = 98;
+							g.DrawImage(imgDataIcon2, (float) ((iconX + (30 * GaichuUpIndex[i]))), (float) ((iconY + GaichuUpY[i])), 21 * GaichuUpIndex[i], 0, 21, 17);
 						}
 					}
 				}
-				num3 = 0x62;
-				num4 = 120;
-				num5 = 0;
-				int[] numArray2 = new int[] { 0, 1, 2, 3, 3, 2, 1, 0 };
-				for (num2 = 0; num2 < 4; num2++) {
-					num5 = 0;
-					if (GaichuParaTime[num2] > 0) {
-						num5 = numArray2[GaichuParaTime[num2] - 1];
+				int paraX = 98;
+				int paraY = 120;
+				int hop = 0;
+				int[] hopTable = new int[] { 0, 1, 2, 3, 3, 2, 1, 0 };
+				for (i = 0; i < 4; i++) {
+					hop = 0;
+					if (GaichuParaTime[i] > 0) {
+						hop = hopTable[GaichuParaTime[i] - 1];
 					}
-					g.DrawImage(imgDataIcon2, (float) ((num3 + ((30 * num2) - (0x2d * (num2 / 4))))), (float) (((num4 + 4) + (0x13 * (num2 / 4)) - 1)), 0x15 * num2, 0, 0x15, 0x11);
-					DrawYen2(g, (((num3 + 0x13) + (30 * num2)) - (0x2d * (num2 / 4))), ((num4 + 0x19) + (0x12 * (num2 / 4))) + num5, DevParaUpTemp[num2], 1, 1);
+					g.DrawImage(imgDataIcon2, (float) ((paraX + ((30 * i) - (45 * (i / 4))))), (float) (((paraY + 4) + (19 * (i / 4)) - 1)), 21 * i, 0, 21, 17);
+					DrawYen2(g, (((paraX + 19) + (30 * i)) - (45 * (i / 4))), ((paraY + 25) + (18 * (i / 4))) + hop, DevParaUpTemp[i], 1, 1);
 				}
 				g.ClearClip();
 				g.SetColor(30, 30, 30);
@@ -416,7 +411,7 @@ namespace form {
 					}
 				}
 				else if (FormPageNow == 1) {
-					g.DrawImage(imgInterface[0], 126f, 98f, 160, 0xa7, 0x1c, 0x13);
+					g.DrawImage(imgInterface[0], 126f, 98f, 160, 167, 28, 19);
 					g.DrawString(LT("<0>個", (long) KikakuUpKaisu), 168f, 104f, 2);
 				}
 				if ((FormUnload == 1) && (((KeyAnimeT / 8) % 2) == 0)) {
@@ -424,49 +419,49 @@ namespace form {
 				}
 				surface.GameView.AddTouch(2);
 			}
-			if (ModeForm == 0x1d) {
+			if (ModeForm == 29) {
 				string ev_caption = EventCaption;
 				if (ev_caption.Equals(string.Empty)) {
 					ev_caption = Language.TranslateText("イベント", true);
 				}
-				DrawWindow(g, 0xd6, 0xb0, TYPE_TEST2, ev_caption);
-				DrawBox(g, 20, 0x42, 220, 0xd4);
-				DrawEvent(g, 30, 0x4b, EventGraphic);
-				g.SetColor(0xff, 0xff, 0xff);
+				DrawWindow(g, 214, 176, TYPE_TEST2, ev_caption);
+				DrawBox(g, 20, 66, 220, 212);
+				DrawEvent(g, 30, 75, EventGraphic);
+				g.SetColor(255, 255, 255);
 				g.FillRect(28f, 156f, 182f, 50f);
-				num3 = EventTextTime * 2;
-				if (num3 >= 0x41) {
-					num3 = 70;
+				int clipHeight = EventTextTime * 2;
+				if (clipHeight >= 65) {
+					clipHeight = 70;
 				}
-				g.SetClip(20f, 148f, 200f, num3);
-				int num12 = 0;
+				g.SetClip(20f, 148f, 200f, clipHeight);
+				int shiftY = 0;
 				if ((KaiwaPage < ((KaiwaMax - 1) / 3)) || (EventYesNo < 0)) {
 					if ((KaiwaLine[(KaiwaPage * 3) + 1] == string.Empty) && (KaiwaLine[(KaiwaPage * 3) + 2] == string.Empty)) {
-						num12 = TITLE_HEIGHT;
+						shiftY = TITLE_HEIGHT;
 					}
 					else if (KaiwaLine[(KaiwaPage * 3) + 2] == string.Empty) {
-						num12 = 8;
+						shiftY = 8;
 					}
 				}
-				for (num2 = 0; num2 < 3; num2++) {
-					g.SetColor(220, 240, 0xff);
-					g.DrawString(KaiwaLine[(KaiwaPage * 3) + num2], 120f, (float) ((((108 + (TITLE_HEIGHT * (4 + num2))) + num12) + 1) - TYPE_SAVE_MENU), 2);
+				for (i = 0; i < 3; i++) {
+					g.SetColor(220, 240, 255);
+					g.DrawString(KaiwaLine[(KaiwaPage * 3) + i], 120f, (float) ((((108 + (TITLE_HEIGHT * (4 + i))) + shiftY) + 1) - TYPE_SAVE_MENU), 2);
 					g.SetColor(30, 70, 170);
-					g.DrawString(KaiwaLine[(KaiwaPage * 3) + num2], 120f, (float) (((108 + (TITLE_HEIGHT * (4 + num2))) + num12) - TYPE_SAVE_MENU), 2);
+					g.DrawString(KaiwaLine[(KaiwaPage * 3) + i], 120f, (float) (((108 + (TITLE_HEIGHT * (4 + i))) + shiftY) - TYPE_SAVE_MENU), 2);
 				}
 				if ((KaiwaPage >= ((KaiwaMax - 1) / 3)) && (EventYesNo >= 0)) {
 					FormUnload = 1;
-					g.SetColor(0x9c, 0xd8, 0xff);
+					g.SetColor(156, 216, 255);
 					g.FillRect((float) (70 + (60 * EventYesNo)), 191f, 40f, 14f);
-					surface.GameView.AddTouch(g, 3, 70, 0xbf, 40, 14, 0xe0000);
-					surface.GameView.AddTouch(g, 3, 130, 0xbf, 40, 14, 0xe0001);
-					g.DrawImage(imgMain, (float) (((0x6c + (60 * EventYesNo)) - 1) + ((KeyAnimeT / 6) % 2)), 194f, 66, 0, TITLE_HEIGHT, TYPE_TEST);
+					surface.GameView.AddTouch(g, 3, 70, 191, 40, 14, 0xe0000);
+					surface.GameView.AddTouch(g, 3, 130, 191, 40, 14, 0xe0001);
+					g.DrawImage(imgMain, (float) (((108 + (60 * EventYesNo)) - 1) + ((KeyAnimeT / 6) % 2)), 194f, 66, 0, TITLE_HEIGHT, TYPE_TEST);
 					g.SetColor(30, 30, 30);
 					g.DrawString(Language.TranslateText("はい", true), 90f, 192f, 2);
 					g.DrawString(Language.TranslateText("いいえ", true), 150f, 192f, 2);
 				}
 				else {
-					if (EventTextTime >= 0x23) {
+					if (EventTextTime >= 35) {
 						FormUnload = 1;
 						if (((KeyAnimeT / 8) % 2) == 0) {
 							g.DrawImage(imgMain, 208f, 213f, 60, 0, 6, 3);
