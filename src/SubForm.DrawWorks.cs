@@ -11,12 +11,7 @@ namespace form {
 		private void _draw3(bririlin.unity.ui.Graphics g) {
 
 			bririlin.unity.ui.Font g_font = g.GetFont(null);
-			int num;
-			int num3;
-			int num4;
-			int gg;
-			int num5;
-			int num6;
+			int i;
 			if (ModeForm == 30) {
 				MyFormBase.DrawWindow(g, 220, 170, TYPE_TEST2, bririlin.unity.util.Language.TranslateText("ファン数が変化", true));
 				g.SetColor(60, 100, 200);
@@ -45,13 +40,13 @@ namespace form {
 				g.SetColor(60, 100, 200);
 				// Counts the story elements already checked in SetteiTempUse, so the remaining
 				// allowance can be shown as SetteiTempMax minus this count.
-				num = 0;
-				gg = 0;
-				while (gg < SetteiMax) {
-					if (SetteiTempUse[gg] == 1) {
-						num++;
+				int pickedCount = 0;
+				i = 0;
+				while (i < SetteiMax) {
+					if (SetteiTempUse[i] == 1) {
+						pickedCount++;
 					}
-					gg++;
+					i++;
 				}
 				g.DrawString(LF("10,,+1"), bririlin.unity.util.Language.TranslateText("舞台", true), 24, 201);
 				g.DrawString(LF("10,,+1"), bririlin.unity.util.Language.TranslateText("人気", true), 136, 65);
@@ -60,12 +55,12 @@ namespace form {
 				g.DrawString(LF("10,+5,+1"), ButaiName[AnimeDevButai], 54, 201);
 				// A negative remainder means more elements are picked than allowed; the red
 				// warning replaces the "remaining" count rather than showing a negative number.
-				if (SetteiTempMax - num < 0) {
+				if (SetteiTempMax - pickedCount < 0) {
 					g.SetColor(255, 30, 30);
 					g.DrawString(LF("10,,+1"), bririlin.unity.util.Language.TranslateText("上限を越えてます", true), 30, 65);
 				} else {
 					g.SetColor(30, 30, 30);
-					g.DrawString(LF("10,,+1"), MyFormBase.LT("あと <0>個", SetteiTempMax - num), 42, 65);
+					g.DrawString(LF("10,,+1"), MyFormBase.LT("あと <0>個", SetteiTempMax - pickedCount), 42, 65);
 				}
 				g.SetColor(156, 216, 255);
 				// StatusY of 6 is the confirm button below the six list rows, so its highlight is
@@ -79,49 +74,46 @@ namespace form {
 
 					g.FillRect(24, 106 + TITLE_HEIGHT * StatusY - 13 - 5, 189, 14);
 				}
-				gg = 0;
-				while (gg < 6) {
+				i = 0;
+				while (i < 6) {
 					// Rows past ListMax on the last page are left empty and get no touch area.
-					if (((FormX * 6) + gg) < ListMax) {
-						// The touch code is 131072 | gg, so the row index 0 to 5 sits in the low
+					if (((FormX * 6) + i) < ListMax) {
+						// The touch code is 131072 | i, so the row index 0 to 5 sits in the low
 						// bits. The confirm button uses 131078, which is the seventh slot in the
 						// same range.
-						surface.GameView.AddTouch(g, TYPE_TEST2, 24, 106 + TITLE_HEIGHT * gg - 13 - 5 - 1, 189, TITLE_HEIGHT, 131072 | gg, bririlin.unity.surface.TouchOption.Create().Margin(20, 20, 0, 0));
+						surface.GameView.AddTouch(g, TYPE_TEST2, 24, 106 + TITLE_HEIGHT * i - 13 - 5 - 1, 189, TITLE_HEIGHT, 131072 | i, bririlin.unity.surface.TouchOption.Create().Margin(20, 20, 0, 0));
 						// List maps a page row to an element index; every per-row array below is
 						// indexed through it, not by the row number.
-						if (SetteiTempUse[List[(FormX * 6) + gg]] == 0) {
+						if (SetteiTempUse[List[(FormX * 6) + i]] == 0) {
 							g.SetColor(30, 30, 30);
-							g.DrawString(LF("10,,+1"), SetteiName[List[(FormX * 6) + gg]], 42, 106 + TITLE_HEIGHT * gg - 5 - TYPE_SAVE_MENU);
+							g.DrawString(LF("10,,+1"), SetteiName[List[(FormX * 6) + i]], 42, 106 + TITLE_HEIGHT * i - 5 - TYPE_SAVE_MENU);
 						} else {
-							g.DrawImage(imgInterface[0], 26, 95 + TITLE_HEIGHT * gg - 5, 105, 114, 9, TYPE_TEST2);
-							string text2 = SetteiName[List[(FormX * 6) + gg]];
-							int num7 = 42;
-							int num8 = 106 + TITLE_HEIGHT * gg;
+							g.DrawImage(imgInterface[0], 26, 95 + TITLE_HEIGHT * i - 5, 105, 114, 9, TYPE_TEST2);
 							g.SetColor(235, 68, 68);
-							g.DrawString(LF("10,,+1"), text2, num7, num8 - TYPE_SAVE_MENU - 5);
+							g.DrawString(LF("10,,+1"), SetteiName[List[(FormX * 6) + i]], 42, 106 + TITLE_HEIGHT * i - TYPE_SAVE_MENU - 5);
 						}
 						g.SetColor(30, 30, 30);
 						// Popularity 0 to 1 reads low, 2 to 3 medium and 4 to 5 high. A value
 						// above 5 draws no label.
-						if (SetteiNinki[List[(FormX * 6) + gg]] <= 1) {
-							g.DrawString(LF("10,,+1"), bririlin.unity.util.Language.TranslateText("低", true), 142, 106 + TITLE_HEIGHT * gg - 5 - TYPE_SAVE_MENU);
-						} else if (SetteiNinki[List[(FormX * 6) + gg]] <= 3) {
-							g.DrawString(LF("10,,+1"), bririlin.unity.util.Language.TranslateText("中", true), 142, 106 + TITLE_HEIGHT * gg - 5 - TYPE_SAVE_MENU);
-						} else if (SetteiNinki[List[(FormX * 6) + gg]] <= 5) {
-							g.DrawString(LF("10,,+1"), bririlin.unity.util.Language.TranslateText("高", true), 142, 106 + TITLE_HEIGHT * gg - 5 - TYPE_SAVE_MENU);
+						if (SetteiNinki[List[(FormX * 6) + i]] <= 1) {
+							g.DrawString(LF("10,,+1"), bririlin.unity.util.Language.TranslateText("低", true), 142, 106 + TITLE_HEIGHT * i - 5 - TYPE_SAVE_MENU);
+						} else if (SetteiNinki[List[(FormX * 6) + i]] <= 3) {
+							g.DrawString(LF("10,,+1"), bririlin.unity.util.Language.TranslateText("中", true), 142, 106 + TITLE_HEIGHT * i - 5 - TYPE_SAVE_MENU);
+						} else if (SetteiNinki[List[(FormX * 6) + i]] <= 5) {
+							g.DrawString(LF("10,,+1"), bririlin.unity.util.Language.TranslateText("高", true), 142, 106 + TITLE_HEIGHT * i - 5 - TYPE_SAVE_MENU);
 						}
-						g.DrawString(LF("10,,+1"), YEN("万", CallSetteiHiyou(List[(FormX * 6) + gg]), true), 210, 101 + TITLE_HEIGHT * gg - TYPE_SAVE_MENU, 4);
+						g.DrawString(LF("10,,+1"), YEN("万", CallSetteiHiyou(List[(FormX * 6) + i]), true), 210, 101 + TITLE_HEIGHT * i - TYPE_SAVE_MENU, 4);
 						// A level of zero marks an element never used before. Otherwise the level
 						// is shown divided by 10, so 25 displays as 2.
-						if (SetteiLevel[List[(FormX * 6) + gg]] == 0) {
+						if (SetteiLevel[List[(FormX * 6) + i]] == 0) {
 							g.SetColor(255, 30, 30);
-							g.DrawString(LF("10,,+1"), bririlin.unity.util.Language.TranslateText("初", true), 110, 106 + TITLE_HEIGHT * gg - 5 - TYPE_SAVE_MENU);
+							g.DrawString(LF("10,,+1"), bririlin.unity.util.Language.TranslateText("初", true), 110, 106 + TITLE_HEIGHT * i - 5 - TYPE_SAVE_MENU);
 						} else {
-							g.DrawImage(imgMain, 106, 95 + TITLE_HEIGHT * gg - 5, 108, 16, 14, 10);
-							MyFormBase.DrawYen(g, 129, 95 + TITLE_HEIGHT * gg - 5, SetteiLevel[List[(FormX * 6) + gg]] / 10, 0, 1, 0);
+							g.DrawImage(imgMain, 106, 95 + TITLE_HEIGHT * i - 5, 108, 16, 14, 10);
+							MyFormBase.DrawYen(g, 129, 95 + TITLE_HEIGHT * i - 5, SetteiLevel[List[(FormX * 6) + i]] / 10, 0, 1, 0);
 						}
 					}
-					gg++;
+					i++;
 				}
 				if (StatusY == 6) {
 					g.DrawImage(imgMain, (float)(214 + (KeyAnimeT / 4 % 3) - 2), (float)202, 66, 0, TITLE_HEIGHT, TYPE_TEST);
@@ -140,75 +132,75 @@ namespace form {
 				g.DrawImage(imgDataIcon, 55, 134, 144, 0, 15, 18);
 				DrawHuman(g, 37, 120, 0, 100, 50);
 				DrawHuman(g, 57, 120, 0, 101, 50);
-				num3 = 48;
-				num4 = 158;
-				gg = 0;
-				while (gg < 4) {
-					g.DrawImage(imgDataIcon2, num3 + 40 * gg - 45 * (gg / 4), num4 + 4 + 19 * (gg / 4) - 1, 21 * gg, 0, 21, 17);
+				int paraX = 48;
+				int paraY = 158;
+				i = 0;
+				while (i < 4) {
+					g.DrawImage(imgDataIcon2, paraX + 40 * i - 45 * (i / 4), paraY + 4 + 19 * (i / 4) - 1, 21 * i, 0, 21, 17);
 					// Each of the four stat gains starts scrolling in 20 ticks after the previous
-					// one, moving 2 pixels per tick and capped at TITLE_HEIGHT. For gg = 1 at
+					// one, moving 2 pixels per tick and capped at TITLE_HEIGHT. For i = 1 at
 					// SishaTime 50, the value is (50 - 20 - 20) * 2 = 20 before the cap. Early on
 					// the value is negative, which keeps the number below the clip.
-					num = (SishaTime - 20 - (gg * 20)) * 2;
-					if (num > TITLE_HEIGHT) {
-						num = TITLE_HEIGHT;
+					int slide = (SishaTime - 20 - (i * 20)) * 2;
+					if (slide > TITLE_HEIGHT) {
+						slide = TITLE_HEIGHT;
 					}
 					// The clip limits the rising numbers to a 16-pixel strip, so they appear to
 					// slide up into place.
-					g.SetClip(0, num4 + 22, 240, 16);
-					DrawYen2(g, num3 + 20 + 40 * gg - 45 * (gg / 4), num4 + 22 + 18 * (gg / 4) - TITLE_HEIGHT + num, DevParaUpTemp[gg], 1, 1);
+					g.SetClip(0, paraY + 22, 240, 16);
+					DrawYen2(g, paraX + 20 + 40 * i - 45 * (i / 4), paraY + 22 + 18 * (i / 4) - TITLE_HEIGHT + slide, DevParaUpTemp[i], 1, 1);
 					g.ClearClip();
-					gg++;
+					i++;
 				}
-				gg = 0;
+				i = 0;
 				// The staff row is packed tighter as the head count grows: 22 pixels apart
 				// normally, 18 from six staff and 15 from eight, drawn leftward from x = 146.
-				while (gg < StudioStaffMax) {
-					num4 = 22;
+				while (i < StudioStaffMax) {
+					int spacing = 22;
 					if (StudioStaffMax >= 8) {
-						num4 = 15;
+						spacing = 15;
 					} else if (StudioStaffMax >= 6) {
-						num4 = 18;
+						spacing = 18;
 					}
-					num6 = StaffZyumin[gg];
-					num3 = 146 - num4 * gg;
-					num5 = 125;
-					// Offsetting KeyAnimeT by gg * 3 staggers each figure's two-frame animation,
+					int zyumin = StaffZyumin[i];
+					int staffX = 146 - spacing * i;
+					int staffY = 125;
+					// Offsetting KeyAnimeT by i * 3 staggers each figure's two-frame animation,
 					// so the staff do not bob in unison.
-					DrawHuman(g, num3, num5, ZyuminFace[num6], ZyuminBody[num6], 3 + (18 * (((KeyAnimeT + (gg * 3)) / 8) % 2)));
+					DrawHuman(g, staffX, staffY, ZyuminFace[zyumin], ZyuminBody[zyumin], 3 + (18 * (((KeyAnimeT + (i * 3)) / 8) % 2)));
 					if (SishaFuki > 0) {
-						if (SishaZyumin == num6) {
-							MyFormBase.DrawFuki2(g, num3 + 8, num5 - 21, SishaFuki);
+						if (SishaZyumin == zyumin) {
+							MyFormBase.DrawFuki2(g, staffX + 8, staffY - 21, SishaFuki);
 						}
 					}
-					gg++;
+					i++;
 				}
-				num4 = SishaTime;
-				if (num4 >= 100) {
-					num4 = 100;
+				int progress = SishaTime;
+				if (progress >= 100) {
+					progress = 100;
 				}
 				// Progress is capped at 100 ticks and scaled to a 178-pixel bar; SishaTime 50
 				// gives 89 pixels.
-				num6 = num4 * 178 / 100;
+				int barWidth = progress * 178 / 100;
 				g.SetColor(0, 235, 0);
-				g.FillRect(31, 74, num6, 2);
-				int num9 = SishaTime - 100;
-				if (num9 < 0) {
+				g.FillRect(31, 74, barWidth, 2);
+				int resultTime = SishaTime - 100;
+				if (resultTime < 0) {
 					g.SetColor(30, 30, 30);
 					g.DrawString(LF("11,,+1"), bririlin.unity.util.Language.TranslateText("上映中…", true), 120, 201, 2);
-				} else if (num9 >= 20) {
+				} else if (resultTime >= 20) {
 					// The sound plays only on the exact tick 20, so it fires once even though this
 					// branch is redrawn every tick after it.
-					if (num9 == 20) {
+					if (resultTime == 20) {
 						SoundPlay(1, 6);
 					}
 					g.SetColor(30, 30, 30);
-					num = (num9 - 20) * 3;
-					if (num > TITLE_HEIGHT) {
-						num = TITLE_HEIGHT;
+					int slide = (resultTime - 20) * 3;
+					if (slide > TITLE_HEIGHT) {
+						slide = TITLE_HEIGHT;
 					}
 					g.SetClip(0, 198, 240, 16);
-					g.DrawString(LF("11,,+1"), MyFormBase.LT("資料ﾎﾟｲﾝﾄも <0> 発見しました!!", DevDataGet), 120, 197 + num - TYPE_SAVE_MENU, 2);
+					g.DrawString(LF("11,,+1"), MyFormBase.LT("資料ﾎﾟｲﾝﾄも <0> 発見しました!!", DevDataGet), 120, 197 + slide - TYPE_SAVE_MENU, 2);
 					g.ClearClip();
 					// Setting FormUnload here lets the blinking advance marker below appear only
 					// once the result text has started showing.
@@ -271,20 +263,20 @@ namespace form {
 				} else {
 					g.DrawImage(imgInterface[19], 30, 136, MyFormBase.TorofiGraph[StatusX] * 24, 0, 24, 48);
 					g.SetColor(30, 30, 30);
-					gg = 0;
+					i = 0;
 					// At most five past winners are listed, even when TorofiZyusyoMax is larger;
 					// the total below still shows the full count.
-					while (gg < 5) {
-						if (MyFormBase.TorofiZyusyoMax[StatusX] > gg) {
+					while (i < 5) {
+						if (MyFormBase.TorofiZyusyoMax[StatusX] > i) {
 							if (Jp()) {
-								g.DrawString(MyFormBase.TorofiZyusyoName[StatusX][gg], 66, 106 + 20 * gg - TYPE_SAVE_MENU);
-								g.DrawString(MyFormBase.LT("<0>年目", MyFormBase.TorofiZyusyoTimeDay[StatusX][gg]), 214, 106 + 20 * gg - TYPE_SAVE_MENU, 4);
+								g.DrawString(MyFormBase.TorofiZyusyoName[StatusX][i], 66, 106 + 20 * i - TYPE_SAVE_MENU);
+								g.DrawString(MyFormBase.LT("<0>年目", MyFormBase.TorofiZyusyoTimeDay[StatusX][i]), 214, 106 + 20 * i - TYPE_SAVE_MENU, 4);
 							} else {
-								bririlin.unity.ui.TextLayout.Draw(LF("10,,"), g, MyFormBase.TorofiZyusyoName[StatusX][gg], 66, 106 + 20 * gg - TYPE_SAVE_MENU, 110, 12, bririlin.unity.ui.Graphics.GetColorOfRGB(30, 30, 30), 32, 0);
-								g.DrawString(LF("10,,"), MyFormBase.LT("<0>年目", MyFormBase.TorofiZyusyoTimeDay[StatusX][gg]), 214, 106 + 20 * gg - TYPE_SAVE_MENU, 4);
+								bririlin.unity.ui.TextLayout.Draw(LF("10,,"), g, MyFormBase.TorofiZyusyoName[StatusX][i], 66, 106 + 20 * i - TYPE_SAVE_MENU, 110, 12, bririlin.unity.ui.Graphics.GetColorOfRGB(30, 30, 30), 32, 0);
+								g.DrawString(LF("10,,"), MyFormBase.LT("<0>年目", MyFormBase.TorofiZyusyoTimeDay[StatusX][i]), 214, 106 + 20 * i - TYPE_SAVE_MENU, 4);
 							}
 						}
-						gg++;
+						i++;
 					}
 					g.SetColor(30, 30, 30);
 					g.DrawString(MyFormBase.LT("過去に <0>回受賞しました", MyFormBase.TorofiZyusyoMax[StatusX]), 120, 198, 2);
@@ -306,11 +298,11 @@ namespace form {
 				g.SetColor(30, 30, 30);
 				g.DrawString(LF("11,-7,"), bririlin.unity.util.Language.TranslateText("収入", true), 114, 62);
 				g.DrawString(LF("11,+13,"), bririlin.unity.util.Language.TranslateText("支出", true), 198, 62, 4);
-				gg = 0;
-				while (gg < 7) {
+				i = 0;
+				while (i < 7) {
 					g.SetColor(201, 255, 205);
-					g.FillRect(26, 98 + TITLE_HEIGHT * gg, 188, 2);
-					gg++;
+					g.FillRect(26, 98 + TITLE_HEIGHT * i, 188, 2);
+					i++;
 				}
 				g.SetColor(60, 100, 200);
 				g.DrawString(LF("10,,+1"), bririlin.unity.util.Language.TranslateText("ｱﾆﾒ作品", true), 28, 86);
@@ -323,24 +315,24 @@ namespace form {
 				// The totals are summed in the same pass that draws each row, for the period
 				// chosen by StatusX (0 year, 1 month, 2 week). The sum is kept in int before being
 				// widened to long for display.
-				int num10 = 0;
-				int num11 = 0;
-				gg = 0;
-				while (gg < 7) {
-					num10 += MyFormBase.SyusiList[gg][0][StatusX];
-					num11 += MyFormBase.SyusiList[gg][1][StatusX];
+				int incomeTotal = 0;
+				int expenseTotal = 0;
+				i = 0;
+				while (i < 7) {
+					incomeTotal += MyFormBase.SyusiList[i][0][StatusX];
+					expenseTotal += MyFormBase.SyusiList[i][1][StatusX];
 					g.SetColor(0, 36, 170);
-					g.DrawString(LF("10,,+1"), YEN("万", (long)MyFormBase.SyusiList[gg][0][StatusX], true), 150, 98 + TITLE_HEIGHT * gg - TYPE_SAVE_MENU, 4);
+					g.DrawString(LF("10,,+1"), YEN("万", (long)MyFormBase.SyusiList[i][0][StatusX], true), 150, 98 + TITLE_HEIGHT * i - TYPE_SAVE_MENU, 4);
 					g.SetColor(205, 26, 39);
-					g.DrawString(LF("10,,+1"), YEN("万", (long)MyFormBase.SyusiList[gg][1][StatusX], true), 210, 98 + TITLE_HEIGHT * gg - TYPE_SAVE_MENU, 4);
-					gg++;
+					g.DrawString(LF("10,,+1"), YEN("万", (long)MyFormBase.SyusiList[i][1][StatusX], true), 210, 98 + TITLE_HEIGHT * i - TYPE_SAVE_MENU, 4);
+					i++;
 				}
 				g.SetColor(60, 100, 200);
 				g.DrawString(LF("10,,+1"), bririlin.unity.util.Language.TranslateText("合計", true), 28, 206);
 				g.SetColor(0, 36, 170);
-				g.DrawString(LF("10,,+1"), YEN("万", (long)num10, true), 150, 206, 4);
+				g.DrawString(LF("10,,+1"), YEN("万", (long)incomeTotal, true), 150, 206, 4);
 				g.SetColor(205, 26, 39);
-				g.DrawString(LF("10,,+1"), YEN("万", (long)num11, true), 210, 206, 4);
+				g.DrawString(LF("10,,+1"), YEN("万", (long)expenseTotal, true), 210, 206, 4);
 			}
 			if (ModeForm == 37) {
 				MyFormBase.DrawWindow(g, 220, 170, TYPE_TEST2, MyFormBase.LT("アニメ作品一覧 <0>/<1>", ((FormX + 1) + "\t" + (((WorkListMax - 1) / 6) + 1))));
@@ -357,15 +349,15 @@ namespace form {
 				// last page.
 				g.FillRect(24, 106 + TITLE_HEIGHT * StatusY - 13, 189, 14);
 				g.DrawImage(imgMain, (float)(213 - (KeyAnimeT / 5 % 3)), (float)(108 + (TITLE_HEIGHT * StatusY) - 13 + 2), 66, 0, TITLE_HEIGHT, TYPE_TEST);
-				gg = 0;
-				while (gg < 6) {
-					if (((FormX * 6) + gg) < WorkListMax) {
+				i = 0;
+				while (i < 6) {
+					if (((FormX * 6) + i) < WorkListMax) {
 						g.SetColor(30, 30, 30);
-						g.DrawString(LF("10,,+1"), WorkName[WorkList[(FormX * 6) + gg]] + "", 26, 106 + TITLE_HEIGHT * gg - TYPE_SAVE_MENU);
-						g.DrawString(LF("10,,+1"), MyFormBase.LT("<0>人", Unit(WorkHanbaiKazu[WorkList[(FormX * 6) + gg]], true)), 212, 106 + TITLE_HEIGHT * gg - TYPE_SAVE_MENU, 4);
-						surface.GameView.AddTouch(g, TYPE_TEST2, 24, 106 + TITLE_HEIGHT * gg - 13, 189, 14, 131072 | gg, bririlin.unity.surface.TouchOption.Create().Margin(20, 20, 0, 0));
+						g.DrawString(LF("10,,+1"), WorkName[WorkList[(FormX * 6) + i]] + "", 26, 106 + TITLE_HEIGHT * i - TYPE_SAVE_MENU);
+						g.DrawString(LF("10,,+1"), MyFormBase.LT("<0>人", Unit(WorkHanbaiKazu[WorkList[(FormX * 6) + i]], true)), 212, 106 + TITLE_HEIGHT * i - TYPE_SAVE_MENU, 4);
+						surface.GameView.AddTouch(g, TYPE_TEST2, 24, 106 + TITLE_HEIGHT * i - 13, 189, 14, 131072 | i, bririlin.unity.surface.TouchOption.Create().Margin(20, 20, 0, 0));
 					}
-					gg++;
+					i++;
 				}
 				g.SetColor(60, 100, 200);
 				// The note reports the capacity of the record (WorkEnabled.Length), not the number
@@ -375,23 +367,23 @@ namespace form {
 			if (ModeForm == 39) {
 				MyFormBase.DrawWindow(g, 220, 202, TYPE_TEST2, bririlin.unity.util.Language.TranslateText("最高視聴者トップ10", true));
 				MyFormBase.DrawBox(g, 17, 53, 223, 227);
-				gg = 0;
+				i = 0;
 				// ListMax limits the rows here, but with no paging; rows are simply stacked
 				// TITLE_HEIGHT apart.
-				while (gg < ListMax) {
+				while (i < ListMax) {
 					if (Jp()) {
 						g.SetColor(60, 100, 200);
-						g.DrawString(MyFormBase.LF("10,,+1"), MyFormBase.LT("<0>位", gg + 1), 44, 74 + TITLE_HEIGHT * gg - TYPE_SAVE_MENU, 4);
+						g.DrawString(MyFormBase.LF("10,,+1"), MyFormBase.LT("<0>位", i + 1), 44, 74 + TITLE_HEIGHT * i - TYPE_SAVE_MENU, 4);
 						g.SetColor(30, 30, 30);
-						g.DrawString(MyFormBase.LF("10,,+1"), StudioBestName[List[gg]] + "", 44, 74 + TITLE_HEIGHT * gg - TYPE_SAVE_MENU);
-						g.DrawString(MyFormBase.LF("10,,+1"), MyFormBase.LT("<0>人", MyFormBase.Unit(StudioBestKazu[List[gg]], true)), 215, 74 + TITLE_HEIGHT * gg - TYPE_SAVE_MENU, 4);
+						g.DrawString(MyFormBase.LF("10,,+1"), StudioBestName[List[i]] + "", 44, 74 + TITLE_HEIGHT * i - TYPE_SAVE_MENU);
+						g.DrawString(MyFormBase.LF("10,,+1"), MyFormBase.LT("<0>人", MyFormBase.Unit(StudioBestKazu[List[i]], true)), 215, 74 + TITLE_HEIGHT * i - TYPE_SAVE_MENU, 4);
 					} else {
 						g.SetColor(60, 100, 200);
-						g.DrawString(MyFormBase.LF("10,,+1"), MyFormBase.LT("<0>位", gg + 1), 44, 74 + TITLE_HEIGHT * gg - TYPE_SAVE_MENU, 4);
-						bririlin.unity.ui.TextLayout.Draw(MyFormBase.LF("10,,"), g, StudioBestName[List[gg]] + "", 44, 74 + TITLE_HEIGHT * gg - TYPE_SAVE_MENU, 120, 12, bririlin.unity.ui.Graphics.GetColorOfRGB(30, 30, 30), 4, 32);
-						bririlin.unity.ui.TextLayout.Draw(MyFormBase.LF("10,,"), g, MyFormBase.LT("<0>人", MyFormBase.Unit(StudioBestKazu[List[gg]], true)), 165, 74 + TITLE_HEIGHT * gg - TYPE_SAVE_MENU, 50, 12, bririlin.unity.ui.Graphics.GetColorOfRGB(30, 30, 30), 4, 36);
+						g.DrawString(MyFormBase.LF("10,,+1"), MyFormBase.LT("<0>位", i + 1), 44, 74 + TITLE_HEIGHT * i - TYPE_SAVE_MENU, 4);
+						bririlin.unity.ui.TextLayout.Draw(MyFormBase.LF("10,,"), g, StudioBestName[List[i]] + "", 44, 74 + TITLE_HEIGHT * i - TYPE_SAVE_MENU, 120, 12, bririlin.unity.ui.Graphics.GetColorOfRGB(30, 30, 30), 4, 32);
+						bririlin.unity.ui.TextLayout.Draw(MyFormBase.LF("10,,"), g, MyFormBase.LT("<0>人", MyFormBase.Unit(StudioBestKazu[List[i]], true)), 165, 74 + TITLE_HEIGHT * i - TYPE_SAVE_MENU, 50, 12, bririlin.unity.ui.Graphics.GetColorOfRGB(30, 30, 30), 4, 36);
 					}
-					gg++;
+					i++;
 				}
 			}
 		}
