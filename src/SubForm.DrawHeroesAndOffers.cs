@@ -517,16 +517,16 @@ namespace form
 					}
 					
 					// ふきだし
-					int buki = 0;
-					// On page 2 the selected character bobs, and buki lifts both the speech bubble
+					int bob = 0;
+					// On page 2 the selected character bobs, and bob lifts both the speech bubble
 					// and the figure by the same amount.
 					if (FormPageNow == 2 && HeroIndex == FormX * 8 + i) {
-						buki = KeyAnimeT / TYPE_TEST % 2;
-						DrawFuki2(g, 28 + i % 4 * 50 + 18, 102 + i / 4 * 54 - 20 - buki, 36);
+						bob = KeyAnimeT / TYPE_TEST % 2;
+						DrawFuki2(g, 28 + i % 4 * 50 + 18, 102 + i / 4 * 54 - 20 - bob, 36);
 					}
 					
 					
-					DrawHero(g, 20 + i % 4 * 50, 106 + i / 4 * 54 - buki, HeroFace[FormX * 8 + i], HeroBody[FormX * 8 + i]);
+					DrawHero(g, 20 + i % 4 * 50, 106 + i / 4 * 54 - bob, HeroFace[FormX * 8 + i], HeroBody[FormX * 8 + i]);
 					
 					if (HeroBody[FormX * 8 + i] >= 0) {
 						if (HeroLevel[FormX * 8 + i] >= 1) {

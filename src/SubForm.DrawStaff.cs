@@ -1011,8 +1011,7 @@ namespace form
                 }
                 if (MyFormBase.FormTime <= 57) {
                     g.DrawImage(MyFormBase.imgBar, 28.0f, 158.0f, 0, SubForm.TYPE_TEST, 72, 8);
-                    int elapsed = MyFormBase.FormTime;
-                    int barWidth = elapsed * 72 / MyFormBase.EduTimeMax;
+                    int barWidth = MyFormBase.FormTime * 72 / MyFormBase.EduTimeMax;
                     if (barWidth > 72) {
                         barWidth = 72;
                     }
