@@ -79,11 +79,11 @@ namespace form
                 }
                 if (KirokuSuzi[StatusX] > 0)
                 {
-                    int[] FIK = new int[] { 19, 51 };
-                    int[] FIH = new int[] { 19, 18 };
-                    int[] FIB = new int[] { 5, 7 };
-                    DrawFuki2(g, 120, 104, FIK[StatusX]);
-                    DrawHuman(g, 114, 128, FIH[StatusX], FIB[StatusX], 6 + WalkAnime[KeyAnimeT / 6 % 4]);
+                    int[] fuki = new int[] { 19, 51 };
+                    int[] face = new int[] { 19, 18 };
+                    int[] body = new int[] { 5, 7 };
+                    DrawFuki2(g, 120, 104, fuki[StatusX]);
+                    DrawHuman(g, 114, 128, face[StatusX], body[StatusX], 6 + WalkAnime[KeyAnimeT / 6 % 4]);
                 }
                 g.SetColor(60, 100, 200);
                 g.DrawString(Language.TranslateText("ハイスコア", true), 50, 184);
@@ -519,8 +519,8 @@ namespace form
                         isclick = 0;
                         UnityEngine.PlayerPrefs.SetInt("isclick", 1);
                     }
-                    java.lang.JThread thread1 = new java.lang.JThread(new System.Threading.ThreadStart(() => OnClick(isclick)));
-                    thread1.Start();
+                    java.lang.JThread thread = new java.lang.JThread(new System.Threading.ThreadStart(() => OnClick(isclick)));
+                    thread.Start();
                     UnityEngine.Application.OpenURL (GameDefines.ButtonsURL_SeltSite);
                     break;
                 default:
@@ -530,11 +530,11 @@ namespace form
         }
 		
 		/// <summary>
-		/// This reports a click on the promotional-site button. isclick (i) is 0 on the first click
+		/// This reports a click on the promotional-site button. isclick (clickedBefore) is 0 on the first click
 		/// ever recorded in PlayerPrefs and 1 on every later one. Any exception is only logged, so
 		/// a failed report never reaches the caller.
 		/// </summary>
-		private void OnClick(int i)
+		private void OnClick(int clickedBefore)
 		{
 			try
 			{
@@ -542,7 +542,7 @@ namespace form
 				string pid = "&pid="+GameDefines.GAME_ID;
 				string roleid = "&roleid="+Singleton<Globals>.Instance.MGameDataManager.MActorData.PlayerID;
 				string buttonid = "&buttonid="+0;
-				string isclick = "&isclick="+i;
+				string isclick = "&isclick="+clickedBefore;
                 string URL = cfg.MyConfig.URL_SITECLICK+pid
 								+channel
 								+roleid
@@ -758,8 +758,8 @@ namespace form
 			
 			int orix=e.x;
 			int oriy=e.y;
-			float ox=e.dx;
-			float oy=e.dy;
+			float dx=e.dx;
+			float dy=e.dy;
 
 			switch (type)
 			{
@@ -776,13 +776,13 @@ namespace form
 
 				case TouchEvent.TYPE_GRID_DRAG:
 
-					if (Config.PRINT) Log.Info("TYPE_GRID_DRAG " + x+","+y + " " + ox+","+oy);
+					if (Config.PRINT) Log.Info("TYPE_GRID_DRAG " + x+","+y + " " + dx+","+dy);
 
 					if ( touchBuildDrag_ )
 					{
 						// Movement of 2 or more on either axis counts as a drag. After that, the
 						// click no longer fires.
-						if (ox >= 2 || ox <= -2 || oy >= 2 || oy <= -2)
+						if (dx >= 2 || dx <= -2 || dy >= 2 || dy <= -2)
 						{
 							TDragStart = 1;
 						}
@@ -791,21 +791,21 @@ namespace form
 					break;
 
 				case TouchEvent.TYPE_CLICK:
-					if (Config.PRINT) Log.Info("TYPE_CLICK " + x+","+y + " " + touchCameraPoint_.Size() + " dx="+ox+","+oy);
+					if (Config.PRINT) Log.Info("TYPE_CLICK " + x+","+y + " " + touchCameraPoint_.Size() + " dx="+dx+","+dy);
 					if ( TDragStart == 0)
 					{
 						if ( touchBuildDrag_ )
 						{
-							// Bit 20 is sent as a key click, and only when no drag started during
+							// KEY_SELECT is sent as a key click, and only when no drag started during
 							// the touch.
-							canvas_.KeyClick(1 << 20);
+							canvas_.KeyClick(Canvas.KEY_SELECT);
 							break;
 						}
 					}
 					break;
 
 				case TouchEvent.TYPE_UP:
-					if (Config.PRINT) Log.Info("TYPE_UP " + x+","+y + "    " + touchCameraPoint_.Size() + "  dx="+ox+","+oy);
+					if (Config.PRINT) Log.Info("TYPE_UP " + x+","+y + "    " + touchCameraPoint_.Size() + "  dx="+dx+","+dy);
 					// Release ends any building drag, so the next press starts clean.
 					touchBuildDrag_ = false;
 					TDragStart = 0;
