@@ -272,8 +272,7 @@ using StringUtil = bririlin.unity.util.StringUtil;
 
 		public static SubForm MakeDialog(string text)
 		{
-			SubForm form = MakeDialog(text, string.Empty);
-			return form;
+			return MakeDialog(text, string.Empty);
 		}
 
 		public static SubForm MakeDialog(string text, string buttons, int defaultSelect)
@@ -332,9 +331,9 @@ using StringUtil = bririlin.unity.util.StringUtil;
 			else
 			if (type_ == TYPE_SAVE_MENU)
 			{
-				int ss = configData_[type_][0];
-				int yy = configData_[type_][1];
-				SetSoftLabel(main.AppData.softLabels_[ss], main.AppData.softLabels_[yy], null, null);
+				int soft1 = configData_[type_][0];
+				int soft2 = configData_[type_][1];
+				SetSoftLabel(main.AppData.softLabels_[soft1], main.AppData.softLabels_[soft2], null, null);
 				AddMenu(MENU_CONTINUE, 1);
 				AddMenu(MENU_NEWGAME, 1);
 				AddMenu(MENU_DELETE, 1);
@@ -441,25 +440,25 @@ using StringUtil = bririlin.unity.util.StringUtil;
 					int width = 0;
 					for (int i = 0; i < selectButtons_.Length; i++)
 					{
-						int width_ = font.StringWidth(selectButtons_[i]);
-						if (width < width_)
+						int labelWidth = font.StringWidth(selectButtons_[i]);
+						if (width < labelWidth)
 						{
-							width = width_;
+							width = labelWidth;
 						}
 					}
 					width += 2;
 					for (int i = 0; i < selectButtons_.Length; i++)
 					{
 						// Centre X of button i, spaced 65 apart around x=120; with two buttons the
-						// centres are 88 and 153. The name yy holds an X value.
-						int yy = (120 - ((selectButtons_.Length - 1) * 65) / 2 + i * 65);
+						// centres are 88 and 153.
+						int buttonX = (120 - ((selectButtons_.Length - 1) * 65) / 2 + i * 65);
 						if (i == select_)
 						{
 							g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(254, 255, 71));
-							g.FillRect(yy - width / 2 - 5, 154, width + 10, 14);
+							g.FillRect(buttonX - width / 2 - 5, 154, width + 10, 14);
 						}
 						g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(7, 7, 7));
-						g.DrawString(selectButtons_[i], yy, 155, 2);
+						g.DrawString(selectButtons_[i], buttonX, 155, 2);
 						// A single button gets a whole-screen touch instead of a per-button
 						// rectangle.
 						if (selectButtons_.Length == 1)
@@ -470,7 +469,7 @@ using StringUtil = bririlin.unity.util.StringUtil;
 						{
 							// The touch code ORs 131072 with the button index, so the index is
 							// carried in the low bits.
-							surface.GameView.AddTouch(g, 2, yy - width / 2 - 5, 154, width + 10, 14, 131072 | i);
+							surface.GameView.AddTouch(g, 2, buttonX - width / 2 - 5, 154, width + 10, 14, 131072 | i);
 						}
 					}
 				}
@@ -793,13 +792,13 @@ using StringUtil = bririlin.unity.util.StringUtil;
 			{
 				menus_ = new int[0][];
 			}
-			int[][] menus_nu = new int[menus_.Length + 1][];
+			int[][] newMenus = new int[menus_.Length + 1][];
 			if (menus_.Length > 0)
 			{
-				java.lang.JSystem.Arraycopy(menus_, 0, menus_nu, 0, menus_.Length);
+				java.lang.JSystem.Arraycopy(menus_, 0, newMenus, 0, menus_.Length);
 			}
-			menus_nu[menus_nu.Length - 1] = new int[]{menuId, state};
-			menus_ = menus_nu;
+			newMenus[newMenus.Length - 1] = new int[]{menuId, state};
+			menus_ = newMenus;
 		}
 
 		private void DrawMenu(bririlin.unity.ui.Graphics g, int type)
