@@ -106,9 +106,7 @@ public partial class SubForm : MyFormBase
 			for(int i=0; i<StudioStaffMax; i++)
 			{
 				//着席
-				int s1=20;
-
-				DrawHuman(g, 124+s1*i, 118+2, ZyuminFace[StaffZyumin[i]], ZyuminBody[StaffZyumin[i]],6);
+				DrawHuman(g, 124+20*i, 118+2, ZyuminFace[StaffZyumin[i]], ZyuminBody[StaffZyumin[i]],6);
 			}
 			g.ClearClip();
 			g.ClearClip();
@@ -151,25 +149,25 @@ public partial class SubForm : MyFormBase
 
 			int x=32;
 			int y=108;
-			int z=0;
-			int ch=StDeskGraph[HumanStDesk[HumanIndex]];
-			g.DrawImage(imgItem[0], x,y, 54*(ch/5), 48*(ch%5), 54,48);
+			int pose=0;
+			int graph=StDeskGraph[HumanStDesk[HumanIndex]];
+			g.DrawImage(imgItem[0], x,y, 54*(graph/5), 48*(graph%5), 54,48);
 			g.DrawImage(imgItem[5], x+21,y+20,   16-15,TITLE_HEIGHT+14*((FormTime2/5)%3), 30,13);
 
-			z = 43;
+			pose = 43;
 			// The drawing animation and the FormTime2 count only advance while FormTime is under
-			// 60; after that z stays at 43.
+			// 60; after that pose stays at 43.
 			if(FormTime < 60)
 			{
 				FormTime2++;
-		 		z = 43+DrawAnime[(FormTime/2)%DrawAnime.Length];
+		 		pose = 43+DrawAnime[(FormTime/2)%DrawAnime.Length];
 				g.DrawImage(imgEffect[1], x+9-3, y+13-21, 26*(KeyAnimeT/3%3), 0, 32-6,5*11);
 			}
-			DrawHuman(g, x+9, y+13, ZyuminFace[HumanZyumin[HumanIndex]], ZyuminBody[HumanZyumin[HumanIndex]],z);
+			DrawHuman(g, x+9, y+13, ZyuminFace[HumanZyumin[HumanIndex]], ZyuminBody[HumanZyumin[HumanIndex]],pose);
 
 
-			ch=StChairGraph[HumanStChair[HumanIndex]];
-			g.DrawImage(imgItem[1], x+6,y+27, 32-13,20*(ch%8), 19,20);
+			graph=StChairGraph[HumanStChair[HumanIndex]];
+			g.DrawImage(imgItem[1], x+6,y+27, 32-13,20*(graph%8), 19,20);
 
 
 			// Progress caps at 60, so fill = per*56/60 runs from 0 to 56 pixels; for example,
@@ -178,7 +176,7 @@ public partial class SubForm : MyFormBase
 			if(per > 60) per=60;
 
 			int fill=per*56/60;
-			// The bar stays at y+9 whatever chair ch is drawn.
+			// The bar stays at y+9 whatever chair graph is drawn.
 			g.DrawImage(imgBar, 131, y-195+195+2+7, 0,10,56,8);
 			g.DrawImage(imgBar, 131, y-195+195+2+7, 0,18,fill,8);
 			g.DrawImage(imgBar, 131+56, y-195+195+2+7, 0,10,1,8);

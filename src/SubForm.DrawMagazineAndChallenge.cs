@@ -11,7 +11,7 @@ namespace form
         // フォーム５
         private void _draw5(Graphics g)
         {
-            int i, i2, i3;
+            int i, i2, paraNow;
             int x, y;
             Font f = g.GetFont();
 
@@ -456,20 +456,20 @@ namespace form
                     g.DrawImage(imgDataIcon, 140, y + 17 * i - 14, 17 * i, 34, 17, 17);
                     // Temporarily overwrites this staff member's skill index with the highlighted
                     // list entry, so ZyuminParaNow_ returns the stats they would have after the
-                    // change. i2 keeps the real index and i3 keeps the current value for
+                    // change. i2 keeps the real index and paraNow keeps the current value for
                     // comparison.
                     i2 = ZyuminSkillIndex[ZyuminIndex];
-                    i3 = ZyuminParaNow_(ZyuminIndex, i);
-                    DrawYen(g, 180, y + 17 * i - TYPE_TEST, i3, 0, 1);
+                    paraNow = ZyuminParaNow_(ZyuminIndex, i);
+                    DrawYen(g, 180, y + 17 * i - TYPE_TEST, paraNow, 0, 1);
                     if (FormY + StatusY < ListMax)
                     {
                         ZyuminSkillIndex[ZyuminIndex] = (sbyte)List[FormY + StatusY];
-                        if (ZyuminParaNow_(ZyuminIndex, i) > i3)
+                        if (ZyuminParaNow_(ZyuminIndex, i) > paraNow)
                         {
                             DrawYen(g, 216, y + 17 * i - TYPE_TEST, ZyuminParaNow_(ZyuminIndex, i), 0, 1, 1);
                             g.DrawImage(imgDataIcon, 182, y + 17 * i - TYPE_TEST, 0, 62, 6, 9);
                         }
-                        else if (ZyuminParaNow_(ZyuminIndex, i) < i3)
+                        else if (ZyuminParaNow_(ZyuminIndex, i) < paraNow)
                         {
                             g.DrawImage(imgDataIcon, 182, y + 17 * i - TYPE_TEST, 0, 71, 6, 9);
                             DrawYen(g, 216, y + 17 * i - TYPE_TEST, ZyuminParaNow_(ZyuminIndex, i), 0, 1, 2);
@@ -630,16 +630,16 @@ namespace form
                     g.DrawImage(imgItem[1], x + 6, y + 27, 19, 20 * (i % 8), 19, 20);
                     // The progress bar fills over 60 frames and then stays full. For example,
                     // FormTime 30 gives 30 * 56 / 60 = 28 px.
-                    int l = FormTime;
-                    if (l > 60)
+                    int per = FormTime;
+                    if (per > 60)
                     {
-                        l = 60;
+                        per = 60;
                     }
                     // Integer math keeps the fill from 0 to 56 px, matching the 56 px frame drawn
                     // around it.
-                    int l2 = l * 56 / 60;
+                    int fill = per * 56 / 60;
                     g.DrawImage(imgBar, 131, y - 195 + 195 + 9, 0, TYPE_TEST, 56, 8);
-                    g.DrawImage(imgBar, 131, y - 195 + 195 + 9, 0, 18, l2, 8);  // バー
+                    g.DrawImage(imgBar, 131, y - 195 + 195 + 9, 0, 18, fill, 8);  // バー
                     g.DrawImage(imgBar, 131 + 56, y - 195 + 195 + 9, 0, TYPE_TEST, 1, 8);
                     if (FormTime <= 70)
                     {
@@ -794,7 +794,7 @@ namespace form
                 {
                     l = 98;
                 }
-                g.SetClip(0, 98, 240, (int)l);
+                g.SetClip(0, 98, 240, l);
                 if (Jp())
                 {
                     for (i = 0; i < 5; i++)
@@ -864,7 +864,7 @@ namespace form
                 }
                 if (l > 0)
                 {
-                    g.SetClip(0, 196, 240, (int)l);
+                    g.SetClip(0, 196, 240, l);
                     // The hundreds digit is drawn only for 100 or more, and the tens digit only at
                     // TYPE_TEST or more, so leading zeros are hidden.
                     if (WorkTokuten[WorkIndex] >= 100)
@@ -890,7 +890,7 @@ namespace form
                         {
                             TokutenTemp = TYPE_TEST + Rndm(90);
                         }
-                        g.SetClip(0, 196, 240, (int)l);
+                        g.SetClip(0, 196, 240, l);
                         if (TokutenTemp >= TYPE_TEST)
                         {
                             g.DrawImage(imgNum[6], 147, 219 - l, 20 * (TokutenTemp / TYPE_TEST % TYPE_TEST), 0, 20, 23);
