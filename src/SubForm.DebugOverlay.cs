@@ -9,9 +9,8 @@ namespace form
         /// </summary>
         private void _draw8(bririlin.unity.ui.Graphics g)
         {
-            string _findex;
+            string _formula;
             int _devcount;
-            int _ds;
             int _s;
             int _tempX;
             int _tempY;
@@ -28,13 +27,13 @@ namespace form
                     // Poses 0 to TYPE_SAVE_MENU-1 go three to a row, 18 px apart across and 29 px
                     // apart down, so pose 4 lands at (34, 69).
                     for (_devcount = 0; _devcount < TYPE_SAVE_MENU; _devcount++)
-                        DrawHuman(g, 16 + 18 * ((int)(_devcount % 3)), 40 + 29 * ((int)(_devcount / 3)), DebugFaceIndex, DebugBodyIndex, _devcount, DebugHumanFire);
+                        DrawHuman(g, 16 + 18 * (_devcount % 3), 40 + 29 * (_devcount / 3), DebugFaceIndex, DebugBodyIndex, _devcount, DebugHumanFire);
                     for (_devcount = 0; _devcount < 8; _devcount++)
-                        DrawHuman(g, 16 + 18 * (3 + _devcount % 2), 40 + 29 * ((int)(_devcount / 2)), DebugFaceIndex, DebugBodyIndex, 12 + _devcount, DebugHumanFire);
+                        DrawHuman(g, 16 + 18 * (3 + _devcount % 2), 40 + 29 * (_devcount / 2), DebugFaceIndex, DebugBodyIndex, 12 + _devcount, DebugHumanFire);
                     for (_devcount = 0; _devcount < 4; _devcount++)
                         DrawHuman(g, 106, 40 + 29 * _devcount, DebugFaceIndex, DebugBodyIndex, 20 + _devcount, DebugHumanFire);
                     for (_devcount = 0; _devcount < 10; _devcount++)
-                        DrawHuman(g, 130 + 23 * ((int)(_devcount / 5)), 40 + 30 * ((int)(_devcount % 5)), DebugFaceIndex, DebugBodyIndex, 40 + _devcount, DebugHumanFire);
+                        DrawHuman(g, 130 + 23 * (_devcount / 5), 40 + 30 * (_devcount % 5), DebugFaceIndex, DebugBodyIndex, 40 + _devcount, DebugHumanFire);
                     DrawHuman(g, 153, 190, DebugFaceIndex, DebugBodyIndex, 50, DebugHumanFire);
                     DrawHuman(g, 176, 40, DebugFaceIndex, DebugBodyIndex, 60, DebugHumanFire);
                     DrawHuman(g, 176, 70, DebugFaceIndex, DebugBodyIndex, 61, DebugHumanFire);
@@ -80,83 +79,83 @@ namespace form
                     {
                         // Body index 100 + DebugScrollBar - 1 maps page 1 to body 100 and page 2
                         // to body 101.
-                        DrawHuman(g, TITLE_HEIGHT + 16 * ((int)(_devcount % 3)), 40 + 29 * ((int)(_devcount / 3)), DebugFaceIndex, 100 + DebugScrollBar - 1, _devcount, DebugHumanFire);
+                        DrawHuman(g, TITLE_HEIGHT + 16 * (_devcount % 3), 40 + 29 * (_devcount / 3), DebugFaceIndex, 100 + DebugScrollBar - 1, _devcount, DebugHumanFire);
                     }
                     for (_devcount = 0; _devcount < 4; _devcount++)
                     {
-                        DrawHuman(g, 80, 40 + 29 * ((int)(_devcount)), DebugFaceIndex, 100 + DebugScrollBar - 1, 20 + _devcount, DebugHumanFire);
+                        DrawHuman(g, 80, 40 + 29 * _devcount, DebugFaceIndex, 100 + DebugScrollBar - 1, 20 + _devcount, DebugHumanFire);
                     }
                     for (_devcount = 0; _devcount < 3; _devcount++)
                     {
-                        DrawHuman(g, TITLE_HEIGHT + 16 * ((int)(6 + _devcount % 3)), 40 + 29 * ((int)(0 + _devcount / 3)), DebugFaceIndex, 100 + DebugScrollBar - 1, 30 + _devcount, DebugHumanFire);
+                        DrawHuman(g, TITLE_HEIGHT + 16 * (6 + _devcount % 3), 40 + 29 * (0 + _devcount / 3), DebugFaceIndex, 100 + DebugScrollBar - 1, 30 + _devcount, DebugHumanFire);
                     }
                     for (_devcount = 0; _devcount < 3; _devcount++)
                     {
-                        DrawHuman(g, TITLE_HEIGHT + 16 * ((int)(6 + _devcount % 3)), 40 + 29 * ((int)(1 + _devcount / 3)), DebugFaceIndex, 100 + DebugScrollBar - 1, 35 + _devcount, DebugHumanFire);
+                        DrawHuman(g, TITLE_HEIGHT + 16 * (6 + _devcount % 3), 40 + 29 * (1 + _devcount / 3), DebugFaceIndex, 100 + DebugScrollBar - 1, 35 + _devcount, DebugHumanFire);
                     }
                     for (_devcount = 0; _devcount < 3; _devcount++)
                     {
-                        DrawHuman(g, TITLE_HEIGHT + 16 * ((int)(6 + _devcount % 3)), 40 + 29 * ((int)(2 + _devcount / 3)), DebugFaceIndex, 100 + DebugScrollBar - 1, 40 + _devcount, DebugHumanFire);
+                        DrawHuman(g, TITLE_HEIGHT + 16 * (6 + _devcount % 3), 40 + 29 * (2 + _devcount / 3), DebugFaceIndex, 100 + DebugScrollBar - 1, 40 + _devcount, DebugHumanFire);
                     }
                     for (_devcount = 0; _devcount < 3; _devcount++)
                     {
-                        DrawHuman(g, TITLE_HEIGHT + 16 * ((int)(6 + _devcount % 3)), 40 + 29 * ((int)(3 + _devcount / 3)), DebugFaceIndex, 100 + DebugScrollBar - 1, 45 + _devcount, DebugHumanFire);
+                        DrawHuman(g, TITLE_HEIGHT + 16 * (6 + _devcount % 3), 40 + 29 * (3 + _devcount / 3), DebugFaceIndex, 100 + DebugScrollBar - 1, 45 + _devcount, DebugHumanFire);
                     }
                     for (_devcount = 0; _devcount < 4; _devcount++)
                     {
-                        DrawHuman(g, TITLE_HEIGHT + 16 * ((int)(_devcount % 3)), 40 + 29 * ((int)(4 + _devcount / 3)), DebugFaceIndex, 100 + DebugScrollBar - 1, 50 + _devcount, DebugHumanFire);
+                        DrawHuman(g, TITLE_HEIGHT + 16 * (_devcount % 3), 40 + 29 * (4 + _devcount / 3), DebugFaceIndex, 100 + DebugScrollBar - 1, 50 + _devcount, DebugHumanFire);
                     }
                     // Jump height curve in pixels, one entry per FormTime tick. It rises to 16 and
                     // falls back to 0, then the four trailing zeros hold the figure on the ground
                     // before the 25-tick cycle repeats.
                     int[] _height = { 0, 3, 5, 8, 10, 12, 13, 14, 15, 16, 16, 16, 15, 14, 13, 12, 10, 8, 5, 3, 0, 0, 0, 0, 0 };
-                    int _wait;
-                    int _add;
-                    _wait = 6;
-                    _ds = FormTime % _height.Length;
+                    int _pose;
+                    int _jump;
+                    _pose = 6;
+                    int _tick = FormTime % _height.Length;
                     // FormTime % Length already falls in the range 0 to Length-1, so this clamp
                     // only matters if FormTime is negative, and even then it only catches values
                     // that are at least Length-1.
-                    if (_ds >= _height.Length - 1)
-                        _ds = _height.Length - 1;
-                    _add = _height[_ds];
+                    if (_tick >= _height.Length - 1)
+                        _tick = _height.Length - 1;
+                    _jump = _height[_tick];
                     // While airborne, pose 30 replaces the standing pose 6.
-                    if (_add > 0)
-                        _wait = 30;
-                    // The ground shadow strip stays at y 98, while the figure is raised by _add
+                    if (_jump > 0)
+                        _pose = 30;
+                    // The ground shadow strip stays at y 98, while the figure is raised by _jump
                     // pixels above its rest line at 71.
                     g.DrawImage(imgMain, 172, 98, 91, 0, 13, 2);
-                    DrawHuman(g, 171, 71 - _add, 0, 100 + DebugScrollBar - 1, _wait);
+                    DrawHuman(g, 171, 71 - _jump, 0, 100 + DebugScrollBar - 1, _pose);
                     if (DebugScrollBar == 2)
                     {
                         for (_devcount = 0; _devcount < 4; _devcount++)
                         {
-                            DrawHuman(g, 48 + 20 * ((int)(_devcount)), 185, DebugFaceIndex, 100 + DebugScrollBar - 1, 55 + _devcount, DebugHumanFire);
+                            DrawHuman(g, 48 + 20 * _devcount, 185, DebugFaceIndex, 100 + DebugScrollBar - 1, 55 + _devcount, DebugHumanFire);
                         }
-                        _wait = 6;
-                        _ds = FormTime % _height.Length;
-                        if (_ds >= _height.Length - 1)
-                            _ds = _height.Length - 1;
+                        _pose = 6;
+                        _tick = FormTime % _height.Length;
+                        if (_tick >= _height.Length - 1)
+                            _tick = _height.Length - 1;
                         // The page-2 jump doubles the curve, so it peaks at 32 px. The height and
                         // the tick index are printed next to it to help tune timing.
-                        _add = _height[_ds] * 2;
+                        _jump = _height[_tick] * 2;
                         g.SetColor(50, 50, 50);
-                        g.DrawString(_add + " " + _ds, 196, 98);
-                        if (_add > 0)
+                        g.DrawString(_jump + " " + _tick, 196, 98);
+                        if (_jump > 0)
                         {
                             // Past tick 4 of the jump, poses 55 to 58 are cycled one per tick by
                             // FormTime % 4. Earlier ticks use the take-off pose 30.
-                            if (_ds > 4)
-                                _wait = 55 + FormTime % 4;
+                            if (_tick > 4)
+                                _pose = 55 + FormTime % 4;
                             else
-                                _wait = 30;
+                                _pose = 30;
                         }
                         // Ticks 16 to 21 force pose 30 for the landing. For ticks 20 and 21 the
                         // height is already 0, so this also overrides the standing pose there.
-                        if (_ds == 16 || _ds == 17 || _ds == 18 || _ds == 19 || _ds == 20 || _ds == 21)
-                            _wait = 30;
+                        if (_tick == 16 || _tick == 17 || _tick == 18 || _tick == 19 || _tick == 20 || _tick == 21)
+                            _pose = 30;
                         g.DrawImage(imgMain, 198, 98, 91, 0, 13, 2);
-                        DrawHuman(g, 197, 71 - _add, 0, 100 + DebugScrollBar - 1, _wait);
+                        DrawHuman(g, 197, 71 - _jump, 0, 100 + DebugScrollBar - 1, _pose);
                     }
                 }
             }
@@ -179,14 +178,14 @@ namespace form
                     // that case ObjecData holds a human index.
                     if (PointerObjec >= 0 && ObjecOption[PointerObjec] == 0)
                     {
-                        _s = ObjecData[PointerObjec];
-                        if (HumanEnabled[_s] > 0)
+                        int _human = ObjecData[PointerObjec];
+                        if (HumanEnabled[_human] > 0)
                         {
-                            g.DrawString(_s + ZyuminName[(int)HumanZyumin[_s]] + string.Empty, 0, 252);
-                            g.DrawString("Mode" + HumanMode[_s] + " Time" + HumanTime[_s] + " Stop" + HumanStop[_s] + " Deg" + HumanDegree[_s], 240, 252, 4);
+                            g.DrawString(_human + ZyuminName[(int)HumanZyumin[_human]] + string.Empty, 0, 252);
+                            g.DrawString("Mode" + HumanMode[_human] + " Time" + HumanTime[_human] + " Stop" + HumanStop[_human] + " Deg" + HumanDegree[_human], 240, 252, 4);
                             // O= reads the object that HumanObjec points at, so it relies on
                             // HumanObjec being a valid object index for any enabled human.
-                            g.DrawString("H=" + HumanX[_s] + "," + HumanY[_s] + " O=" + ObjecX[(int)HumanObjec[_s]] + "," + ObjecY[(int)HumanObjec[_s]] + " " + HumanFireNow[_s] + " " + HumanBallMode[_s] + " " + HumanBallWait[_s] + " " + HumanBallTime[_s] + " " + HumanEffectTime[_s] + " G" + HumanGoalPoint[_s] + " L" + HumanMeetLock[_s], 0, 264);
+                            g.DrawString("H=" + HumanX[_human] + "," + HumanY[_human] + " O=" + ObjecX[(int)HumanObjec[_human]] + "," + ObjecY[(int)HumanObjec[_human]] + " " + HumanFireNow[_human] + " " + HumanBallMode[_human] + " " + HumanBallWait[_human] + " " + HumanBallTime[_human] + " " + HumanEffectTime[_human] + " G" + HumanGoalPoint[_human] + " L" + HumanMeetLock[_human], 0, 264);
                         }
                     }
                     g.ClearClip();
@@ -200,9 +199,9 @@ namespace form
                     g.SetColor(30, 30, 30);
                     g.DrawString(PointerX + "," + PointerY, 0, -12);
                     g.ClearClip();
-                    // _ds stays -1 when no node is near the pointer. If several nodes qualify, the
+                    // _hovered stays -1 when no node is near the pointer. If several nodes qualify, the
                     // last one in array order wins.
-                    _ds = -1;
+                    int _hovered = -1;
                     for (_devcount = 0; _devcount < TargetX.Length; _devcount++)
                     {
                         // A node at (0,0) is treated as an unused slot and skipped.
@@ -212,7 +211,7 @@ namespace form
                             // px around the scaled point.
                             if (TargetX[_devcount] / TYPE_TEST - 3 <= PointerX && TargetX[_devcount] / TYPE_TEST + 5 >= PointerX && TargetY[_devcount] / TYPE_TEST - 3 <= PointerY && TargetY[_devcount] / TYPE_TEST + 5 >= PointerY)
                             {
-                                _ds = _devcount;
+                                _hovered = _devcount;
                             }
                         }
                     }
@@ -225,7 +224,7 @@ namespace form
                                 // Edges touching the hovered node are drawn blue and all other
                                 // edges dark grey. An edge between two nodes is drawn from both
                                 // ends, so whichever node is hovered gets it blue.
-                                if (_ds == _devcount || _ds == TargetCombine[_devcount][_s])
+                                if (_hovered == _devcount || _hovered == TargetCombine[_devcount][_s])
                                 {
                                     g.SetColor(30, 30, 255);
                                 }
@@ -237,7 +236,7 @@ namespace form
                                 // the camera offset.
                                 g.DrawLine(-CameraX + TargetX[_devcount] / TYPE_TEST, -CameraY + TargetY[_devcount] / TYPE_TEST, -CameraX + TargetX[TargetCombine[_devcount][_s]] / TYPE_TEST, -CameraY + TargetY[TargetCombine[_devcount][_s]] / TYPE_TEST, 1);
                             }
-                            if (_ds == _devcount)
+                            if (_hovered == _devcount)
                             {
                                 g.SetColor(30, 255, 30);
                                 // The hovered node gets a 5x5 green square that sits one pixel
@@ -310,36 +309,36 @@ namespace form
                 // the selected work entry, and the others read the anime being developed.
                 if (ModeForm == 13 || ModeForm == 22 || ModeForm == 47 || ModeForm == 31)
                 {
-                    _s = 0;
-                    int[] _distance = new int[2];
+                    int _butai = 0;
+                    int[] _settei = new int[2];
                     if (ModeForm == 22)
                     {
-                        _s = WorkButai[WorkIndex];
-                        _distance[0] = WorkSettei[WorkIndex][0];
-                        _distance[1] = WorkSettei[WorkIndex][1];
+                        _butai = WorkButai[WorkIndex];
+                        _settei[0] = WorkSettei[WorkIndex][0];
+                        _settei[1] = WorkSettei[WorkIndex][1];
                     }
                     else
                     {
-                        _s = AnimeDevButai;
-                        _distance[0] = AnimeDevSettei[0];
-                        _distance[1] = AnimeDevSettei[1];
+                        _butai = AnimeDevButai;
+                        _settei[0] = AnimeDevSettei[0];
+                        _settei[1] = AnimeDevSettei[1];
                     }
-                    _findex = ButaiName[_s] + " + (";
+                    _formula = ButaiName[_butai] + " + (";
                     // A setting of 0 is left out of the formula line. The three pair lines below
                     // still index SetteiName and the kumi tables with 0.
-                    if (_distance[0] > 0)
-                        _findex = _findex + string.Empty + SetteiName[_distance[0]];
-                    if (_distance[1] > 0)
-                        _findex = _findex + " + " + SetteiName[_distance[1]];
+                    if (_settei[0] > 0)
+                        _formula = _formula + string.Empty + SetteiName[_settei[0]];
+                    if (_settei[1] > 0)
+                        _formula = _formula + " + " + SetteiName[_settei[1]];
                     g.SetColor(255, 255, 255);
                     g.FillRect(0, 0, 204, 60);
                     g.SetColor(30, 30, 255);
                     // The first line shows the combined result from CallKumi. The next three show
                     // each pairwise table entry on its own so they can be compared.
-                    g.DrawString(_findex + ") = " + DebugKumiName[(int)CallKumi(_s, _distance[0], _distance[1], 0)], 2, 12);
-                    g.DrawString(ButaiName[_s] + " + " + SetteiName[_distance[0]] + " = " + DebugKumiName[(int)ButaiSetteiKumi[_s][_distance[0]]], 2, 26);
-                    g.DrawString(ButaiName[_s] + " + " + SetteiName[_distance[1]] + " = " + DebugKumiName[(int)ButaiSetteiKumi[_s][_distance[1]]], 2, 40);
-                    g.DrawString(SetteiName[_distance[0]] + " + " + SetteiName[_distance[1]] + " = " + DebugKumiName[(int)SetteiSetteiKumi[_distance[0]][_distance[1]]], 2, 54);
+                    g.DrawString(_formula + ") = " + DebugKumiName[CallKumi(_butai, _settei[0], _settei[1], 0)], 2, 12);
+                    g.DrawString(ButaiName[_butai] + " + " + SetteiName[_settei[0]] + " = " + DebugKumiName[ButaiSetteiKumi[_butai][_settei[0]]], 2, 26);
+                    g.DrawString(ButaiName[_butai] + " + " + SetteiName[_settei[1]] + " = " + DebugKumiName[ButaiSetteiKumi[_butai][_settei[1]]], 2, 40);
+                    g.DrawString(SetteiName[_settei[0]] + " + " + SetteiName[_settei[1]] + " = " + DebugKumiName[SetteiSetteiKumi[_settei[0]][_settei[1]]], 2, 54);
                 }
             }
             if (ModeForm == 99)
