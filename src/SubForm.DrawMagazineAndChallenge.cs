@@ -220,17 +220,17 @@ namespace form
                 {
                     // Staff spacing shrinks as the count grows, so everyone stays inside the 240
                     // px clip. For example, 8 staff at 15 px place the last one at 190 - 105 = 85.
-                    i2 = 22;
+                    int spacing = 22;
                     if (StudioStaffMax >= 8)
                     {
-                        i2 = 15;
+                        spacing = 15;
                     }
                     else if (StudioStaffMax >= 6)
                     {
-                        i2 = 18;
+                        spacing = 18;
                     }
 
-                    DrawHuman(g, 190 - i2 * i, 170, ZyuminFace[StaffZyumin[i]], ZyuminBody[StaffZyumin[i]], 6);
+                    DrawHuman(g, 190 - spacing * i, 170, ZyuminFace[StaffZyumin[i]], ZyuminBody[StaffZyumin[i]], 6);
                 }
                 g.ClearClip();
                 // 機材
@@ -367,7 +367,7 @@ namespace form
                     // drawn nor touchable.
                     if ((FormPageNow == 0 && FormX * 18 + i < DDHeroFaceMax) || (FormPageNow == 1 && FormX * 18 + i < DDHeroBodyMax))
                     {
-                        i2 = FormX * 18 + i;
+                        int design = FormX * 18 + i;
                         int kan2 = 0;
                         int kan3 = 0;
                         int kan4 = 0;
@@ -378,7 +378,7 @@ namespace form
                                 // Face sheets hold 84 faces each in 20 px cells, with
                                 // TYPE_SAVE_MENU faces per row. For example, face 90 is on sheet 1
                                 // at slot 6.
-                                g.DrawImage(imgHeroFace[i2 / 84], 24 + i % 6 * 32 + 5 + kan3, 95 + i / 6 * 44 + kan4 + 7, i2 % 84 % TYPE_SAVE_MENU * 20, i2 % 84 / TYPE_SAVE_MENU * 20, 20, 20);
+                                g.DrawImage(imgHeroFace[design / 84], 24 + i % 6 * 32 + 5 + kan3, 95 + i / 6 * 44 + kan4 + 7, design % 84 % TYPE_SAVE_MENU * 20, design % 84 / TYPE_SAVE_MENU * 20, 20, 20);
                             }
                             else
                             {
@@ -406,7 +406,7 @@ namespace form
                                 // Body sheets hold 56 bodies each in an 8-column grid of 30 by 21
                                 // px. For example, body 60 is on sheet 1, slot 4, which is column
                                 // 4, row 0.
-                                g.DrawImage(imgHeroBody[i2 / 56], 24 + i % 6 * 32, 94 + i / 6 * 44 + kan2 + TYPE_TEST2, i2 % 56 % 8 * 30, i2 % 56 / 8 * 21, 30, 21);
+                                g.DrawImage(imgHeroBody[design / 56], 24 + i % 6 * 32, 94 + i / 6 * 44 + kan2 + TYPE_TEST2, design % 56 % 8 * 30, design % 56 / 8 * 21, 30, 21);
                             }
                             else
                             {
@@ -456,9 +456,9 @@ namespace form
                     g.DrawImage(imgDataIcon, 140, y + 17 * i - 14, 17 * i, 34, 17, 17);
                     // Temporarily overwrites this staff member's skill index with the highlighted
                     // list entry, so ZyuminParaNow_ returns the stats they would have after the
-                    // change. i2 keeps the real index and paraNow keeps the current value for
+                    // change. realSkill keeps the real index and paraNow keeps the current value for
                     // comparison.
-                    i2 = ZyuminSkillIndex[ZyuminIndex];
+                    int realSkill = ZyuminSkillIndex[ZyuminIndex];
                     paraNow = ZyuminParaNow_(ZyuminIndex, i);
                     DrawYen(g, 180, y + 17 * i - TYPE_TEST, paraNow, 0, 1);
                     if (FormY + StatusY < ListMax)
@@ -482,15 +482,15 @@ namespace form
                     // Puts the real skill index back on every pass, whether or not a preview ran.
                     // Without this, the preview would leak into game state and into the label
                     // drawn below.
-                    ZyuminSkillIndex[ZyuminIndex] = (sbyte)i2;
+                    ZyuminSkillIndex[ZyuminIndex] = (sbyte)realSkill;
                 }
                 g.SetColor(60, 100, 200);
                 g.DrawString(LF("10,-15,+1"), Language.TranslateText("能力変化"), 154, 70);
                 g.SetColor(30, 30, 30);
-                // i2 is reused here for the current level of the real skill. The index was
+                // level is the current level of the real skill. The index was
                 // restored inside the loop, so this reads the unchanged skill.
-                i2 = ZyuminSkillLevel[ZyuminIndex][ZyuminSkillIndex[ZyuminIndex]];
-                g.DrawString(LF("10,-10,+1"), LT("<0> Lv.<1>から", SkillName[(int)ZyuminSkillIndex[ZyuminIndex]] + "\t" + i2), 27, 70);
+                int level = ZyuminSkillLevel[ZyuminIndex][ZyuminSkillIndex[ZyuminIndex]];
+                g.DrawString(LF("10,-10,+1"), LT("<0> Lv.<1>から", SkillName[(int)ZyuminSkillIndex[ZyuminIndex]] + "\t" + level), 27, 70);
 
                 x = 27;
                 y = 122;
@@ -967,20 +967,20 @@ namespace form
 
                 // Moves the burst to follow the digit width: left for three digits, right for one
                 // digit.
-                int dok = 0;  // 話題なら点数横ずらし
+                int dx = 0;  // 話題なら点数横ずらし
                 if (WorkTokuten[WorkIndex] >= 100)
                 {
-                    dok = -6;
+                    dx = -6;
                 }
                 if (WorkTokuten[WorkIndex] < TYPE_TEST)
                 {
-                    dok = TYPE_TEST;
+                    dx = TYPE_TEST;
                 }
                 // The burst runs for 14 frames starting at frame 60.
                 t = FormTime - 60;
                 if (t >= 0 && t < 14)
                 {
-                    DrawHanabi(g, 167 + dok, 206, t, 2);
+                    DrawHanabi(g, 167 + dx, 206, t, 2);
                 }
 
                 // After frame 90 the review can be paged through freely.
