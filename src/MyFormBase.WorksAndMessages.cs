@@ -545,8 +545,7 @@ namespace form
 			int T_Plus = 0;
 			int T_Rate = 0;
 
-			int JTanan = CallKumi(AnimeDevButai, AnimeDevSettei[0], AnimeDevSettei[1], 0);
-			P = JTanan;
+			P = CallKumi(AnimeDevButai, AnimeDevSettei[0], AnimeDevSettei[1], 0);
 			if (P == 0)
 			{
 			}
@@ -739,81 +738,81 @@ namespace form
 
 			Print("最終人気結果 " + WorkMax + " " + WorkHanbaiNinki[TIndex]);
 
-			int JSeikakuPer = WorkTokuten[TIndex];
+			int JWorkTokuten = WorkTokuten[TIndex];
 			int JSLongType = 10;
-			if (JSeikakuPer <= 30)
+			if (JWorkTokuten <= 30)
 			{
 				WorkHanbaiLong[TIndex] = (JSLongType * 60 / 10);
 			}
 			else
 			{
-				if (JSeikakuPer <= 35)
+				if (JWorkTokuten <= 35)
 				{
 					WorkHanbaiLong[TIndex] = (JSLongType * 60 / 10);
 				}
 				else
 				{
-					if (JSeikakuPer <= 40)
+					if (JWorkTokuten <= 40)
 					{
 						WorkHanbaiLong[TIndex] = (JSLongType * 65 / 10);
 					}
 					else
 					{
-						if (JSeikakuPer <= 45)
+						if (JWorkTokuten <= 45)
 						{
 							WorkHanbaiLong[TIndex] = (JSLongType * 70 / 10);
 						}
 						else
 						{
-							if (JSeikakuPer <= 50)
+							if (JWorkTokuten <= 50)
 							{
 								WorkHanbaiLong[TIndex] = (JSLongType * 75 / 10);
 							}
 							else
 							{
-								if (JSeikakuPer <= 55)
+								if (JWorkTokuten <= 55)
 								{
 									WorkHanbaiLong[TIndex] = (JSLongType * 80 / 10);
 								}
 								else
 								{
-									if (JSeikakuPer <= 65)
+									if (JWorkTokuten <= 65)
 									{
 										WorkHanbaiLong[TIndex] = (JSLongType * 85 / 10);
 									}
 									else
 									{
-										if (JSeikakuPer <= 75)
+										if (JWorkTokuten <= 75)
 										{
 											WorkHanbaiLong[TIndex] = (JSLongType * 90 / 10);
 										}
 										else
 										{
-											if (JSeikakuPer <= 80)
+											if (JWorkTokuten <= 80)
 											{
 												WorkHanbaiLong[TIndex] = (JSLongType * 100 / 10);
 											}
 											else
 											{
-												if (JSeikakuPer <= 90)
+												if (JWorkTokuten <= 90)
 												{
 													WorkHanbaiLong[TIndex] = (JSLongType * 105 / 10);
 												}
 												else
 												{
-													if (JSeikakuPer <= 93)
+													if (JWorkTokuten <= 93)
 													{
 														WorkHanbaiLong[TIndex] = (JSLongType * 110 / 10);
 													}
 													else
 													{
-														if (JSeikakuPer <= 97)
+														if (JWorkTokuten <= 97)
 														{
 															WorkHanbaiLong[TIndex] = (JSLongType * 115 / 10);
 														}
 														else
 														{
-															if (JSeikakuPer <= 100)
+															if (JWorkTokuten <= 100)
 															{
 																WorkHanbaiLong[TIndex] = (JSLongType * 120 / 10);
 															}
@@ -961,8 +960,7 @@ namespace form
 
 		public int StudioDataMax()
 		{
-			int JI = 999;
-			return JI;
+			return 999;
 		}
 
 		public int[] SerchGoal2(int TStartP, int TGoalP)
@@ -1239,8 +1237,7 @@ namespace form
 
 		public void SplitText(string TK, int TWidth, int THeight)
 		{
-			object obj = SplitText_lock;
-			lock (obj)
+			lock (SplitText_lock)
 			{
 				int flagEnd = 0;
 
