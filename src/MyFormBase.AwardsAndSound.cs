@@ -259,29 +259,29 @@ namespace form
 			// Scene21:お話
 			if (AwardScene == 21) {
 				FormTime = 999;		// 新しいフォームが開かれないように今のフォームの時間をとめる
-				int JW = 0;
-				int DW = 0;
-				int DMW = 0;
+				int JGPWin = 0;
+				int JOtherWin = 0;
+				int JDameWin = 0;
 				for (I = 0; I < 5; I++) {
 					if (AwardZyusyoWork[I] >= 0) {
 						if (I == 4) {
-							JW++;
+							JGPWin++;
 						} else if (I == 2) {
-							DMW++;
+							JDameWin++;
 						} else {
-							DW++;
+							JOtherWin++;
 						}
 					}
 				}
 
-				if (JW > 0) {
+				if (JGPWin > 0) {
 					S = LT("おめでとうございます!!見事にグランプリを受賞しました!!/さっそく会社に戻って社員たちに自慢しましょう。");
 					StudioBurando += 20;
-				} else if (DMW > 0) {
+				} else if (JDameWin > 0) {
 					S = LT("なんとﾀﾞﾒｱﾆｰ賞を受賞してしまいました…/二度と受賞しないように努力しましょう…");
 					StudioBurando -= 10;
-				} else if (DW > 0) {
-					S = LT("", DW);
+				} else if (JOtherWin > 0) {
+					S = LT("", JOtherWin);
 					if (Rndm(16) == 0) {
 						S += LT("これで我が社の知名度もうなぎのぼりでござるね。");
 					} else {
@@ -291,7 +291,7 @@ namespace form
 						AwardGPKumi = 0;
 						S += LT("/グランプリを受賞するには組み合わせも重要みたいですよ!!次に期待が持てます。");
 					}
-					StudioBurando += DW * 4;
+					StudioBurando += JOtherWin * 4;
 				} else {
 					S = LT("惜しくも受賞を逃しましたが、来年こそはグランプリを狙いましょう!!");
 				}
@@ -532,12 +532,12 @@ namespace form
 				InfoListMax++;
 			}
 			DebugCode = 79900;
-			int JI = 0;
+			int JOnAirCount = 0;
 			// 「ﾀﾞﾒ事」
 			for (I = 0; I < WorkEnabled.Length; I++) {
 				if (WorkEnabled[I] == 1) {
 					if (WorkHanbaiMode[I] >= 1 && WorkHanbaiMode[I] <= 3) {
-						JI++;
+						JOnAirCount++;
 						InfoMode[InfoListMax] = 2;
 						InfoData[InfoListMax] = I;
 						if (InfoTarget == 2) {
@@ -548,7 +548,7 @@ namespace form
 					}
 				}
 			}
-			if (JI == 0) {
+			if (JOnAirCount == 0) {
 				// ﾀﾞﾒ事がないとき
 				InfoMode[InfoListMax] = 4;
 				InfoData[InfoListMax] = 0;

@@ -19,8 +19,7 @@ namespace form
 	{
 		public int HeroSeikaku_(int TIndex, int TIndex2)
 		{
-			int tRet = HeroSeikaku[TIndex][TIndex2];
-			return tRet;
+			return HeroSeikaku[TIndex][TIndex2];
 		}
 
 		/// <summary>
@@ -921,7 +920,7 @@ namespace form
 		{
 			int tRet = 0;
 			int[] tPlus = new int[4];
-			int[] tPlus2 = new int[4];
+			int[] tSetubiPlus = new int[4];
 			if (TIndex < 4)
 			{
 				tRet = ZyuminParaNow[TZyumin][TIndex] * SkillParaPer[ZyuminSkillIndex[TZyumin]][TIndex] / 100;
@@ -965,11 +964,11 @@ namespace form
 				}
 				tRet += tPlus[TIndex];
 				tRet += ZyuminEduPlus[TZyumin][TIndex];
-				tPlus2[0] += SetubiPointBuild[0] * 10;
-				tPlus2[1] += SetubiPointBuild[1] * 10;
-				tPlus2[2] += SetubiPointBuild[2] * 10;
-				tPlus2[3] += SetubiPointBuild[3] * 10;
-				tRet += tPlus2[TIndex];
+				tSetubiPlus[0] += SetubiPointBuild[0] * 10;
+				tSetubiPlus[1] += SetubiPointBuild[1] * 10;
+				tSetubiPlus[2] += SetubiPointBuild[2] * 10;
+				tSetubiPlus[3] += SetubiPointBuild[3] * 10;
+				tRet += tSetubiPlus[TIndex];
 			}
 			else
 			{
