@@ -15,7 +15,7 @@ namespace form {
 		/// Lite版は TaikenEnd で時間が止まり、終了イベント99が出るまで出し続ける。
 		/// </summary>
 		public void RunCalendar() {
-			int k;
+			int stageEnd;
 			if (MainMode > 1) {
 				return;
 			}
@@ -30,15 +30,15 @@ namespace form {
 			//制作の進行：作業中の社員の数だけ進み、段階のイベントが済むまでは先へ進まない
 			if (AnimeDevNow > 0) {
 				if (AnimeDevMode <= 2 || AnimeDevMode == 5) {
-					k = AnimeDevMax;
+					stageEnd = AnimeDevMax;
 					if (AnimeDevMode == 0) {
-						k = AnimeDevMax / 5;
+						stageEnd = AnimeDevMax / 5;
 					} else if (AnimeDevMode == 1) {
-						k = AnimeDevMax * 4 / 5;
+						stageEnd = AnimeDevMax * 4 / 5;
 					}
 					AnimeDevNow += AnimeDevHuman;
-					if (AnimeDevNow >= k) {
-						AnimeDevNow = k;
+					if (AnimeDevNow >= stageEnd) {
+						AnimeDevNow = stageEnd;
 						if (AnimeDevMode == 0 && !EventQueued (3)) {
 							AddEvent (3, 0, 0);
 						} else if (AnimeDevMode == 1 && !EventQueued (3)) {
@@ -87,7 +87,7 @@ namespace form {
 		private void CalendarWeek() {
 			int i;
 			int j;
-			int k;
+			int fits;
 			TimeDay++;
 			for (i = 0; i < SyusiList.Length; i++) {
 				for (j = 0; j < 2; j++) {
@@ -212,13 +212,13 @@ namespace form {
 						for (int w = 0; w < WorkEnabled.Length; w++) {
 							if (WorkEnabled [w] == 1 && WorkHanbaiMode [w] >= 1 && WorkHanbaiMode [w] <= 3) {
 								int hero = CallHeroIndex (w);
-								k = hero >= 0 ? 1 : 0;
-								for (j = 0; j < 5 && k == 1; j++) {
+								fits = hero >= 0 ? 1 : 0;
+								for (j = 0; j < 5 && fits == 1; j++) {
 									if (SigotoSeikaku [i] [j] > 0 && HeroSeikaku [hero] [j] < SigotoSeikaku [i] [j]) {
-										k = 0;
+										fits = 0;
 									}
 								}
-								if (k == 1) {
+								if (fits == 1) {
 									AddEvent (18, w, i);
 									break;
 								}
@@ -239,8 +239,8 @@ namespace form {
 			//職業を極めた社員が出たら営業所の来訪（職業研究所）
 			if (HelpTalk [16] == 0 && SetubiEnabled [SetubiPointIndex [11]] == 1) {
 				for (j = 0; j < StudioStaffMax; j++) {
-					k = StaffZyumin [j];
-					if (k >= 0 && ZyuminSkillIndex [k] >= 0 && ZyuminSkillLevel [k] [ZyuminSkillIndex [k]] >= 5) {
+					int zyumin = StaffZyumin [j];
+					if (zyumin >= 0 && ZyuminSkillIndex [zyumin] >= 0 && ZyuminSkillLevel [zyumin] [ZyuminSkillIndex [zyumin]] >= 5) {
 						HelpTalk [16] = 1;
 						AddEvent (21, 16, 0);
 						break;
@@ -289,15 +289,15 @@ namespace form {
 			}
 			//視聴者数突破（10万〜2000万人、段階4〜11。WorkHanbaiEvent[w][0] が達した段階）
 			int[] toppa = { 100000, 250000, 500000, 1000000, 2000000, 5000000, 10000000, 20000000 };
-			int b = 0;
+			int stage = 0;
 			for (int j = 0; j < toppa.Length; j++) {
 				if (WorkHanbaiKazu [w] >= toppa [j]) {
-					b = j + 4;
+					stage = j + 4;
 				}
 			}
-			if (b > WorkHanbaiEvent [w] [0]) {
-				WorkHanbaiEvent [w] [0] = b;
-				AddEvent (17, w, b);
+			if (stage > WorkHanbaiEvent [w] [0]) {
+				WorkHanbaiEvent [w] [0] = stage;
+				AddEvent (17, w, stage);
 			}
 			WorkHanbaiLong [w]--;
 			if (WorkHanbaiMode [w] == 2 && WorkHanbaiLong [w] <= 20) {
@@ -385,7 +385,7 @@ namespace form {
 				
 				int b ;
 				int k;
-				int k2;
+				int workKumi;
 				string m;
 				int readerType;
 				//完成イベントは一つだけ残す
@@ -506,20 +506,20 @@ namespace form {
 						if (EventMode [i] == 5) {
 							ListMax = 0;
 							DebugCode = 78500;
-							int[] dd = new int[ZyuminMax];
+							int[] zyuminState = new int[ZyuminMax];
 							for (int j = 0; j < ZyuminMax; j++) {
-								dd [j] = ZyuminEnabled [j];
+								zyuminState [j] = ZyuminEnabled [j];
 							}
 							DebugCode = 78501;
-							int a = BosyuNinzu [BosyuZikkoIndex] + Rndm (3);
+							int applicants = BosyuNinzu [BosyuZikkoIndex] + Rndm (3);
 							DebugCode = 785010;
-							for (int j = 0; j < a; j++) {
+							for (int j = 0; j < applicants; j++) {
 								DebugCode = 785012;
 								TListMax = 0;
 								DebugCode = 785013;
 								for (int k3 = 0; k3 < ZyuminMax; k3++) {
 									DebugCode = 785014;
-									if (dd [k3] == 2 && ZyuminRank [k3] >= 0) {
+									if (zyuminState [k3] == 2 && ZyuminRank [k3] >= 0) {
 										DebugCode = 785015;
 										if (ZyuminRank [k3] == BosyuRank [BosyuZikkoIndex] - 1) {
 											DebugCode = 785016;
@@ -541,7 +541,7 @@ namespace form {
 								if (TListMax > 0) {
 									k = TList [Rndm (TListMax)];
 									List [ListMax++] = k;
-									dd [k] = 3;
+									zyuminState [k] = 3;
 								}
 							}
 							//-----無条件採用----------
@@ -676,9 +676,9 @@ namespace form {
 								for (int m2 = 0; m2 < ListMax; m2++) {
 									int n = List [m2];
 									if (aChosen [n] == 0) {
-										k2 = CallKumi (WorkButai [n], WorkSettei [n] [0], WorkSettei [n] [1], 0);
+										workKumi = CallKumi (WorkButai [n], WorkSettei [n] [0], WorkSettei [n] [1], 0);
 										if (j == 4 && WorkPara [n] [0] >= 160 && WorkPara [n] [1] >= 160 && WorkPara [n] [2] >= 150 && WorkPara [n] [3] >= 150) {
-											if (k2 == 1 || k2 == 2 || k2 == 5) {
+											if (workKumi == 1 || workKumi == 2 || workKumi == 5) {
 												aChosenMok [n] = WorkPara [n] [0] + WorkPara [n] [1];
 												aChosenNum [k] = m2;
 												k++;
@@ -694,8 +694,8 @@ namespace form {
 											}
 										}
 										if (TimeDay / 48 + 1 > 1 && j == 2) {
-											if ((k2 == 3 && (WorkPara [n] [0] <= 25 || WorkPara [n] [1] <= 25))
-												|| (k2 == 4 && (WorkPara [n] [0] <= 40 || WorkPara [n] [1] <= 40|| Rndm(10)==0))) {
+											if ((workKumi == 3 && (WorkPara [n] [0] <= 25 || WorkPara [n] [1] <= 25))
+												|| (workKumi == 4 && (WorkPara [n] [0] <= 40 || WorkPara [n] [1] <= 40|| Rndm(10)==0))) {
 												aChosenMok [n] = -(WorkPara [n] [0] + WorkPara [n] [1]);
 												aChosenNum [k] = m2;
 												k++;
@@ -1162,7 +1162,7 @@ namespace form {
 						}
 						//25=>キャラクターランキングを作成する
 						if (EventMode[i] == 25) {
-							for (int by=0;by<4;by++){
+							for (int rankKind=0;rankKind<4;rankKind++){
 								KyaraMax = KyaraMotoMax;
 								for (int j = 0; j < HeroMax; j++) {
 									if (HeroBody [j] >= 0 && HeroTime [j] > 0 ) {
@@ -1172,34 +1172,34 @@ namespace form {
 								}
 								//人気順ランキング(定性)
 								for (int j = 0; j < KyaraMax; j++) {
-									if (by == 0) {
+									if (rankKind == 0) {
 										KyaraTokuten [j] = KyaraSeikaku [j] [0] + KyaraSeikaku [j] [1] / 2 + KyaraSeikaku [j] [2] * 2 + KyaraSeikaku [j] [3] + KyaraSeikaku [j] [4] / 2;
 										KyaraTokuten [j] = KyaraTokuten [j] * 4;
 										KyaraTokuten [j] += Rndm (22);
-									} else if (by == 1) {
+									} else if (rankKind == 1) {
 										KyaraTokuten [j] = KyaraSeikaku [j] [2] + KyaraSeikaku [j] [3] * 2;
 										KyaraTokuten [j] = KyaraTokuten [j] * 2;
 										KyaraTokuten [j] += Rndm (15);
-									} else if (by == 2) {
+									} else if (rankKind == 2) {
 										KyaraTokuten [j] = KyaraSeikaku [j] [0] * 3 + KyaraSeikaku [j] [4];
 										KyaraTokuten [j] += Rndm (15);
-									} else if (by == 3) {
+									} else if (rankKind == 3) {
 										KyaraTokuten [j] = KyaraSeikaku [j] [1] + KyaraSeikaku [j] [2] * 2;
 										KyaraTokuten [j] = KyaraTokuten [j] * 2;
 										KyaraTokuten [j] += Rndm (18);
 									}
 									if (KyaraZisya [j] >= 0) {
-										int gd=TimeDay-HeroLastDay[KyaraZisya[j]];
-										if (gd <= 24) {
-										} else if (gd <= 36) {
+										int idleWeeks=TimeDay-HeroLastDay[KyaraZisya[j]];
+										if (idleWeeks <= 24) {
+										} else if (idleWeeks <= 36) {
 											KyaraTokuten [j] = KyaraTokuten [j] * 90 / 100;
-										} else if (gd <= 48) {
+										} else if (idleWeeks <= 48) {
 											KyaraTokuten [j] = KyaraTokuten [j] *  80/ 100;
-										} else if (gd <= 60) {
+										} else if (idleWeeks <= 60) {
 											KyaraTokuten [j] = KyaraTokuten [j] * 70 / 100;
-										} else if (gd <= 72) {
+										} else if (idleWeeks <= 72) {
 											KyaraTokuten [j] = KyaraTokuten [j] * 60 / 100;
-										} else if (gd <= 84) {
+										} else if (idleWeeks <= 84) {
 											KyaraTokuten [j] = KyaraTokuten [j] * 50 / 100;
 										} else {
 											KyaraTokuten [j] = KyaraTokuten [j] * 25 / 100;
@@ -1222,10 +1222,10 @@ namespace form {
 									}
 								}
 								for (int j = 0; j < KyaraRank.Length; j++) {
-									KyaraRank [j][by] = TList [j];
-									KyaraTen [j][by] = KyaraTokuten [TList [j]] + (10 - j);
-									if (KyaraTen [j][by] < 0) {
-										KyaraTen [j][by] = 0;
+									KyaraRank [j][rankKind] = TList [j];
+									KyaraTen [j][rankKind] = KyaraTokuten [TList [j]] + (10 - j);
+									if (KyaraTen [j][rankKind] < 0) {
+										KyaraTen [j][rankKind] = 0;
 									}
 								}
 							}
@@ -1269,42 +1269,42 @@ namespace form {
 						//29＝放送中の作品の紹介
 						if (EventMode[i] == 29) {
 							WorkIndex=EventSuzi2;
-							int gP=0;
-							int gP2=0;
+							int fanPlus=0;
+							int longPlus=0;
 							m = string.Empty;
 							Print ("紹介イベント "+WorkIndex+" ");
 							EventGraphic=0;
 							SoundPlay(1,1);
 							if(EventSuzi==0){
 								m = LT("放送中の<0>が|三流雑誌で紹介されました!!|視聴者増が期待できます。",WorkName[WorkIndex]);
-								gP=5;
-								gP2=3;
+								fanPlus=5;
+								longPlus=3;
 							}else if(EventSuzi==1){
 								m = LT("放送中の<0>が|二流雑誌で紹介されました!!|視聴者ｱｯﾌﾟが期待できます。",WorkName[WorkIndex]);
-								gP=8;
-								gP2=6;
+								fanPlus=8;
+								longPlus=6;
 							}else if(EventSuzi==2){
 								m = LT("放送中の<0>が|ネット上で話題になってます!!|視聴者大幅ｱｯﾌﾟが期待できます",WorkName[WorkIndex]);
-								gP=10;
-								gP2=9;
+								fanPlus=10;
+								longPlus=9;
 							}else if(EventSuzi==3){
 								m = LT("放送中の<0>が|大人気雑誌で紹介されました!!|視聴者大幅ｱｯﾌﾟが期待できます",WorkName[WorkIndex]);
-								gP=15;
-								gP2=15;
+								fanPlus=15;
+								longPlus=15;
 							}else if(EventSuzi==4){
 								m = LT("放送中の<0>が|テレビ番組で紹介されました!!|視聴者大幅ｱｯﾌﾟが期待できます",WorkName[WorkIndex]);
-								gP=17;
-								gP2=20;
+								fanPlus=17;
+								longPlus=20;
 							}
 							for(int j=0;j<5;j++){
 								if(j==4){
-									FanHenka[j]=gP/4+Rndm(2);
+									FanHenka[j]=fanPlus/4+Rndm(2);
 								}else{
-									FanHenka[j]=gP/2+Rndm(2);
+									FanHenka[j]=fanPlus/2+Rndm(2);
 								}
 							}
-							WorkHanbaiBonus[WorkIndex]+=gP2;
-							WorkHanbaiLong[WorkIndex]+=gP2;
+							WorkHanbaiBonus[WorkIndex]+=longPlus;
+							WorkHanbaiLong[WorkIndex]+=longPlus;
 							SoundPlay(1,0);
 							EventGraphic=1;
 							GameForm.EventGChange(0,EventGraphic);
