@@ -53,13 +53,13 @@ namespace form {
 							HumanNextGoal[ a ] = -1;
 						}
 					}
-					int[] list;
+					int[] path;
 					if ( goalPoint >= 0 ) {
 						HumanGoalPoint[ a ] = goalPoint;
-						list = SerchGoal2( HumanNowPoint[ a ], HumanGoalPoint[ a ] );
+						path = SerchGoal2( HumanNowPoint[ a ], HumanGoalPoint[ a ] );
 						// With no path the worker stays in mode 0 and will retry the same search
 						// next frame.
-						if ( list == null ) {
+						if ( path == null ) {
 							Print( "たどり着けない " + a + " " + HumanNowPoint[ a ] + "," + HumanGoalPoint[ a ] );
 						}
 						else {
@@ -69,11 +69,11 @@ namespace form {
 								HumanChairTime[ a ] = 1;
 							}
 							HumanPNow[ a ] = 0;
-							HumanPMax[ a ] = list.Length;
-							// HumanPList[a] must hold at least list.Length entries, or this copy
+							HumanPMax[ a ] = path.Length;
+							// HumanPList[a] must hold at least path.Length entries, or this copy
 							// overruns it.
 							for ( b = 0; b < HumanPMax[ a ]; b++ ) {
-								HumanPList[ a ][ b ] = list[ b ];
+								HumanPList[ a ][ b ] = path[ b ];
 							}
 							NextTarget( HumanPList[ a ][ HumanPNow[ a ] ], a, 1 );
 							// Face the first waypoint before switching to walking mode.
@@ -85,7 +85,7 @@ namespace form {
 					if ( HumanMode[ a ] == 1 ) {
 						RunHumanWalk( a );
 					}
-					int g, i, j;
+					int actionRoll, ballRoll, nouryoku;
 					if ( HumanMode[ a ] == 2 ) {
 						HumanTime[ a ]++;
 						if ( HumanTime[ a ] == 1 ) {
@@ -103,10 +103,10 @@ namespace form {
 							if ( AnimeDevNow == 0 || ( AnimeDevNow > 0 && ZyuminTairyokuNow[ ( int ) HumanZyumin[ a ] ] <= 50 ) ) {
 								DebugCode = 714;
 								HumanTime[ a ] = 0;
-								g = Rndm( 100 );
-								// g 0-10 tries to visit a colleague, 11-25 switches to mode 3,
+								actionRoll = Rndm( 100 );
+								// actionRoll 0-10 tries to visit a colleague, 11-25 switches to mode 3,
 								// 26-45 to mode 4, 46-99 to mode 5.
-								if ( g <= 10 ) {
+								if ( actionRoll <= 10 ) {
 									if ( HumanMeetLock[ a ] == 0 ) {
 										TListMax = 0;
 										for ( b = 0; b < HumanMax; b++ ) {
@@ -132,13 +132,13 @@ namespace form {
 										}
 									}
 								}
-								else if ( g <= 25 ) {
+								else if ( actionRoll <= 25 ) {
 									HumanMode[ a ] = 3;
 									if ( animeDevNow == 0 ) {
 										CallFuki( 0, 2, 0, 40, HumanObjec[ a ] );
 									}
 								}
-								else if ( g <= 45 ) {
+								else if ( actionRoll <= 45 ) {
 									HumanMode[ a ] = 4;
 								}
 								else {
@@ -303,32 +303,32 @@ namespace form {
 																}
 															}
 															DebugCode = 718;
-															i = Rndm( 100 );
-															// j is the worker's ability for the chosen index and
-															// i a 0-99 roll; together they choose plain, multi
+															ballRoll = Rndm( 100 );
+															// nouryoku is the worker's ability for the chosen index and
+															// ballRoll a 0-99 roll; together they choose plain, multi
 															// or special (effect) balls. Higher ability unlocks
 															// larger counts and effect modes.
-															j = CallNouryoku( HumanZyumin[ a ], HumanBallIndex[ a ] );
+															nouryoku = CallNouryoku( HumanZyumin[ a ], HumanBallIndex[ a ] );
 															DebugCode = 71800;
 															HumanEffectMode[ a ] = 0;
 															HumanEffectTime[ a ] = 0;
-															if ( j <= 15 ) {
+															if ( nouryoku <= 15 ) {
 																DebugCode = 71810;
 																HumanBallMode[ a ] = 0;
 																HumanBallNumber[ a ] = 1;
-																if ( i <= 20 ) {
+																if ( ballRoll <= 20 ) {
 																	HumanBallNumber[ a ] = 2;
 																}
 															}
 															else
-																if ( j <= 27 ) {
+																if ( nouryoku <= 27 ) {
 																	DebugCode = 71820;
-																	if ( i <= 50 ) {
+																	if ( ballRoll <= 50 ) {
 																		HumanBallMode[ a ] = 0;
 																		HumanBallNumber[ a ] = 1;
 																	}
 																	else
-																		if ( i <= 93 ) {
+																		if ( ballRoll <= 93 ) {
 																			HumanEffectMode[ a ] = 1;
 																			HumanBallMode[ a ] = 1;
 																			HumanBallNumber[ a ] = 3 + Rndm( 2 );
@@ -339,23 +339,23 @@ namespace form {
 																		}
 																}
 																else
-																	if ( j <= 70 ) {
+																	if ( nouryoku <= 70 ) {
 																		DebugCode = 71830;
-																		if ( i <= 20 ) {
+																		if ( ballRoll <= 20 ) {
 																			DebugCode = 71832;
 																			HumanBallMode[ a ] = 0;
 																			HumanBallNumber[ a ] = 1 + Rndm( 2 );
 																		}
 																		else
-																			if ( i <= 65 ) {
+																			if ( ballRoll <= 65 ) {
 																				DebugCode = 71834;
 																				HumanBallMode[ a ] = 1;
-																				// Rndm((j - 35) / 8 + 1) grows with ability; for j =
+																				// Rndm((nouryoku - 35) / 8 + 1) grows with ability; for nouryoku =
 																				// 67 that is Rndm(5), giving 3..7 points.
-																				HumanBallNumber[ a ] = 3 + Rndm( ( j - 35 ) / 8 + 1 );
+																				HumanBallNumber[ a ] = 3 + Rndm( ( nouryoku - 35 ) / 8 + 1 );
 																			}
 																			else
-																				if ( i <= 85 ) {
+																				if ( ballRoll <= 85 ) {
 																					DebugCode = 71836;
 																					HumanEffectMode[ a ] = 1;
 																					HumanBallMode[ a ] = 1;
@@ -369,20 +369,20 @@ namespace form {
 																	}
 																	else {
 																		DebugCode = 71840;
-																		if ( i <= 20 ) {
+																		if ( ballRoll <= 20 ) {
 																			HumanBallMode[ a ] = 0;
 																			HumanBallNumber[ a ] = 1 + Rndm( 3 );
 																		}
 																		else
-																			if ( i <= 65 ) {
+																			if ( ballRoll <= 65 ) {
 																				HumanBallMode[ a ] = 1;
-																				HumanBallNumber[ a ] = 3 + Rndm( ( j - 35 ) / 8 + 1 );
+																				HumanBallNumber[ a ] = 3 + Rndm( ( nouryoku - 35 ) / 8 + 1 );
 																			}
 																			else
-																				if ( i <= 80 ) {
+																				if ( ballRoll <= 80 ) {
 																					HumanEffectMode[ a ] = 1;
 																					HumanBallMode[ a ] = 1;
-																					HumanBallNumber[ a ] = 6 + Rndm( ( j - 35 ) / 8 + 1 );
+																					HumanBallNumber[ a ] = 6 + Rndm( ( nouryoku - 35 ) / 8 + 1 );
 																				}
 																				else {
 																					HumanEffectMode[ a ] = 2;
@@ -847,7 +847,7 @@ namespace form {
 							HumanMode[ a ] = 2;
 						}
 					}
-					int k;
+					int fukiIndex;
 					if ( HumanMode[ a ] == 12 ) {
 						// 会話中
 						HumanTime[ a ]++;
@@ -871,11 +871,11 @@ namespace form {
 								// frame 50.
 								if ( b <= 33 ) {
 									HumanReaction[ ( int ) ZyuminHuman[ ( int ) HumanMeetZyumin[ a ] ] ] = 0;
-									k = 38;
+									fukiIndex = 38;
 									if ( Rndm( 100 ) < 50 ) {
-										k = 39;
+										fukiIndex = 39;
 									}
-									CallFuki( 0, k, 0, 20, HumanObjec[ ( int ) ZyuminHuman[ ( int ) HumanMeetZyumin[ a ] ] ] );
+									CallFuki( 0, fukiIndex, 0, 20, HumanObjec[ ( int ) ZyuminHuman[ ( int ) HumanMeetZyumin[ a ] ] ] );
 									if ( b <= 15 ) {
 										HumanReaction[ ( int ) ZyuminHuman[ ( int ) HumanMeetZyumin[ a ] ] ] = -1;
 									}
@@ -962,16 +962,16 @@ namespace form {
 							HumanTime[ a ] = 0;
 						}
 					}
-					int l;
+					int partnerDeg;
 					if ( HumanMode[ a ] == 13 ) {
 						// The listener returns to work as soon as the visitor leaves mode 12.
 						if ( ZyuminEnabled[ ( int ) HumanMeetZyumin[ a ] ] != 3 || HumanMode[ ( int ) ZyuminHuman[ ( int ) HumanMeetZyumin[ a ] ] ] != 12 ) {
 							HumanMode[ a ] = 2;
 						}
 						else {
-							l = Atan2( HumanX[ a ], HumanY[ a ], HumanX[ ( int ) ZyuminHuman[ ( int ) HumanMeetZyumin[ a ] ] ], HumanY[ ( int ) ZyuminHuman[ ( int ) HumanMeetZyumin[ a ] ] ] );
+							partnerDeg = Atan2( HumanX[ a ], HumanY[ a ], HumanX[ ( int ) ZyuminHuman[ ( int ) HumanMeetZyumin[ a ] ] ], HumanY[ ( int ) ZyuminHuman[ ( int ) HumanMeetZyumin[ a ] ] ] );
 							// Directions 45-225 from Atan2 choose the other facing pose.
-							if ( l >= 45 && l <= 225 ) {
+							if ( partnerDeg >= 45 && partnerDeg <= 225 ) {
 								HumanAnime[ a ] = 49;
 							}
 							else {
@@ -1045,17 +1045,17 @@ namespace form {
 							HumanAverageY[ a ][ b ] = HumanAverageY[ a ][ HumanAverageX[ 0 ].Length - 1 ];
 						}
 					}
-					int m = 0, n = 0;
+					int avgX = 0, avgY = 0;
 					for ( b = 0; b < HumanAverageX[ 0 ].Length; b++ ) {
-						m += HumanAverageX[ a ][ b ];
-						n += HumanAverageY[ a ][ b ];
+						avgX += HumanAverageX[ a ][ b ];
+						avgY += HumanAverageY[ a ][ b ];
 					}
-					m /= HumanAverageX[ 0 ].Length;
-					n /= HumanAverageY[ 0 ].Length;
+					avgX /= HumanAverageX[ 0 ].Length;
+					avgY /= HumanAverageY[ 0 ].Length;
 					// A nonzero HumanZX or HumanZY overrides the smoothed position.
 					if ( HumanZX[ a ] == 0 && HumanZY[ a ] == 0 ) {
-						ObjecX[ ( int ) HumanObjec[ a ] ] = ( short ) m;
-						ObjecY[ ( int ) HumanObjec[ a ] ] = ( short ) n;
+						ObjecX[ ( int ) HumanObjec[ a ] ] = ( short ) avgX;
+						ObjecY[ ( int ) HumanObjec[ a ] ] = ( short ) avgY;
 					}
 					else {
 						ObjecX[ ( int ) HumanObjec[ a ] ] = HumanZX[ a ];

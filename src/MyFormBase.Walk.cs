@@ -15,9 +15,8 @@ namespace form
         public void RunHumanWalk(int t)
         {
             DebugCode = 20;
-            int ct;
             // 移動距離
-            int i = 1;
+            int walkOn = 1;
             int longRange = HumanWidthDistan; // 移動の限界の1秒毎の移動距離
             // && binds tighter than ||, so this opens the door at point 200, or at 100 only when
             // the goal is 200.
@@ -83,8 +82,7 @@ namespace form
                         // 暇か忙しいかでランダム
                         if (HumanSyurui[t] == 0)
                         {
-                            ct = Rndm(100); // 暇の時、吹き出しが出る確率
-                            if (ct <= 22)
+                            if (Rndm(100) <= 22) // 暇の時、吹き出しが出る確率
                             {
                                 if (AnimeDevNow > 0)
                                 {
@@ -160,30 +158,30 @@ namespace form
             }
             else
             {
-                i = 1;
+                walkOn = 1;
             }
 
             // 住民歩行　普通に。方向調節
 
             // 歩行フラグ
-            int flg = 0;
+            int walked = 0;
 
-            // i is always 1 here, so steering runs on every tick where the position differs from
+            // walkOn is always 1 here, so steering runs on every tick where the position differs from
             // the target.
-            if (i == 1)
+            if (walkOn == 1)
             {
                 if (HumanX[t] != HumanPX[t] || HumanY[t] != HumanPY[t])
                 {
                     // 基本目標方向
-                    int tr = Atan2(HumanX[t], HumanY[t], HumanPX[t], HumanPY[t]);
+                    int targetDeg = Atan2(HumanX[t], HumanY[t], HumanPX[t], HumanPY[t]);
                     HumanWalkLong[t]++;
                     // On the first step of a walk, the facing is set straight to the target, so
                     // the walker does not turn in from a stale direction.
                     if (HumanWalkLong[t] == 1)
-                        HumanDegree[t] = (short)tr;
+                        HumanDegree[t] = (short)targetDeg;
 
                     int deg = (HumanDegree[t] + 360) % 360;
-                    int tar = (tr + 360) % 360;
+                    int tar = (targetDeg + 360) % 360;
 
 
 
@@ -203,51 +201,51 @@ namespace form
                         tar += 360;
                         dk = tar - deg;
                     }
-                    int m_2 = 0;
-                    int m = HumanDegree[t];
-                    int x_4 = 0;
+                    int turn = 0;
+                    int newDeg = HumanDegree[t];
+                    int turnBack = 0;
                     if (dk < 180)
                     {
-                        m_2 = dk / 1;
-                        if (m_2 >= HumanRange)
-                            m_2 = HumanRange;
-                        m += m_2;
+                        turn = dk / 1;
+                        if (turn >= HumanRange)
+                            turn = HumanRange;
+                        newDeg += turn;
                     }
                     else
                     {
                         // Turning the short way back moves at a third of the gap, so large
                         // reversals are eased.
-                        m_2 = (360 - dk) / 3;
-                        if (m_2 >= HumanRange)
-                            m_2 = HumanRange;
-                        x_4 = -m_2;
+                        turn = (360 - dk) / 3;
+                        if (turn >= HumanRange)
+                            turn = HumanRange;
+                        turnBack = -turn;
                     }
 
-                    m += x_4;
+                    newDeg += turnBack;
                     // Headings are kept in -90..269 because north is treated as -90.
-                    if (m < -90) // 北の方向が-90で扱われてるから調整
-                        m += 360;
-                    else if (m >= 270)
-                        m -= 360;
-                    HumanDegree[t] = (short)m;
+                    if (newDeg < -90) // 北の方向が-90で扱われてるから調整
+                        newDeg += 360;
+                    else if (newDeg >= 270)
+                        newDeg -= 360;
+                    HumanDegree[t] = (short)newDeg;
 
                     HumanDegree[t] %= 360;
                     // 移動量
-                    int x_5 = 7;
+                    int stepLen = 7;
 
                     // The tables have 240 entries covering 360 degrees, so the index is
                     // degrees*2/3. Adding 360 keeps the index non-negative. Table values are
                     // scaled by 7/100 to give the step length.
-                    int x = (sintbl[(HumanDegree[t] + 90 + 360) * 2 / 3 % 240]) * x_5 / 100;
-                    int y = (costbl[(HumanDegree[t] + 90 + 360) * 2 / 3 % 240]) * x_5 / 100;
+                    int x = (sintbl[(HumanDegree[t] + 90 + 360) * 2 / 3 % 240]) * stepLen / 100;
+                    int y = (costbl[(HumanDegree[t] + 90 + 360) * 2 / 3 % 240]) * stepLen / 100;
                     HumanX[t] += (short)(x);
                     HumanY[t] += (short)(y);
-                    flg = 1;
+                    walked = 1;
                 }
             }
 
             // 歩行アニメーション
-            if (flg == 1)
+            if (walked == 1)
             {
                 HumanTempAnime[t]++;
                 int size = 4;
