@@ -45,7 +45,7 @@ namespace form
 				g.DrawImage(imgDataIcon, 26, 106 + a * 20 - 10, 127, 35, 11, 10);
 			}
 
-			int i, Y;
+			int fan, barLen;
 			int X = 176;
 			int Y2 = 106;
 
@@ -92,12 +92,12 @@ namespace form
 				g.SetFont(f);
 				g.SetColor(204, 221, 247);
 				g.DrawString(LT(dataNama[a]), 43, 106 + a * 20 - 10 - 1 + 1);
-				g.SetColor(0x2c, 0x74, 0xdd);
+				g.SetColor(44, 116, 221);
 				g.DrawString(LT(dataNama[a]), 42, 106 + a * 20 - 10 - 1);
 				f.SetSize(size, true);
 				g.SetFont(f);
 				f.Dispose();
-				i = StudioFan[a];
+				fan = StudioFan[a];
 
 				// Clamped to the 0..H range. This value is not read again in the loop.
 				int o = FormTime - 46;
@@ -110,55 +110,55 @@ namespace form
 				// From frame 51 the bar and total show the updated count, that is the current
 				// count plus the change.
 				if (TMode == 1 && FormTime > 50) {
-					i = StudioFan[a] + FanHenka[a];
+					fan = StudioFan[a] + FanHenka[a];
 				}
-				int HenkaMode = 0;
+				int henkaColor = 0;
 
 				if (TMode == 0 || (TMode == 1 && FormTime > 50)) {
 					if (TMode == 1 && FanHenka[a] > 0) {
-						HenkaMode = 1;
+						henkaColor = 1;
 					}
 					else if (TMode == 1 && FanHenka[a] < 0) {
-						HenkaMode = 2;
+						henkaColor = 2;
 					}
 					g.SetClip(0, 106 + a * 20 - 10 - 2, 240, 15);
 					// Scroll offset for the new value: it grows by one pixel a frame from frame 51
 					// and is capped at H + 1, so the number slides up into the clipped row.
-					int aa = FormTime - 51;
-					aa *= 1;
-					if (aa > H + 1)
-						aa = H + 1;
+					int scroll = FormTime - 51;
+					scroll *= 1;
+					if (scroll > H + 1)
+						scroll = H + 1;
 					// With no change to show, the value is placed at its final position at once
 					// instead of sliding.
 					if (TMode == 0 || (TMode == 1 && FanHenka[a] == 0)) {
-						aa = H + 1;
+						scroll = H + 1;
 					}
-					DrawYen(g, 116, 106 + a * 20 - 10 + H + 1 - aa, i, 0, 1, HenkaMode);
+					DrawYen(g, 116, 106 + a * 20 - 10 + H + 1 - scroll, fan, 0, 1, henkaColor);
 					g.ClearClip();
 				}
 
 				// Maps a fan count to a bar length in pixels, steep at first and flatter later:
 				// 0-99 gives 0-23, 100-299 gives 24-35, 300-599 gives 36-47, and 600 and up gives
 				// 48 or more. For example, 450 gives 36 + 150*12/300 = 42, and 999 gives 54.
-				Y = 54;
-				if (i < 100)
-					Y = i * 24 / 100;
-				else if (i < 300)
-					Y = 24 + (i - 100) * 12 / 200;
-				else if (i < 600)
-					Y = 36 + (i - 300) * 12 / 300;
+				barLen = 54;
+				if (fan < 100)
+					barLen = fan * 24 / 100;
+				else if (fan < 300)
+					barLen = 24 + (fan - 100) * 12 / 200;
+				else if (fan < 600)
+					barLen = 36 + (fan - 300) * 12 / 300;
 				else
-					Y = 48 + (i - 600) * 6 / 399;
+					barLen = 48 + (fan - 600) * 6 / 399;
 
 				// Guards against negative counts, which would otherwise produce a negative draw
 				// width.
-				if (Y < 0)
-					Y = 0;
+				if (barLen < 0)
+					barLen = 0;
 
-				g.DrawImage(imgBar, 120, 105 + a * 20 - 8, 0, 10, Y, 8);
-				g.DrawImage(imgBar, 120, 105 + a * 20 - 8, 0, 18, Y, 8);
-				g.DrawImage(imgBar, 120 + Y, 105 + a * 20 - 8, 0, 10, 1, 8);
-				FanSum += i;
+				g.DrawImage(imgBar, 120, 105 + a * 20 - 8, 0, 10, barLen, 8);
+				g.DrawImage(imgBar, 120, 105 + a * 20 - 8, 0, 18, barLen, 8);
+				g.DrawImage(imgBar, 120 + barLen, 105 + a * 20 - 8, 0, 10, 1, 8);
+				FanSum += fan;
 
 				if (TMode == 1) {
 					// The signed change flashes in two windows, frames 10-20 and 30-45, before the
@@ -672,10 +672,10 @@ namespace form
 
 		internal void DrawStringShadow(Graphics g, string str, int x, int y, int anchor)
 		{
-			int f_ = g.GetColor();
+			int color = g.GetColor();
 			g.SetColor(0, 0, 0);
 			g.DrawString(str, x + 1, y + 1, anchor);
-			g.SetColor(f_);
+			g.SetColor(color);
 			g.DrawString(str, x, y, anchor);
 		}
 
