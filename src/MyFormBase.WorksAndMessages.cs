@@ -22,7 +22,7 @@ namespace form
 				WorkPara[TIndex][P] = AnimeDevPara[P];
 			}
 
-			int b;
+			int JRoll;
 
 			WorkButai[TIndex] = AnimeDevButai;
 			WorkSettei[TIndex][0] = AnimeDevSettei[0];
@@ -108,18 +108,18 @@ namespace form
 					}
 				}
 
-				b = 100;
-				if (b <= 2)
+				JRoll = 100;
+				if (JRoll <= 2)
 				{
 					JTokuten = (JTokuten * 130 / 100);
 				}
 				else
-				{	if (b <= 5)
+				{	if (JRoll <= 5)
 					{
 						JTokuten = (JTokuten * 120 / 100);
 					}
 					else
-					{	if (b <= 7)
+					{	if (JRoll <= 7)
 						{
 							JTokuten = (JTokuten * 90 / 100);
 						}
@@ -272,7 +272,7 @@ namespace form
 
 				WorkTokuten[TIndex] = (sbyte)JTokutenTemp;
 
-				b = 0;
+				JRoll = 0;
 			}
 			WorkHanbaiMode[TIndex] = 1;
 			WorkHanbaiKazu[TIndex] = 0;
@@ -324,7 +324,7 @@ namespace form
 			//【イベント】
 			DebugCode = 9030;
 
-			b = Rndm(100);
+			JRoll = Rndm(100);
 			WorkHanbaiEvent[TIndex][1] = -1;
 			if (WorkPara[TIndex][4] <= 3 || WorkMax <= 1)
 			{
@@ -333,13 +333,13 @@ namespace form
 			{
 				if (WorkPara[TIndex][4] <= 10)
 				{
-					if (b <= 2)
+					if (JRoll <= 2)
 					{
 						WorkHanbaiEvent[TIndex][1] = 1;
 					}
 					else
 					{
-						if (b <= 12)
+						if (JRoll <= 12)
 						{
 							WorkHanbaiEvent[TIndex][1] = 0;
 						}
@@ -349,13 +349,13 @@ namespace form
 				{
 					if (WorkPara[TIndex][4] <= 20)
 					{
-						if (b <= 7)
+						if (JRoll <= 7)
 						{
 							WorkHanbaiEvent[TIndex][1] = 1;
 						}
 						else
 						{
-							if (b <= 22)
+							if (JRoll <= 22)
 							{
 								WorkHanbaiEvent[TIndex][1] = 0;
 							}
@@ -363,13 +363,13 @@ namespace form
 					}
 					else
 					{
-						if (b <= 40)
+						if (JRoll <= 40)
 						{
 							WorkHanbaiEvent[TIndex][1] = 1;
 						}
 						else
 						{
-							if (b <= 60)
+							if (JRoll <= 60)
 							{
 								WorkHanbaiEvent[TIndex][1] = 0;
 							}
@@ -616,14 +616,14 @@ namespace form
 										}
 										else
 										{
-											b = Rndm(3);
-											if (b == 0)
+											JRoll = Rndm(3);
+											if (JRoll == 0)
 											{
 												T_Rate = T_Rate + 35;
 											}
 											else
 											{
-												if (b == 1)
+												if (JRoll == 1)
 												{
 													T_Rate = T_Rate + 10;
 												}
