@@ -22,7 +22,7 @@ namespace form
 				WorkPara[TIndex][P] = AnimeDevPara[P];
 			}
 
-			int b;
+			int JRoll;
 
 			WorkButai[TIndex] = AnimeDevButai;
 			WorkSettei[TIndex][0] = AnimeDevSettei[0];
@@ -108,18 +108,18 @@ namespace form
 					}
 				}
 
-				b = 100;
-				if (b <= 2)
+				JRoll = 100;
+				if (JRoll <= 2)
 				{
 					JTokuten = (JTokuten * 130 / 100);
 				}
 				else
-				{	if (b <= 5)
+				{	if (JRoll <= 5)
 					{
 						JTokuten = (JTokuten * 120 / 100);
 					}
 					else
-					{	if (b <= 7)
+					{	if (JRoll <= 7)
 						{
 							JTokuten = (JTokuten * 90 / 100);
 						}
@@ -272,7 +272,7 @@ namespace form
 
 				WorkTokuten[TIndex] = (sbyte)JTokutenTemp;
 
-				b = 0;
+				JRoll = 0;
 			}
 			WorkHanbaiMode[TIndex] = 1;
 			WorkHanbaiKazu[TIndex] = 0;
@@ -324,7 +324,7 @@ namespace form
 			//【イベント】
 			DebugCode = 9030;
 
-			b = Rndm(100);
+			JRoll = Rndm(100);
 			WorkHanbaiEvent[TIndex][1] = -1;
 			if (WorkPara[TIndex][4] <= 3 || WorkMax <= 1)
 			{
@@ -333,13 +333,13 @@ namespace form
 			{
 				if (WorkPara[TIndex][4] <= 10)
 				{
-					if (b <= 2)
+					if (JRoll <= 2)
 					{
 						WorkHanbaiEvent[TIndex][1] = 1;
 					}
 					else
 					{
-						if (b <= 12)
+						if (JRoll <= 12)
 						{
 							WorkHanbaiEvent[TIndex][1] = 0;
 						}
@@ -349,13 +349,13 @@ namespace form
 				{
 					if (WorkPara[TIndex][4] <= 20)
 					{
-						if (b <= 7)
+						if (JRoll <= 7)
 						{
 							WorkHanbaiEvent[TIndex][1] = 1;
 						}
 						else
 						{
-							if (b <= 22)
+							if (JRoll <= 22)
 							{
 								WorkHanbaiEvent[TIndex][1] = 0;
 							}
@@ -363,13 +363,13 @@ namespace form
 					}
 					else
 					{
-						if (b <= 40)
+						if (JRoll <= 40)
 						{
 							WorkHanbaiEvent[TIndex][1] = 1;
 						}
 						else
 						{
-							if (b <= 60)
+							if (JRoll <= 60)
 							{
 								WorkHanbaiEvent[TIndex][1] = 0;
 							}
@@ -545,8 +545,7 @@ namespace form
 			int T_Plus = 0;
 			int T_Rate = 0;
 
-			int JTanan = CallKumi(AnimeDevButai, AnimeDevSettei[0], AnimeDevSettei[1], 0);
-			P = JTanan;
+			P = CallKumi(AnimeDevButai, AnimeDevSettei[0], AnimeDevSettei[1], 0);
 			if (P == 0)
 			{
 			}
@@ -617,14 +616,14 @@ namespace form
 										}
 										else
 										{
-											b = Rndm(3);
-											if (b == 0)
+											JRoll = Rndm(3);
+											if (JRoll == 0)
 											{
 												T_Rate = T_Rate + 35;
 											}
 											else
 											{
-												if (b == 1)
+												if (JRoll == 1)
 												{
 													T_Rate = T_Rate + 10;
 												}
@@ -739,81 +738,81 @@ namespace form
 
 			Print("最終人気結果 " + WorkMax + " " + WorkHanbaiNinki[TIndex]);
 
-			int JSeikakuPer = WorkTokuten[TIndex];
+			int JWorkTokuten = WorkTokuten[TIndex];
 			int JSLongType = 10;
-			if (JSeikakuPer <= 30)
+			if (JWorkTokuten <= 30)
 			{
 				WorkHanbaiLong[TIndex] = (JSLongType * 60 / 10);
 			}
 			else
 			{
-				if (JSeikakuPer <= 35)
+				if (JWorkTokuten <= 35)
 				{
 					WorkHanbaiLong[TIndex] = (JSLongType * 60 / 10);
 				}
 				else
 				{
-					if (JSeikakuPer <= 40)
+					if (JWorkTokuten <= 40)
 					{
 						WorkHanbaiLong[TIndex] = (JSLongType * 65 / 10);
 					}
 					else
 					{
-						if (JSeikakuPer <= 45)
+						if (JWorkTokuten <= 45)
 						{
 							WorkHanbaiLong[TIndex] = (JSLongType * 70 / 10);
 						}
 						else
 						{
-							if (JSeikakuPer <= 50)
+							if (JWorkTokuten <= 50)
 							{
 								WorkHanbaiLong[TIndex] = (JSLongType * 75 / 10);
 							}
 							else
 							{
-								if (JSeikakuPer <= 55)
+								if (JWorkTokuten <= 55)
 								{
 									WorkHanbaiLong[TIndex] = (JSLongType * 80 / 10);
 								}
 								else
 								{
-									if (JSeikakuPer <= 65)
+									if (JWorkTokuten <= 65)
 									{
 										WorkHanbaiLong[TIndex] = (JSLongType * 85 / 10);
 									}
 									else
 									{
-										if (JSeikakuPer <= 75)
+										if (JWorkTokuten <= 75)
 										{
 											WorkHanbaiLong[TIndex] = (JSLongType * 90 / 10);
 										}
 										else
 										{
-											if (JSeikakuPer <= 80)
+											if (JWorkTokuten <= 80)
 											{
 												WorkHanbaiLong[TIndex] = (JSLongType * 100 / 10);
 											}
 											else
 											{
-												if (JSeikakuPer <= 90)
+												if (JWorkTokuten <= 90)
 												{
 													WorkHanbaiLong[TIndex] = (JSLongType * 105 / 10);
 												}
 												else
 												{
-													if (JSeikakuPer <= 93)
+													if (JWorkTokuten <= 93)
 													{
 														WorkHanbaiLong[TIndex] = (JSLongType * 110 / 10);
 													}
 													else
 													{
-														if (JSeikakuPer <= 97)
+														if (JWorkTokuten <= 97)
 														{
 															WorkHanbaiLong[TIndex] = (JSLongType * 115 / 10);
 														}
 														else
 														{
-															if (JSeikakuPer <= 100)
+															if (JWorkTokuten <= 100)
 															{
 																WorkHanbaiLong[TIndex] = (JSLongType * 120 / 10);
 															}
@@ -961,8 +960,7 @@ namespace form
 
 		public int StudioDataMax()
 		{
-			int JI = 999;
-			return JI;
+			return 999;
 		}
 
 		public int[] SerchGoal2(int TStartP, int TGoalP)
@@ -1239,8 +1237,7 @@ namespace form
 
 		public void SplitText(string TK, int TWidth, int THeight)
 		{
-			object obj = SplitText_lock;
-			lock (obj)
+			lock (SplitText_lock)
 			{
 				int flagEnd = 0;
 
