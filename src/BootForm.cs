@@ -140,7 +140,7 @@ namespace form
 			Graphics.SetAutoTextLayout(true);
 			loop_ = 0;
 			bowWait_ = 0;
-			ChangeState(0);
+			ChangeState(STATE_BOOT);
 			error_ = null;
 			regist_ = null;
 			th_ = new JThread(this);
@@ -157,7 +157,7 @@ namespace form
 			frame_ = (frame_ + 1) % (WAIT * 4);
 			// Error state: show the message, then remove every form. When Http.GetErrorCode() is
 			// -1 the dialog offers a choice, and result 4 opens the site URL.
-			if (state_ == 4)
+			if (state_ == STATE_ERROR)
 			{
 				if (Http.GetErrorCode() == -1)
 				{
@@ -170,20 +170,20 @@ namespace form
 				}
 				else
 				{
-					Dialog dialog = new Dialog(0, Language.TranslateText("ｴﾗｰ", true));
+					Dialog dialog = new Dialog(Dialog.DIALOG_OK, Language.TranslateText("ｴﾗｰ", true));
 					dialog.SetText(error_);
 					dialog.Show();
 				}
 				return formMan_.RemoveAllForms();
 			}
 			// Version-up state: hand off to the update URL and close all forms.
-			if (state_ == 6)
+			if (state_ == STATE_VERSIONUP)
 			{
 				Canvas.VersionUp(bririlin.common.cfg.Config.URL_VERSIONUP);
 				return formMan_.RemoveAllForms();
 			}
 			// Load finished. With no register reply, go straight to the title form.
-			if (state_ == 5)
+			if (state_ == STATE_FINISH)
 			{
 				if (regist_ == null)
 				{
@@ -202,7 +202,7 @@ namespace form
 						apdat_.sysSave_.ints[4] = 1;
 						apdat_.SaveSystem();
 						formMan_.Push(SubForm.MakeDialog(Language.TranslateText("ｱﾌﾟﾘのﾊﾞｰｼﾞｮﾝｱｯﾌﾟを行います", true)));
-						ChangeState(6);
+						ChangeState(STATE_VERSIONUP);
 					}
 					else
 					{
@@ -234,8 +234,8 @@ namespace form
 			NowLoadBarFrame++;
 			int cnt;
 			int mode = 0;
-			int x;
-			int num;
+			int loadNow;
+			int loadFull;
 			cnt = 0;
 			// 静止時のセブ背景
 			while (cnt < 8)
@@ -246,23 +246,23 @@ namespace form
 			// 静止時のドルフィン
 			g.DrawImage(imgBririlin2, 53, 42, 0, 0, 140, 116);
 			g.DrawImage(imgBririlin2, 97, 223, 0, 116, 50, 9);
-			num = 168;
+			loadFull = 168;
 			// The bar is 60 px at loadCnt_ = 168. For example, loadCnt_ 84 gives 84 * 60 / 168 =
 			// 30 px. The denominator is fixed and not taken from loadMax_, so the bar can overrun
 			// or stop short.
-			x = loadCnt_;
+			loadNow = loadCnt_;
 			if (mode <= 1)
 			{
 				g.SetColor(64, 40, 50);
-				g.FillRect(80, 120, x * 60 / num, 4);
+				g.FillRect(80, 120, loadNow * 60 / loadFull, 4);
 				g.SetColor(234, 63, 60);
-				g.FillRect(80, 119, x * 60 / num, 1);
+				g.FillRect(80, 119, loadNow * 60 / loadFull, 1);
 				g.SetColor(235, 82, 80);
-				g.FillRect(80, 120, x * 60 / num, 1);
+				g.FillRect(80, 120, loadNow * 60 / loadFull, 1);
 				g.SetColor(235, 110, 107);
-				g.FillRect(80, 121, x * 60 / num, 1);
+				g.FillRect(80, 121, loadNow * 60 / loadFull, 1);
 				g.SetColor(237, 139, 138);
-				g.FillRect(80, 122, x * 60 / num, 1);
+				g.FillRect(80, 122, loadNow * 60 / loadFull, 1);
 			}
 			string strdot = string.Empty;
 			for (int i=4; i<frame_; i+=4)
@@ -271,24 +271,24 @@ namespace form
 			}
 			
 			// カレントによる制御
-			if (state_ == 0)
+			if (state_ == STATE_BOOT)
 			{
 			}
-			else if (state_ == 1)
+			else if (state_ == STATE_DOWNLOAD)
 			{
 				g.SetColor(20, 60, 120);
 				g.DrawString(Language.TranslateText("ﾃﾞｰﾀ取得中", true) + strdot, 74, 97);
 				g.SetColor(240, 240, 240);
 				g.DrawString(Language.TranslateText("ﾃﾞｰﾀ取得中", true) + strdot, 74, 98);
 			}
-			else if (state_ == 2)
+			else if (state_ == STATE_LOAD)
 			{
 				g.SetColor(20, 60, 120);
 				g.DrawString(Language.TranslateText("ｱﾌﾟﾘ起動中", true) + strdot, 74, 97);
 				g.SetColor(240, 240, 240);
 				g.DrawString(Language.TranslateText("ｱﾌﾟﾘ起動中", true) + strdot, 74, 98);
 			}
-			else if (state_ == 3)
+			else if (state_ == STATE_REGIST)
 			{
 				g.SetColor(20, 60, 120);
 				g.DrawString(Language.TranslateText("認証中", true) + strdot, 74, 97);
@@ -326,8 +326,8 @@ namespace form
 		/// <param name="g">描画先グラフィックス</param>
 		/// <param name="str">転送元メッセージ</param>
 		/// <param name="cnt">転送元カウンタ</param>
-		/// <param name="num">メッセージ表示のPositionX</param>
-		public void LoadBox(Graphics g, string str, int cnt, int num)
+		/// <param name="x">メッセージ表示のPositionX</param>
+		public void LoadBox(Graphics g, string str, int cnt, int x)
 		{
 		
 		}
@@ -399,7 +399,7 @@ namespace form
 			loadCnt_ = 0;
 			try
 			{
-				if (state_ == 0)
+				if (state_ == STATE_BOOT)
 				{
 					try
 					{
@@ -418,11 +418,11 @@ namespace form
 						// registering is skipped.
 						if (apdat_.sysSave_.ints[4] <= 0 && Config.REGIST_ENABLE)
 						{
-							ChangeState(3);
+							ChangeState(STATE_REGIST);
 						}
 						else
 						{
-							ChangeState(2);
+							ChangeState(STATE_LOAD);
 						}
 					}
 					catch (System.Exception e)
@@ -434,11 +434,11 @@ namespace form
 						}
 						e_ = e;
 						error_ = Language.TranslateText("読み込みに失敗しました。", true);
-						ChangeState(4);
+						ChangeState(STATE_ERROR);
 						return;
 					}
 				}
-				if (state_ == 3)
+				if (state_ == STATE_REGIST)
 				{
 					errorFunc_ = 5400;
 					try
@@ -447,7 +447,7 @@ namespace form
 						// After a successful register, the next register happens 8 boots later.
 						apdat_.sysSave_.ints[4] = 8;
 						apdat_.SaveSystem();
-						ChangeState(2);
+						ChangeState(STATE_LOAD);
 					}
 					catch (System.Exception e)
 					{
@@ -458,21 +458,21 @@ namespace form
 						}
 						e_ = e;
 						error_ = apdat_.GetHttpErrorText();
-						ChangeState(4);
+						ChangeState(STATE_ERROR);
 						return;
 					}
 				}
-				if (state_ == 2)
+				if (state_ == STATE_LOAD)
 				{
 					try
 					{
 						Load();
 						// This check runs after the register branch, so it changes the state but
-						// that state is not re-run in this pass. The following ChangeState(5)
+						// that state is not re-run in this pass. The following ChangeState(STATE_FINISH)
 						// overrides it.
 						if (apdat_.sysSave_.ints[4] <= 0)
 						{
-							ChangeState(3);
+							ChangeState(STATE_REGIST);
 						}
 					}
 					catch (System.Exception e)
@@ -497,11 +497,11 @@ namespace form
 								Log.Info(e2);
 							}
 						}
-						ChangeState(4);
+						ChangeState(STATE_ERROR);
 						return;
 					}
 				}
-				ChangeState(5);
+				ChangeState(STATE_FINISH);
 			}
 			finally
 			{
@@ -824,21 +824,20 @@ namespace form
 		public void UpdateScoreFromNetwork()
 		{
 			byte[] buf = apdat_.CgiGetScore("0");
-			string[] str_ary = StringUtil.Split(JString.New(buf), "\n");
-			string str = str_ary[1];
-			string[] ary = StringUtil.Split(str, ",");
+			string[] lines = StringUtil.Split(JString.New(buf), "\n");
+			string[] fields = StringUtil.Split(lines[1], ",");
 			// An empty score field or a score of 0 resets both score slots. Any other value
 			// restores both slots and sets the label.
-			if ((StringEx.Length(ary[0])==0) || (JLong.ParseLong(ary[0])==0))
+			if ((StringEx.Length(fields[0])==0) || (JLong.ParseLong(fields[0])==0))
 			{
 				apdat_.sysSave_.lngs[0] = 0;
 				apdat_.sysSave_.lngs[1] = 0;
 			}
 			else
 			{
-				long tempscore = JLong.ParseLong(ary[0]);
-				apdat_.sysSave_.lngs[0] = tempscore;
-				apdat_.sysSave_.lngs[1] = tempscore;
+				long score = JLong.ParseLong(fields[0]);
+				apdat_.sysSave_.lngs[0] = score;
+				apdat_.sysSave_.lngs[1] = score;
 				apdat_.sysSave_.strs[0] = "[以前のスコア]";
 			}
 			apdat_.SaveSystem();
