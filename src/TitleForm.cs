@@ -196,7 +196,7 @@ namespace form
 							TitleBririlinNew = 1;
 							KeyOnNumFlag[6] = 0;
 						}
-						int chk = 0;
+						int jumped = 0;
 						for (int a = 0; a < TitleBririlinTime.Length; a++) {
 							// Mascots whose counter is in 1..10 are still in their pressed phase.
 							// A tap moves them to 48, which starts the jump. The upward power
@@ -209,22 +209,22 @@ namespace form
 								TitleBririlinJumpY[a] = 0;
 								TitleBririlinMove[a] = 0;
 								TitleBririlinX[a] = 0;
-								chk = 1;
+								jumped = 1;
 							}
 						}
 						// When nothing jumped, the first free mascot (counter 0) is started at 1.
 						// If all are busy the tap does nothing, and TitleMenu is not reset.
-						if (chk == 0) {
-							int temp = -1;
+						if (jumped == 0) {
+							int freeSlot = -1;
 							for (int a = 0; a < TitleBririlinTime.Length; a++) {
 								if (TitleBririlinTime[a] == 0) {
-									temp = a;
+									freeSlot = a;
 									break;
 								}
 							}
-							if (temp >= 0) {
+							if (freeSlot >= 0) {
 								TitleMenu = 0;
-								TitleBririlinTime[temp] = 1;
+								TitleBririlinTime[freeSlot] = 1;
 							}
 						}
 					}
@@ -448,7 +448,7 @@ namespace form
 							{
 								// The dialog's y offset follows the 47-pixel row spacing used in
 								// Draw: 97 for row 0 and 144 for row 1.
-								dialog_ = new SubForm(12, 136, 97 + selectSaveType_ * 47);
+								dialog_ = new SubForm(SubForm.TYPE_SAVE_MENU, 136, 97 + selectSaveType_ * 47);
 								dialog_.value1_ = selectSave_;
 								return Push(dialog_);
 							}
@@ -474,11 +474,11 @@ namespace form
 
 					break;
 			}
-			// Any nonzero ModeForm hands control to SubForm(9) with blank soft labels.
+			// Any nonzero ModeForm hands control to SubForm(TYPE_DEFAULT) with blank soft labels.
 			if (ModeForm != 0) {
 				SoftLabelTemp1 = (" ");
 				SoftLabelTemp2 = (" ");
-				return Push (new SubForm (9));
+				return Push (new SubForm (SubForm.TYPE_DEFAULT));
 			}
 			return true;
 		}
@@ -498,18 +498,18 @@ namespace form
 				{
 					canvas_.SetSoftLabel(string.Empty, string.Empty, null,null);
 					canvas_.UpdateSoftLabel();
-					int tmpX = 0;
-					int tmpY = 0;
+					int keepX = 0;
+					int keepY = 0;
 					apdat_.LoadGame(selectSave_, selectSaveType_ == 0);
 
 
 					// The pointer position is saved around CallHikkosi so that call cannot change
 					// it.
-					tmpX = PointerX;
-					tmpY = PointerY;
+					keepX = PointerX;
+					keepY = PointerY;
 					CallHikkosi(0);
-					PointerX = tmpX;
-					PointerY = tmpY;
+					PointerX = keepX;
+					PointerY = keepY;
 
 
 					ObjecRefresh = 1;
@@ -797,10 +797,10 @@ namespace form
 				g.SetColor(60, 100, 200);
 				if (selectSaveType_ == 0)
 					g.DrawString(Language.TranslateText("中断データから再開", true), 120, tmpY - 11,
-						2);
+						Graphics.HCENTER);
 				else
 					g.DrawString(Language.TranslateText("セーブデータを読込", true), 120, tmpY - 11,
-						2);
+						Graphics.HCENTER);
 				int x = 29;
 				int w = 181;
 				int h = 41;
@@ -820,7 +820,7 @@ namespace form
 			            
 						 g.SetColor(Graphics.GetColorOfRGB(30,30,30));
 						g.DrawString(Language.TranslateText("中断データなし", true),
-							7 + x + w / 2, tmpY + 15, 2);
+							7 + x + w / 2, tmpY + 15, Graphics.HCENTER);
 						g.SetRenderMode(1, 128);
 						g.SetColor(0, 0, 0);
 						g.FillRect(x, tmpY, w, h);
@@ -842,7 +842,7 @@ namespace form
 						apdat_.resCom_.DrawSeb(g, x + 10, tmpY + 15, 4, 0);
 						 g.SetColor(Graphics.GetColorOfRGB(30,30,30));
 						g.DrawString(Language.TranslateText("空きスロット", true),
-							7 + x + w / 2, tmpY + 15, 2);
+							7 + x + w / 2, tmpY + 15, Graphics.HCENTER);
 						if (selectSaveType_ == i && apdat_.IsTopForm(this))
 							apdat_.resCom_.seb[1].Draw(g,
 								7 + x + w - 40,
@@ -864,19 +864,19 @@ namespace form
 						if (Jp()) {
 							g.SetColor(Graphics.GetColorOfRGB(30,30,30));
 							g.DrawString(LF("10,,+2"), apdat_.sysSave_.strs[(i == 0 ? 6 : 2) + selectSave_], 7 + x + 90,
-								tmpY + 7, 2);
+								tmpY + 7, Graphics.HCENTER);
 						} else {
 							TextLayout.Draw(LF("10,,"), g, apdat_.sysSave_.strs[(i == 0 ? 6 : 2) + selectSave_], 7 + x + 90-63, tmpY+7, 126, 12, Graphics.GetColorOfRGB(30,30,30),4,34);
 						}
 						//  進行度
-						int week = tmp / 10000 - 1;
+						int year = tmp / 10000 - 1;
 						int month = tmp % 10000 / 100 - 1;
-						int date = tmp % 100 - 1;
+						int week = tmp % 100 - 1;
 						g.SetColor(Graphics.GetColorOfRGB(30,30,30));
 						g.DrawString(LF("10,,+2"), LT("<0>年<1>月<2>週",
-							StringUtil.FormatString(JString.ValueOf((week + 1)), 2, ' ') + "\t" + StringUtil.FormatString(JString.ValueOf((month + 1)), 2, ' ', false) + "\t" + JString.ValueOf((date + 1))), 7 + x + 70 - 72, tmpY + 24);
+							StringUtil.FormatString(JString.ValueOf((year + 1)), 2, ' ') + "\t" + StringUtil.FormatString(JString.ValueOf((month + 1)), 2, ' ', false) + "\t" + JString.ValueOf((week + 1))), 7 + x + 70 - 72, tmpY + 24);
 						// ビー玉
-						g.DrawString(LF("10,,+2"), YEN(JLong.ParseLong(apdat_.sysSave_.strs[(i == 0 ? 8 : 4) + selectSave_])), x + 172, tmpY + 24, 4);
+						g.DrawString(LF("10,,+2"), YEN(JLong.ParseLong(apdat_.sysSave_.strs[(i == 0 ? 8 : 4) + selectSave_])), x + 172, tmpY + 24, Graphics.RIGHT);
 						if (selectSaveType_ == i && apdat_.IsTopForm(this))
 							apdat_.resCom_.seb[1].Draw(g,
 								7 + x + w - 20 - 5 - 5 +( Jp() ? 0 : 12) ,
@@ -889,7 +889,7 @@ namespace form
 				g.SetColor(125, 158, 116);
 				tmpY -= 2;
 				g.DrawString(Language.TranslateText("データを選択してください", true), 120,
-					tmpY , 2);
+					tmpY , Graphics.HCENTER);
 			}
 
 			if (Config.TRIAL_VERSION) {
@@ -944,11 +944,11 @@ namespace form
 		private void ChangeState(int state)
 		{
 			// softLabels_ has entries only for states 0..2, so STATE_CHARA has no row.
-			int[] tmp = softLabels_[state];
-			if (tmp != null)
+			int[] id = softLabels_[state];
+			if (id != null)
 			{
-				SetSoftLabel(AppData.softLabels_[tmp[0]],
-					AppData.softLabels_[tmp[1]], null,null);
+				SetSoftLabel(AppData.softLabels_[id[0]],
+					AppData.softLabels_[id[1]], null,null);
 			}
 			state_ = state;
 		}
@@ -958,8 +958,7 @@ namespace form
 			// Only the upper 16 bits pick the touch kind, so a value such as 131072 | 1 (131073)
 			// still matches case 131072. The low bits carry the row index.
 			type = (int)((long)type & 0xffff0000L);
-			int type_2_ = type;
-			switch (type_2_)
+			switch (type)
 			{
 				case 196608:
 					return StatusY;
@@ -980,8 +979,7 @@ namespace form
 			// Uses the same mask as GetTouchValue, so packed values like 131072 | i land in the
 			// 131072 case.
 			type = (int)((long)type & 0xffff0000L);
-			int type_3_ = type;
-			switch (type_3_)
+			switch (type)
 			{
 				case 196608:
 					StatusY = value;
