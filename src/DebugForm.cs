@@ -59,14 +59,14 @@ namespace form
 		/// <returns>アップデートに成功した場合はtrue</returns>
 		public override bool Update()
 		{
-			string[][] arys = GetText();
+			string[][] rows = GetText();
 			if (state_ == 0)
 			{
-				int l;
-				l = 0;
-				// l counts the rows handled above it. Each row takes the next index, so l must end
+				int rowCount;
+				rowCount = 0;
+				// rowCount counts the rows handled above it. Each row takes the next index, so it must end
 				// equal to the number of rows in GetText.
-				if (select_ == l++)
+				if (select_ == rowCount++)
 				{
 					if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 					{
@@ -81,13 +81,13 @@ namespace form
 				}
 				if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
 				{
-					// Adding l before the modulo keeps the index non-negative when moving up from
+					// Adding rowCount before the modulo keeps the index non-negative when moving up from
 					// row 0. With one row, the selection stays 0.
-					select_ = (select_ - 1 + l) % l;
+					select_ = (select_ - 1 + rowCount) % rowCount;
 				}
 				if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
 				{
-					select_ = (select_ + 1 + l) % l;
+					select_ = (select_ + 1 + rowCount) % rowCount;
 				}
 				if (apdat_.IsPushSoftLabel(3))
 				{
@@ -101,17 +101,17 @@ namespace form
 		/// <param name="g">グラフィックス</param>
 		public override void Draw(Graphics g)
 		{
-			string[][] arys = GetText();
+			string[][] rows = GetText();
 			g.SetColor(Graphics.GetColorOfRGB(0, 0, 0));
 			g.FillRect(0, 0, 240, 240);
 			if (state_ == 0)
 			{
 				g.SetColor(Graphics.GetColorOfRGB(255, 255, 255));
 				int i;
-				for (i = 0; i < arys.Length; i++)
+				for (i = 0; i < rows.Length; i++)
 				{
-					g.DrawString(arys[i][0], 20, 10 + i * 14);
-					g.DrawString(arys[i][1], 120, 10 + i * 14);
+					g.DrawString(rows[i][0], 20, 10 + i * 14);
+					g.DrawString(rows[i][1], 120, 10 + i * 14);
 					if (select_ == i)
 					{
 						g.DrawString("○", 5, 10 + i * 14);

@@ -104,9 +104,9 @@ namespace form
 		{
 			AppData apdat_ = AppData.GetInstance();
 			int fpsVal = this.tagFps_;
-			if (bririlin.common.cfg.Config.DEBUG_SLOW && bririlin.unity.ui.Canvas.GetInstance().CheckKeyState(1024))
+			if (bririlin.common.cfg.Config.DEBUG_SLOW && bririlin.unity.ui.Canvas.GetInstance().CheckKeyState(bririlin.unity.ui.Canvas.KEY_STAR))
 			{
-				// The slow debug mode forces a 500 ms frame wait while key state 1024 is held.
+				// The slow debug mode forces a 500 ms frame wait while KEY_STAR is held.
 				fpsVal = 2;
 			}
 			FormBase localFormBase = GetTopForm();
@@ -114,11 +114,11 @@ namespace form
 			// overrides any other SetTargetFps call. The new value takes effect on the next frame
 			// because fpsVal was read above.
 			int targetFps = 20;
-			bririlin.unity.ui.Canvas localCanvas;
+			bririlin.unity.ui.Canvas canvas;
 			if (bririlin.common.cfg.Config.DEBUG_FAST)
 			{
-				localCanvas = bririlin.unity.ui.Canvas.GetInstance();
-				if ((localCanvas.CheckKeyState(16)) || (localCanvas.CheckKeyState(32)))
+				canvas = bririlin.unity.ui.Canvas.GetInstance();
+				if ((canvas.CheckKeyState(16)) || (canvas.CheckKeyState(32)))
 				{
 					targetFps = 120;
 				}
@@ -126,34 +126,34 @@ namespace form
 			if (targetFps != this.GetTargetFps()) {
 				SetTargetFps(targetFps);
 			}
-			long currentTime = JSystem.CurrentTimeMillis() - oldTime_;
+			long elapsed = JSystem.CurrentTimeMillis() - oldTime_;
 			int frameWait = 1000 / fpsVal;
-			while ((currentTime < frameWait) && (!fpsUnlimited_))
+			while ((elapsed < frameWait) && (!fpsUnlimited_))
 			{
 				try
 				{
-					JThread.Sleep(frameWait - currentTime);
+					JThread.Sleep(frameWait - elapsed);
 				}
 				catch (System.Exception e) {
 					
 				}
-				currentTime = JSystem.CurrentTimeMillis() - oldTime_;
+				elapsed = JSystem.CurrentTimeMillis() - oldTime_;
 				// A clock that goes backwards restarts the frame timer and ends the wait, so the
 				// loop cannot spin on a negative elapsed time.
-				if (currentTime < 0L)
+				if (elapsed < 0L)
 				{
 					oldTime_ = JSystem.CurrentTimeMillis();
-					currentTime = frameWait;
+					elapsed = frameWait;
 				}
 			}
 			frameMillSecond_ = JSystem.CurrentTimeMillis() - oldTime_;
 			oldTime_ = JSystem.CurrentTimeMillis();
 			// A minimum of 1 ms per frame keeps the vibration countdown moving.
-			if (currentTime == 0L)
+			if (elapsed == 0L)
 			{
-				currentTime = 1L;
+				elapsed = 1L;
 			}
-			subTime_ = (int)currentTime;
+			subTime_ = (int)elapsed;
 			this.frameCount_ += 1;
 			if (JSystem.CurrentTimeMillis() - this.fpsTime_ >= 1000L)
 			{
@@ -165,8 +165,7 @@ namespace form
 				this.frameCount_ = 0;
 				this.fpsTime_ = JSystem.CurrentTimeMillis();
 			}
-			int vibeFlag = this.vibeFlag_;
-			switch (vibeFlag)
+			switch (this.vibeFlag_)
 			{
 			// Vibration starts on the first frame after StartVibrator. Later frames subtract
 			// elapsed milliseconds until the time is used up, then stop it.
@@ -175,7 +174,7 @@ namespace form
 				this.vibeFlag_ = 2;
 				break;
 			case 2: 
-				this.vibeTime_ -= (int)currentTime;
+				this.vibeTime_ -= (int)elapsed;
 				if (this.vibeTime_ <= 0)
 				{
 					bririlin.unity.ui.Canvas.Vibrator(0L);
