@@ -162,7 +162,7 @@ namespace form
 				return false;
 			}
 			TenantIndex = data;
-			GotoForm(ModeForm = SubForm.TITLE_HEIGHT);
+			GotoForm(ModeForm = 16);
 			if (TenantSetubi[data] >= 0)
 			{
 				// 導入済み（工事中を含む）：撤去・利用の頁
@@ -349,19 +349,19 @@ namespace form
 		/// <summary>オブジェクトを1つ、種類（ObjecOption）の絵で描く</summary>
 		private void DrawObjec(Graphics g, int i, int x, int y)
 		{
-			int h = objecHuman_[i];
+			int human = objecHuman_[i];
 			int keep = HumanIndex;
 			switch (ObjecOption[i])
 			{
 				case 0:
-					if (h >= 0)
+					if (human >= 0)
 					{
-						int z = HumanZyumin[h];
-						DrawHuman(g, x, y, ZyuminFace[z], ZyuminBody[z], HumanAnime[h], HumanFireNow[h]);
+						int zyumin = HumanZyumin[human];
+						DrawHuman(g, x, y, ZyuminFace[zyumin], ZyuminBody[zyumin], HumanAnime[human], HumanFireNow[human]);
 						// 作業の玉は頭の上へ浮かぶ
-						if (HumanBallTime[h] > 0)
+						if (HumanBallTime[human] > 0)
 						{
-							g.DrawImage(imgEffect[2], x, y - 8 - HumanBallTime[h] % 20, HumanBallIndex[h] * 16, 0, 16, 16);
+							g.DrawImage(imgEffect[2], x, y - 8 - HumanBallTime[human] % 20, HumanBallIndex[human] * 16, 0, 16, 16);
 						}
 					}
 					break;

@@ -28,7 +28,7 @@ namespace system.form
 			g.SetColor(255, 255, 255);
 			g.FillRect(4, y - 2, 56, 16);
 			g.SetColor(30, 30, 30);
-			g.DrawString(name, 32, y, 2);
+			g.DrawString(name, 32, y, Graphics.HCENTER);
 			surface.GameView.AddTouch(g, TOUCH_ID, 4, y - 2, 56, 16, 0);
 			// 「終了」のソフトキーでゲームを終了する
 			if (AppData.GetInstance().IsPushSoftLabel(11))
