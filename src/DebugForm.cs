@@ -51,7 +51,7 @@ namespace form
 			formMan_ = FormManager.GetInstance();
 			canvas_.DecideKeyState();
 			SetSoftLabel(AppData.softLabels_[0], AppData.softLabels_[3], null, null);
-			state_ = 0;
+			state_ = STATE_MAIN;
 			return true;
 		}
 		
@@ -60,7 +60,7 @@ namespace form
 		public override bool Update()
 		{
 			string[][] rows = GetText();
-			if (state_ == 0)
+			if (state_ == STATE_MAIN)
 			{
 				int rowCount;
 				rowCount = 0;
@@ -104,7 +104,7 @@ namespace form
 			string[][] rows = GetText();
 			g.SetColor(Graphics.GetColorOfRGB(0, 0, 0));
 			g.FillRect(0, 0, 240, 240);
-			if (state_ == 0)
+			if (state_ == STATE_MAIN)
 			{
 				g.SetColor(Graphics.GetColorOfRGB(255, 255, 255));
 				int i;
