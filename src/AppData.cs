@@ -498,7 +498,7 @@ namespace main
 		private static readonly string[] NOT_GAME_PREFIX = { "Debug", "DM_", "DTime", "TempDebug", "Title", "Kiroku", "Sound", "Key", "Net", "Scratch", "img" };
 
 		/// <summary>ゲームの進行に含めないシステム側の静的変数</summary>
-		private static readonly string[] NOT_GAME_NAME = { "Param", "BririlinServer", "AppliMode", "SaveVersion", "ResourceVersion", "SaveNowLoad", "ResourseDownload", "PreLoadSlot", "KidouKaisuu", "PanelMode", "PaintNow", "GameStart", "GamenInstall", "GameInstall", "GameDownload", "ImageSizeMax", "ImageSizeTotal", "DDCount", "ErrorTime", "fontSize_" };
+		private static readonly string[] NOT_GAME_NAME = { "Param", "BririlinServer", "AppliMode", "SaveVersion", "ResourceVersion", "SaveNowLoad", "ResourceDownload", "PreLoadSlot", "KidouKaisuu", "PanelMode", "PaintNow", "GameStart", "GamenInstall", "GameInstall", "GameDownload", "ImageSizeMax", "ImageSizeTotal", "DDCount", "ErrorTime", "fontSize_" };
 
 		/// <summary>ゲームセーブに書く静的変数（MyFormBaseとGameFormの、値と配列の変数）</summary>
 		private static List<FieldInfo> GameFields()

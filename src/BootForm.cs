@@ -549,7 +549,7 @@ namespace form
 			GameDefines.siteArr = info.Split(new char[]{'~'});
 			int siteDisplay = System.Convert.ToInt32(GameDefines.siteArr[0]);
 			if (GameDefines.siteArr[1] == "1"){
-				GameDefines.ButtonsURL_SeltSite = GameDefines.siteArr[2];
+				GameDefines.ButtonsURL_SelfSite = GameDefines.siteArr[2];
 			}
 		}
 		

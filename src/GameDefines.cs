@@ -16,13 +16,13 @@ namespace main
 		public static bool B_NeedCallSDKQuit = false;
 
 		/// <summary>言語切替ボタンを出さないか</summary>
-		public static bool NoLanguageFrom = false;
+		public static bool NoLanguageForm = false;
 
 		/// <summary>サイトのURL</summary>
 		public static string URL_SITE = string.Empty;
 
 		/// <summary>自社サイトボタンのURL</summary>
-		public static string ButtonsURL_SeltSite = string.Empty;
+		public static string ButtonsURL_SelfSite = string.Empty;
 
 		/// <summary>自社サイト情報（番号~表示~URL）</summary>
 		public static string[] siteArr;

@@ -56,7 +56,7 @@ namespace form {
 					int[] path;
 					if ( goalPoint >= 0 ) {
 						HumanGoalPoint[ a ] = goalPoint;
-						path = SerchGoal2( HumanNowPoint[ a ], HumanGoalPoint[ a ] );
+						path = SearchGoal2( HumanNowPoint[ a ], HumanGoalPoint[ a ] );
 						// With no path the worker stays in mode 0 and will retry the same search
 						// next frame.
 						if ( path == null ) {

@@ -963,7 +963,7 @@ namespace form
 			return 999;
 		}
 
-		public int[] SerchGoal2(int TStartP, int TGoalP)
+		public int[] SearchGoal2(int TStartP, int TGoalP)
 		{
 			int P = 0;
 			int Pb = 0;

@@ -514,7 +514,7 @@ namespace form
     internal static int[] KirokuTouroku = new int[2];
     internal static int KidouKaisuu = 0;
     internal static int SaveNowLoad = 0;
-    internal static int ResourseDownload = 0;
+    internal static int ResourceDownload = 0;
     internal static int HelpX = 0;
     internal static int[] HelpTalk = new int[32];
     internal static int[] HelpFace = new int[3];

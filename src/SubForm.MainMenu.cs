@@ -1154,7 +1154,7 @@ namespace form
 			if (ModeForm == 2)
 			{
 				sub = new string[] { MENU_STR[MENU_SAVE], MENU_STR[MENU_CONFIG], MENU_STR[MENU_TUTORIAL], MENU_STR[MENU_RANKING], MENU_STR[MENU_EXIT] };
-				if (GameDefines.ButtonsURL_SeltSite.Length > 0)
+				if (GameDefines.ButtonsURL_SelfSite.Length > 0)
 				{
 					// 自社サイトのボタン（タッチだけ。キーのカーソルは上の5行を回る）
 					sub = new string[] { sub[0], sub[1], sub[2], sub[3], sub[4], MENU_STR[MENU_INFO] };

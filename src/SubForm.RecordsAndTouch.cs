@@ -521,7 +521,7 @@ namespace form
                     }
                     java.lang.JThread thread = new java.lang.JThread(new System.Threading.ThreadStart(() => OnClick(isclick)));
                     thread.Start();
-                    UnityEngine.Application.OpenURL (GameDefines.ButtonsURL_SeltSite);
+                    UnityEngine.Application.OpenURL (GameDefines.ButtonsURL_SelfSite);
                     break;
                 default:
                     base.SetTouchValue(type, value);

@@ -904,7 +904,7 @@ namespace form
 
 			}
 
-			if (!GameDefines.NoLanguageFrom) {
+			if (!GameDefines.NoLanguageForm) {
 				LanguageForm.DrawButton(g, delegate {
 					exitGame();
 				}, 20);

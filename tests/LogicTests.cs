@@ -54,7 +54,7 @@ namespace tests
 			Main m = StartNewGameInStudio();
 			int h = Enumerable.Range(0, MyFormBase.HumanMax).First(i => MyFormBase.HumanEnabled[i] > 0);
 			int desk = MyFormBase.HumanDesk[h];
-			int[] route = Game().SerchGoal2(200, desk);
+			int[] route = Game().SearchGoal2(200, desk);
 			Assert.NotNull(route);
 			Assert.Equal(desk, route[route.Length - 1]);
 			int from = 200;
@@ -69,7 +69,7 @@ namespace tests
 			Assert.Equal(MyFormBase.TargetX[desk], MyFormBase.HumanX[h]);
 			Assert.Equal(MyFormBase.TargetY[desk], MyFormBase.HumanY[h]);
 			// どことも結ばれていない点からは道が無い
-			Assert.Null(Game().SerchGoal2(113, desk));
+			Assert.Null(Game().SearchGoal2(113, desk));
 		}
 
 		[Fact]

@@ -115,7 +115,7 @@ namespace tests
 		public void TheSelfSiteReplyFillsTheSiteEntry()
 		{
 			GameDefines.siteArr = null;
-			GameDefines.ButtonsURL_SeltSite = string.Empty;
+			GameDefines.ButtonsURL_SelfSite = string.Empty;
 			GameHarness.NewDataDir();
 			GameHarness.BootToTitle();
 			// 自社サイトは別スレッドで取りに行く
@@ -125,7 +125,7 @@ namespace tests
 				System.Threading.Thread.Sleep(10);
 			}
 			Assert.Equal(new[] { GameDefines.GAME_ID.ToString(), "1", server.GameServer.Url + "site?pid=" + GameDefines.GAME_ID }, GameDefines.siteArr);
-			Assert.Equal(GameDefines.siteArr[2], GameDefines.ButtonsURL_SeltSite);
+			Assert.Equal(GameDefines.siteArr[2], GameDefines.ButtonsURL_SelfSite);
 		}
 	}
 }
