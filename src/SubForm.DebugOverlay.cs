@@ -7,7 +7,7 @@ namespace form
         /// or path overlay (DM_On[1] == 1), frame timing (DM_On[1] == 2), the theme combination
         /// readout, and the debug menu pages (ModeForm 99).
         /// </summary>
-        private void _draw8(bririlin.unity.ui.Graphics g)
+        private void DrawDebugOverlay(bririlin.unity.ui.Graphics g)
         {
             string _formula;
             int _devcount;

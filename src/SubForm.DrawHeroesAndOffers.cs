@@ -14,7 +14,7 @@ namespace form
 		/// Each ModeForm value selects one independent screen. Only the block whose value matches
 		/// draws anything, and the order of the blocks does not matter.
 		/// </summary>
-		private void _draw4(Graphics g)
+		private void DrawHeroAndOfferScreens(Graphics g)
 		{
 			int i;
 			int data_x;

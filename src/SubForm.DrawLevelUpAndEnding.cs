@@ -8,7 +8,7 @@ using bririlin.unity.util;
 public partial class SubForm : MyFormBase
 {
 	//能力値振り分け
-	void _draw6(Graphics g)
+	void DrawLevelUpAndEndingScreens(Graphics g)
 	{
 		Font OldFont=g.GetFont(null);
 

@@ -9,7 +9,7 @@ namespace form
     public partial class SubForm : MyFormBase
     {
         // フォーム５
-        private void _draw5(Graphics g)
+        private void DrawMagazineAndChallengeScreens(Graphics g)
         {
             int i, i2, paraNow;
             int x, y;

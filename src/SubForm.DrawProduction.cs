@@ -4,7 +4,7 @@ namespace form {
 	using bririlin.unity.surface;
 
 	public partial class SubForm : MyFormBase {
-        private void _draw2(Graphics g) {
+        private void DrawProductionScreens(Graphics g) {
 			int i;
 			Font font = g.GetFont(null);
 			if (ModeForm == 20) {

@@ -8,7 +8,7 @@ namespace form
 {
     public partial class SubForm : MyFormBase
     {
-        private void _draw1(Graphics g) {
+        private void DrawStaffScreens(Graphics g) {
             Font font = g.GetFont(null);
             if (MyFormBase.ModeForm == SubForm.TYPE_TEST) {
                 if (MyFormBase.FormPageNow == 0) {

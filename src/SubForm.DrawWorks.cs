@@ -8,7 +8,7 @@ namespace form {
 		/// nothing. Each branch draws its own window and registers its own touch areas, so only the
 		/// active mode's touches exist this frame.
 		/// </summary>
-		private void _draw3(bririlin.unity.ui.Graphics g) {
+		private void DrawWorksScreens(bririlin.unity.ui.Graphics g) {
 
 			bririlin.unity.ui.Font g_font = g.GetFont(null);
 			int i;

@@ -11,7 +11,7 @@ namespace form
             /// no earlier key to have changed ModeForm), and 100 never returns, so those fall
             /// through to the final return.
             /// </summary>
-            public bool Update3()
+            public bool UpdateCharactersAndRecords()
             {
                 // Screen 40: browse-only grid with six rows per column. StatusY wraps over 0..5
                 // and FormX over the column count (ListMax - 1) / 6, so 13 entries give columns

@@ -10,7 +10,7 @@ namespace form
 {
 	public partial class SubForm : MyFormBase
 	{
-		public bool Update2()
+		public bool UpdateStaffAndProduction()
 		{
 			int index, index2, index3;
 			string text;

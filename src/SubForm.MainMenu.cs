@@ -1119,24 +1119,24 @@ namespace form
 		}
 
 		/// <summary>
-		/// Draws the parts of the game screen that come before _draw1: the main menu (ModeMenu 1)
+		/// Draws the parts of the game screen that come before DrawStaffScreens: the main menu (ModeMenu 1)
 		/// with the submenu of its entry beside it (ModeForm 2 system, 5 anime, 7 staff, 9 data),
 		/// the config screen (ModeForm 3) and the help pages (ModeForm 4). Screens 10 to 12 are
-		/// drawn by _draw1.
+		/// drawn by DrawStaffScreens.
 		/// </summary>
-		private void _draw0(bririlin.unity.ui.Graphics g)
+		private void DrawMenus(bririlin.unity.ui.Graphics g)
 		{
 			if ((ModeMenu == 1 && ModeForm == 0) || ModeForm == 2 || ModeForm == 5 || ModeForm == 7 || ModeForm == 9)
 			{
-				_draw0Menu(g);
+				DrawMenuWindow(g);
 			}
 			if (ModeForm == 3)
 			{
-				_draw0Config(g);
+				DrawConfig(g);
 			}
 			if (ModeForm == 4)
 			{
-				_draw0Help(g);
+				DrawHelp(g);
 			}
 		}
 
@@ -1146,7 +1146,7 @@ namespace form
 		/// MenuSubY (touch value 0x000c0000), a row of the submenu sets StatusY (0x00020000), a tap
 		/// elsewhere presses back.
 		/// </summary>
-		private void _draw0Menu(bririlin.unity.ui.Graphics g)
+		private void DrawMenuWindow(bririlin.unity.ui.Graphics g)
 		{
 			// メインメニューの項目名（MenuListの値の順）
 			string[] mainNames = { LT("アニメ"), LT("オファー"), LT("宣伝広告"), LT("社員"), LT("データ"), MENU_STR[MENU_SYSTEM] };
@@ -1233,7 +1233,7 @@ namespace form
 		/// and RIGHT. A value the keys cannot change (speed before it is unlocked, the orientation
 		/// in the trial) is greyed and has no arrows.
 		/// </summary>
-		private void _draw0Config(bririlin.unity.ui.Graphics g)
+		private void DrawConfig(bririlin.unity.ui.Graphics g)
 		{
 			DrawWindow(g, 200, 140, 0, MENU_STR[MENU_CONFIG]);
 			DrawBox(g, 30, 72, 210, 182);
@@ -1288,7 +1288,7 @@ namespace form
 		/// characters HelpFace/HelpBody, drawn as hero designs. The arrows press LEFT and RIGHT, a
 		/// tap elsewhere SELECT (the next page).
 		/// </summary>
-		private void _draw0Help(bririlin.unity.ui.Graphics g)
+		private void DrawHelp(bririlin.unity.ui.Graphics g)
 		{
 			DrawWindow(g, 200, 170, 0, MENU_STR[MENU_TUTORIAL] + " " + (HelpX + 1) + "/26");
 			surface.GameView.AddTouch(2);

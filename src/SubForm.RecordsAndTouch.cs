@@ -34,7 +34,7 @@ namespace form
         /// top-audience anime and 1 is the top funds. It must stay 0 or 1, because the two-element
         /// arrays below are indexed by it.
         /// </summary>
-        void _draw9(bririlin.unity.ui.Graphics g)
+        void DrawRecordScreens(bririlin.unity.ui.Graphics g)
         {
             int i;
             bririlin.unity.ui.Font oldFont = g.GetFont(null);
@@ -600,7 +600,7 @@ namespace form
 							surface.TouchEffect eff;
 							eff=view_.AddEffect(0, c.paintX, c.paintY, c.value!=16?3:2 , c);
 							// A value of TITLE_HEIGHT is the left arrow, matching the left
-							// AddTouch in _draw9. Any other value steps right.
+							// AddTouch in DrawRecordScreens. Any other value steps right.
 							if (c.value==TITLE_HEIGHT)
 							{
 								eff.vx_=-10;

@@ -477,16 +477,16 @@ using StringUtil = bririlin.unity.util.StringUtil;
 			else
 			if (type_ == TYPE_DEFAULT)
 			{
-				_draw0(g);
-				_draw1(g);
-				_draw2(g);
-				_draw3(g);
-				_draw4(g);
-				_draw5(g);
-				_draw6(g);
+				DrawMenus(g);
+				DrawStaffScreens(g);
+				DrawProductionScreens(g);
+				DrawWorksScreens(g);
+				DrawHeroAndOfferScreens(g);
+				DrawMagazineAndChallengeScreens(g);
+				DrawLevelUpAndEndingScreens(g);
 				_draw7(g);
-				_draw8(g);
-				_draw9(g);
+				DrawDebugOverlay(g);
+				DrawRecordScreens(g);
 				// Redraws every form only when ModeForm or MainMode changed since the last draw,
 				// then remembers the new values.
 				if (MyFormBase.ModeFormZenkai != MyFormBase.ModeForm || MyFormBase.MainModeZenkai != MyFormBase.MainMode)
@@ -679,9 +679,9 @@ using StringUtil = bririlin.unity.util.StringUtil;
 				{
 					canvas_.ClearKeyBuffer();
 				}
-				Update1();
-				Update2();
-				Update3();
+				UpdateBackKey();
+				UpdateStaffAndProduction();
+				UpdateCharactersAndRecords();
 				Update4();
 				Update5();
 				Update6();
@@ -822,7 +822,7 @@ using StringUtil = bririlin.unity.util.StringUtil;
 			return false;
 		}
 
-		public bool Update1()
+		public bool UpdateBackKey()
 		{
 			if (MyFormBase.ModeMenu == 1 || MyFormBase.ModeForm == 2 || MyFormBase.ModeForm == 5 || MyFormBase.ModeForm == 7 || MyFormBase.ModeForm == 9 || MyFormBase.ModeForm == 50)
 			{

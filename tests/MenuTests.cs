@@ -7,7 +7,7 @@ using Xunit;
 
 namespace tests
 {
-	/// <summary>メインメニューとその下のメニュー（SubForm._draw0）</summary>
+	/// <summary>メインメニューとその下のメニュー（SubForm.DrawMenus）</summary>
 	public class MenuTests
 	{
 		[Fact]
