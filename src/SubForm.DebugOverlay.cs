@@ -24,9 +24,9 @@ namespace form
                 DrawScrollBarY(g, 232, 33, 192, 1, DebugScrollBar, 8);
                 if (DebugScrollBar == 0)
                 {
-                    // Poses 0 to TYPE_SAVE_MENU-1 go three to a row, 18 px apart across and 29 px
+                    // Poses 0 to 12-1 go three to a row, 18 px apart across and 29 px
                     // apart down, so pose 4 lands at (34, 69).
-                    for (_devcount = 0; _devcount < TYPE_SAVE_MENU; _devcount++)
+                    for (_devcount = 0; _devcount < 12; _devcount++)
                         DrawHuman(g, 16 + 18 * (_devcount % 3), 40 + 29 * (_devcount / 3), DebugFaceIndex, DebugBodyIndex, _devcount, DebugHumanFire);
                     for (_devcount = 0; _devcount < 8; _devcount++)
                         DrawHuman(g, 16 + 18 * (3 + _devcount % 2), 40 + 29 * (_devcount / 2), DebugFaceIndex, DebugBodyIndex, 12 + _devcount, DebugHumanFire);
@@ -75,11 +75,11 @@ namespace form
                 }
                 else if (DebugScrollBar == 1 || DebugScrollBar == 2)
                 {
-                    for (_devcount = 0; _devcount < TYPE_SAVE_MENU; _devcount++)
+                    for (_devcount = 0; _devcount < 12; _devcount++)
                     {
                         // Body index 100 + DebugScrollBar - 1 maps page 1 to body 100 and page 2
                         // to body 101.
-                        DrawHuman(g, TITLE_HEIGHT + 16 * (_devcount % 3), 40 + 29 * (_devcount / 3), DebugFaceIndex, 100 + DebugScrollBar - 1, _devcount, DebugHumanFire);
+                        DrawHuman(g, 16 + 16 * (_devcount % 3), 40 + 29 * (_devcount / 3), DebugFaceIndex, 100 + DebugScrollBar - 1, _devcount, DebugHumanFire);
                     }
                     for (_devcount = 0; _devcount < 4; _devcount++)
                     {
@@ -87,23 +87,23 @@ namespace form
                     }
                     for (_devcount = 0; _devcount < 3; _devcount++)
                     {
-                        DrawHuman(g, TITLE_HEIGHT + 16 * (6 + _devcount % 3), 40 + 29 * (0 + _devcount / 3), DebugFaceIndex, 100 + DebugScrollBar - 1, 30 + _devcount, DebugHumanFire);
+                        DrawHuman(g, 16 + 16 * (6 + _devcount % 3), 40 + 29 * (0 + _devcount / 3), DebugFaceIndex, 100 + DebugScrollBar - 1, 30 + _devcount, DebugHumanFire);
                     }
                     for (_devcount = 0; _devcount < 3; _devcount++)
                     {
-                        DrawHuman(g, TITLE_HEIGHT + 16 * (6 + _devcount % 3), 40 + 29 * (1 + _devcount / 3), DebugFaceIndex, 100 + DebugScrollBar - 1, 35 + _devcount, DebugHumanFire);
+                        DrawHuman(g, 16 + 16 * (6 + _devcount % 3), 40 + 29 * (1 + _devcount / 3), DebugFaceIndex, 100 + DebugScrollBar - 1, 35 + _devcount, DebugHumanFire);
                     }
                     for (_devcount = 0; _devcount < 3; _devcount++)
                     {
-                        DrawHuman(g, TITLE_HEIGHT + 16 * (6 + _devcount % 3), 40 + 29 * (2 + _devcount / 3), DebugFaceIndex, 100 + DebugScrollBar - 1, 40 + _devcount, DebugHumanFire);
+                        DrawHuman(g, 16 + 16 * (6 + _devcount % 3), 40 + 29 * (2 + _devcount / 3), DebugFaceIndex, 100 + DebugScrollBar - 1, 40 + _devcount, DebugHumanFire);
                     }
                     for (_devcount = 0; _devcount < 3; _devcount++)
                     {
-                        DrawHuman(g, TITLE_HEIGHT + 16 * (6 + _devcount % 3), 40 + 29 * (3 + _devcount / 3), DebugFaceIndex, 100 + DebugScrollBar - 1, 45 + _devcount, DebugHumanFire);
+                        DrawHuman(g, 16 + 16 * (6 + _devcount % 3), 40 + 29 * (3 + _devcount / 3), DebugFaceIndex, 100 + DebugScrollBar - 1, 45 + _devcount, DebugHumanFire);
                     }
                     for (_devcount = 0; _devcount < 4; _devcount++)
                     {
-                        DrawHuman(g, TITLE_HEIGHT + 16 * (_devcount % 3), 40 + 29 * (4 + _devcount / 3), DebugFaceIndex, 100 + DebugScrollBar - 1, 50 + _devcount, DebugHumanFire);
+                        DrawHuman(g, 16 + 16 * (_devcount % 3), 40 + 29 * (4 + _devcount / 3), DebugFaceIndex, 100 + DebugScrollBar - 1, 50 + _devcount, DebugHumanFire);
                     }
                     // Jump height curve in pixels, one entry per FormTime tick. It rises to 16 and
                     // falls back to 0, then the four trailing zeros hold the figure on the ground
@@ -207,9 +207,9 @@ namespace form
                         // A node at (0,0) is treated as an unused slot and skipped.
                         if (TargetX[_devcount] != 0 || TargetY[_devcount] != 0)
                         {
-                            // Nodes are stored scaled by TYPE_TEST. The hit box runs from -3 to +5
+                            // Nodes are stored scaled by 10. The hit box runs from -3 to +5
                             // px around the scaled point.
-                            if (TargetX[_devcount] / TYPE_TEST - 3 <= PointerX && TargetX[_devcount] / TYPE_TEST + 5 >= PointerX && TargetY[_devcount] / TYPE_TEST - 3 <= PointerY && TargetY[_devcount] / TYPE_TEST + 5 >= PointerY)
+                            if (TargetX[_devcount] / 10 - 3 <= PointerX && TargetX[_devcount] / 10 + 5 >= PointerX && TargetY[_devcount] / 10 - 3 <= PointerY && TargetY[_devcount] / 10 + 5 >= PointerY)
                             {
                                 _hovered = _devcount;
                             }
@@ -232,21 +232,21 @@ namespace form
                                 {
                                     g.SetColor(30, 30, 30);
                                 }
-                                // Screen position is the node position divided by TYPE_TEST, minus
+                                // Screen position is the node position divided by 10, minus
                                 // the camera offset.
-                                g.DrawLine(-CameraX + TargetX[_devcount] / TYPE_TEST, -CameraY + TargetY[_devcount] / TYPE_TEST, -CameraX + TargetX[TargetCombine[_devcount][_s]] / TYPE_TEST, -CameraY + TargetY[TargetCombine[_devcount][_s]] / TYPE_TEST, 1);
+                                g.DrawLine(-CameraX + TargetX[_devcount] / 10, -CameraY + TargetY[_devcount] / 10, -CameraX + TargetX[TargetCombine[_devcount][_s]] / 10, -CameraY + TargetY[TargetCombine[_devcount][_s]] / 10, 1);
                             }
                             if (_hovered == _devcount)
                             {
                                 g.SetColor(30, 255, 30);
                                 // The hovered node gets a 5x5 green square that sits one pixel
                                 // outside the red 3x3 dot drawn over it.
-                                g.FillRect(-CameraX + TargetX[_devcount] / TYPE_TEST - 1 - 1, -CameraY + TargetY[_devcount] / TYPE_TEST - 1 - 1, 5, 5);
+                                g.FillRect(-CameraX + TargetX[_devcount] / 10 - 1 - 1, -CameraY + TargetY[_devcount] / 10 - 1 - 1, 5, 5);
                             }
                             g.SetColor(255, 30, 30);
-                            g.FillRect(-CameraX + TargetX[_devcount] / TYPE_TEST - 1, -CameraY + TargetY[_devcount] / TYPE_TEST - 1, 3, 3);
-                            _tempX = -CameraX + TargetX[_devcount] / TYPE_TEST;
-                            _tempY = -CameraY + TargetY[_devcount] / TYPE_TEST + 18;
+                            g.FillRect(-CameraX + TargetX[_devcount] / 10 - 1, -CameraY + TargetY[_devcount] / 10 - 1, 3, 3);
+                            _tempX = -CameraX + TargetX[_devcount] / 10;
+                            _tempY = -CameraY + TargetY[_devcount] / 10 + 18;
                             DrawYen(g, _tempX + 1, _tempY - 15, _devcount, 0, -1);
                         }
                     }
@@ -266,8 +266,8 @@ namespace form
                                         g.SetColor(255, 30, 30);
                                         // Each segment is drawn twice, at +1 and +2 px, to make a
                                         // 2 px thick line.
-                                        g.DrawLine(-CameraX + TargetX[HumanPList[_human][_s]] / TYPE_TEST, -CameraY + TargetY[HumanPList[_human][_s]] / TYPE_TEST + 1, -CameraX + TargetX[HumanPList[_human][_s + 1]] / TYPE_TEST, -CameraY + TargetY[HumanPList[_human][_s + 1]] / TYPE_TEST + 1, 1);
-                                        g.DrawLine(-CameraX + TargetX[HumanPList[_human][_s]] / TYPE_TEST, -CameraY + TargetY[HumanPList[_human][_s]] / TYPE_TEST + 2, -CameraX + TargetX[HumanPList[_human][_s + 1]] / TYPE_TEST, -CameraY + TargetY[HumanPList[_human][_s + 1]] / TYPE_TEST + 2, 1);
+                                        g.DrawLine(-CameraX + TargetX[HumanPList[_human][_s]] / 10, -CameraY + TargetY[HumanPList[_human][_s]] / 10 + 1, -CameraX + TargetX[HumanPList[_human][_s + 1]] / 10, -CameraY + TargetY[HumanPList[_human][_s + 1]] / 10 + 1, 1);
+                                        g.DrawLine(-CameraX + TargetX[HumanPList[_human][_s]] / 10, -CameraY + TargetY[HumanPList[_human][_s]] / 10 + 2, -CameraX + TargetX[HumanPList[_human][_s + 1]] / 10, -CameraY + TargetY[HumanPList[_human][_s + 1]] / 10 + 2, 1);
                                     }
                                 }
                             }
@@ -283,7 +283,7 @@ namespace form
                     {
                         g.SetColor(30, 30, 155);
                     }
-                    g.FillRect(-CameraX + DebugTargetX / TYPE_TEST - 1, -CameraY + DebugTargetY / TYPE_TEST - 1, 3, 3);
+                    g.FillRect(-CameraX + DebugTargetX / 10 - 1, -CameraY + DebugTargetY / 10 - 1, 3, 3);
                 }
             }
             else if (DM_On[1] == 2)

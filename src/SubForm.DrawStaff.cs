@@ -10,7 +10,7 @@ namespace form
     {
         private void DrawStaffScreens(Graphics g) {
             Font font = g.GetFont(null);
-            if (MyFormBase.ModeForm == SubForm.TYPE_TEST) {
+            if (MyFormBase.ModeForm == 10) {
                 if (MyFormBase.FormPageNow == 0) {
                     MyFormBase.DrawWindow(g, 220, 170, SubForm.TYPE_TEST2, Language.TranslateText("社員を雇う ", true) + (MyFormBase.StatusX + 1) + "/" + MyFormBase.ListMax);
                     MyFormBase.ZyuminIndex = MyFormBase.List[MyFormBase.StatusX];
@@ -43,7 +43,7 @@ namespace form
                     MyFormBase.DrawWindow(g, 220, 170, SubForm.TYPE_TEST2, Language.TranslateText("自社の社員 ", true) + (MyFormBase.StatusX + 1) + "/" + MyFormBase.ZyuminListMax);
                     MyFormBase.ZyuminIndex = MyFormBase.ZyuminList[MyFormBase.StatusX];
                 }
-                else if (MyFormBase.FormPageNow == SubForm.TYPE_TEST) {
+                else if (MyFormBase.FormPageNow == 10) {
                     MyFormBase.DrawWindow(g, 220, 170, SubForm.TYPE_TEST2, Language.TranslateText("デザイン担当 ", true) + (MyFormBase.StatusX + 1) + "/" + MyFormBase.ZyuminListMax);
                     MyFormBase.ZyuminIndex = MyFormBase.ZyuminList[MyFormBase.StatusX];
                 }
@@ -52,7 +52,7 @@ namespace form
                     MyFormBase.ZyuminIndex = MyFormBase.ZyuminList[MyFormBase.StatusX];
                 }
                 if (!((MyFormBase.FormPageNow == 0 && MyFormBase.ListMax == 0) || (MyFormBase.FormPageNow != 0 && MyFormBase.ZyuminListMax == 0))) {
-                    GameView.AddTouch(g, 1, 24 - MyFormBase.KeyAnimeT / 4 % 3, 55, apdat_.resCom_.seb[0], 3, SubForm.TITLE_HEIGHT);
+                    GameView.AddTouch(g, 1, 24 - MyFormBase.KeyAnimeT / 4 % 3, 55, apdat_.resCom_.seb[0], 3, 16);
                     GameView.AddTouch(g, 1, 214 + MyFormBase.KeyAnimeT / 4 % 3, 55, apdat_.resCom_.seb[0], 1, 18);
                 }
                 MyFormBase.DrawBox(g, 17, 85, 219, 195);
@@ -60,27 +60,27 @@ namespace form
                     this.scrollValue_ = MyFormBase.FormY;
                     this.select_ = MyFormBase.StatusY + this.scrollValue_;
                 }
-                GameView.AddTouch(g, SubForm.TYPE_SAVE_MENU, 220, 86, 3, 107, 262144, TouchOption.Create(new int[] { 2, 1, 131072 }).Flag(4));
+                GameView.AddTouch(g, 12, 220, 86, 3, 107, 262144, TouchOption.Create(new int[] { 2, 1, 131072 }).Flag(4));
                 if (MyFormBase.FormY == 0) {
                     int paraX = 128;
                     int paraY = 108;
                     for (int i = 0; i < 4; ++i) {
                         g.DrawImage(MyFormBase.imgDataIcon, (float)paraX, (float)(paraY + 18 * i - 14), 17 * i, 34, 17, 17);
                         g.SetColor(204, 221, 247);
-                        g.DrawString(MyFormBase.LF("10,,+1"), MyFormBase.LT(this.dataName[i]), (float)(paraX + 21 - 2 + 1), (float)(paraY + 18 * i - SubForm.TYPE_TEST - 2 + 1), 1);
+                        g.DrawString(MyFormBase.LF("10,,+1"), MyFormBase.LT(this.dataName[i]), (float)(paraX + 21 - 2 + 1), (float)(paraY + 18 * i - 10 - 2 + 1), 1);
                         g.SetColor(44, 116, 221);
-                        g.DrawString(MyFormBase.LF("10,,+1"), MyFormBase.LT(this.dataName[i]), (float)(paraX + 21 - 2), (float)(paraY + 18 * i - SubForm.TYPE_TEST - 2), 1);
-                        MyFormBase.DrawYen(g, paraX + 80, paraY + 18 * i - SubForm.TYPE_TEST, this.ZyuminParaNow_(MyFormBase.ZyuminIndex, i), 0, 1);
+                        g.DrawString(MyFormBase.LF("10,,+1"), MyFormBase.LT(this.dataName[i]), (float)(paraX + 21 - 2), (float)(paraY + 18 * i - 10 - 2), 1);
+                        MyFormBase.DrawYen(g, paraX + 80, paraY + 18 * i - 10, this.ZyuminParaNow_(MyFormBase.ZyuminIndex, i), 0, 1);
                     }
                     g.DrawImage(MyFormBase.imgButaiEdu[1], 35.0f, 102.0f, 0, 0, 72, 64);
-                    this.DrawHuman(g, 53, 129, MyFormBase.ZyuminFace[MyFormBase.ZyuminIndex], MyFormBase.ZyuminBody[MyFormBase.ZyuminIndex], 3 + 18 * (MyFormBase.KeyAnimeT / SubForm.TYPE_TEST % 2));
+                    this.DrawHuman(g, 53, 129, MyFormBase.ZyuminFace[MyFormBase.ZyuminIndex], MyFormBase.ZyuminBody[MyFormBase.ZyuminIndex], 3 + 18 * (MyFormBase.KeyAnimeT / 10 % 2));
                     g.DrawImage(MyFormBase.imgSkill, 48.0f, 129.0f, 42 * (MyFormBase.ZyuminSkillIndex[MyFormBase.ZyuminIndex] % 4), 30 * (MyFormBase.ZyuminSkillIndex[MyFormBase.ZyuminIndex] / 4), 42, 30);
                     g.SetColor(216, 255, 216);
                     g.FillRect(26.0f, 94.0f, 90.0f, 17.0f);
                     g.SetColor(60, 100, 200);
                     g.DrawString(MyFormBase.LF("10,,+1"), MyFormBase.SkillName[MyFormBase.ZyuminSkillIndex[MyFormBase.ZyuminIndex]], 28.0f, 96.0f);
                     MyFormBase.DrawYen(g, 113, 97, MyFormBase.ZyuminSkillLevel[MyFormBase.ZyuminIndex][MyFormBase.ZyuminSkillIndex[MyFormBase.ZyuminIndex]], 0, 1, 0 + MyFormBase.ZyuminSkillLevel[MyFormBase.ZyuminIndex][MyFormBase.ZyuminSkillIndex[MyFormBase.ZyuminIndex]] / 5 * 3);
-                    g.DrawImage(MyFormBase.imgMain, 84.0f, 98.0f, 108, SubForm.TITLE_HEIGHT, 14, SubForm.TYPE_TEST);
+                    g.DrawImage(MyFormBase.imgMain, 84.0f, 98.0f, 108, 16, 14, 10);
                     if (MyFormBase.FormPageNow != 1 && MyFormBase.FormPageNow != 2 && MyFormBase.FormPageNow != 3) {
                         g.SetColor(60, 100, 200);
                         g.DrawString(MyFormBase.LF("10,,+1"), Language.TranslateText("年俸", true), 156.0f, 70.0f, 4);
@@ -91,18 +91,18 @@ namespace form
                         g.SetColor(30, 30, 30);
                         g.SetColor(60, 100, 200);
                         g.DrawString(MyFormBase.LF("11,,"), Language.TranslateText("勤務態度", true), 178.0f, 172.0f, 4);
-                        g.DrawImage(MyFormBase.imgInterface[8], (float)(paraX + 80 - SubForm.TITLE_HEIGHT), (float)(paraY + 72 - SubForm.TYPE_TEST), 0, 112 - SubForm.TITLE_HEIGHT * this.ZyuminTaidoRank(MyFormBase.ZyuminIndex), SubForm.TITLE_HEIGHT, SubForm.TITLE_HEIGHT);
+                        g.DrawImage(MyFormBase.imgInterface[8], (float)(paraX + 80 - 16), (float)(paraY + 72 - 10), 0, 112 - 16 * this.ZyuminTaidoRank(MyFormBase.ZyuminIndex), 16, 16);
                     }
                     if (MyFormBase.FormPageNow != 0 && MyFormBase.FormPageNow != 5 && MyFormBase.FormPageNow != 7) {
                         g.SetColor(245, 245, 245);
                         g.FillRect(21.0f, 170.0f, 100.0f, 17.0f);
-                        MyFormBase.DrawYen(g, 88, 174, MyFormBase.ZyuminTairyokuNow[MyFormBase.ZyuminIndex] / SubForm.TYPE_TEST, 0, 1, 0);
-                        MyFormBase.DrawYen(g, 118, 174, this.ZyuminTairyokuMax_(MyFormBase.ZyuminIndex) / SubForm.TYPE_TEST, 0, 1, 0);
+                        MyFormBase.DrawYen(g, 88, 174, MyFormBase.ZyuminTairyokuNow[MyFormBase.ZyuminIndex] / 10, 0, 1, 0);
+                        MyFormBase.DrawYen(g, 118, 174, this.ZyuminTairyokuMax_(MyFormBase.ZyuminIndex) / 10, 0, 1, 0);
                         g.SetColor(60, 100, 200);
                         g.DrawString(MyFormBase.LF("10,,+1"), MyFormBase.LT("体力"), 23.0f, 172.0f, 1);
-                        int gaugeFrame = MyFormBase.ZyuminTairyokuNow[MyFormBase.ZyuminIndex] * SubForm.TYPE_TEST2 / this.ZyuminTairyokuMax_(MyFormBase.ZyuminIndex);
-                        g.DrawImage(MyFormBase.imgInterface[14], 51.0f, 174.0f, 0, SubForm.TYPE_TEST2 * gaugeFrame, 17, SubForm.TYPE_TEST);
-                        g.DrawImage(MyFormBase.imgNum[0], 91.0f, 174.0f, 117, 0, 9, SubForm.TYPE_TEST);
+                        int gaugeFrame = MyFormBase.ZyuminTairyokuNow[MyFormBase.ZyuminIndex] * 11 / this.ZyuminTairyokuMax_(MyFormBase.ZyuminIndex);
+                        g.DrawImage(MyFormBase.imgInterface[14], 51.0f, 174.0f, 0, 11 * gaugeFrame, 17, 10);
+                        g.DrawImage(MyFormBase.imgNum[0], 91.0f, 174.0f, 117, 0, 9, 10);
                     }
                 }
                 else {
@@ -126,10 +126,10 @@ namespace form
                             if (MyFormBase.ZyuminSkillIndex[MyFormBase.ZyuminIndex] == j) {
                                 g.SetColor(30, 30, 30);
                             }
-                            g.DrawString(MyFormBase.LF("10,,+1"), MyFormBase.SkillName[j], (float)(28 + 96 * (j % 2)), (float)(112 + 23 * (j / 2) - SubForm.TYPE_SAVE_MENU));
+                            g.DrawString(MyFormBase.LF("10,,+1"), MyFormBase.SkillName[j], (float)(28 + 96 * (j % 2)), (float)(112 + 23 * (j / 2) - 12));
                             if (MyFormBase.ZyuminSkillLevel[MyFormBase.ZyuminIndex][j] > 0) {
-                                MyFormBase.DrawYen(g, 28 + 96 * (j % 2) + 70 + 15, 112 + 23 * (j / 2) - SubForm.TYPE_TEST2, MyFormBase.ZyuminSkillLevel[MyFormBase.ZyuminIndex][j], 0, 1, 0 + MyFormBase.ZyuminSkillLevel[MyFormBase.ZyuminIndex][j] / 5 * 3);
-                                g.DrawImage(MyFormBase.imgMain, (float)(28 + 96 * (j % 2) + 56), (float)(112 + 23 * (j / 2) - SubForm.TYPE_TEST), 108, SubForm.TITLE_HEIGHT, 14, SubForm.TYPE_TEST);
+                                MyFormBase.DrawYen(g, 28 + 96 * (j % 2) + 70 + 15, 112 + 23 * (j / 2) - 11, MyFormBase.ZyuminSkillLevel[MyFormBase.ZyuminIndex][j], 0, 1, 0 + MyFormBase.ZyuminSkillLevel[MyFormBase.ZyuminIndex][j] / 5 * 3);
+                                g.DrawImage(MyFormBase.imgMain, (float)(28 + 96 * (j % 2) + 56), (float)(112 + 23 * (j / 2) - 10), 108, 16, 14, 10);
                             }
                         }
                     }
@@ -160,11 +160,11 @@ namespace form
                     else {
                         g.SetColor(60, 100, 200);
                         g.DrawString(MyFormBase.LF("10,-5,+1"), Language.TranslateText("最大体力", true), 26.0f, 198.0f);
-                        MyFormBase.DrawYen(g, MyFormBase.Jp() ? 100 : 110, 200, this.ZyuminTairyokuMax_(MyFormBase.ZyuminIndex) / SubForm.TYPE_TEST, 0, 1, 0);
+                        MyFormBase.DrawYen(g, MyFormBase.Jp() ? 100 : 110, 200, this.ZyuminTairyokuMax_(MyFormBase.ZyuminIndex) / 10, 0, 1, 0);
                     }
                     g.SetColor(156, 216, 255);
-                    g.FillRect(214 - 6 * (MyFormBase.Jp() ? SubForm.TYPE_SAVE_MENU : 7) - 1, 197.0f, 6 * (MyFormBase.Jp() ? SubForm.TYPE_TEST : 5) + 2, 14.0f);
-                    g.DrawImage(MyFormBase.imgMain, (float)(214 + MyFormBase.KeyAnimeT / 4 % 3 - 18 + 2), 199.0f, 66, 0, SubForm.TITLE_HEIGHT, SubForm.TYPE_TEST);
+                    g.FillRect(214 - 6 * (MyFormBase.Jp() ? 12 : 7) - 1, 197.0f, 6 * (MyFormBase.Jp() ? 10 : 5) + 2, 14.0f);
+                    g.DrawImage(MyFormBase.imgMain, (float)(214 + MyFormBase.KeyAnimeT / 4 % 3 - 18 + 2), 199.0f, 66, 0, 16, 10);
                     g.SetColor(30, 30, 30);
                     g.DrawString(MyFormBase.LF("10,,+1"), Language.TranslateText("採用する", true), 196.0f, 198.0f, 4);
                     GameView.AddTouch(g, 3, 141, 197, 62, 14, 131072);
@@ -172,7 +172,7 @@ namespace form
                 else if (MyFormBase.FormPageNow == 1 || MyFormBase.FormPageNow == 2 || MyFormBase.FormPageNow == 3) {
                     g.SetColor(156, 216, 255);
                     g.FillRect(59.0f, 197.0f, 122.0f, 14.0f);
-                    g.DrawImage(MyFormBase.imgMain, (float)(120 + MyFormBase.KeyAnimeT / 4 % 3 + 60 - 2), 199.0f, 66, 0, SubForm.TITLE_HEIGHT, SubForm.TYPE_TEST);
+                    g.DrawImage(MyFormBase.imgMain, (float)(120 + MyFormBase.KeyAnimeT / 4 % 3 + 60 - 2), 199.0f, 66, 0, 16, 10);
                     g.SetColor(30, 30, 30);
                     g.DrawString(MyFormBase.LF("11,,"), Language.TranslateText("監督に指名する", true), 120.0f, 198.0f, 2);
                     GameView.AddTouch(g, 3, 59, 197, 122, 14, 131072);
@@ -210,7 +210,7 @@ namespace form
                     if (MyFormBase.FormY == 0) {
                         g.SetColor(156, 216, 255);
                         g.FillRect(41.0f, 171.0f, 62.0f, 14.0f);
-                        g.DrawImage(MyFormBase.imgMain, (float)(102 + MyFormBase.KeyAnimeT / 4 % 3 - 2), 173.0f, 66, 0, SubForm.TITLE_HEIGHT, SubForm.TYPE_TEST);
+                        g.DrawImage(MyFormBase.imgMain, (float)(102 + MyFormBase.KeyAnimeT / 4 % 3 - 2), 173.0f, 66, 0, 16, 10);
                         g.SetColor(255, 30, 30);
                         g.DrawString(MyFormBase.LF("10,,+1"), Language.TranslateText("解雇", true), 72.0f, 172.0f, 2);
                         GameView.AddTouch(g, 3, 41, 171, 62, 14, 131072);
@@ -219,7 +219,7 @@ namespace form
                 else if (MyFormBase.FormPageNow == 4) {
                     g.SetColor(156, 216, 255);
                     g.FillRect(89.0f, 197.0f, 62.0f, 14.0f);
-                    g.DrawImage(MyFormBase.imgMain, (float)(120 + MyFormBase.KeyAnimeT / 4 % 3 + 30 - 2), 199.0f, 66, 0, SubForm.TITLE_HEIGHT, SubForm.TYPE_TEST);
+                    g.DrawImage(MyFormBase.imgMain, (float)(120 + MyFormBase.KeyAnimeT / 4 % 3 + 30 - 2), 199.0f, 66, 0, 16, 10);
                     g.SetColor(30, 30, 30);
                     g.DrawString(Language.TranslateText("教育する", true), 120.0f, 198.0f, 2);
                     GameView.AddTouch(g, 3, 89, 197, 62, 14, 131072);
@@ -249,7 +249,7 @@ namespace form
                         }
                         g.SetColor(156, 216, 255);
                         g.FillRect(89.0f, 197.0f, 62.0f, 14.0f);
-                        g.DrawImage(MyFormBase.imgMain, (float)(120 + MyFormBase.KeyAnimeT / 4 % 3 + 30 - 2), 199.0f, 66, 0, SubForm.TITLE_HEIGHT, SubForm.TYPE_TEST);
+                        g.DrawImage(MyFormBase.imgMain, (float)(120 + MyFormBase.KeyAnimeT / 4 % 3 + 30 - 2), 199.0f, 66, 0, 16, 10);
                         g.SetColor(30, 30, 30);
                         g.DrawString(Language.TranslateText("ﾚﾍﾞﾙｱｯﾌﾟ", true), 120.0f, 198.0f, 2);
                         GameView.AddTouch(g, 3, 89, 197, 62, 14, 131072);
@@ -262,13 +262,13 @@ namespace form
                 else {
                     g.SetColor(156, 216, 255);
                     g.FillRect(89.0f, 197.0f, 62.0f, 14.0f);
-                    g.DrawImage(MyFormBase.imgMain, (float)(120 + MyFormBase.KeyAnimeT / 4 % 3 + 30 - 2), 199.0f, 66, 0, SubForm.TITLE_HEIGHT, SubForm.TYPE_TEST);
+                    g.DrawImage(MyFormBase.imgMain, (float)(120 + MyFormBase.KeyAnimeT / 4 % 3 + 30 - 2), 199.0f, 66, 0, 16, 10);
                     g.SetColor(30, 30, 30);
                     g.DrawString(Language.TranslateText("決定", true), 120.0f, 198.0f, 2);
                     GameView.AddTouch(g, 3, 89, 197, 62, 14, 131072);
                 }
             }
-            if (MyFormBase.ModeForm == SubForm.TYPE_TEST2) {
+            if (MyFormBase.ModeForm == 11) {
                 MyFormBase.DrawWindow(g, 220, 170, SubForm.TYPE_TEST2, Language.TranslateText("現在制作中", true));
                 MyFormBase.DrawBox(g, 17, 85, 223, 195);
                 g.DrawImage(MyFormBase.imgButai[MyFormBase.ButaiGraph[MyFormBase.AnimeDevButai]], 32.0f, 107.0f, 0, 0, 72, 42);
@@ -282,8 +282,8 @@ namespace form
                 g.DrawString(MyFormBase.LF("10,,+1"), MyFormBase.ButaiName[MyFormBase.AnimeDevButai], 70.0f, 92.0f, 2);
                 for (int k = 0; k < 2; ++k) {
                     g.SetColor(30, 30, 30);
-                    g.DrawImage(MyFormBase.imgDataIcon, 124.0f, (float)(116 + 18 * k), 160, 0, SubForm.TITLE_HEIGHT, SubForm.TITLE_HEIGHT);
-                    g.DrawString(MyFormBase.LF("10,,+1"), MyFormBase.SetteiName[MyFormBase.AnimeDevSettei[k]], 176.0f, (float)(130 + 18 * k - SubForm.TYPE_SAVE_MENU), 2);
+                    g.DrawImage(MyFormBase.imgDataIcon, 124.0f, (float)(116 + 18 * k), 160, 0, 16, 16);
+                    g.DrawString(MyFormBase.LF("10,,+1"), MyFormBase.SetteiName[MyFormBase.AnimeDevSettei[k]], 176.0f, (float)(130 + 18 * k - 12), 2);
                 }
                 int paraX = 26;
                 int paraY = 170;
@@ -295,36 +295,36 @@ namespace form
                     else {
                         g.SetColor(204, 221, 247);
                     }
-                    g.DrawString(MyFormBase.LF("10,,+1"), MyFormBase.LT(this.dataName2[i]), (float)(paraX + 21 + 98 * (i % 2) + 1), (float)(paraY + 18 * (i / 2) - SubForm.TYPE_TEST + 4 * (i / 4) - 2 + 1), 1);
+                    g.DrawString(MyFormBase.LF("10,,+1"), MyFormBase.LT(this.dataName2[i]), (float)(paraX + 21 + 98 * (i % 2) + 1), (float)(paraY + 18 * (i / 2) - 10 + 4 * (i / 4) - 2 + 1), 1);
                     if (i == 4) {
                         g.SetColor(255, 0, 0);
                     }
                     else {
                         g.SetColor(44, 116, 221);
                     }
-                    g.DrawString(MyFormBase.LF("10,,+1"), MyFormBase.LT(this.dataName2[i]), (float)(paraX + 21 + 98 * (i % 2)), (float)(paraY + 18 * (i / 2) - SubForm.TYPE_TEST + 4 * (i / 4) - 2), 1);
-                    this.DrawYen2(g, paraX + 90 + 98 * (i % 2), paraY + 18 * (i / 2) - SubForm.TYPE_TEST2 + 4 * (i / 4), MyFormBase.AnimeDevPara[i], 1, 1 + i / 4);
+                    g.DrawString(MyFormBase.LF("10,,+1"), MyFormBase.LT(this.dataName2[i]), (float)(paraX + 21 + 98 * (i % 2)), (float)(paraY + 18 * (i / 2) - 10 + 4 * (i / 4) - 2), 1);
+                    this.DrawYen2(g, paraX + 90 + 98 * (i % 2), paraY + 18 * (i / 2) - 11 + 4 * (i / 4), MyFormBase.AnimeDevPara[i], 1, 1 + i / 4);
                 }
                 g.SetColor(156, 216, 255);
                 g.FillRect(137.0f, 197.0f, 62.0f, 14.0f);
-                g.DrawImage(MyFormBase.imgMain, (float)(168 + MyFormBase.KeyAnimeT / 4 % 3 + 30 - 2), 199.0f, 66, 0, SubForm.TITLE_HEIGHT, SubForm.TYPE_TEST);
+                g.DrawImage(MyFormBase.imgMain, (float)(168 + MyFormBase.KeyAnimeT / 4 % 3 + 30 - 2), 199.0f, 66, 0, 16, 10);
                 g.SetColor(30, 30, 30);
                 g.DrawString(MyFormBase.LF("11,,+1"), Language.TranslateText("放送する", true), 168.0f, 198.0f, 2);
                 GameView.AddTouch(g, 3, 137, 197, 62, 14, 131072);
             }
-            if (MyFormBase.ModeForm == SubForm.TYPE_SAVE_MENU) {
+            if (MyFormBase.ModeForm == 12) {
                 MyFormBase.DrawWindow(g, 220, 202, SubForm.TYPE_TEST2, Language.TranslateText("社員一覧 ", true) + (MyFormBase.StatusX + 1) + "/2");
-                GameView.AddTouch(g, 1, 24 - MyFormBase.KeyAnimeT / 4 % 3, 38, apdat_.resCom_.seb[0], 3, SubForm.TITLE_HEIGHT);
+                GameView.AddTouch(g, 1, 24 - MyFormBase.KeyAnimeT / 4 % 3, 38, apdat_.resCom_.seb[0], 3, 16);
                 GameView.AddTouch(g, 1, 214 + MyFormBase.KeyAnimeT / 4 % 3, 38, apdat_.resCom_.seb[0], 1, 18);
                 MyFormBase.DrawBox(g, 17, 69, 223, 211);
                 g.SetColor(200, 222, 255);
-                g.FillRect(24.0f, 106 + SubForm.TITLE_HEIGHT * MyFormBase.StatusY - 13 - SubForm.TITLE_HEIGHT, 189.0f, 14.0f);
+                g.FillRect(24.0f, 106 + 16 * MyFormBase.StatusY - 13 - 16, 189.0f, 14.0f);
                 if (MyFormBase.StatusX == 0) {
                     g.SetColor(60, 100, 200);
                     g.DrawString(MyFormBase.LF("10,-5,+1"), Language.TranslateText("名前", true), 48.0f, 54.0f);
                     g.DrawString(MyFormBase.LF("10,,+1"), Language.TranslateText("職業", true), 90.0f, 54.0f);
                     g.DrawString(MyFormBase.LF("10,+10,+1"), Language.TranslateText("年俸", true), 206.0f, 54.0f, 4);
-                    g.DrawImage(MyFormBase.imgMain, 146.0f, 56.0f, 108, SubForm.TITLE_HEIGHT, 14, SubForm.TYPE_TEST);
+                    g.DrawImage(MyFormBase.imgMain, 146.0f, 56.0f, 108, 16, 14, 10);
                 }
                 else if (MyFormBase.StatusX == 1) {
                     g.SetColor(60, 100, 200);
@@ -337,45 +337,45 @@ namespace form
                 }
                 for (int row = 0; row < 8; ++row) {
                     if (MyFormBase.FormY + row < MyFormBase.ZyuminListMax) {
-                        GameView.AddTouch(g, SubForm.TYPE_TEST2, 24, 106 + SubForm.TITLE_HEIGHT * row - 13 - SubForm.TITLE_HEIGHT - 1, 189, SubForm.TITLE_HEIGHT, 131072 | this.scrollValue_ + row, TouchOption.Create().Margin(20, 20, 0, 0));
+                        GameView.AddTouch(g, 11, 24, 106 + 16 * row - 13 - 16 - 1, 189, 16, 131072 | this.scrollValue_ + row, TouchOption.Create().Margin(20, 20, 0, 0));
                         if (MyFormBase.StatusX == 0) {
-                            g.SetClip(0.0f, 90 + SubForm.TITLE_HEIGHT * row - 13 - 4, 240.0f, 18.0f);
-                            this.DrawHuman(g, MyFormBase.Jp() ? 26 : 21, 106 + SubForm.TITLE_HEIGHT * row - 13 - 4 - SubForm.TITLE_HEIGHT, MyFormBase.ZyuminFace[MyFormBase.ZyuminList[MyFormBase.FormY + row]], MyFormBase.ZyuminBody[MyFormBase.ZyuminList[MyFormBase.FormY + row]], 3);
+                            g.SetClip(0.0f, 90 + 16 * row - 13 - 4, 240.0f, 18.0f);
+                            this.DrawHuman(g, MyFormBase.Jp() ? 26 : 21, 106 + 16 * row - 13 - 4 - 16, MyFormBase.ZyuminFace[MyFormBase.ZyuminList[MyFormBase.FormY + row]], MyFormBase.ZyuminBody[MyFormBase.ZyuminList[MyFormBase.FormY + row]], 3);
                             g.ClearClip();
                             g.SetColor(30, 30, 30);
                             g.SetClip(MyFormBase.Jp() ? 48 : 41, 0.0f, MyFormBase.Jp() ? 24 : 36, 240.0f);
-                            g.DrawString(MyFormBase.LF("10,,+1"), MyFormBase.ZyuminName[MyFormBase.ZyuminList[MyFormBase.FormY + row]], (float)(MyFormBase.Jp() ? 48 : 41), (float)(90 + SubForm.TITLE_HEIGHT * row - SubForm.TYPE_SAVE_MENU));
+                            g.DrawString(MyFormBase.LF("10,,+1"), MyFormBase.ZyuminName[MyFormBase.ZyuminList[MyFormBase.FormY + row]], (float)(MyFormBase.Jp() ? 48 : 41), (float)(90 + 16 * row - 12));
                             g.ClearClip();
-                            g.DrawString(MyFormBase.LF("10,,+1"), MyFormBase.SkillName[MyFormBase.ZyuminSkillIndex[MyFormBase.ZyuminList[MyFormBase.FormY + row]]], 90.0f, (float)(90 + SubForm.TITLE_HEIGHT * row - SubForm.TYPE_SAVE_MENU));
-                            MyFormBase.DrawYen(g, 157, 90 + SubForm.TITLE_HEIGHT * row - SubForm.TYPE_TEST2, MyFormBase.ZyuminSkillLevel[MyFormBase.ZyuminList[MyFormBase.FormY + row]][MyFormBase.ZyuminSkillIndex[MyFormBase.ZyuminList[MyFormBase.FormY + row]]], 0, 1);
+                            g.DrawString(MyFormBase.LF("10,,+1"), MyFormBase.SkillName[MyFormBase.ZyuminSkillIndex[MyFormBase.ZyuminList[MyFormBase.FormY + row]]], 90.0f, (float)(90 + 16 * row - 12));
+                            MyFormBase.DrawYen(g, 157, 90 + 16 * row - 11, MyFormBase.ZyuminSkillLevel[MyFormBase.ZyuminList[MyFormBase.FormY + row]][MyFormBase.ZyuminSkillIndex[MyFormBase.ZyuminList[MyFormBase.FormY + row]]], 0, 1);
                             g.SetColor(30, 30, 30);
-                            g.DrawString(MyFormBase.LF("10,,+1"), MyFormBase.YEN("万", MyFormBase.ZyuminKyuyo[MyFormBase.ZyuminList[MyFormBase.FormY + row]]), 212.0f, (float)(90 + SubForm.TITLE_HEIGHT * row - SubForm.TYPE_SAVE_MENU), 4);
+                            g.DrawString(MyFormBase.LF("10,,+1"), MyFormBase.YEN("万", MyFormBase.ZyuminKyuyo[MyFormBase.ZyuminList[MyFormBase.FormY + row]]), 212.0f, (float)(90 + 16 * row - 12), 4);
                         }
                         else {
-                            int gaugeFrame = MyFormBase.ZyuminTairyokuNow[MyFormBase.ZyuminList[MyFormBase.FormY + row]] * SubForm.TYPE_TEST2 / this.ZyuminTairyokuMax_(MyFormBase.ZyuminList[MyFormBase.FormY + row]);
-                            g.DrawImage(MyFormBase.imgInterface[14], 28.0f, (float)(90 + SubForm.TITLE_HEIGHT * row - SubForm.TYPE_TEST2), 0, SubForm.TYPE_TEST2 * gaugeFrame, 17, SubForm.TYPE_TEST);
+                            int gaugeFrame = MyFormBase.ZyuminTairyokuNow[MyFormBase.ZyuminList[MyFormBase.FormY + row]] * 11 / this.ZyuminTairyokuMax_(MyFormBase.ZyuminList[MyFormBase.FormY + row]);
+                            g.DrawImage(MyFormBase.imgInterface[14], 28.0f, (float)(90 + 16 * row - 11), 0, 11 * gaugeFrame, 17, 10);
                             for (int para = 0; para < 4; ++para) {
-                                MyFormBase.DrawYen(g, 78 + 33 * para, 90 + SubForm.TITLE_HEIGHT * row - SubForm.TYPE_TEST2, this.ZyuminParaNow_(MyFormBase.ZyuminList[MyFormBase.FormY + row], para), 0, 1);
+                                MyFormBase.DrawYen(g, 78 + 33 * para, 90 + 16 * row - 11, this.ZyuminParaNow_(MyFormBase.ZyuminList[MyFormBase.FormY + row], para), 0, 1);
                             }
-                            g.DrawImage(MyFormBase.imgInterface[8], 196.0f, (float)(105 + SubForm.TITLE_HEIGHT * row - 13 - 4 - SubForm.TYPE_SAVE_MENU), 0, 112 - SubForm.TITLE_HEIGHT * this.ZyuminTaidoRank(MyFormBase.ZyuminList[MyFormBase.FormY + row]), SubForm.TITLE_HEIGHT, SubForm.TITLE_HEIGHT);
+                            g.DrawImage(MyFormBase.imgInterface[8], 196.0f, (float)(105 + 16 * row - 13 - 4 - 12), 0, 112 - 16 * this.ZyuminTaidoRank(MyFormBase.ZyuminList[MyFormBase.FormY + row]), 16, 16);
                         }
                     }
                 }
-                g.DrawImage(MyFormBase.imgMain, (float)(213 - MyFormBase.KeyAnimeT / 5 % 3), (float)(106 + SubForm.TITLE_HEIGHT * MyFormBase.StatusY - 13 - SubForm.TITLE_HEIGHT + 2), 66, 0, SubForm.TITLE_HEIGHT, SubForm.TYPE_TEST);
+                g.DrawImage(MyFormBase.imgMain, (float)(213 - MyFormBase.KeyAnimeT / 5 % 3), (float)(106 + 16 * MyFormBase.StatusY - 13 - 16 + 2), 66, 0, 16, 10);
                 if (MyFormBase.FormY + MyFormBase.StatusY < MyFormBase.ZyuminListMax) {
                     g.SetColor(60, 100, 200);
                     g.DrawString(MyFormBase.LF("10,,+1"), MyFormBase.ZyuminName[MyFormBase.ZyuminList[MyFormBase.FormY + MyFormBase.StatusY]], 26.0f, 214.0f);
                     if (MyFormBase.StatusX == 0) {
                         g.SetColor(60, 100, 200);
                         g.DrawString(MyFormBase.LF("10,,+1"), MyFormBase.LT("体力"), 148.0f, 214.0f, 1);
-                        int gaugeFrame = MyFormBase.ZyuminTairyokuNow[MyFormBase.ZyuminList[MyFormBase.FormY + MyFormBase.StatusY]] * SubForm.TYPE_TEST2 / this.ZyuminTairyokuMax_(MyFormBase.ZyuminList[MyFormBase.FormY + MyFormBase.StatusY]);
-                        g.DrawImage(MyFormBase.imgInterface[14], 178.0f, 216.0f, 0, SubForm.TYPE_TEST2 * gaugeFrame, 17, SubForm.TYPE_TEST);
-                        g.DrawImage(MyFormBase.imgInterface[8], 204.0f, 212.0f, 0, 112 - SubForm.TITLE_HEIGHT * this.ZyuminTaidoRank(MyFormBase.ZyuminList[MyFormBase.FormY + MyFormBase.StatusY]), SubForm.TITLE_HEIGHT, SubForm.TITLE_HEIGHT);
+                        int gaugeFrame = MyFormBase.ZyuminTairyokuNow[MyFormBase.ZyuminList[MyFormBase.FormY + MyFormBase.StatusY]] * 11 / this.ZyuminTairyokuMax_(MyFormBase.ZyuminList[MyFormBase.FormY + MyFormBase.StatusY]);
+                        g.DrawImage(MyFormBase.imgInterface[14], 178.0f, 216.0f, 0, 11 * gaugeFrame, 17, 10);
+                        g.DrawImage(MyFormBase.imgInterface[8], 204.0f, 212.0f, 0, 112 - 16 * this.ZyuminTaidoRank(MyFormBase.ZyuminList[MyFormBase.FormY + MyFormBase.StatusY]), 16, 16);
                     }
                     else {
                         g.SetColor(30, 30, 30);
                         g.DrawString(MyFormBase.LF("10,,+1"), MyFormBase.SkillName[MyFormBase.ZyuminSkillIndex[MyFormBase.ZyuminList[MyFormBase.FormY + MyFormBase.StatusY]]], 126.0f, 214.0f);
-                        g.DrawImage(MyFormBase.imgMain, 182.0f, 216.0f, 108, SubForm.TITLE_HEIGHT, 14, SubForm.TYPE_TEST);
+                        g.DrawImage(MyFormBase.imgMain, 182.0f, 216.0f, 108, 16, 14, 10);
                         MyFormBase.DrawYen(g, 211, 215, MyFormBase.ZyuminSkillLevel[MyFormBase.ZyuminList[MyFormBase.FormY + MyFormBase.StatusY]][MyFormBase.ZyuminSkillIndex[MyFormBase.ZyuminList[MyFormBase.FormY + MyFormBase.StatusY]]], 0, 1);
                     }
                 }
@@ -387,24 +387,24 @@ namespace form
                 this.DrawBox4(g, 19, 86, 205, 110);
                 g.SetColor(156, 216, 255);
                 if (MyFormBase.StatusY == 0) {
-                    g.FillRect(116.0f, 104 + 20 * MyFormBase.StatusY - SubForm.TYPE_SAVE_MENU - 1 + 3, 94.0f, 14.0f);
-                    g.DrawImage(MyFormBase.imgMain, (float)(214 + MyFormBase.KeyAnimeT / 4 % 3 - 8), (float)(104 + 20 * MyFormBase.StatusY - SubForm.TYPE_SAVE_MENU + 1 + 3), 66, 0, SubForm.TITLE_HEIGHT, SubForm.TYPE_TEST);
+                    g.FillRect(116.0f, 104 + 20 * MyFormBase.StatusY - 12 - 1 + 3, 94.0f, 14.0f);
+                    g.DrawImage(MyFormBase.imgMain, (float)(214 + MyFormBase.KeyAnimeT / 4 % 3 - 8), (float)(104 + 20 * MyFormBase.StatusY - 12 + 1 + 3), 66, 0, 16, 10);
                 }
                 else if (MyFormBase.StatusY == 2) {
-                    g.FillRect(146.0f, 104 + 20 * MyFormBase.StatusY - SubForm.TYPE_SAVE_MENU - 1 + 3, 64.0f, 34.0f);
-                    g.DrawImage(MyFormBase.imgMain, (float)(214 + MyFormBase.KeyAnimeT / 4 % 3 - 8), (float)(104 + 20 * MyFormBase.StatusY - SubForm.TYPE_SAVE_MENU + 1 + 3), 66, 0, SubForm.TITLE_HEIGHT, SubForm.TYPE_TEST);
+                    g.FillRect(146.0f, 104 + 20 * MyFormBase.StatusY - 12 - 1 + 3, 64.0f, 34.0f);
+                    g.DrawImage(MyFormBase.imgMain, (float)(214 + MyFormBase.KeyAnimeT / 4 % 3 - 8), (float)(104 + 20 * MyFormBase.StatusY - 12 + 1 + 3), 66, 0, 16, 10);
                 }
                 else if (MyFormBase.StatusY < 3) {
-                    g.FillRect(146.0f, 104 + 20 * MyFormBase.StatusY - SubForm.TYPE_SAVE_MENU - 1 + 3, 64.0f, 14.0f);
-                    g.DrawImage(MyFormBase.imgMain, (float)(214 + MyFormBase.KeyAnimeT / 4 % 3 - 8), (float)(104 + 20 * MyFormBase.StatusY - SubForm.TYPE_SAVE_MENU + 1 + 3), 66, 0, SubForm.TITLE_HEIGHT, SubForm.TYPE_TEST);
+                    g.FillRect(146.0f, 104 + 20 * MyFormBase.StatusY - 12 - 1 + 3, 64.0f, 14.0f);
+                    g.DrawImage(MyFormBase.imgMain, (float)(214 + MyFormBase.KeyAnimeT / 4 % 3 - 8), (float)(104 + 20 * MyFormBase.StatusY - 12 + 1 + 3), 66, 0, 16, 10);
                 }
                 else {
                     g.FillRect(89.0f, 204.0f, 62.0f, 14.0f);
-                    g.DrawImage(MyFormBase.imgMain, (float)(148 + MyFormBase.KeyAnimeT / 4 % 3), 206.0f, 66, 0, SubForm.TITLE_HEIGHT, SubForm.TYPE_TEST);
+                    g.DrawImage(MyFormBase.imgMain, (float)(148 + MyFormBase.KeyAnimeT / 4 % 3), 206.0f, 66, 0, 16, 10);
                 }
-                GameView.AddTouch(g, 3, 116, 94, 94, 14, 131072, TouchOption.Create(256).Margin(SubForm.TYPE_TEST, SubForm.TYPE_TEST, 4, 4));
-                GameView.AddTouch(g, 3, 146, 114, 64, 14, 131073, TouchOption.Create(256).Margin(SubForm.TYPE_TEST, SubForm.TYPE_TEST, 4, 4));
-                GameView.AddTouch(g, 3, 146, 134, 64, 34, 131074, TouchOption.Create(256).Margin(SubForm.TYPE_TEST, SubForm.TYPE_TEST, 4, 4));
+                GameView.AddTouch(g, 3, 116, 94, 94, 14, 131072, TouchOption.Create(256).Margin(10, 10, 4, 4));
+                GameView.AddTouch(g, 3, 146, 114, 64, 14, 131073, TouchOption.Create(256).Margin(10, 10, 4, 4));
+                GameView.AddTouch(g, 3, 146, 134, 64, 34, 131074, TouchOption.Create(256).Margin(10, 10, 4, 4));
                 GameView.AddTouch(g, 3, 89, 204, 62, 14, 131075, TouchOption.Create(256).Margin(20, 20, 20, 20));
                 g.SetColor(196, 222, 182);
                 g.DrawImage(MyFormBase.imgButai[MyFormBase.ButaiGraph[MyFormBase.AnimeDevButai]], 26.0f, 124.0f, 0, 0, 72, 42);
@@ -455,13 +455,13 @@ namespace form
                 MyFormBase.DrawWindow(g, 204, 132, 0, Language.TranslateText("会話ウィンドウ", true));
                 MyFormBase.DrawBox(g, 25, 81, 214, 158);
                 if (MyFormBase.KaiwaFaceG >= -1) {
-                    this.DrawHuman(g, 182, 152, MyFormBase.KaiwaFaceG, MyFormBase.KaiwaBodyG, 6 + SubForm.TITLE_HEIGHT * (MyFormBase.KeyAnimeT / SubForm.TYPE_SAVE_MENU % 2));
+                    this.DrawHuman(g, 182, 152, MyFormBase.KaiwaFaceG, MyFormBase.KaiwaBodyG, 6 + 16 * (MyFormBase.KeyAnimeT / 12 % 2));
                 }
                 else if (MyFormBase.KaiwaFaceG == -2) {
-                    this.DrawHuman(g, 182, 152, 0, 101, 6 + SubForm.TITLE_HEIGHT * (MyFormBase.KeyAnimeT / SubForm.TYPE_SAVE_MENU % 2));
+                    this.DrawHuman(g, 182, 152, 0, 101, 6 + 16 * (MyFormBase.KeyAnimeT / 12 % 2));
                 }
                 else if (MyFormBase.KaiwaFaceG == -3) {
-                    g.DrawImage(MyFormBase.imgIrai, 185.0f, 155.0f, 20 * (MyFormBase.KaiwaBodyG % SubForm.TYPE_SAVE_MENU), 28 * (MyFormBase.KaiwaBodyG / SubForm.TYPE_SAVE_MENU), 20, 28);
+                    g.DrawImage(MyFormBase.imgIrai, 185.0f, 155.0f, 20 * (MyFormBase.KaiwaBodyG % 12), 28 * (MyFormBase.KaiwaBodyG / 12), 20, 28);
                 }
                 MyFormBase.DebugCode = 905020;
                 g.DrawImage(MyFormBase.imgMain, 170.0f, 155.0f, 115, 0, 7, 6);
@@ -487,7 +487,7 @@ namespace form
                 MyFormBase.DebugCode = 905030;
                 g.SetColor(30, 30, 30);
                 for (int i = 0; i <= 3; ++i) {
-                    g.DrawString(MyFormBase.LF("11,,"), StringEx.SubstringJ(MyFormBase.KaiwaLine[MyFormBase.KaiwaPage * 4 + i], 0, lineLength[i]), (float)(42 - (MyFormBase.Jp() ? 6 : 9)), (float)(102 + SubForm.TITLE_HEIGHT * i - SubForm.TYPE_SAVE_MENU));
+                    g.DrawString(MyFormBase.LF("11,,"), StringEx.SubstringJ(MyFormBase.KaiwaLine[MyFormBase.KaiwaPage * 4 + i], 0, lineLength[i]), (float)(42 - (MyFormBase.Jp() ? 6 : 9)), (float)(102 + 16 * i - 12));
                 }
                 if (StringEx.Length(MyFormBase.KaiwaLine[MyFormBase.KaiwaPage * 4] + MyFormBase.KaiwaLine[MyFormBase.KaiwaPage * 4 + 1] + MyFormBase.KaiwaLine[MyFormBase.KaiwaPage * 4 + 2] + MyFormBase.KaiwaLine[MyFormBase.KaiwaPage * 4 + 3]) <= MyFormBase.KaiwaTime) {
                     g.DrawImage(MyFormBase.imgMain, 197.0f, 149.0f, 60, 0, 6, 3 * (MyFormBase.KeyAnimeT / 8 % 2));
@@ -548,7 +548,7 @@ namespace form
                     g.DrawString(Language.TranslateText("カイロパークへ接続します", true), 120.0f, 123.0f, 2);
                 }
                 if (MyFormBase.ModeCaption == 153) {
-                    g.DrawString(MyFormBase.LT("<0> <1>年 <2>月", MyFormBase.SlotName[MyFormBase.StatusY] + "\t" + (MyFormBase.SlotTimeDay[MyFormBase.StatusY] / 48 + 1) + "\t" + (MyFormBase.SlotTimeDay[MyFormBase.StatusY] / 4 - MyFormBase.SlotTimeDay[MyFormBase.StatusY] / 48 * SubForm.TYPE_SAVE_MENU + 1)), 120.0f, 105.0f, 2);
+                    g.DrawString(MyFormBase.LT("<0> <1>年 <2>月", MyFormBase.SlotName[MyFormBase.StatusY] + "\t" + (MyFormBase.SlotTimeDay[MyFormBase.StatusY] / 48 + 1) + "\t" + (MyFormBase.SlotTimeDay[MyFormBase.StatusY] / 4 - MyFormBase.SlotTimeDay[MyFormBase.StatusY] / 48 * 12 + 1)), 120.0f, 105.0f, 2);
                     g.DrawString(Language.TranslateText("に上書き保存します", true), 120.0f, 123.0f, 2);
                 }
                 if (MyFormBase.ModeCaption == 154) {
@@ -602,14 +602,14 @@ namespace form
                     }
                 }
             }
-            if (MyFormBase.ModeForm == SubForm.TITLE_HEIGHT) {
+            if (MyFormBase.ModeForm == 16) {
                 if (MyFormBase.FormPageNow == 0) {
                     MyFormBase.SetubiIndex = MyFormBase.List[MyFormBase.StatusX];
                     MyFormBase.DrawWindow(g, 214, 176, SubForm.TYPE_TEST2, MyFormBase.LT("テナント導入 <0>/<1>", (MyFormBase.StatusX + 1) + "\t" + MyFormBase.ListMax));
                     MyFormBase.DrawBox(g, 20, 66, 220, 198);
                     this.DrawEvent(g, 30, 75, MyFormBase.EventGraphic);
                     if (MyFormBase.ListMax - 1 > 1) {
-                        GameView.AddTouch(g, 1, 24 - MyFormBase.KeyAnimeT / 4 % 3, 54, apdat_.resCom_.seb[0], 3, SubForm.TITLE_HEIGHT);
+                        GameView.AddTouch(g, 1, 24 - MyFormBase.KeyAnimeT / 4 % 3, 54, apdat_.resCom_.seb[0], 3, 16);
                         GameView.AddTouch(g, 1, 214 + MyFormBase.KeyAnimeT / 4 % 3, 54, apdat_.resCom_.seb[0], 1, 18);
                     }
                     g.SetColor(30, 30, 30);
@@ -632,7 +632,7 @@ namespace form
                     g.ClearClip();
                     g.SetColor(156, 216, 255);
                     g.FillRect(89.0f, 200.0f, 62.0f, 14.0f);
-                    g.DrawImage(MyFormBase.imgMain, (float)(150 + MyFormBase.KeyAnimeT / 4 % 3 - 2), 202.0f, 66, 0, SubForm.TITLE_HEIGHT, SubForm.TYPE_TEST);
+                    g.DrawImage(MyFormBase.imgMain, (float)(150 + MyFormBase.KeyAnimeT / 4 % 3 - 2), 202.0f, 66, 0, 16, 10);
                     g.SetColor(30, 30, 30);
                     g.DrawString(Language.TranslateText("導入する", true), 120.0f, 201.0f, 2);
                     GameView.AddTouch(g, 3, 89, 200, 62, 14, 131072);
@@ -676,7 +676,7 @@ namespace form
                     else if (MyFormBase.SetubiUse[MyFormBase.SetubiIndex] == 1) {
                         g.SetColor(156, 216, 255);
                         g.FillRect(78 + 84 * MyFormBase.StatusX - 30 - 1, 200.0f, 62.0f, 14.0f);
-                        g.DrawImage(MyFormBase.imgMain, (float)(78 + 84 * MyFormBase.StatusX + MyFormBase.KeyAnimeT / 4 % 3 + 30 - 2), 202.0f, 66, 0, SubForm.TITLE_HEIGHT, SubForm.TYPE_TEST);
+                        g.DrawImage(MyFormBase.imgMain, (float)(78 + 84 * MyFormBase.StatusX + MyFormBase.KeyAnimeT / 4 % 3 + 30 - 2), 202.0f, 66, 0, 16, 10);
                         g.SetColor(30, 30, 30);
                         g.DrawString(Language.TranslateText("撤去する", true), 78.0f, 201.0f, 2);
                         g.DrawString(Language.TranslateText("利用する", true), 162.0f, 201.0f, 2);
@@ -686,7 +686,7 @@ namespace form
                     else {
                         g.SetColor(156, 216, 255);
                         g.FillRect(89.0f, 200.0f, 62.0f, 14.0f);
-                        g.DrawImage(MyFormBase.imgMain, (float)(150 + MyFormBase.KeyAnimeT / 4 % 3 - 2), 202.0f, 66, 0, SubForm.TITLE_HEIGHT, SubForm.TYPE_TEST);
+                        g.DrawImage(MyFormBase.imgMain, (float)(150 + MyFormBase.KeyAnimeT / 4 % 3 - 2), 202.0f, 66, 0, 16, 10);
                         g.SetColor(30, 30, 30);
                         g.DrawString(Language.TranslateText("撤去する", true), 120.0f, 201.0f, 2);
                         GameView.AddTouch(g, 3, 89, 200, 62, 14, 131072);
@@ -716,9 +716,9 @@ namespace form
                     }
                     g.DrawImage(MyFormBase.imgDataIcon, 108.0f, (float)(108 + 18 * i - 14), 17 * i, 34, 17, 17);
                     g.SetColor(204, 221, 247);
-                    g.DrawString(MyFormBase.LF("10,,+1"), MyFormBase.LT(this.dataName[i]), 128.0f, (float)(108 + 18 * i - SubForm.TYPE_TEST - 2 + 1), 1);
+                    g.DrawString(MyFormBase.LF("10,,+1"), MyFormBase.LT(this.dataName[i]), 128.0f, (float)(108 + 18 * i - 10 - 2 + 1), 1);
                     g.SetColor(44, 116, 221);
-                    g.DrawString(MyFormBase.LF("10,,+1"), MyFormBase.LT(this.dataName[i]), 127.0f, (float)(108 + 18 * i - SubForm.TYPE_TEST - 2), 1);
+                    g.DrawString(MyFormBase.LF("10,,+1"), MyFormBase.LT(this.dataName[i]), 127.0f, (float)(108 + 18 * i - 10 - 2), 1);
                     int jump = 0;
                     if (MyFormBase.FormX == 1 && MyFormBase.EventParaUp[i] != 0) {
                         if (MyFormBase.FormTime == 18 + 20 * i) {
@@ -740,27 +740,27 @@ namespace form
                             jump = 1;
                         }
                     }
-                    MyFormBase.DrawYen(g, 190, 108 + 18 * i - SubForm.TYPE_TEST - jump, paraValue, 0, 1, colorType);
+                    MyFormBase.DrawYen(g, 190, 108 + 18 * i - 10 - jump, paraValue, 0, 1, colorType);
                 }
                 if (MyFormBase.FormX == 0 && MyFormBase.FormTime == 1) {
                     SoundPlay(1, 4);
                 }
-                if (MyFormBase.FormX == 1 && MyFormBase.FormTime >= SubForm.TYPE_TEST) {
+                if (MyFormBase.FormX == 1 && MyFormBase.FormTime >= 10) {
                     for (int i = 0; i < 4; ++i) {
-                        g.SetClip(0.0f, 108 + 18 * i - SubForm.TYPE_TEST + 15 - 15, 240.0f, 15.0f);
+                        g.SetClip(0.0f, 108 + 18 * i - 10 + 15 - 15, 240.0f, 15.0f);
                         int slide = 0;
-                        slide = (MyFormBase.FormTime - SubForm.TYPE_TEST - 20 * i) * 2;
+                        slide = (MyFormBase.FormTime - 10 - 20 * i) * 2;
                         if (slide > 15) {
                             slide = 15;
                         }
                         if (MyFormBase.EventParaUp[i] > 0) {
-                            if (MyFormBase.FormX == 1 && MyFormBase.FormTime - SubForm.TYPE_TEST - 20 * i == 0) {
+                            if (MyFormBase.FormX == 1 && MyFormBase.FormTime - 10 - 20 * i == 0) {
                                 SoundPlay(1, 6);
                             }
-                            MyFormBase.DrawYen(g, 196, 108 + 18 * i - SubForm.TYPE_TEST - 15 + slide, MyFormBase.EventParaUp[i], 2, 0, 1);
+                            MyFormBase.DrawYen(g, 196, 108 + 18 * i - 10 - 15 + slide, MyFormBase.EventParaUp[i], 2, 0, 1);
                         }
                         else if (MyFormBase.EventParaUp[i] == 0) {
-                            MyFormBase.DrawYen(g, 196, 108 + 18 * i - SubForm.TYPE_TEST - 15 + slide, MyFormBase.EventParaUp[i], 2, 0, 0);
+                            MyFormBase.DrawYen(g, 196, 108 + 18 * i - 10 - 15 + slide, MyFormBase.EventParaUp[i], 2, 0, 0);
                         }
                     }
                     g.ClearClip();
@@ -781,11 +781,11 @@ namespace form
                     }
                 }
                 g.ClearClip();
-                if (MyFormBase.FormX == 1 && MyFormBase.FormTime >= SubForm.TYPE_SAVE_MENU && MyFormBase.FormTime < 87) {
+                if (MyFormBase.FormX == 1 && MyFormBase.FormTime >= 12 && MyFormBase.FormTime < 87) {
                     int pose = 3;
                     int hop = 0;
-                    int[] hopTable = { 0, 3, 5, 8, SubForm.TYPE_TEST, SubForm.TYPE_SAVE_MENU, 13, 14, 15, SubForm.TITLE_HEIGHT, SubForm.TITLE_HEIGHT, SubForm.TITLE_HEIGHT, 15, 14, 13, SubForm.TYPE_SAVE_MENU, SubForm.TYPE_TEST, 8, 5, 3, 0, 0, 0, 0, 0 };
-                    int frame = (MyFormBase.FormTime - SubForm.TYPE_SAVE_MENU) % hopTable.Length;
+                    int[] hopTable = { 0, 3, 5, 8, 10, 12, 13, 14, 15, 16, 16, 16, 15, 14, 13, 12, 10, 8, 5, 3, 0, 0, 0, 0, 0 };
+                    int frame = (MyFormBase.FormTime - 12) % hopTable.Length;
                     if (frame >= hopTable.Length - 1) {
                         frame = hopTable.Length - 1;
                     }
@@ -795,8 +795,8 @@ namespace form
                     }
                     g.DrawImage(MyFormBase.imgMain, 58.0f, 152.0f, 91, 0, 13, 2);
                     this.DrawHuman(g, 56, 124 - hop, MyFormBase.ZyuminFace[MyFormBase.ZyuminIndex], MyFormBase.ZyuminBody[MyFormBase.ZyuminIndex], pose);
-                    if (MyFormBase.FormTime >= SubForm.TYPE_SAVE_MENU && MyFormBase.FormTime < 26) {
-                        this.DrawHanabi(g, 64, 122, MyFormBase.FormTime - SubForm.TYPE_SAVE_MENU, 2);
+                    if (MyFormBase.FormTime >= 12 && MyFormBase.FormTime < 26) {
+                        this.DrawHanabi(g, 64, 122, MyFormBase.FormTime - 12, 2);
                     }
                     if (MyFormBase.FormTime >= 37 && MyFormBase.FormTime < 51) {
                         this.DrawHanabi(g, 64, 122, MyFormBase.FormTime - 37, 2);
@@ -806,7 +806,7 @@ namespace form
                     }
                 }
                 else {
-                    this.DrawHuman(g, 56, 124, MyFormBase.ZyuminFace[MyFormBase.ZyuminIndex], MyFormBase.ZyuminBody[MyFormBase.ZyuminIndex], 3 + MyFormBase.KeyAnimeT / SubForm.TYPE_TEST % 2 * 18);
+                    this.DrawHuman(g, 56, 124, MyFormBase.ZyuminFace[MyFormBase.ZyuminIndex], MyFormBase.ZyuminBody[MyFormBase.ZyuminIndex], 3 + MyFormBase.KeyAnimeT / 10 % 2 * 18);
                 }
                 if (MyFormBase.FormX == 1) {
                     if (MyFormBase.FormTime >= 107) {
@@ -814,8 +814,8 @@ namespace form
                     }
                     else {
                         int height = MyFormBase.FormTime * 3;
-                        if (height > SubForm.TYPE_SAVE_MENU) {
-                            height = SubForm.TYPE_SAVE_MENU;
+                        if (height > 12) {
+                            height = 12;
                         }
                         g.DrawImage(MyFormBase.imgDataIcon, 40.0f, (float)(116 - height), 0, 0, 49, height);
                     }
@@ -833,7 +833,7 @@ namespace form
                         slide = 15;
                     }
                     g.SetColor(30, 30, 255);
-                    g.DrawString(Language.TranslateText("新技術を習得中", true), 120.0f, (float)(169 + slide - SubForm.TYPE_SAVE_MENU), 2);
+                    g.DrawString(Language.TranslateText("新技術を習得中", true), 120.0f, (float)(169 + slide - 12), 2);
                     g.ClearClip();
                 }
                 else if (MyFormBase.FormX == 1 && MyFormBase.FormTime < 87) {
@@ -856,13 +856,13 @@ namespace form
                         slide = 15;
                     }
                     g.SetColor(30, 30, 30);
-                    g.DrawString(MyFormBase.LT("年俸が<0>%アップしました!!", (long)MyFormBase.LevelKyuyoUp), 120.0f, (float)(169 + slide - SubForm.TYPE_SAVE_MENU), 2);
+                    g.DrawString(MyFormBase.LT("年俸が<0>%アップしました!!", (long)MyFormBase.LevelKyuyoUp), 120.0f, (float)(169 + slide - 12), 2);
                     g.ClearClip();
                 }
                 if (MyFormBase.FormUnload == 1) {
                     g.SetColor(156, 216, 255);
                     g.FillRect(89.0f, 197.0f, 62.0f, 14.0f);
-                    g.DrawImage(MyFormBase.imgMain, (float)(120 + MyFormBase.KeyAnimeT / 4 % 3 + 30 - 2), 199.0f, 66, 0, SubForm.TITLE_HEIGHT, SubForm.TYPE_TEST);
+                    g.DrawImage(MyFormBase.imgMain, (float)(120 + MyFormBase.KeyAnimeT / 4 % 3 + 30 - 2), 199.0f, 66, 0, 16, 10);
                     g.SetColor(30, 30, 30);
                     g.DrawString(Language.TranslateText("了解", true), 120.0f, 198.0f, 2);
                     GameView.AddTouch(2);
@@ -871,7 +871,7 @@ namespace form
             if (MyFormBase.ModeForm == 18) {
                 MyFormBase.DrawWindow(g, 220, 170, SubForm.TYPE_TEST2, MyFormBase.LT("どの教育をしますか <0>/<1>", (MyFormBase.FormX + 1) + "\t" + ((MyFormBase.ListMax - 1) / 6 + 1)));
                 if ((MyFormBase.ListMax - 1) / 6 + 1 > 1) {
-                    GameView.AddTouch(g, 1, 24 - MyFormBase.KeyAnimeT / 4 % 3, 54, apdat_.resCom_.seb[0], 3, SubForm.TITLE_HEIGHT);
+                    GameView.AddTouch(g, 1, 24 - MyFormBase.KeyAnimeT / 4 % 3, 54, apdat_.resCom_.seb[0], 3, 16);
                     GameView.AddTouch(g, 1, 214 + MyFormBase.KeyAnimeT / 4 % 3, 54, apdat_.resCom_.seb[0], 1, 18);
                 }
                 MyFormBase.DrawBox(g, 17, 85, 148, 195);
@@ -879,53 +879,53 @@ namespace form
                 g.SetColor(30, 30, 30);
                 g.DrawString(MyFormBase.LT("<0>さん", MyFormBase.ZyuminName[MyFormBase.ZyuminIndex]), 120.0f, 70.0f, 2);
                 g.SetColor(156, 216, 255);
-                g.FillRect(24.0f, 106 + SubForm.TITLE_HEIGHT * MyFormBase.StatusY - 13, 115.0f, 14.0f);
-                g.DrawImage(MyFormBase.imgMain, (float)(139 - MyFormBase.KeyAnimeT / 5 % 3), (float)(106 + SubForm.TITLE_HEIGHT * MyFormBase.StatusY - 13 + 2), 66, 0, SubForm.TITLE_HEIGHT, SubForm.TYPE_TEST);
+                g.FillRect(24.0f, 106 + 16 * MyFormBase.StatusY - 13, 115.0f, 14.0f);
+                g.DrawImage(MyFormBase.imgMain, (float)(139 - MyFormBase.KeyAnimeT / 5 % 3), (float)(106 + 16 * MyFormBase.StatusY - 13 + 2), 66, 0, 16, 10);
                 for (int i = 0; i < 6; ++i) {
                     if (MyFormBase.FormX * 6 + i < MyFormBase.ListMax) {
-                        GameView.AddTouch(g, SubForm.TYPE_TEST2, 24, 106 + SubForm.TITLE_HEIGHT * i - 13 - 1, 115, SubForm.TITLE_HEIGHT, 131072 | this.scrollValue_ + i, TouchOption.Create(SubForm.TITLE_HEIGHT).Margin(20, 20, 0, 0));
+                        GameView.AddTouch(g, 11, 24, 106 + 16 * i - 13 - 1, 115, 16, 131072 | this.scrollValue_ + i, TouchOption.Create(16).Margin(20, 20, 0, 0));
                         g.SetColor(30, 30, 30);
-                        g.DrawString(MyFormBase.LF("10,,+1"), MyFormBase.EduName[MyFormBase.List[MyFormBase.FormX * 6 + i]], 26.0f, (float)(106 + SubForm.TITLE_HEIGHT * i - SubForm.TYPE_SAVE_MENU));
+                        g.DrawString(MyFormBase.LF("10,,+1"), MyFormBase.EduName[MyFormBase.List[MyFormBase.FormX * 6 + i]], 26.0f, (float)(106 + 16 * i - 12));
                         if (MyFormBase.EduHiyou[MyFormBase.List[MyFormBase.FormX * 6 + i]] > MyFormBase.Shikin) {
                             g.SetColor(255, 30, 30);
                         }
-                        g.DrawString(MyFormBase.LF("10,,+1"), MyFormBase.YEN("万", MyFormBase.EduHiyou[MyFormBase.List[MyFormBase.FormX * 6 + i]], true), 138.0f, (float)(106 + SubForm.TITLE_HEIGHT * i - SubForm.TYPE_SAVE_MENU), 4);
+                        g.DrawString(MyFormBase.LF("10,,+1"), MyFormBase.YEN("万", MyFormBase.EduHiyou[MyFormBase.List[MyFormBase.FormX * 6 + i]], true), 138.0f, (float)(106 + 16 * i - 12), 4);
                     }
                 }
                 for (int i = 0; i < 4; ++i) {
                     g.DrawImage(MyFormBase.imgDataIcon, 162.0f, (float)(106 + 17 * i - 14), 17 * i, 34, 17, 17);
-                    MyFormBase.DrawYen(g, 204, 106 + 17 * i - SubForm.TYPE_TEST, this.ZyuminParaNow_(MyFormBase.ZyuminIndex, i), 0, 1);
+                    MyFormBase.DrawYen(g, 204, 106 + 17 * i - 10, this.ZyuminParaNow_(MyFormBase.ZyuminIndex, i), 0, 1);
                     if (MyFormBase.FormX * 6 + MyFormBase.StatusY < MyFormBase.ListMax && MyFormBase.EduParaPlus[MyFormBase.List[MyFormBase.FormX * 6 + MyFormBase.StatusY]][i] > 0) {
                         if (MyFormBase.EduParaPlus[MyFormBase.List[MyFormBase.FormX * 6 + MyFormBase.StatusY]][i] <= 2) {
-                            g.DrawImage(MyFormBase.imgDataIcon, 207.0f, (float)(106 + 17 * i - SubForm.TYPE_SAVE_MENU), 0, 124, 9, SubForm.TYPE_SAVE_MENU);
+                            g.DrawImage(MyFormBase.imgDataIcon, 207.0f, (float)(106 + 17 * i - 12), 0, 124, 9, 12);
                         }
                         else if (MyFormBase.EduParaPlus[MyFormBase.List[MyFormBase.FormX * 6 + MyFormBase.StatusY]][i] <= 4) {
-                            g.DrawImage(MyFormBase.imgDataIcon, 207.0f, (float)(106 + 17 * i - SubForm.TYPE_SAVE_MENU), 9, 124, 9, SubForm.TYPE_SAVE_MENU);
+                            g.DrawImage(MyFormBase.imgDataIcon, 207.0f, (float)(106 + 17 * i - 12), 9, 124, 9, 12);
                         }
                         else if (MyFormBase.EduParaPlus[MyFormBase.List[MyFormBase.FormX * 6 + MyFormBase.StatusY]][i] <= 6) {
-                            g.DrawImage(MyFormBase.imgDataIcon, 207.0f, (float)(106 + 17 * i - SubForm.TYPE_SAVE_MENU), 18, 124, 9, SubForm.TYPE_SAVE_MENU);
+                            g.DrawImage(MyFormBase.imgDataIcon, 207.0f, (float)(106 + 17 * i - 12), 18, 124, 9, 12);
                         }
                         else {
-                            g.DrawImage(MyFormBase.imgDataIcon, 207.0f, (float)(106 + 17 * i - SubForm.TYPE_SAVE_MENU), 9 * (1 + MyFormBase.KeyAnimeT / 5 % 2), 124, 9, SubForm.TYPE_SAVE_MENU);
+                            g.DrawImage(MyFormBase.imgDataIcon, 207.0f, (float)(106 + 17 * i - 12), 9 * (1 + MyFormBase.KeyAnimeT / 5 % 2), 124, 9, 12);
                         }
                     }
                 }
-                this.DrawHuman(g, 180, 184, MyFormBase.ZyuminFace[MyFormBase.ZyuminIndex], MyFormBase.ZyuminBody[MyFormBase.ZyuminIndex], 6 + SubForm.TITLE_HEIGHT * (MyFormBase.KeyAnimeT / SubForm.TYPE_TEST % 2));
+                this.DrawHuman(g, 180, 184, MyFormBase.ZyuminFace[MyFormBase.ZyuminIndex], MyFormBase.ZyuminBody[MyFormBase.ZyuminIndex], 6 + 16 * (MyFormBase.KeyAnimeT / 10 % 2));
                 g.SetColor(60, 100, 200);
                 g.DrawString(MyFormBase.LF("10,,+1"), MyFormBase.LT("体力"), 28.0f, 198.0f, 1);
-                int gaugeFrame = MyFormBase.ZyuminTairyokuNow[MyFormBase.ZyuminIndex] * SubForm.TYPE_TEST2 / this.ZyuminTairyokuMax_(MyFormBase.ZyuminIndex);
-                g.DrawImage(MyFormBase.imgInterface[14], 58.0f, 200.0f, 0, SubForm.TYPE_TEST2 * gaugeFrame, 17, SubForm.TYPE_TEST);
-                if (MyFormBase.ZyuminTairyokuNow[MyFormBase.ZyuminIndex] / SubForm.TYPE_TEST < 8) {
+                int gaugeFrame = MyFormBase.ZyuminTairyokuNow[MyFormBase.ZyuminIndex] * 11 / this.ZyuminTairyokuMax_(MyFormBase.ZyuminIndex);
+                g.DrawImage(MyFormBase.imgInterface[14], 58.0f, 200.0f, 0, 11 * gaugeFrame, 17, 10);
+                if (MyFormBase.ZyuminTairyokuNow[MyFormBase.ZyuminIndex] / 10 < 8) {
                     MyFormBase.DrawFuki2(g, 188, 166, 14);
                 }
                 else {
                     MyFormBase.DrawFuki2(g, 188, 166, 31);
                 }
-                if (MyFormBase.FormX * 6 + MyFormBase.StatusY < MyFormBase.ListMax && MyFormBase.ZyuminTairyokuNow[MyFormBase.ZyuminIndex] / SubForm.TYPE_TEST < MyFormBase.EduTairyoku[MyFormBase.List[MyFormBase.FormX * 6 + MyFormBase.StatusY]]) {
-                    MyFormBase.DrawYen(g, 106, 200, MyFormBase.ZyuminTairyokuNow[MyFormBase.ZyuminIndex] / SubForm.TYPE_TEST, 0, 1, 2);
+                if (MyFormBase.FormX * 6 + MyFormBase.StatusY < MyFormBase.ListMax && MyFormBase.ZyuminTairyokuNow[MyFormBase.ZyuminIndex] / 10 < MyFormBase.EduTairyoku[MyFormBase.List[MyFormBase.FormX * 6 + MyFormBase.StatusY]]) {
+                    MyFormBase.DrawYen(g, 106, 200, MyFormBase.ZyuminTairyokuNow[MyFormBase.ZyuminIndex] / 10, 0, 1, 2);
                 }
                 else {
-                    MyFormBase.DrawYen(g, 106, 200, MyFormBase.ZyuminTairyokuNow[MyFormBase.ZyuminIndex] / SubForm.TYPE_TEST, 0, 1, 0);
+                    MyFormBase.DrawYen(g, 106, 200, MyFormBase.ZyuminTairyokuNow[MyFormBase.ZyuminIndex] / 10, 0, 1, 0);
                 }
                 if (MyFormBase.FormX * 6 + MyFormBase.StatusY < MyFormBase.ListMax) {
                     MyFormBase.DrawYen(g, 120, 200, -MyFormBase.EduTairyoku[MyFormBase.List[MyFormBase.FormX * 6 + MyFormBase.StatusY]], 2, 0, 2);
@@ -955,9 +955,9 @@ namespace form
                     }
                     g.DrawImage(MyFormBase.imgDataIcon, 108.0f, (float)(108 + 18 * i - 14), 17 * i, 34, 17, 17);
                     g.SetColor(204, 221, 247);
-                    g.DrawString(MyFormBase.LF("10,,+1"), MyFormBase.LT(this.dataName[i]), 128.0f, (float)(108 + 18 * i - SubForm.TYPE_TEST - 2 + 1), 1);
+                    g.DrawString(MyFormBase.LF("10,,+1"), MyFormBase.LT(this.dataName[i]), 128.0f, (float)(108 + 18 * i - 10 - 2 + 1), 1);
                     g.SetColor(44, 116, 221);
-                    g.DrawString(MyFormBase.LF("10,,+1"), MyFormBase.LT(this.dataName[i]), 127.0f, (float)(108 + 18 * i - SubForm.TYPE_TEST - 2), 1);
+                    g.DrawString(MyFormBase.LF("10,,+1"), MyFormBase.LT(this.dataName[i]), 127.0f, (float)(108 + 18 * i - 10 - 2), 1);
                     int jump = 0;
                     if (MyFormBase.EventParaUp[i] != 0) {
                         if (MyFormBase.FormTime == 69) {
@@ -979,7 +979,7 @@ namespace form
                             jump = 1;
                         }
                     }
-                    MyFormBase.DrawYen(g, 190, 108 + 18 * i - SubForm.TYPE_TEST - jump, paraValue, 0, 1, colorType);
+                    MyFormBase.DrawYen(g, 190, 108 + 18 * i - 10 - jump, paraValue, 0, 1, colorType);
                 }
                 if (MyFormBase.FormTime == 1) {
                     SoundPlay(1, 8);
@@ -989,17 +989,17 @@ namespace form
                 }
                 if (MyFormBase.FormTime >= 60) {
                     for (int i = 0; i < 4; ++i) {
-                        g.SetClip(0.0f, 108 + 18 * i - SubForm.TYPE_TEST + 15 - 15, 240.0f, 15.0f);
+                        g.SetClip(0.0f, 108 + 18 * i - 10 + 15 - 15, 240.0f, 15.0f);
                         int slide = 0;
                         slide = (MyFormBase.FormTime - 60) * 2;
                         if (slide > 15) {
                             slide = 15;
                         }
                         if (MyFormBase.EventParaUp[i] > 0) {
-                            MyFormBase.DrawYen(g, 196, 108 + 18 * i - SubForm.TYPE_TEST - 15 + slide, MyFormBase.EventParaUp[i], 2, 0, 1);
+                            MyFormBase.DrawYen(g, 196, 108 + 18 * i - 10 - 15 + slide, MyFormBase.EventParaUp[i], 2, 0, 1);
                         }
                         else if (MyFormBase.EventParaUp[i] < 0) {
-                            MyFormBase.DrawYen(g, 196, 108 + 18 * i - SubForm.TYPE_TEST, MyFormBase.EventParaUp[i], 2, 0, 2);
+                            MyFormBase.DrawYen(g, 196, 108 + 18 * i - 10, MyFormBase.EventParaUp[i], 2, 0, 2);
                         }
                     }
                     g.ClearClip();
@@ -1010,13 +1010,13 @@ namespace form
                     noChange = 1;
                 }
                 if (MyFormBase.FormTime <= 57) {
-                    g.DrawImage(MyFormBase.imgBar, 28.0f, 158.0f, 0, SubForm.TYPE_TEST, 72, 8);
+                    g.DrawImage(MyFormBase.imgBar, 28.0f, 158.0f, 0, 10, 72, 8);
                     int barWidth = MyFormBase.FormTime * 72 / MyFormBase.EduTimeMax;
                     if (barWidth > 72) {
                         barWidth = 72;
                     }
                     g.DrawImage(MyFormBase.imgBar, 28.0f, 158.0f, 0, 18, barWidth, 8);
-                    g.DrawImage(MyFormBase.imgBar, 99.0f, 158.0f, 0, SubForm.TYPE_TEST, 1, 8);
+                    g.DrawImage(MyFormBase.imgBar, 99.0f, 158.0f, 0, 10, 1, 8);
                 }
                 if (MyFormBase.FormTime > 0 && MyFormBase.FormTime <= 45) {
                     g.SetColor(60, 100, 200);
@@ -1029,7 +1029,7 @@ namespace form
                 if ((MyFormBase.FormTime >= 60 && MyFormBase.FormTime < 85 && MyFormBase.EduKekka == 1) || (MyFormBase.FormTime >= 93 && MyFormBase.FormTime < 118 && MyFormBase.EduKekka == 2)) {
                     int pose = 3;
                     int hop = 0;
-                    int[] hopTable = { 0, 3, 5, 8, SubForm.TYPE_TEST, SubForm.TYPE_SAVE_MENU, 13, 14, 15, SubForm.TITLE_HEIGHT, SubForm.TITLE_HEIGHT, SubForm.TITLE_HEIGHT, 15, 14, 13, SubForm.TYPE_SAVE_MENU, SubForm.TYPE_TEST, 8, 5, 3, 0, 0, 0, 0, 0 };
+                    int[] hopTable = { 0, 3, 5, 8, 10, 12, 13, 14, 15, 16, 16, 16, 15, 14, 13, 12, 10, 8, 5, 3, 0, 0, 0, 0, 0 };
                     int frame = (MyFormBase.FormTime - 60) % hopTable.Length;
                     if (MyFormBase.EduKekka == 2) {
                         frame = (MyFormBase.FormTime - 93) % hopTable.Length;
@@ -1048,7 +1048,7 @@ namespace form
                     }
                 }
                 else {
-                    this.DrawHuman(g, 56, 124, MyFormBase.ZyuminFace[MyFormBase.ZyuminIndex], MyFormBase.ZyuminBody[MyFormBase.ZyuminIndex], 3 + MyFormBase.KeyAnimeT / SubForm.TYPE_TEST % 2 * 18);
+                    this.DrawHuman(g, 56, 124, MyFormBase.ZyuminFace[MyFormBase.ZyuminIndex], MyFormBase.ZyuminBody[MyFormBase.ZyuminIndex], 3 + MyFormBase.KeyAnimeT / 10 % 2 * 18);
                 }
                 if (MyFormBase.FormTime >= 0 && MyFormBase.FormTime < 48) {
                     g.DrawImage(MyFormBase.imgEffect[6], 49.0f, 118.0f, 30 * (MyFormBase.FormTime / 4 % 4), 0, 30, 37);
@@ -1083,7 +1083,7 @@ namespace form
                     if (MyFormBase.EduKekka == 0) {
                         if (noChange == 0) {
                             g.SetColor(30, 30, 30);
-                            g.DrawString(Language.TranslateText("能力がアップしました!!", true), 120.0f, (float)(169 + slide - SubForm.TYPE_SAVE_MENU), 2);
+                            g.DrawString(Language.TranslateText("能力がアップしました!!", true), 120.0f, (float)(169 + slide - 12), 2);
                         }
                     }
                     else if (MyFormBase.EduKekka == 1) {
@@ -1092,7 +1092,7 @@ namespace form
                                 SoundPlay(1, 6);
                             }
                             g.SetColor(30, 30, 255);
-                            g.DrawString(Language.TranslateText("能力がｽｰﾊﾟｰｱｯﾌﾟしました!!", true), 120.0f, (float)(169 + slide - SubForm.TYPE_SAVE_MENU), 2);
+                            g.DrawString(Language.TranslateText("能力がｽｰﾊﾟｰｱｯﾌﾟしました!!", true), 120.0f, (float)(169 + slide - 12), 2);
                         }
                     }
                     else if (MyFormBase.EduKekka == 2) {
@@ -1101,8 +1101,8 @@ namespace form
                         }
                         g.SetColor(30, 30, 255);
                         string text = MyFormBase.LT("内容『<0>』を新発見!!", MyFormBase.SetteiName[MyFormBase.SetteiIndex]);
-                        g.DrawImage(MyFormBase.imgDataIcon, (float)(120 - font.StringWidth(text) / 2 - 22 + SubForm.TYPE_SAVE_MENU), (float)(155 + slide), 160, 0, SubForm.TITLE_HEIGHT, SubForm.TITLE_HEIGHT);
-                        g.DrawString(text, 132.0f, (float)(169 + slide - SubForm.TYPE_SAVE_MENU), 2);
+                        g.DrawImage(MyFormBase.imgDataIcon, (float)(120 - font.StringWidth(text) / 2 - 22 + 12), (float)(155 + slide), 160, 0, 16, 16);
+                        g.DrawString(text, 132.0f, (float)(169 + slide - 12), 2);
                     }
                     g.ClearClip();
                 }
@@ -1112,7 +1112,7 @@ namespace form
                 if (MyFormBase.FormUnload == 1) {
                     g.SetColor(156, 216, 255);
                     g.FillRect(89.0f, 197.0f, 62.0f, 14.0f);
-                    g.DrawImage(MyFormBase.imgMain, (float)(120 + MyFormBase.KeyAnimeT / 4 % 3 + 30 - 2), 199.0f, 66, 0, SubForm.TITLE_HEIGHT, SubForm.TYPE_TEST);
+                    g.DrawImage(MyFormBase.imgMain, (float)(120 + MyFormBase.KeyAnimeT / 4 % 3 + 30 - 2), 199.0f, 66, 0, 16, 10);
                     g.SetColor(30, 30, 30);
                     g.DrawString(Language.TranslateText("了解", true), 120.0f, 198.0f, 2);
                     GameView.AddTouch(2);
