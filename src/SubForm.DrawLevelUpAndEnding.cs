@@ -24,7 +24,7 @@ public partial class SubForm : MyFormBase
 			g.DrawImage(imgButaiEdu[1], 28,94, 0,6, 72,58);
 			g.DrawImage(imgButaiEdu[1], 28,94, 0,0, 72,1);
 			DrawHero(g,50,112, HeroFace[HeroIndex],HeroBody[HeroIndex]);
-			g.DrawImage(imgMain,   30, 96, 9*12,1*TITLE_HEIGHT, 14,10);
+			g.DrawImage(imgMain,   30, 96, 9*12,1*16, 14,10);
 			DrawYen(g,  60, 96, HeroLevel[HeroIndex], 0, 1,0);
 
 			// StatusY 0-4 highlights a trait row at y = 106+20*StatusY-13; any other value
@@ -39,13 +39,13 @@ public partial class SubForm : MyFormBase
 			{
 				g.SetColor(156,216,255);
 				g.FillRect(137,197, 62,1*14);
-				g.DrawImage(imgMain,  30+168+(KeyAnimeT/4)%3-2, 199, 66,0, TITLE_HEIGHT,10);
+				g.DrawImage(imgMain,  30+168+(KeyAnimeT/4)%3-2, 199, 66,0, 16,10);
 			}
 
 
 			for(int i=0; i<5; i++)
 			{
-				g.DrawImage(imgInterface[17],  Jp()?110:105, 106+20*i-13, 0,1*TITLE_HEIGHT*i, TITLE_HEIGHT,1*16);
+				g.DrawImage(imgInterface[17],  Jp()?110:105, 106+20*i-13, 0,1*16*i, 16,1*16);
 				if(StatusY == i)
 					g.SetColor(30,30,30);
 				else
@@ -125,7 +125,7 @@ public partial class SubForm : MyFormBase
 
 				g.SetColor(159,189,255);
 				g.FillRect(90,200, 60,14);
-				g.DrawImage(imgMain,  150-(KeyAnimeT/5)%3-2, 202, 66,0, TITLE_HEIGHT,10);
+				g.DrawImage(imgMain,  150-(KeyAnimeT/5)%3-2, 202, 66,0, 16,10);
 				g.SetColor(30,30,30);
 				g.DrawString(Language.TranslateText("了解", true), 120,201, 2);
 			}
@@ -152,7 +152,7 @@ public partial class SubForm : MyFormBase
 			int pose=0;
 			int graph=StDeskGraph[HumanStDesk[HumanIndex]];
 			g.DrawImage(imgItem[0], x,y, 54*(graph/5), 48*(graph%5), 54,48);
-			g.DrawImage(imgItem[5], x+21,y+20,   16-15,TITLE_HEIGHT+14*((FormTime2/5)%3), 30,13);
+			g.DrawImage(imgItem[5], x+21,y+20,   16-15,16+14*((FormTime2/5)%3), 30,13);
 
 			pose = 43;
 			// The drawing animation and the FormTime2 count only advance while FormTime is under
@@ -212,7 +212,7 @@ public partial class SubForm : MyFormBase
 
 			{
 				int m=2*(FormTime-110);
-				if(m>TITLE_HEIGHT) m=TITLE_HEIGHT;
+				if(m>16) m=16;
 				if(FormUnload==1 && (KeyAnimeT/8)%2==0)
 					g.DrawImage(imgMain, 218-2,192-1, 60,0, 6,3);
 			}

@@ -25,25 +25,25 @@ namespace form {
 				g.DrawString(LF("11,,"), ButaiName[AnimeDevButai], 70f, 92f, 2);
 				for (i = 0; i < 2; i++) {
 					g.SetColor(30, 30, 30);
-					g.DrawImage(imgDataIcon, 124f, (float) (116 + (18 * i)), 160, 0, TITLE_HEIGHT, TITLE_HEIGHT);
-					g.DrawString(LF("11,,"), SetteiName[AnimeDevSettei[i]], 176f, (float) ((130 + (18 * i)) - TYPE_SAVE_MENU), 2);
+					g.DrawImage(imgDataIcon, 124f, (float) (116 + (18 * i)), 160, 0, 16, 16);
+					g.DrawString(LF("11,,"), SetteiName[AnimeDevSettei[i]], 176f, (float) ((130 + (18 * i)) - 12), 2);
 				}
 				int paraX = 26;
 				int paraY = 170;
 				for (i = 0; i < 4; i++) {
 					g.DrawImage(imgDataIcon2, (float) ((((paraX - 1) + (98 * (i % 2))) - 2)), (float) (((paraY + (18 * (i / 2))) - 14) + (4 * (i / 4))), 21 * i, 0, 21, 17);
 					g.SetColor(204, 221, 247);
-					g.DrawString(LF("10,,+1"), LT(dataName2[i]), (float) (((paraX + 21) + (98 * (i % 2))) + 1), (float) (((((paraY + (18 * (i / 2))) - TYPE_TEST) + (4 * (i / 4))) - 2) + 1), 1);
+					g.DrawString(LF("10,,+1"), LT(dataName2[i]), (float) (((paraX + 21) + (98 * (i % 2))) + 1), (float) (((((paraY + (18 * (i / 2))) - 10) + (4 * (i / 4))) - 2) + 1), 1);
 					g.SetColor(44, 116, 221);
-					g.DrawString(LF("10,,+1"), LT(dataName2[i]), (float) ((paraX + 21) + (98 * (i % 2))), (float) ((((paraY + (18 * (i / 2))) - TYPE_TEST) + (4 * (i / 4))) - 2), 1);
-					DrawYen2(g, ((paraX + 90) + (98 * (i % 2))), ((paraY + (18 * (i / 2))) - TYPE_TEST2) + (4 * (i / 4)), AnimeDevPara[i], 1, 1 + (i / 4));
+					g.DrawString(LF("10,,+1"), LT(dataName2[i]), (float) ((paraX + 21) + (98 * (i % 2))), (float) ((((paraY + (18 * (i / 2))) - 10) + (4 * (i / 4))) - 2), 1);
+					DrawYen2(g, ((paraX + 90) + (98 * (i % 2))), ((paraY + (18 * (i / 2))) - 11) + (4 * (i / 4)), AnimeDevPara[i], 1, 1 + (i / 4));
 					if (((WorkMax > 1) && (StudioMaxPara[i] < AnimeDevPara[i])) && (((KeyAnimeT / 20) % 2) == 0)) {
-						g.DrawImage(imgMain, ((paraX + 21) + (98 * (i % 2))) - (!Jp() ? 5 : 0), ((paraY + (18 * (i / 2))) - TYPE_SAVE_MENU) + (4 * (i / 4)), 145, !Jp() ? 20 : 19, !Jp() ? 41 : 29, !Jp() ? TYPE_SAVE_MENU : 14);
+						g.DrawImage(imgMain, ((paraX + 21) + (98 * (i % 2))) - (!Jp() ? 5 : 0), ((paraY + (18 * (i / 2))) - 12) + (4 * (i / 4)), 145, !Jp() ? 20 : 19, !Jp() ? 41 : 29, !Jp() ? 12 : 14);
 					}
 				}
 				g.SetColor(156, 216, 255);
 				g.FillRect(((78 + (84 * StatusX)) - 30) - 1, 197f, 62f, 14f);
-				g.DrawImage(imgMain, (float) ((((78 + (84 * StatusX)) + ((KeyAnimeT / 4) % 3)) + 30) - 2), 199f, 66, 0, TITLE_HEIGHT, TYPE_TEST);
+				g.DrawImage(imgMain, (float) ((((78 + (84 * StatusX)) + ((KeyAnimeT / 4) % 3)) + 30) - 2), 199f, 66, 0, 16, 10);
 				g.SetColor(30, 30, 30);
 				g.DrawString(LF("11,,"), Language.TranslateText("ﾀｲﾄﾙ変更", true), 78f, 198f, 2);
 				g.DrawString(LF("11,,"), Language.TranslateText("放送する", true), 162f, 198f, 2);
@@ -52,11 +52,11 @@ namespace form {
 			}
 			if (ModeForm == 21) {
 				DrawWindow(g, 220, 170, TYPE_TEST2, LT("スタジオ情報 <0>/3", (long) (FormX + 1)));
-				surface.GameView.AddTouch(g, 1, 24 - ((KeyAnimeT / 4) % 3), 54, apdat_.resCom_.seb[0], 3, TITLE_HEIGHT);
+				surface.GameView.AddTouch(g, 1, 24 - ((KeyAnimeT / 4) % 3), 54, apdat_.resCom_.seb[0], 3, 16);
 				surface.GameView.AddTouch(g, 1, 214 + ((KeyAnimeT / 4) % 3), 54, apdat_.resCom_.seb[0], 1, 18);
 				if (FormX == 0) {
 					DrawBox(g, 17, 85, 223, 195);
-					g.DrawImage(imgInterface[TYPE_TEST], 26f, 68f, TITLE_HEIGHT * OfficeMode, 0, TITLE_HEIGHT, TITLE_HEIGHT);
+					g.DrawImage(imgInterface[10], 26f, 68f, 16 * OfficeMode, 0, 16, 16);
 					if (Jp()) {
 						g.SetColor(60, 100, 200);
 						g.DrawString(StudioName, 120f, 70f, 2);
@@ -104,7 +104,7 @@ namespace form {
 					g.DrawString(LF("10,,+1"), LT("", (long) setteiCount), 212f, 134f, 4);
 					g.SetColor(156, 216, 255);
 					g.FillRect(120f, (106 + (20 * (3 + StatusY))) - 13, 96f, 14f);
-					g.DrawImage(imgMain, (float) ((212 + ((KeyAnimeT / 4) % 3)) - 2), (float) (((106 + ((StatusY + 3) * 20)) - TYPE_SAVE_MENU) + 1), 66, 0, TITLE_HEIGHT, TYPE_TEST);
+					g.DrawImage(imgMain, (float) ((212 + ((KeyAnimeT / 4) % 3)) - 2), (float) (((106 + ((StatusY + 3) * 20)) - 12) + 1), 66, 0, 16, 10);
 					surface.GameView.AddTouch(g, 3, 120, 153, 96, 14, 0x20000, TouchOption.Create(256).Margin(20, 20, 20, 20));
 					surface.GameView.AddTouch(g, 3, 120, 173, 96, 14, 0x20001, TouchOption.Create(256).Margin(20, 20, 20, 20));
 					int profit = 0;
@@ -186,12 +186,12 @@ namespace form {
 							percent[i] = (found * 100) / SigotoMax;
 						}
 						g.SetColor(30, 30, 30);
-						g.DrawString(LF("10,,+1"), percent[i] + "%", 118f, (float) (((106 + (20 * i)) - TYPE_SAVE_MENU)), 4);
+						g.DrawString(LF("10,,+1"), percent[i] + "%", 118f, (float) (((106 + (20 * i)) - 12)), 4);
 						int barWidth = (percent[i] * 80) / 100;
-						g.DrawImage(imgBar, 124f, (float) (((106 + (20 * i)) - TYPE_TEST)), 0, TYPE_TEST, 80, 8);
-						g.DrawImage(imgBar, 204f, (float) (((106 + (20 * i)) - TYPE_TEST)), 0, TYPE_TEST, 1, 8);
-						g.DrawImage(imgBar, 124f, (float) (((106 + (20 * i)) - TYPE_TEST)), 0, 18, barWidth, 8);
-						g.DrawImage(imgBar, (float) ((124 + barWidth)), (float) (((106 + (20 * i)) - TYPE_TEST)), 0, TYPE_TEST, 1, 8);
+						g.DrawImage(imgBar, 124f, (float) (((106 + (20 * i)) - 10)), 0, 10, 80, 8);
+						g.DrawImage(imgBar, 204f, (float) (((106 + (20 * i)) - 10)), 0, 10, 1, 8);
+						g.DrawImage(imgBar, 124f, (float) (((106 + (20 * i)) - 10)), 0, 18, barWidth, 8);
+						g.DrawImage(imgBar, (float) ((124 + barWidth)), (float) (((106 + (20 * i)) - 10)), 0, 10, 1, 8);
 					}
 					g.DrawString(LT("合計 <0>%になっています", (long) ((((percent[0] + percent[1]) + percent[2]) + percent[3]) + percent[4]) / 5), 120f, 198f, 2);
 					g.SetColor(30, 30, 30);
@@ -205,20 +205,20 @@ namespace form {
 			if (ModeForm == 22) {
 				DrawWindow(g, 220, 170, TYPE_TEST2, LT("作品詳細 <0>/<1>", ((StatusX + 1) + "\t") + WorkListMax));
 				if (WorkListMax > 1) {
-					surface.GameView.AddTouch(g, 1, 24 - ((KeyAnimeT / 4) % 3), 54, apdat_.resCom_.seb[0], 3, TITLE_HEIGHT);
+					surface.GameView.AddTouch(g, 1, 24 - ((KeyAnimeT / 4) % 3), 54, apdat_.resCom_.seb[0], 3, 16);
 					surface.GameView.AddTouch(g, 1, 214 + ((KeyAnimeT / 4) % 3), 54, apdat_.resCom_.seb[0], 1, 18);
 				}
 				DrawBox(g, 17, 85, 223, 195);
 				WorkIndex = WorkList[StatusX];
 				g.SetColor(30, 30, 30);
 				g.DrawString(LF("10,,+1"), WorkName[WorkIndex], 28f, 70f);
-				g.DrawString(LF("10,+8,+1"), LT("<0>年 <1>月 放送", (((WorkDate[WorkIndex] / 48) + 1) + "\t") + (((WorkDate[WorkIndex] / 4) % TYPE_SAVE_MENU) + 1)), 212f, 198f, 4);
+				g.DrawString(LF("10,+8,+1"), LT("<0>年 <1>月 放送", (((WorkDate[WorkIndex] / 48) + 1) + "\t") + (((WorkDate[WorkIndex] / 4) % 12) + 1)), 212f, 198f, 4);
 				g.DrawImage(imgButai[ButaiGraph[WorkButai[WorkIndex]]], 32f, 107f, 0, 0, 72, 42);
 				DrawHero(g, 32, 121, WorkHeroFace[WorkIndex], WorkHeroBody[WorkIndex]);
 				for (i = 0; i < 2; i++) {
 					g.SetColor(30, 30, 30);
-					g.DrawImage(imgDataIcon, 24f, (float) (156 + (18 * i)), 160, 0, TITLE_HEIGHT, TITLE_HEIGHT);
-					g.DrawString(LF("10,,+1"), SetteiName[WorkSettei[WorkIndex][i]], 76f, (float) ((170 + (18 * i)) - TYPE_SAVE_MENU), 2);
+					g.DrawImage(imgDataIcon, 24f, (float) (156 + (18 * i)), 160, 0, 16, 16);
+					g.DrawString(LF("10,,+1"), SetteiName[WorkSettei[WorkIndex][i]], 76f, (float) ((170 + (18 * i)) - 12), 2);
 				}
 				g.SetColor(60, 100, 200);
 				g.DrawString(LF("10,,+1"), ButaiName[WorkButai[WorkIndex]], 70f, 92f, 2);
@@ -227,13 +227,13 @@ namespace form {
 				int scoreX = 144;
 				int scoreY = 100;
 				if (WorkTokuten[WorkIndex] >= 100) {
-					g.DrawImage(imgNum[6], (float) ((((scoreX - 20) - (!Jp() ? 5 : 0)))), (float) scoreY, 20 * ((WorkTokuten[WorkIndex] / 100) % TYPE_TEST), 0, 20, 23);
+					g.DrawImage(imgNum[6], (float) ((((scoreX - 20) - (!Jp() ? 5 : 0)))), (float) scoreY, 20 * ((WorkTokuten[WorkIndex] / 100) % 10), 0, 20, 23);
 				}
-				if (WorkTokuten[WorkIndex] >= TYPE_TEST) {
-					g.DrawImage(imgNum[6], (float) ((scoreX - (!Jp() ? 5 : 0))), (float) scoreY, 20 * ((WorkTokuten[WorkIndex] / TYPE_TEST) % TYPE_TEST), 0, 20, 23);
+				if (WorkTokuten[WorkIndex] >= 10) {
+					g.DrawImage(imgNum[6], (float) ((scoreX - (!Jp() ? 5 : 0))), (float) scoreY, 20 * ((WorkTokuten[WorkIndex] / 10) % 10), 0, 20, 23);
 				}
-				g.DrawImage(imgNum[6], (float) ((((scoreX + 20) - (!Jp() ? 5 : 0)))), (float) scoreY, 20 * (WorkTokuten[WorkIndex] % TYPE_TEST), 0, 20, 23);
-				g.DrawImage(imgInterface[0], ((scoreX + 20) + 20) - (!Jp() ? 5 : 0), (scoreY + 23) - TYPE_TEST2, 41, 114, 9 + (!Jp() ? 4 : 0), TYPE_TEST2);
+				g.DrawImage(imgNum[6], (float) ((((scoreX + 20) - (!Jp() ? 5 : 0)))), (float) scoreY, 20 * (WorkTokuten[WorkIndex] % 10), 0, 20, 23);
+				g.DrawImage(imgInterface[0], ((scoreX + 20) + 20) - (!Jp() ? 5 : 0), (scoreY + 23) - 11, 41, 114, 9 + (!Jp() ? 4 : 0), 11);
 				if (WorkTokuten[WorkIndex] >= 80) {
 					g.DrawImage(imgInterface[0], (float) ((scoreX + 52)), 90f, 189, 166, 32, 33);
 				}
@@ -242,7 +242,7 @@ namespace form {
 				g.DrawString(LF("10,,+1"), Language.TranslateText("収入", true), 118f, 172f);
 				g.SetColor(30, 30, 30);
 				g.DrawString(LF("10,,+1"), LT("<0>人", Unit(WorkHanbaiKazu[WorkIndex], true)), 211f, 70f, 4);
-				g.DrawString(LF("10,,+1"), ((WorkSaikoPer[WorkIndex] / TYPE_TEST) + ".") + (WorkSaikoPer[WorkIndex] % TYPE_TEST) + "%", 211f, 132f, 4);
+				g.DrawString(LF("10,,+1"), ((WorkSaikoPer[WorkIndex] / 10) + ".") + (WorkSaikoPer[WorkIndex] % 10) + "%", 211f, 132f, 4);
 				g.DrawString(LF("10,,+1"), YEN("万", (long) WorkHiyou[WorkIndex], true), 211f, 152f, 4);
 				g.DrawString(LF("10,,+1"), YEN("万", (long) WorkRieki[WorkIndex], true), 211f, 172f, 4);
 			}
@@ -258,7 +258,7 @@ namespace form {
 				g.DrawString(Language.TranslateText("その他", true), 88f, 188f, 4);
 				DrawYen(g, 118, 98, 99, 0, 1);
 				DrawYen(g, 118, 114, 43, 0, 1);
-				DrawYen(g, 118, 130, TYPE_SAVE_MENU, 0, 1);
+				DrawYen(g, 118, 130, 12, 0, 1);
 				DrawYen(g, 118, 146, 41, 0, 1);
 				DrawYen(g, 118, 162, 7, 0, 1);
 				DrawYen(g, 118, 178, 99, 0, 1);
@@ -274,21 +274,21 @@ namespace form {
 				DrawBox(g, 20, 66, 220, 198);
 				DrawEvent(g, 30, 75, EventGraphic);
 				g.SetClip(31f, 76f, 178f, 78f);
-				DrawHuman(g, 58, 120, 0, 100, 3 + (18 * ((KeyAnimeT / TYPE_TEST) % 2)));
-				DrawHuman(g, 80, 120, 0, 101, 3 + (18 * (((KeyAnimeT + 5) / TYPE_TEST) % 2)));
+				DrawHuman(g, 58, 120, 0, 100, 3 + (18 * ((KeyAnimeT / 10) % 2)));
+				DrawHuman(g, 80, 120, 0, 101, 3 + (18 * (((KeyAnimeT + 5) / 10) % 2)));
 				FormTime2++;
 				int walkX = 220 - (FormTime2 * 1);
 				int pose = 6 + WalkAnime[(FormTime2 / 5) % 4];
 				if (walkX < 140) {
 					walkX = 140;
-					pose = 6 + (TITLE_HEIGHT * ((KeyAnimeT / TYPE_TEST) % 2));
+					pose = 6 + (16 * ((KeyAnimeT / 10) % 2));
 				}
 				DrawHuman(g, walkX, 120, ZyuminFace[(int) HumanZyumin[0]], ZyuminBody[(int) HumanZyumin[0]], pose);
 				walkX = 242 - (FormTime2 * 1);
 				pose = 6 + WalkAnime[((FormTime2 + 5) / 5) % 4];
 				if (walkX < 162) {
 					walkX = 162;
-					pose = 6 + (TITLE_HEIGHT * (((KeyAnimeT + 5) / TYPE_TEST) % 2));
+					pose = 6 + (16 * (((KeyAnimeT + 5) / 10) % 2));
 				}
 				DrawHuman(g, walkX, 120, ZyuminFace[(int) HumanZyumin[1]], ZyuminBody[(int) HumanZyumin[1]], pose);
 				if ((FormTime2 >= 100) && (FormTime2 < 140)) {
@@ -303,12 +303,12 @@ namespace form {
 				g.DrawString(LF("10,-5,+2"), Language.TranslateText("好きなアニメ", true), 32f, 178f);
 				g.SetColor(156, 216, 255);
 				if (StatusY <= 1) {
-					g.FillRect((float) ((((Jp() ? 32 : 22) + 126) - 48) - 2), (float) ((159 + (StatusY * 18))), 100 + (!Jp() ? TYPE_TEST : 0), 14f);
-					g.DrawImage(imgMain, (float) ((208 - (KeyAnimeT / 5) % 3)), (float) ((159 + (StatusY * 18)) + 2), 66, 0, TITLE_HEIGHT, TYPE_TEST);
+					g.FillRect((float) ((((Jp() ? 32 : 22) + 126) - 48) - 2), (float) ((159 + (StatusY * 18))), 100 + (!Jp() ? 10 : 0), 14f);
+					g.DrawImage(imgMain, (float) ((208 - (KeyAnimeT / 5) % 3)), (float) ((159 + (StatusY * 18)) + 2), 66, 0, 16, 10);
 				}
 				else {
 					g.FillRect(84f, 200f, 72f, 14f);
-					g.DrawImage(imgMain, (float) ((156 - ((KeyAnimeT / 5) % 3)) - 2), 202f, 66, 0, TITLE_HEIGHT, TYPE_TEST);
+					g.DrawImage(imgMain, (float) ((156 - ((KeyAnimeT / 5) % 3)) - 2), 202f, 66, 0, 16, 10);
 				}
 				surface.GameView.AddTouch(g, 3, 108, 159, 100, 14, 0x20000, TouchOption.Create(256).Margin(20, 20, 20, 20));
 				surface.GameView.AddTouch(g, 3, 108, 177, 100, 14, 0x20001, TouchOption.Create(256).Margin(20, 20, 20, 20));
@@ -349,7 +349,7 @@ namespace form {
 					int deskY = 108;
 					int desk = OfficeDesk();
 					g.DrawImage(imgItem[0], (float) deskX, (float) deskY, 54 * (desk / 5), 48 * (desk % 5), 54, 48);
-					g.DrawImage(imgItem[5], (float) ((deskX + 21)), (float) ((deskY + 20)), 1, TITLE_HEIGHT + (14 * ((FormTime2 / 5) % 3)), 30, 13);
+					g.DrawImage(imgItem[5], (float) ((deskX + 21)), (float) ((deskY + 20)), 1, 16 + (14 * ((FormTime2 / 5) % 3)), 30, 13);
 					int pose = 43;
 					if (KikakuUpTime > 0) {
 						FormTime2++;
@@ -367,9 +367,9 @@ namespace form {
 					if (KikakuUpTime > 0) {
 						bob = (KeyAnimeT / 3) % 2;
 					}
-					DrawHero(g, butaiX + 22, (butaiY + TYPE_SAVE_MENU) + bob, HeroFace[HeroIndex], HeroBody[HeroIndex]);
+					DrawHero(g, butaiX + 22, (butaiY + 12) + bob, HeroFace[HeroIndex], HeroBody[HeroIndex]);
 					if (KikakuUpTime > 0) {
-						g.DrawImage(imgEffect[6], (float) ((butaiX + 22)), (float) ((butaiY + TYPE_SAVE_MENU)), 30 * ((FormTime / 4) % 4), 0, 30, 37);
+						g.DrawImage(imgEffect[6], (float) ((butaiX + 22)), (float) ((butaiY + 12)), 30 * ((FormTime / 4) % 4), 0, 30, 37);
 					}
 				}
 				int iconX = 50;
@@ -437,7 +437,7 @@ namespace form {
 				int shiftY = 0;
 				if ((KaiwaPage < ((KaiwaMax - 1) / 3)) || (EventYesNo < 0)) {
 					if ((KaiwaLine[(KaiwaPage * 3) + 1] == string.Empty) && (KaiwaLine[(KaiwaPage * 3) + 2] == string.Empty)) {
-						shiftY = TITLE_HEIGHT;
+						shiftY = 16;
 					}
 					else if (KaiwaLine[(KaiwaPage * 3) + 2] == string.Empty) {
 						shiftY = 8;
@@ -445,9 +445,9 @@ namespace form {
 				}
 				for (i = 0; i < 3; i++) {
 					g.SetColor(220, 240, 255);
-					g.DrawString(KaiwaLine[(KaiwaPage * 3) + i], 120f, (float) ((((108 + (TITLE_HEIGHT * (4 + i))) + shiftY) + 1) - TYPE_SAVE_MENU), 2);
+					g.DrawString(KaiwaLine[(KaiwaPage * 3) + i], 120f, (float) ((((108 + (16 * (4 + i))) + shiftY) + 1) - 12), 2);
 					g.SetColor(30, 70, 170);
-					g.DrawString(KaiwaLine[(KaiwaPage * 3) + i], 120f, (float) (((108 + (TITLE_HEIGHT * (4 + i))) + shiftY) - TYPE_SAVE_MENU), 2);
+					g.DrawString(KaiwaLine[(KaiwaPage * 3) + i], 120f, (float) (((108 + (16 * (4 + i))) + shiftY) - 12), 2);
 				}
 				if ((KaiwaPage >= ((KaiwaMax - 1) / 3)) && (EventYesNo >= 0)) {
 					FormUnload = 1;
@@ -455,7 +455,7 @@ namespace form {
 					g.FillRect((float) (70 + (60 * EventYesNo)), 191f, 40f, 14f);
 					surface.GameView.AddTouch(g, 3, 70, 191, 40, 14, 0xe0000);
 					surface.GameView.AddTouch(g, 3, 130, 191, 40, 14, 0xe0001);
-					g.DrawImage(imgMain, (float) (((108 + (60 * EventYesNo)) - 1) + ((KeyAnimeT / 6) % 2)), 194f, 66, 0, TITLE_HEIGHT, TYPE_TEST);
+					g.DrawImage(imgMain, (float) (((108 + (60 * EventYesNo)) - 1) + ((KeyAnimeT / 6) % 2)), 194f, 66, 0, 16, 10);
 					g.SetColor(30, 30, 30);
 					g.DrawString(Language.TranslateText("はい", true), 90f, 192f, 2);
 					g.DrawString(Language.TranslateText("いいえ", true), 150f, 192f, 2);
