@@ -55,17 +55,17 @@ namespace form
                 }
                 surface.GameView.AddTouch(2);
                 // ページめくり
-                surface.GameView.AddTouch(g, 1, 40 - KeyAnimeT / 4 % 3, 46, apdat_.resCom_.seb[0], 3, TITLE_HEIGHT);
+                surface.GameView.AddTouch(g, 1, 40 - KeyAnimeT / 4 % 3, 46, apdat_.resCom_.seb[0], 3, 16);
                 surface.GameView.AddTouch(g, 1, 198 + KeyAnimeT / 4 % 3, 46, apdat_.resCom_.seb[0], 1, 18);
 
                 DrawBox(g, 31, 90, 209, 216);
                 if (ModeCaption == 5)
                 {
-                    g.DrawImage(imgInterface[TYPE_TEST2], 27, 60, 0, 0, 187, 28);
+                    g.DrawImage(imgInterface[11], 27, 60, 0, 0, 187, 28);
                 }
                 else
                 {
-                    g.DrawImage(imgInterface[TYPE_TEST2], 27, 60, 0, 28, 187, 25);
+                    g.DrawImage(imgInterface[11], 27, 60, 0, 28, 187, 25);
                 }
                 g.SetColor(30, 30, 30);
                 g.DrawString(NewsTitle + "", 120, 68, 2);
@@ -76,7 +76,7 @@ namespace form
                     // skipped.
                     if (KaiwaMax > KaiwaPage * 6 + i)
                     {
-                        g.DrawString(LF("11,,"), KaiwaLine[KaiwaPage * 6 + i], 42, 114 + 18 * i - TYPE_SAVE_MENU);
+                        g.DrawString(LF("11,,"), KaiwaLine[KaiwaPage * 6 + i], 42, 114 + 18 * i - 12);
                     }
                 }
             }
@@ -94,26 +94,26 @@ namespace form
                 g.DrawString(Language.TranslateText("費用"), 200, 70, 4);
 
                 g.SetColor(156, 216, 255);
-                g.FillRect(24, 106 + TITLE_HEIGHT * StatusY - 13, 189, 14);
-                g.DrawImage(imgMain, 213 - KeyAnimeT / 5 % 3, 108 + TITLE_HEIGHT * StatusY - 13 + 2, 66, 0, TITLE_HEIGHT, TYPE_TEST);
+                g.FillRect(24, 106 + 16 * StatusY - 13, 189, 14);
+                g.DrawImage(imgMain, 213 - KeyAnimeT / 5 % 3, 108 + 16 * StatusY - 13 + 2, 66, 0, 16, 10);
                 for (i = 0; i < 6; i++)
                 {
                     if (i < ListMax)
                     {
                         // The touch id ORs a base flag with the scrolled row index, so a handler
                         // can read the chosen row.
-                        surface.GameView.AddTouch(g, TYPE_TEST2, 24, 106 + TITLE_HEIGHT * i - 13 - 1, 189, TITLE_HEIGHT, 131072 | scrollValue_ + i, TouchOption.Create(TITLE_HEIGHT).Margin(20, 20, 0, 0));
+                        surface.GameView.AddTouch(g, 11, 24, 106 + 16 * i - 13 - 1, 189, 16, 131072 | scrollValue_ + i, TouchOption.Create(16).Margin(20, 20, 0, 0));
 
-                        g.DrawImage(imgInterface[15], 26, 106 + TITLE_HEIGHT * i - 13, 0, TITLE_HEIGHT * i, TITLE_HEIGHT, TITLE_HEIGHT);
+                        g.DrawImage(imgInterface[15], 26, 106 + 16 * i - 13, 0, 16 * i, 16, 16);
                         g.SetColor(30, 30, 30);
-                        g.DrawString(LF("10,,+1"), BosyuName[List[i]] + "", 48, 106 + TITLE_HEIGHT * i - TYPE_SAVE_MENU);
+                        g.DrawString(LF("10,,+1"), BosyuName[List[i]] + "", 48, 106 + 16 * i - 12);
                         // Unaffordable recruiting methods are priced in red. The color is reset to
                         // dark for each row.
                         if (BosyuHiyou[List[i]] > Shikin)
                         {
                             g.SetColor(255, 30, 30);
                         }
-                        g.DrawString(LF("10,,+1"), YEN("万", (long)BosyuHiyou[List[i]], true), 212, 106 + TITLE_HEIGHT * i - TYPE_SAVE_MENU, 4);
+                        g.DrawString(LF("10,,+1"), YEN("万", (long)BosyuHiyou[List[i]], true), 212, 106 + 16 * i - 12, 4);
                     }
                 }
                 // Guards the memo lookup when the cursor sits on an empty row.
@@ -123,10 +123,10 @@ namespace form
                     g.DrawString(LF("10,,+1"), BosyuMemo[List[StatusY]], 120, 198, 2);
                 }
                 // スクロールボタン
-                g.DrawImage(imgInterface[TYPE_TEST2], 18, 209, 188, 21, 19, 5);
-                g.DrawImage(imgInterface[TYPE_TEST2], 18, 188 + (KeyAnimeT + TYPE_TEST) / TYPE_TEST % 2, 188, 0, 19, 21);
-                g.DrawImage(imgInterface[TYPE_TEST2], 203, 208, 188, 47, 19, 6);
-                g.DrawImage(imgInterface[TYPE_TEST2], 203, 188 + KeyAnimeT / TYPE_TEST % 2, 188, 27, 19, 20);
+                g.DrawImage(imgInterface[11], 18, 209, 188, 21, 19, 5);
+                g.DrawImage(imgInterface[11], 18, 188 + (KeyAnimeT + 10) / 10 % 2, 188, 0, 19, 21);
+                g.DrawImage(imgInterface[11], 203, 208, 188, 47, 19, 6);
+                g.DrawImage(imgInterface[11], 203, 188 + KeyAnimeT / 10 % 2, 188, 27, 19, 20);
             }
             if (ModeForm == 54)  // アニメキャラランキング票配分
             {
@@ -134,18 +134,18 @@ namespace form
 
                 DrawBox(g, 17, 68, 223, 212);
 
-                surface.GameView.AddTouch(g, 1, 24 - KeyAnimeT / 4 % 3, 37, apdat_.resCom_.seb[0], 3, TITLE_HEIGHT);
+                surface.GameView.AddTouch(g, 1, 24 - KeyAnimeT / 4 % 3, 37, apdat_.resCom_.seb[0], 3, 16);
                 surface.GameView.AddTouch(g, 1, 214 + KeyAnimeT / 4 % 3, 37, apdat_.resCom_.seb[0], 1, 18);
 
                 g.SetColor(60, 100, 200);
                 g.DrawString(RankName[FormX], 120, 53, 2);
                 int FlgJishaPos = -1;
                 // Finds the highest rank held by an own-company character (KyaraZisya >= 0) whose
-                // vote count is above TYPE_TEST. It stays -1 when there is none, and that value
+                // vote count is above 10. It stays -1 when there is none, and that value
                 // picks the "out of ranking" message below.
                 for (i = 0; i < KyaraRank.Length; i++)
                 {
-                    if (KyaraZisya[KyaraRank[i][FormX]] >= 0 && KyaraTen[i][FormX] > TYPE_TEST)
+                    if (KyaraZisya[KyaraRank[i][FormX]] >= 0 && KyaraTen[i][FormX] > 10)
                     {
                         FlgJishaPos = i;
                         break;
@@ -169,25 +169,25 @@ namespace form
                     }
                     if (Jp())
                     {
-                        g.DrawString(LF("10,,+2"), LT("<0>位 <1>", (FormY + i + 1) + "\t" + KyaraName[KyaraRank[FormY + i][FormX]]), 60, 92 + 27 * i - TYPE_SAVE_MENU);
+                        g.DrawString(LF("10,,+2"), LT("<0>位 <1>", (FormY + i + 1) + "\t" + KyaraName[KyaraRank[FormY + i][FormX]]), 60, 92 + 27 * i - 12);
                     }
                     else
                     {
                         g.DrawString(LF("10,,"), LT("<0>位 ", (FormY + i + 1)), 60, 92 + 27 * i - 6, 32);
                         if (KyaraZisya[KyaraRank[FormY + i][FormX]] >= 0)
                         {
-                            TextLayout.Draw(LF("10,,"), g, LT("<0>", KyaraName[KyaraRank[FormY + i][FormX]]), 78, 92 + 27 * i - TYPE_SAVE_MENU, 95, 12, Graphics.GetColorOfRGB(30, 30, 255), 4, 32);
+                            TextLayout.Draw(LF("10,,"), g, LT("<0>", KyaraName[KyaraRank[FormY + i][FormX]]), 78, 92 + 27 * i - 12, 95, 12, Graphics.GetColorOfRGB(30, 30, 255), 4, 32);
                         }
                         else
                         {
-                            TextLayout.Draw(LF("10,,"), g, LT("<0>", KyaraName[KyaraRank[FormY + i][FormX]]), 78, 92 + 27 * i - TYPE_SAVE_MENU, 95, 12, Graphics.GetColorOfRGB(30, 30, 30), 4, 32);
+                            TextLayout.Draw(LF("10,,"), g, LT("<0>", KyaraName[KyaraRank[FormY + i][FormX]]), 78, 92 + 27 * i - 12, 95, 12, Graphics.GetColorOfRGB(30, 30, 30), 4, 32);
                         }
                     }
-                    g.DrawString(LF("10,,+2"), LT("<0>票", KyaraTen[FormY + i][FormX]), 212, 92 + 27 * i - TYPE_SAVE_MENU, 4);
+                    g.DrawString(LF("10,,+2"), LT("<0>票", KyaraTen[FormY + i][FormX]), 212, 92 + 27 * i - 12, 4);
                     g.ClearClip();
                     if (KyaraZisya[KyaraRank[FormY + i][FormX]] >= 0)
                     {
-                        g.DrawImage(imgMain, 220 + KeyAnimeT / 4 % 3 - 8, 89 + 27 * i - TYPE_SAVE_MENU + 1 + 3, 66, 0, TITLE_HEIGHT, TYPE_TEST);
+                        g.DrawImage(imgMain, 220 + KeyAnimeT / 4 % 3 - 8, 89 + 27 * i - 12 + 1 + 3, 66, 0, 16, 10);
                     }
                 }
                 g.SetColor(30, 30, 30);
@@ -238,22 +238,22 @@ namespace form
                 g.DrawImage(imgButaiEdu[1], 28, 102, 0, 0, 72, 1);
                 // 見本
                 DrawHero(g, 50, 122, NewHeroFaceIndex, NewHeroBodyIndex);
-                surface.GameView.AddTouch(g, 3, 113, 103, 92, 14, 131072, TouchOption.Create(256).Margin(TYPE_TEST, TYPE_TEST, 4, 4));
-                surface.GameView.AddTouch(g, 3, 113, 123, 92, 14, 131073, TouchOption.Create(256).Margin(TYPE_TEST, TYPE_TEST, 4, 4));
-                surface.GameView.AddTouch(g, 3, 113, 143, 92, 14, 131074, TouchOption.Create(256).Margin(TYPE_TEST, TYPE_TEST, 4, 4));
+                surface.GameView.AddTouch(g, 3, 113, 103, 92, 14, 131072, TouchOption.Create(256).Margin(10, 10, 4, 4));
+                surface.GameView.AddTouch(g, 3, 113, 123, 92, 14, 131073, TouchOption.Create(256).Margin(10, 10, 4, 4));
+                surface.GameView.AddTouch(g, 3, 113, 143, 92, 14, 131074, TouchOption.Create(256).Margin(10, 10, 4, 4));
                 surface.GameView.AddTouch(g, 3, 89, 199, 62, 14, 131075, TouchOption.Create(256).Margin(20, 20, 20, 20));
                 g.SetColor(156, 216, 255);
                 // Rows 0 to 2 are the face, body and name fields. Any higher StatusY highlights
                 // the confirm button instead.
                 if (StatusY <= 2)
                 {
-                    g.FillRect(113, 116 + 20 * StatusY - TYPE_SAVE_MENU - 1, 92, 14);
-                    g.DrawImage(imgMain, 204 + KeyAnimeT / 4 % 3 - 2, 116 + 20 * StatusY - TYPE_SAVE_MENU + 1, 66, 0, TITLE_HEIGHT, TYPE_TEST);
+                    g.FillRect(113, 116 + 20 * StatusY - 12 - 1, 92, 14);
+                    g.DrawImage(imgMain, 204 + KeyAnimeT / 4 % 3 - 2, 116 + 20 * StatusY - 12 + 1, 66, 0, 16, 10);
                 }
                 else
                 {
                     g.FillRect(89, 199, 62, 14);
-                    g.DrawImage(imgMain, 120 + KeyAnimeT / 4 % 3 + 30 - 2, 201, 66, 0, TITLE_HEIGHT, TYPE_TEST);
+                    g.DrawImage(imgMain, 120 + KeyAnimeT / 4 % 3 + 30 - 2, 201, 66, 0, 16, 10);
                 }
                 g.SetColor(30, 30, 30);
                 g.DrawString(LF("10,-3,+2"), Language.TranslateText("顔 No."), 132, 104);
@@ -294,7 +294,7 @@ namespace form
                 g.SetColor(60, 100, 200);
                 DrawBox(g, 17, 85, 223, 226);
 
-                surface.GameView.AddTouch(g, 1, 24 - KeyAnimeT / 4 % 3, 38, apdat_.resCom_.seb[0], 3, TITLE_HEIGHT);
+                surface.GameView.AddTouch(g, 1, 24 - KeyAnimeT / 4 % 3, 38, apdat_.resCom_.seb[0], 3, 16);
                 surface.GameView.AddTouch(g, 1, 214 + KeyAnimeT / 4 % 3, 38, apdat_.resCom_.seb[0], 1, 18);
 
                 if (FormPageNow == 0)
@@ -316,11 +316,11 @@ namespace form
                             {
                                 if (Language.GetLanguageCode() == "zh-CN")
                                 {
-                                    g.DrawImage(imgMain, 54, 54, 23, 49, 23, TYPE_SAVE_MENU);
+                                    g.DrawImage(imgMain, 54, 54, 23, 49, 23, 12);
                                 }
                                 else
                                 {
-                                    g.DrawImage(imgMain, 54, 54, 0, 61, TITLE_HEIGHT, 7);
+                                    g.DrawImage(imgMain, 54, 54, 0, 61, 16, 7);
                                 }
                             }
                         }
@@ -344,11 +344,11 @@ namespace form
                             {
                                 if (Language.GetLanguageCode() == "zh-CN")
                                 {
-                                    g.DrawImage(imgMain, 54, 54, 23, 49, 23, TYPE_SAVE_MENU);
+                                    g.DrawImage(imgMain, 54, 54, 23, 49, 23, 12);
                                 }
                                 else
                                 {
-                                    g.DrawImage(imgMain, 54, 54, 0, 61, TITLE_HEIGHT, 7);
+                                    g.DrawImage(imgMain, 54, 54, 0, 61, 16, 7);
                                 }
                             }
                         }
@@ -376,14 +376,14 @@ namespace form
                             if (SysNewHeroFace[FormX * 18 + i] >= 1)
                             {
                                 // Face sheets hold 84 faces each in 20 px cells, with
-                                // TYPE_SAVE_MENU faces per row. For example, face 90 is on sheet 1
+                                // 12 faces per row. For example, face 90 is on sheet 1
                                 // at slot 6.
-                                g.DrawImage(imgHeroFace[design / 84], 24 + i % 6 * 32 + 5 + kan3, 95 + i / 6 * 44 + kan4 + 7, design % 84 % TYPE_SAVE_MENU * 20, design % 84 / TYPE_SAVE_MENU * 20, 20, 20);
+                                g.DrawImage(imgHeroFace[design / 84], 24 + i % 6 * 32 + 5 + kan3, 95 + i / 6 * 44 + kan4 + 7, design % 84 % 12 * 20, design % 84 / 12 * 20, 20, 20);
                             }
                             else
                             {
                                 g.SetColor(100, 100, 100);
-                                g.DrawString("？", 24 + i % 6 * 32 + TITLE_HEIGHT + kan3, 95 + i / 6 * 44 + kan4 + 30 - TYPE_SAVE_MENU, 2);
+                                g.DrawString("？", 24 + i % 6 * 32 + 16 + kan3, 95 + i / 6 * 44 + kan4 + 30 - 12, 2);
                             }
                             // Only a value of exactly 1 gets the extra marker. Values above 1 are
                             // shown without it.
@@ -391,11 +391,11 @@ namespace form
                             {
                                 if (Language.GetLanguageCode() == "zh-CN")
                                 {
-                                    g.DrawImage(imgMain, 24 + i % 6 * 32 + 8 - 5, 94 + i / 6 * 44 + 31 - 1, 23, 49, 23, TYPE_SAVE_MENU);
+                                    g.DrawImage(imgMain, 24 + i % 6 * 32 + 8 - 5, 94 + i / 6 * 44 + 31 - 1, 23, 49, 23, 12);
                                 }
                                 else
                                 {
-                                    g.DrawImage(imgMain, 24 + i % 6 * 32 + 8, 94 + i / 6 * 44 + 31, 0, 61, TITLE_HEIGHT, 7);
+                                    g.DrawImage(imgMain, 24 + i % 6 * 32 + 8, 94 + i / 6 * 44 + 31, 0, 61, 16, 7);
                                 }
                             }
                         }
@@ -406,22 +406,22 @@ namespace form
                                 // Body sheets hold 56 bodies each in an 8-column grid of 30 by 21
                                 // px. For example, body 60 is on sheet 1, slot 4, which is column
                                 // 4, row 0.
-                                g.DrawImage(imgHeroBody[design / 56], 24 + i % 6 * 32, 94 + i / 6 * 44 + kan2 + TYPE_TEST2, design % 56 % 8 * 30, design % 56 / 8 * 21, 30, 21);
+                                g.DrawImage(imgHeroBody[design / 56], 24 + i % 6 * 32, 94 + i / 6 * 44 + kan2 + 11, design % 56 % 8 * 30, design % 56 / 8 * 21, 30, 21);
                             }
                             else
                             {
                                 g.SetColor(100, 100, 100);
-                                g.DrawString("？", 24 + i % 6 * 32 + TITLE_HEIGHT + kan3, 95 + i / 6 * 44 + kan4 + 30 - TYPE_SAVE_MENU, 2);
+                                g.DrawString("？", 24 + i % 6 * 32 + 16 + kan3, 95 + i / 6 * 44 + kan4 + 30 - 12, 2);
                             }
                             if (SysNewHeroBody[FormX * 18 + i] == 1)
                             {
                                 if (Language.GetLanguageCode() == "zh-CN")
                                 {
-                                    g.DrawImage(imgMain, 24 + i % 6 * 32 + 8 - 5, 94 + i / 6 * 44 + 31 - 1, 23, 49, 23, TYPE_SAVE_MENU);
+                                    g.DrawImage(imgMain, 24 + i % 6 * 32 + 8 - 5, 94 + i / 6 * 44 + 31 - 1, 23, 49, 23, 12);
                                 }
                                 else
                                 {
-                                    g.DrawImage(imgMain, 24 + i % 6 * 32 + 8, 94 + i / 6 * 44 + 31, 0, 61, TITLE_HEIGHT, 7);
+                                    g.DrawImage(imgMain, 24 + i % 6 * 32 + 8, 94 + i / 6 * 44 + 31, 0, 61, 16, 7);
                                 }
                             }
                         }
@@ -437,11 +437,11 @@ namespace form
                         }
                         // The touch id ORs a base flag with the cell index 0 to 17, so a handler
                         // can recover the cell from the low bits.
-                        surface.GameView.AddTouch(g, 3, 24 + i % 6 * 32, 95 + i / 6 * 44 - 2, 33, 36, 131072 | i, TouchOption.Create(TITLE_HEIGHT).Margin(0, 0, 4, 4));
+                        surface.GameView.AddTouch(g, 3, 24 + i % 6 * 32, 95 + i / 6 * 44 - 2, 33, 36, 131072 | i, TouchOption.Create(16).Margin(0, 0, 4, 4));
                     }
                 }
 
-                g.DrawImage(imgMain, 52 + StatusX * 32 + KeyAnimeT / 4 % 3, 112 + StatusY * 44, 66, 0, TITLE_HEIGHT, TYPE_TEST);
+                g.DrawImage(imgMain, 52 + StatusX * 32 + KeyAnimeT / 4 % 3, 112 + StatusY * 44, 66, 0, 16, 10);
             }
 
             if (ModeForm == 57)  // 社員の転職（スキル習得）
@@ -460,23 +460,23 @@ namespace form
                     // comparison.
                     int realSkill = ZyuminSkillIndex[ZyuminIndex];
                     paraNow = ZyuminParaNow_(ZyuminIndex, i);
-                    DrawYen(g, 180, y + 17 * i - TYPE_TEST, paraNow, 0, 1);
+                    DrawYen(g, 180, y + 17 * i - 10, paraNow, 0, 1);
                     if (FormY + StatusY < ListMax)
                     {
                         ZyuminSkillIndex[ZyuminIndex] = (sbyte)List[FormY + StatusY];
                         if (ZyuminParaNow_(ZyuminIndex, i) > paraNow)
                         {
-                            DrawYen(g, 216, y + 17 * i - TYPE_TEST, ZyuminParaNow_(ZyuminIndex, i), 0, 1, 1);
-                            g.DrawImage(imgDataIcon, 182, y + 17 * i - TYPE_TEST, 0, 62, 6, 9);
+                            DrawYen(g, 216, y + 17 * i - 10, ZyuminParaNow_(ZyuminIndex, i), 0, 1, 1);
+                            g.DrawImage(imgDataIcon, 182, y + 17 * i - 10, 0, 62, 6, 9);
                         }
                         else if (ZyuminParaNow_(ZyuminIndex, i) < paraNow)
                         {
-                            g.DrawImage(imgDataIcon, 182, y + 17 * i - TYPE_TEST, 0, 71, 6, 9);
-                            DrawYen(g, 216, y + 17 * i - TYPE_TEST, ZyuminParaNow_(ZyuminIndex, i), 0, 1, 2);
+                            g.DrawImage(imgDataIcon, 182, y + 17 * i - 10, 0, 71, 6, 9);
+                            DrawYen(g, 216, y + 17 * i - 10, ZyuminParaNow_(ZyuminIndex, i), 0, 1, 2);
                         }
                         else
                         {
-                            DrawYen(g, 216, y + 17 * i - TYPE_TEST, ZyuminParaNow_(ZyuminIndex, i), 0, 1);
+                            DrawYen(g, 216, y + 17 * i - 10, ZyuminParaNow_(ZyuminIndex, i), 0, 1);
                         }
                     }
                     // Puts the real skill index back on every pass, whether or not a preview ran.
@@ -494,7 +494,7 @@ namespace form
 
                 x = 27;
                 y = 122;
-                DrawBox(g, x - 27 + 5 + TYPE_SAVE_MENU, 85, x - 27 + 216 - TYPE_SAVE_MENU - 5 + TYPE_SAVE_MENU + 8 - 96, y - 122 + 183 + TYPE_SAVE_MENU);
+                DrawBox(g, x - 27 + 5 + 12, 85, x - 27 + 216 - 12 - 5 + 12 + 8 - 96, y - 122 + 183 + 12);
                 // Keeps scrollValue_ and select_ in step with FormY and StatusY, so touch ids
                 // built from scrollValue_ + i point at the rows actually drawn.
                 if (StatusY != select_ - scrollValue_ || FormY != scrollValue_)
@@ -502,7 +502,7 @@ namespace form
                     scrollValue_ = FormY;
                     select_ = StatusY + scrollValue_;
                 }
-                surface.GameView.AddTouch(g, TYPE_SAVE_MENU, 123, 86, 3, 107, 262144, TouchOption.Create(new[] { ListMax, 5, 131072 }).Flag(4));
+                surface.GameView.AddTouch(g, 12, 123, 86, 3, 107, 262144, TouchOption.Create(new[] { ListMax, 5, 131072 }).Flag(4));
                 g.SetColor(200, 222, 255);
                 g.FillRect(x, 106 + 20 * StatusY - 13, 90, 14);
                 for (i = 0; i < 5; i++)
@@ -510,24 +510,24 @@ namespace form
                     if (FormY + i < ListMax)
                     {
                         g.SetColor(70, 50, 90);
-                        g.DrawString(LF("10,,+2"), SkillName[List[FormY + i]], x, 106 + 20 * i - TYPE_SAVE_MENU);
+                        g.DrawString(LF("10,,+2"), SkillName[List[FormY + i]], x, 106 + 20 * i - 12);
                         if (ZyuminSkillLevel[ZyuminIndex][List[FormY + i]] > 0)
                         {
                             // The style argument steps by 3 for every 5 levels. For example, level
                             // 7 gives 3 and level 12 gives 6.
-                            DrawYen(g, x + 85, 106 + 20 * i - TYPE_TEST2, ZyuminSkillLevel[ZyuminIndex][List[FormY + i]], 0, 1, 0 + (ZyuminSkillLevel[ZyuminIndex][List[FormY + i]] / 5 * 3));
-                            g.DrawImage(imgMain, x + 56, 106 + 20 * i - TYPE_TEST, 108, TITLE_HEIGHT, 14, TYPE_TEST);
+                            DrawYen(g, x + 85, 106 + 20 * i - 11, ZyuminSkillLevel[ZyuminIndex][List[FormY + i]], 0, 1, 0 + (ZyuminSkillLevel[ZyuminIndex][List[FormY + i]] / 5 * 3));
+                            g.DrawImage(imgMain, x + 56, 106 + 20 * i - 10, 108, 16, 14, 10);
                         }
                         else
                         {
                             g.SetColor(255, 55, 55);
-                            g.DrawString(LF("10,,+2"), Language.TranslateText("初"), x + 66 + 3 - 1, 106 + 20 * i - TYPE_SAVE_MENU);
+                            g.DrawString(LF("10,,+2"), Language.TranslateText("初"), x + 66 + 3 - 1, 106 + 20 * i - 12);
                         }
-                        surface.GameView.AddTouch(g, TYPE_TEST2, x, 106 + 20 * i - 13, 90, 14, 131072 | scrollValue_ + i, TouchOption.Create(TITLE_HEIGHT).Margin(20, 20, 0, 0));
+                        surface.GameView.AddTouch(g, 11, x, 106 + 20 * i - 13, 90, 14, 131072 | scrollValue_ + i, TouchOption.Create(16).Margin(20, 20, 0, 0));
                     }
                 }
-                g.DrawImage(imgMain, x + 84 + KeyAnimeT / 4 % 3, 106 + 20 * StatusY - 13 + 2, 66, 0, TITLE_HEIGHT, TYPE_TEST);
-                DrawHuman(g, 180, 184, ZyuminFace[ZyuminIndex], ZyuminBody[ZyuminIndex], 6 + TITLE_HEIGHT * (KeyAnimeT / TYPE_TEST % 2));
+                g.DrawImage(imgMain, x + 84 + KeyAnimeT / 4 % 3, 106 + 20 * StatusY - 13 + 2, 66, 0, 16, 10);
+                DrawHuman(g, 180, 184, ZyuminFace[ZyuminIndex], ZyuminBody[ZyuminIndex], 6 + 16 * (KeyAnimeT / 10 % 2));
                 DrawFuki2(g, 188, 166, 31);
             }
             if (ModeForm == 58)  // スキルチャレンジ
@@ -541,14 +541,14 @@ namespace form
                 if (FormPageNow == 0 || FormPageNow == 1)
                 {
                     g.DrawImage(imgButaiEdu[1], 35, 102, 0, 0, 72, 64);
-                    DrawHuman(g, 53, 129, ZyuminFace[ZyuminIndex], ZyuminBody[ZyuminIndex], 3 + 18 * (KeyAnimeT / TYPE_TEST % 2));
+                    DrawHuman(g, 53, 129, ZyuminFace[ZyuminIndex], ZyuminBody[ZyuminIndex], 3 + 18 * (KeyAnimeT / 10 % 2));
                     g.DrawImage(imgSkill, 48, 129, 42 * (ZyuminSkillIndex[ZyuminIndex] % 4), 30 * (ZyuminSkillIndex[ZyuminIndex] / 4), 42, 30);
                     g.SetColor(216, 255, 216);
                     g.FillRect(26, 94, 90, 17);
                     g.SetColor(60, 100, 200);
                     g.DrawString(LF("10,,+1"), SkillName[(int)ZyuminSkillIndex[ZyuminIndex]], 28, 94 + 2);
                     DrawYen(g, 113, 97, (int)ZyuminSkillLevel[ZyuminIndex][ZyuminSkillIndex[ZyuminIndex]], 0, 1, 0 + (ZyuminSkillLevel[ZyuminIndex][ZyuminSkillIndex[ZyuminIndex]] / 5 * 3));
-                    g.DrawImage(imgMain, 84, 98, 108, TITLE_HEIGHT, 14, TYPE_TEST);
+                    g.DrawImage(imgMain, 84, 98, 108, 16, 14, 10);
                 }
                 if (FormPageNow == 0)  // 資料を使うか？
                 {
@@ -558,14 +558,14 @@ namespace form
                     {
                         g.DrawImage(imgDataIcon, x, y + 18 * i - 14, 17 * i, 34, 17, 17);
                         g.SetColor(204, 221, 247);
-                        g.DrawString(LF("10,,+1"), LT(dataName[i]), x + 21 - 2 + 1, y + 18 * i - TYPE_TEST - 2 + 1, 1);
+                        g.DrawString(LF("10,,+1"), LT(dataName[i]), x + 21 - 2 + 1, y + 18 * i - 10 - 2 + 1, 1);
                         g.SetColor(44, 116, 221);
-                        g.DrawString(LF("10,,+1"), LT(dataName[i]), x + 21 - 2, y + 18 * i - TYPE_TEST - 2, 1);
-                        DrawYen(g, x + 80, y + 18 * i - TYPE_TEST, ZyuminParaNow_(ZyuminIndex, i), 0, 1);
+                        g.DrawString(LF("10,,+1"), LT(dataName[i]), x + 21 - 2, y + 18 * i - 10 - 2, 1);
+                        DrawYen(g, x + 80, y + 18 * i - 10, ZyuminParaNow_(ZyuminIndex, i), 0, 1);
                     }
                     g.SetColor(156, 216, 255);
                     g.FillRect(84 + 72 * StatusX - 24 - 1, 181, 50, 14);
-                    g.DrawImage(imgMain, 84 + 72 * StatusX + KeyAnimeT / 4 % 3 + 24 - 2, 183, 66, 0, TITLE_HEIGHT, TYPE_TEST);
+                    g.DrawImage(imgMain, 84 + 72 * StatusX + KeyAnimeT / 4 % 3 + 24 - 2, 183, 66, 0, 16, 10);
                     g.SetColor(30, 30, 30);
                     g.DrawString(Language.TranslateText(" はい "), 84, 182, 2);
                     g.DrawString(Language.TranslateText("いいえ"), 156, 182, 2);
@@ -614,7 +614,7 @@ namespace form
                     // x, y and i are reused here. i now holds the desk graphic index and is
                     // replaced by the animation frame next.
                     g.DrawImage(imgItem[0], x, y, 54 * (i / 5), 48 * (i % 5), 54, 48);
-                    g.DrawImage(imgItem[5], x + 21, y + 20, 1, TITLE_HEIGHT + 14 * (FormTime2 / 5 % 3), 30, 13);  // 手
+                    g.DrawImage(imgItem[5], x + 21, y + 20, 1, 16 + 14 * (FormTime2 / 5 % 3), 30, 13);  // 手
                     i = 43;  // 手渡しアニメ
                     if (FormTime < 60)
                     {
@@ -638,9 +638,9 @@ namespace form
                     // Integer math keeps the fill from 0 to 56 px, matching the 56 px frame drawn
                     // around it.
                     int fill = per * 56 / 60;
-                    g.DrawImage(imgBar, 131, y - 195 + 195 + 9, 0, TYPE_TEST, 56, 8);
+                    g.DrawImage(imgBar, 131, y - 195 + 195 + 9, 0, 10, 56, 8);
                     g.DrawImage(imgBar, 131, y - 195 + 195 + 9, 0, 18, fill, 8);  // バー
-                    g.DrawImage(imgBar, 131 + 56, y - 195 + 195 + 9, 0, TYPE_TEST, 1, 8);
+                    g.DrawImage(imgBar, 131 + 56, y - 195 + 195 + 9, 0, 10, 1, 8);
                     if (FormTime <= 70)
                     {
                         g.SetColor(30, 30, 30);
@@ -700,24 +700,24 @@ namespace form
                     y = 175;
                     g.ClearClip();
                     // The stat icons slide down by 2 px per frame from frame 110, capped at
-                    // TITLE_HEIGHT. Before frame 110 the offset is negative, which keeps them
+                    // 16. Before frame 110 the offset is negative, which keeps them
                     // above the clip.
                     i = (FormTime - 110) * 2;
-                    if (i > TITLE_HEIGHT)
+                    if (i > 16)
                     {
-                        i = TITLE_HEIGHT;
+                        i = 16;
                     }  // 進行度
                     g.SetClip(0, y + 4, 240, 16);
                     // A positive value in slot 4 replaces the four-stat row completely.
                     if(DevParaUpTemp[4] > 0)
                     {
                         x = 78;
-                        g.DrawImage(imgDataIcon2, x, y + 4 - TITLE_HEIGHT + i, 84, 0, 21, 17);
+                        g.DrawImage(imgDataIcon2, x, y + 4 - 16 + i, 84, 0, 21, 17);
                         g.SetColor(255, 139, 139);
-                        g.DrawString(LF("10,,+1"), LT(dataName2[4]), x + 19 + 1, y + 8 - TITLE_HEIGHT + i - 2 + 1, 1);
+                        g.DrawString(LF("10,,+1"), LT(dataName2[4]), x + 19 + 1, y + 8 - 16 + i - 2 + 1, 1);
                         g.SetColor(255, 0, 0);
-                        g.DrawString(LF("10,,+1"), LT(dataName2[4]), x + 19, y + 8 - TITLE_HEIGHT + i - 2, 1);
-                        DrawYen(g, x + 19 + 40 + TITLE_HEIGHT, y + 8 - TITLE_HEIGHT + i, DevParaUpTemp[4], 2, 0, 2);
+                        g.DrawString(LF("10,,+1"), LT(dataName2[4]), x + 19, y + 8 - 16 + i - 2, 1);
+                        DrawYen(g, x + 19 + 40 + 16, y + 8 - 16 + i, DevParaUpTemp[4], 2, 0, 2);
                     }
                     else
                     {
@@ -725,8 +725,8 @@ namespace form
                         {
                             if (DevParaUpTemp[i2] > 0)
                             {
-                                g.DrawImage(imgDataIcon2, x + 50 * i2, y + 4 - TITLE_HEIGHT + i, 21 * i2, 0, 21, 17);
-                                DrawYen(g, x + 50 * i2 + 19, y + 8 - TITLE_HEIGHT + i, DevParaUpTemp[i2], 2, 0);
+                                g.DrawImage(imgDataIcon2, x + 50 * i2, y + 4 - 16 + i, 21 * i2, 0, 21, 17);
+                                DrawYen(g, x + 50 * i2 + 19, y + 8 - 16 + i, DevParaUpTemp[i2], 2, 0);
                             }
                         }
                     }
@@ -753,7 +753,7 @@ namespace form
                     // Page arrows are only added when there are at least two pages of five lines.
                     if ((TextLineMax - 1) / 5 + 1 >= 2)
                     {
-                        surface.GameView.AddTouch(g, 1, 36 - KeyAnimeT / 4 % 3, 46, apdat_.resCom_.seb[0], 3, TITLE_HEIGHT);
+                        surface.GameView.AddTouch(g, 1, 36 - KeyAnimeT / 4 % 3, 46, apdat_.resCom_.seb[0], 3, 16);
                         surface.GameView.AddTouch(g, 1, 202 + KeyAnimeT / 4 % 3, 46, apdat_.resCom_.seb[0], 1, 18);
                     }
                 }
@@ -765,9 +765,9 @@ namespace form
                 {
                     DrawBox(g, 24, 90, 216, 198);
                 }
-                g.DrawImage(imgInterface[TYPE_TEST2], 33, 63, 0, 54, 175, 24);
-                g.DrawImage(imgInterface[TYPE_TEST2], 104, 200, 176, 55, 20, 21);
-                g.DrawImage(imgInterface[TYPE_TEST2], 28, 202, 197, 57, 15, 18);
+                g.DrawImage(imgInterface[11], 33, 63, 0, 54, 175, 24);
+                g.DrawImage(imgInterface[11], 104, 200, 176, 55, 20, 21);
+                g.DrawImage(imgInterface[11], 28, 202, 197, 57, 15, 18);
                 g.SetColor(148, 61, 23);
                 g.FillRect(123, 193, 90, 29);
                 g.SetColor(254, 186, 68);
@@ -801,7 +801,7 @@ namespace form
                     {
                         if (TextLineMax > FormX * 5 + i)
                         {
-                            g.DrawString(TextLine[FormX * 5 + i], 42, 114 + 18 * i - TYPE_SAVE_MENU);
+                            g.DrawString(TextLine[FormX * 5 + i], 42, 114 + 18 * i - 12);
                         }
                     }
                 }
@@ -811,7 +811,7 @@ namespace form
                     {
                         if (TextLineMax > FormX * 5 + i)
                         {
-                            g.DrawString(TextLine[FormX * 5 + i], 29, 114 + 18 * i - TYPE_SAVE_MENU);
+                            g.DrawString(TextLine[FormX * 5 + i], 29, 114 + 18 * i - 12);
                         }
                     }
                 }
@@ -866,17 +866,17 @@ namespace form
                 {
                     g.SetClip(0, 196, 240, l);
                     // The hundreds digit is drawn only for 100 or more, and the tens digit only at
-                    // TYPE_TEST or more, so leading zeros are hidden.
+                    // 10 or more, so leading zeros are hidden.
                     if (WorkTokuten[WorkIndex] >= 100)
                     {
-                        g.DrawImage(imgNum[6], 127, 173 + l, 20 * (WorkTokuten[WorkIndex] / 100 % TYPE_TEST), 0, 20, 23);
+                        g.DrawImage(imgNum[6], 127, 173 + l, 20 * (WorkTokuten[WorkIndex] / 100 % 10), 0, 20, 23);
                     }
-                    if (WorkTokuten[WorkIndex] >= TYPE_TEST)
+                    if (WorkTokuten[WorkIndex] >= 10)
                     {
-                        g.DrawImage(imgNum[6], 147, 173 + l, 20 * (WorkTokuten[WorkIndex] / TYPE_TEST % TYPE_TEST), 0, 20, 23);
+                        g.DrawImage(imgNum[6], 147, 173 + l, 20 * (WorkTokuten[WorkIndex] / 10 % 10), 0, 20, 23);
                     }
-                    g.DrawImage(imgNum[6], 167, 173 + l, 20 * (WorkTokuten[WorkIndex] % TYPE_TEST), 0, 20, 23);
-                    g.DrawImage(imgInterface[0], 187, 185 + l, 41, 114, 9 + (!Jp() ? 4 : 0), TYPE_TEST2);  // 点
+                    g.DrawImage(imgNum[6], 167, 173 + l, 20 * (WorkTokuten[WorkIndex] % 10), 0, 20, 23);
+                    g.DrawImage(imgInterface[0], 187, 185 + l, 41, 114, 9 + (!Jp() ? 4 : 0), 11);  // 点
                     g.ClearClip();
                 }
                 else
@@ -888,15 +888,15 @@ namespace form
                     {
                         if (FormTime % 3 == 0)
                         {
-                            TokutenTemp = TYPE_TEST + Rndm(90);
+                            TokutenTemp = 10 + Rndm(90);
                         }
                         g.SetClip(0, 196, 240, l);
-                        if (TokutenTemp >= TYPE_TEST)
+                        if (TokutenTemp >= 10)
                         {
-                            g.DrawImage(imgNum[6], 147, 219 - l, 20 * (TokutenTemp / TYPE_TEST % TYPE_TEST), 0, 20, 23);
+                            g.DrawImage(imgNum[6], 147, 219 - l, 20 * (TokutenTemp / 10 % 10), 0, 20, 23);
                         }
-                        g.DrawImage(imgNum[6], 167, 219 - l, 20 * (TokutenTemp % TYPE_TEST), 0, 20, 23);
-                        g.DrawImage(imgInterface[0], 187, 185 + l, 41, 114, 9 + (!Jp() ? 4 : 0), TYPE_TEST2);  // 点
+                        g.DrawImage(imgNum[6], 167, 219 - l, 20 * (TokutenTemp % 10), 0, 20, 23);
+                        g.DrawImage(imgInterface[0], 187, 185 + l, 41, 114, 9 + (!Jp() ? 4 : 0), 11);  // 点
                         g.ClearClip();
                     }
                 }
@@ -909,7 +909,7 @@ namespace form
                     {
                         SoundPlay(1, 6);
                     }
-                    g.DrawImage(imgMain, 182 - (!Jp() ? 5 : 0), 188, 145, !Jp() ? 20 : 19, !Jp() ? 41 : 29, !Jp() ? TYPE_SAVE_MENU : 14);  // 歓声紙吹雪
+                    g.DrawImage(imgMain, 182 - (!Jp() ? 5 : 0), 188, 145, !Jp() ? 20 : 19, !Jp() ? 41 : 29, !Jp() ? 12 : 14);  // 歓声紙吹雪
                     t = FormTime - 75;
                     if (t / 3 == 0)
                     {
@@ -972,9 +972,9 @@ namespace form
                 {
                     dx = -6;
                 }
-                if (WorkTokuten[WorkIndex] < TYPE_TEST)
+                if (WorkTokuten[WorkIndex] < 10)
                 {
-                    dx = TYPE_TEST;
+                    dx = 10;
                 }
                 // The burst runs for 14 frames starting at frame 60.
                 t = FormTime - 60;

@@ -34,7 +34,7 @@ namespace form {
 				if ((((ListMax - 1) / 6) + 1) >= 2) {
 					// The arrows sway by KeyAnimeT / 4 % 3, shifting by 0 to 2 pixels as the
 					// animation counter advances.
-					surface.GameView.AddTouch(g, 1, 24 - (KeyAnimeT / 4 % 3), 49, apdat_.resCom_.seb[0], 3, TITLE_HEIGHT);
+					surface.GameView.AddTouch(g, 1, 24 - (KeyAnimeT / 4 % 3), 49, apdat_.resCom_.seb[0], 3, 16);
 					surface.GameView.AddTouch(g, 1, 214 + (KeyAnimeT / 4 % 3), 49, apdat_.resCom_.seb[0], 1, 18);
 				}
 				g.SetColor(60, 100, 200);
@@ -66,13 +66,13 @@ namespace form {
 				// StatusY of 6 is the confirm button below the six list rows, so its highlight is
 				// drawn there instead of on a row.
 				if (StatusY == 6) {
-					// Outside Japanese, the button is widened leftward by TITLE_HEIGHT, presumably
+					// Outside Japanese, the button is widened leftward by 16, presumably
 					// for longer text; the touch area below applies the same offset so that it
 					// matches.
-					g.FillRect(145 - (!Jp() ? TITLE_HEIGHT : 0), 200, 74 + (!Jp() ? TITLE_HEIGHT : 0), 14);
+					g.FillRect(145 - (!Jp() ? 16 : 0), 200, 74 + (!Jp() ? 16 : 0), 14);
 				} else {
 
-					g.FillRect(24, 106 + TITLE_HEIGHT * StatusY - 13 - 5, 189, 14);
+					g.FillRect(24, 106 + 16 * StatusY - 13 - 5, 189, 14);
 				}
 				i = 0;
 				while (i < 6) {
@@ -81,48 +81,48 @@ namespace form {
 						// The touch code is 131072 | i, so the row index 0 to 5 sits in the low
 						// bits. The confirm button uses 131078, which is the seventh slot in the
 						// same range.
-						surface.GameView.AddTouch(g, TYPE_TEST2, 24, 106 + TITLE_HEIGHT * i - 13 - 5 - 1, 189, TITLE_HEIGHT, 131072 | i, bririlin.unity.surface.TouchOption.Create().Margin(20, 20, 0, 0));
+						surface.GameView.AddTouch(g, 11, 24, 106 + 16 * i - 13 - 5 - 1, 189, 16, 131072 | i, bririlin.unity.surface.TouchOption.Create().Margin(20, 20, 0, 0));
 						// List maps a page row to an element index; every per-row array below is
 						// indexed through it, not by the row number.
 						if (SetteiTempUse[List[(FormX * 6) + i]] == 0) {
 							g.SetColor(30, 30, 30);
-							g.DrawString(LF("10,,+1"), SetteiName[List[(FormX * 6) + i]], 42, 106 + TITLE_HEIGHT * i - 5 - TYPE_SAVE_MENU);
+							g.DrawString(LF("10,,+1"), SetteiName[List[(FormX * 6) + i]], 42, 106 + 16 * i - 5 - 12);
 						} else {
-							g.DrawImage(imgInterface[0], 26, 95 + TITLE_HEIGHT * i - 5, 105, 114, 9, TYPE_TEST2);
+							g.DrawImage(imgInterface[0], 26, 95 + 16 * i - 5, 105, 114, 9, 11);
 							g.SetColor(235, 68, 68);
-							g.DrawString(LF("10,,+1"), SetteiName[List[(FormX * 6) + i]], 42, 106 + TITLE_HEIGHT * i - TYPE_SAVE_MENU - 5);
+							g.DrawString(LF("10,,+1"), SetteiName[List[(FormX * 6) + i]], 42, 106 + 16 * i - 12 - 5);
 						}
 						g.SetColor(30, 30, 30);
 						// Popularity 0 to 1 reads low, 2 to 3 medium and 4 to 5 high. A value
 						// above 5 draws no label.
 						if (SetteiNinki[List[(FormX * 6) + i]] <= 1) {
-							g.DrawString(LF("10,,+1"), bririlin.unity.util.Language.TranslateText("低", true), 142, 106 + TITLE_HEIGHT * i - 5 - TYPE_SAVE_MENU);
+							g.DrawString(LF("10,,+1"), bririlin.unity.util.Language.TranslateText("低", true), 142, 106 + 16 * i - 5 - 12);
 						} else if (SetteiNinki[List[(FormX * 6) + i]] <= 3) {
-							g.DrawString(LF("10,,+1"), bririlin.unity.util.Language.TranslateText("中", true), 142, 106 + TITLE_HEIGHT * i - 5 - TYPE_SAVE_MENU);
+							g.DrawString(LF("10,,+1"), bririlin.unity.util.Language.TranslateText("中", true), 142, 106 + 16 * i - 5 - 12);
 						} else if (SetteiNinki[List[(FormX * 6) + i]] <= 5) {
-							g.DrawString(LF("10,,+1"), bririlin.unity.util.Language.TranslateText("高", true), 142, 106 + TITLE_HEIGHT * i - 5 - TYPE_SAVE_MENU);
+							g.DrawString(LF("10,,+1"), bririlin.unity.util.Language.TranslateText("高", true), 142, 106 + 16 * i - 5 - 12);
 						}
-						g.DrawString(LF("10,,+1"), YEN("万", CallSetteiHiyou(List[(FormX * 6) + i]), true), 210, 101 + TITLE_HEIGHT * i - TYPE_SAVE_MENU, 4);
+						g.DrawString(LF("10,,+1"), YEN("万", CallSetteiHiyou(List[(FormX * 6) + i]), true), 210, 101 + 16 * i - 12, 4);
 						// A level of zero marks an element never used before. Otherwise the level
 						// is shown divided by 10, so 25 displays as 2.
 						if (SetteiLevel[List[(FormX * 6) + i]] == 0) {
 							g.SetColor(255, 30, 30);
-							g.DrawString(LF("10,,+1"), bririlin.unity.util.Language.TranslateText("初", true), 110, 106 + TITLE_HEIGHT * i - 5 - TYPE_SAVE_MENU);
+							g.DrawString(LF("10,,+1"), bririlin.unity.util.Language.TranslateText("初", true), 110, 106 + 16 * i - 5 - 12);
 						} else {
-							g.DrawImage(imgMain, 106, 95 + TITLE_HEIGHT * i - 5, 108, 16, 14, 10);
-							MyFormBase.DrawYen(g, 129, 95 + TITLE_HEIGHT * i - 5, SetteiLevel[List[(FormX * 6) + i]] / 10, 0, 1, 0);
+							g.DrawImage(imgMain, 106, 95 + 16 * i - 5, 108, 16, 14, 10);
+							MyFormBase.DrawYen(g, 129, 95 + 16 * i - 5, SetteiLevel[List[(FormX * 6) + i]] / 10, 0, 1, 0);
 						}
 					}
 					i++;
 				}
 				if (StatusY == 6) {
-					g.DrawImage(imgMain, (float)(214 + (KeyAnimeT / 4 % 3) - 2), (float)202, 66, 0, TITLE_HEIGHT, TYPE_TEST);
+					g.DrawImage(imgMain, (float)(214 + (KeyAnimeT / 4 % 3) - 2), (float)202, 66, 0, 16, 10);
 				} else {
-					g.DrawImage(imgMain, (float)(214 + (KeyAnimeT / 4 % 3) - 2), (float)(106 + TITLE_HEIGHT * StatusY - TYPE_SAVE_MENU - 5 + 1), 66, 0, TITLE_HEIGHT, TYPE_TEST);
+					g.DrawImage(imgMain, (float)(214 + (KeyAnimeT / 4 % 3) - 2), (float)(106 + 16 * StatusY - 12 - 5 + 1), 66, 0, 16, 10);
 				}
 				g.SetColor(30, 30, 30);
 				g.DrawString(LF("10,,+1"), bririlin.unity.util.Language.TranslateText("内容決定", true), 206, 201, 4);
-				surface.GameView.AddTouch(g, 3, 145 - (!Jp() ? TITLE_HEIGHT : 0), 200, 74 + (!Jp() ? TITLE_HEIGHT : 0), 14, 131078, bririlin.unity.surface.TouchOption.Create(258).Margin(20, 20, 20, 20));
+				surface.GameView.AddTouch(g, 3, 145 - (!Jp() ? 16 : 0), 200, 74 + (!Jp() ? 16 : 0), 14, 131078, bririlin.unity.surface.TouchOption.Create(258).Margin(20, 20, 20, 20));
 			}
 			if (ModeForm == 32) {
 				MyFormBase.DrawWindow(g, 220, 176, TYPE_TEST2, bririlin.unity.util.Language.TranslateText("初号試写中", true));
@@ -138,17 +138,17 @@ namespace form {
 				while (i < 4) {
 					g.DrawImage(imgDataIcon2, paraX + 40 * i - 45 * (i / 4), paraY + 4 + 19 * (i / 4) - 1, 21 * i, 0, 21, 17);
 					// Each of the four stat gains starts scrolling in 20 ticks after the previous
-					// one, moving 2 pixels per tick and capped at TITLE_HEIGHT. For i = 1 at
+					// one, moving 2 pixels per tick and capped at 16. For i = 1 at
 					// SishaTime 50, the value is (50 - 20 - 20) * 2 = 20 before the cap. Early on
 					// the value is negative, which keeps the number below the clip.
 					int slide = (SishaTime - 20 - (i * 20)) * 2;
-					if (slide > TITLE_HEIGHT) {
-						slide = TITLE_HEIGHT;
+					if (slide > 16) {
+						slide = 16;
 					}
 					// The clip limits the rising numbers to a 16-pixel strip, so they appear to
 					// slide up into place.
 					g.SetClip(0, paraY + 22, 240, 16);
-					DrawYen2(g, paraX + 20 + 40 * i - 45 * (i / 4), paraY + 22 + 18 * (i / 4) - TITLE_HEIGHT + slide, DevParaUpTemp[i], 1, 1);
+					DrawYen2(g, paraX + 20 + 40 * i - 45 * (i / 4), paraY + 22 + 18 * (i / 4) - 16 + slide, DevParaUpTemp[i], 1, 1);
 					g.ClearClip();
 					i++;
 				}
@@ -196,11 +196,11 @@ namespace form {
 					}
 					g.SetColor(30, 30, 30);
 					int slide = (resultTime - 20) * 3;
-					if (slide > TITLE_HEIGHT) {
-						slide = TITLE_HEIGHT;
+					if (slide > 16) {
+						slide = 16;
 					}
 					g.SetClip(0, 198, 240, 16);
-					g.DrawString(LF("11,,+1"), MyFormBase.LT("資料ﾎﾟｲﾝﾄも <0> 発見しました!!", DevDataGet), 120, 197 + slide - TYPE_SAVE_MENU, 2);
+					g.DrawString(LF("11,,+1"), MyFormBase.LT("資料ﾎﾟｲﾝﾄも <0> 発見しました!!", DevDataGet), 120, 197 + slide - 12, 2);
 					g.ClearClip();
 					// Setting FormUnload here lets the blinking advance marker below appear only
 					// once the result text has started showing.
@@ -220,10 +220,10 @@ namespace form {
 				// any higher value highlights the "do nothing" button.
 				if (StatusY <= 3) {
 					g.FillRect(26, 95 + StatusY * 24, 100, 14);
-					g.DrawImage(imgMain, (float)(130 - (KeyAnimeT / 5 % 3)), (float)(95 + (StatusY * 24) + 2), 66, 0, TITLE_HEIGHT, TYPE_TEST);
+					g.DrawImage(imgMain, (float)(130 - (KeyAnimeT / 5 % 3)), (float)(95 + (StatusY * 24) + 2), 66, 0, 16, 10);
 				} else {
 					g.FillRect(83, 197, 74, 14);
-					g.DrawImage(imgMain, (float)(156 + (KeyAnimeT / 4 % 3) - 2), (float)199, 66, 0, TITLE_HEIGHT, TYPE_TEST);
+					g.DrawImage(imgMain, (float)(156 + (KeyAnimeT / 4 % 3) - 2), (float)199, 66, 0, 16, 10);
 				}
 
 				g.SetColor(30, 30, 30);
@@ -236,7 +236,7 @@ namespace form {
 			if (ModeForm == 34) {
 				MyFormBase.DrawWindow(g, 220, 170, TYPE_TEST2, MyFormBase.LT("受賞トロフィー <0>/5", StatusX + 1));
 				MyFormBase.DrawBox(g, 17, 85, 223, 195);
-				surface.GameView.AddTouch(g, 1, 24 - (KeyAnimeT / 4 % 3), 54, apdat_.resCom_.seb[0], 3, TITLE_HEIGHT);
+				surface.GameView.AddTouch(g, 1, 24 - (KeyAnimeT / 4 % 3), 54, apdat_.resCom_.seb[0], 3, 16);
 				surface.GameView.AddTouch(g, 1, 214 + (KeyAnimeT / 4 % 3), 54, apdat_.resCom_.seb[0], 1, 18);
 				g.SetColor(60, 100, 200);
 				g.DrawString(LF("10,,+2"), MyFormBase.LT("アニメデミー賞 <0>", MyFormBase.TorofiName[StatusX]), 120, 70, 2);
@@ -269,11 +269,11 @@ namespace form {
 					while (i < 5) {
 						if (MyFormBase.TorofiZyusyoMax[StatusX] > i) {
 							if (Jp()) {
-								g.DrawString(MyFormBase.TorofiZyusyoName[StatusX][i], 66, 106 + 20 * i - TYPE_SAVE_MENU);
-								g.DrawString(MyFormBase.LT("<0>年目", MyFormBase.TorofiZyusyoTimeDay[StatusX][i]), 214, 106 + 20 * i - TYPE_SAVE_MENU, 4);
+								g.DrawString(MyFormBase.TorofiZyusyoName[StatusX][i], 66, 106 + 20 * i - 12);
+								g.DrawString(MyFormBase.LT("<0>年目", MyFormBase.TorofiZyusyoTimeDay[StatusX][i]), 214, 106 + 20 * i - 12, 4);
 							} else {
-								bririlin.unity.ui.TextLayout.Draw(LF("10,,"), g, MyFormBase.TorofiZyusyoName[StatusX][i], 66, 106 + 20 * i - TYPE_SAVE_MENU, 110, 12, bririlin.unity.ui.Graphics.GetColorOfRGB(30, 30, 30), 32, 0);
-								g.DrawString(LF("10,,"), MyFormBase.LT("<0>年目", MyFormBase.TorofiZyusyoTimeDay[StatusX][i]), 214, 106 + 20 * i - TYPE_SAVE_MENU, 4);
+								bririlin.unity.ui.TextLayout.Draw(LF("10,,"), g, MyFormBase.TorofiZyusyoName[StatusX][i], 66, 106 + 20 * i - 12, 110, 12, bririlin.unity.ui.Graphics.GetColorOfRGB(30, 30, 30), 32, 0);
+								g.DrawString(LF("10,,"), MyFormBase.LT("<0>年目", MyFormBase.TorofiZyusyoTimeDay[StatusX][i]), 214, 106 + 20 * i - 12, 4);
 							}
 						}
 						i++;
@@ -284,7 +284,7 @@ namespace form {
 			}
 			if (ModeForm == 36) {
 				MyFormBase.DrawWindow(g, 220, 186, TYPE_TEST2, MyFormBase.LT("収支一覧 <0>/3", StatusX + 1));
-				surface.GameView.AddTouch(g, 1, 24 - (KeyAnimeT / 4 % 3), 47, apdat_.resCom_.seb[0], 3, TITLE_HEIGHT);
+				surface.GameView.AddTouch(g, 1, 24 - (KeyAnimeT / 4 % 3), 47, apdat_.resCom_.seb[0], 3, 16);
 				surface.GameView.AddTouch(g, 1, 214 + (KeyAnimeT / 4 % 3), 47, apdat_.resCom_.seb[0], 1, 18);
 				MyFormBase.DrawBox(g, 17, 77, 223, 203);
 				g.SetColor(60, 100, 200);
@@ -301,7 +301,7 @@ namespace form {
 				i = 0;
 				while (i < 7) {
 					g.SetColor(201, 255, 205);
-					g.FillRect(26, 98 + TITLE_HEIGHT * i, 188, 2);
+					g.FillRect(26, 98 + 16 * i, 188, 2);
 					i++;
 				}
 				g.SetColor(60, 100, 200);
@@ -322,9 +322,9 @@ namespace form {
 					incomeTotal += MyFormBase.SyusiList[i][0][StatusX];
 					expenseTotal += MyFormBase.SyusiList[i][1][StatusX];
 					g.SetColor(0, 36, 170);
-					g.DrawString(LF("10,,+1"), YEN("万", (long)MyFormBase.SyusiList[i][0][StatusX], true), 150, 98 + TITLE_HEIGHT * i - TYPE_SAVE_MENU, 4);
+					g.DrawString(LF("10,,+1"), YEN("万", (long)MyFormBase.SyusiList[i][0][StatusX], true), 150, 98 + 16 * i - 12, 4);
 					g.SetColor(205, 26, 39);
-					g.DrawString(LF("10,,+1"), YEN("万", (long)MyFormBase.SyusiList[i][1][StatusX], true), 210, 98 + TITLE_HEIGHT * i - TYPE_SAVE_MENU, 4);
+					g.DrawString(LF("10,,+1"), YEN("万", (long)MyFormBase.SyusiList[i][1][StatusX], true), 210, 98 + 16 * i - 12, 4);
 					i++;
 				}
 				g.SetColor(60, 100, 200);
@@ -338,7 +338,7 @@ namespace form {
 				MyFormBase.DrawWindow(g, 220, 170, TYPE_TEST2, MyFormBase.LT("アニメ作品一覧 <0>/<1>", ((FormX + 1) + "\t" + (((WorkListMax - 1) / 6) + 1))));
 				MyFormBase.DrawBox(g, 17, 85, 223, 195);
 				if ((((WorkListMax - 1) / 6) + 1) >= 2) {
-					surface.GameView.AddTouch(g, 1, 24 - (KeyAnimeT / 4 % 3), 54, apdat_.resCom_.seb[0], 3, TITLE_HEIGHT);
+					surface.GameView.AddTouch(g, 1, 24 - (KeyAnimeT / 4 % 3), 54, apdat_.resCom_.seb[0], 3, 16);
 					surface.GameView.AddTouch(g, 1, 214 + (KeyAnimeT / 4 % 3), 54, apdat_.resCom_.seb[0], 1, 18);
 				}
 				g.SetColor(60, 100, 200);
@@ -347,15 +347,15 @@ namespace form {
 				g.SetColor(156, 216, 255);
 				// The page always draws a highlight at StatusY, even when that row is empty on the
 				// last page.
-				g.FillRect(24, 106 + TITLE_HEIGHT * StatusY - 13, 189, 14);
-				g.DrawImage(imgMain, (float)(213 - (KeyAnimeT / 5 % 3)), (float)(108 + (TITLE_HEIGHT * StatusY) - 13 + 2), 66, 0, TITLE_HEIGHT, TYPE_TEST);
+				g.FillRect(24, 106 + 16 * StatusY - 13, 189, 14);
+				g.DrawImage(imgMain, (float)(213 - (KeyAnimeT / 5 % 3)), (float)(108 + (16 * StatusY) - 13 + 2), 66, 0, 16, 10);
 				i = 0;
 				while (i < 6) {
 					if (((FormX * 6) + i) < WorkListMax) {
 						g.SetColor(30, 30, 30);
-						g.DrawString(LF("10,,+1"), WorkName[WorkList[(FormX * 6) + i]] + "", 26, 106 + TITLE_HEIGHT * i - TYPE_SAVE_MENU);
-						g.DrawString(LF("10,,+1"), MyFormBase.LT("<0>人", Unit(WorkHanbaiKazu[WorkList[(FormX * 6) + i]], true)), 212, 106 + TITLE_HEIGHT * i - TYPE_SAVE_MENU, 4);
-						surface.GameView.AddTouch(g, TYPE_TEST2, 24, 106 + TITLE_HEIGHT * i - 13, 189, 14, 131072 | i, bririlin.unity.surface.TouchOption.Create().Margin(20, 20, 0, 0));
+						g.DrawString(LF("10,,+1"), WorkName[WorkList[(FormX * 6) + i]] + "", 26, 106 + 16 * i - 12);
+						g.DrawString(LF("10,,+1"), MyFormBase.LT("<0>人", Unit(WorkHanbaiKazu[WorkList[(FormX * 6) + i]], true)), 212, 106 + 16 * i - 12, 4);
+						surface.GameView.AddTouch(g, 11, 24, 106 + 16 * i - 13, 189, 14, 131072 | i, bririlin.unity.surface.TouchOption.Create().Margin(20, 20, 0, 0));
 					}
 					i++;
 				}
@@ -369,19 +369,19 @@ namespace form {
 				MyFormBase.DrawBox(g, 17, 53, 223, 227);
 				i = 0;
 				// ListMax limits the rows here, but with no paging; rows are simply stacked
-				// TITLE_HEIGHT apart.
+				// 16 apart.
 				while (i < ListMax) {
 					if (Jp()) {
 						g.SetColor(60, 100, 200);
-						g.DrawString(MyFormBase.LF("10,,+1"), MyFormBase.LT("<0>位", i + 1), 44, 74 + TITLE_HEIGHT * i - TYPE_SAVE_MENU, 4);
+						g.DrawString(MyFormBase.LF("10,,+1"), MyFormBase.LT("<0>位", i + 1), 44, 74 + 16 * i - 12, 4);
 						g.SetColor(30, 30, 30);
-						g.DrawString(MyFormBase.LF("10,,+1"), StudioBestName[List[i]] + "", 44, 74 + TITLE_HEIGHT * i - TYPE_SAVE_MENU);
-						g.DrawString(MyFormBase.LF("10,,+1"), MyFormBase.LT("<0>人", MyFormBase.Unit(StudioBestKazu[List[i]], true)), 215, 74 + TITLE_HEIGHT * i - TYPE_SAVE_MENU, 4);
+						g.DrawString(MyFormBase.LF("10,,+1"), StudioBestName[List[i]] + "", 44, 74 + 16 * i - 12);
+						g.DrawString(MyFormBase.LF("10,,+1"), MyFormBase.LT("<0>人", MyFormBase.Unit(StudioBestKazu[List[i]], true)), 215, 74 + 16 * i - 12, 4);
 					} else {
 						g.SetColor(60, 100, 200);
-						g.DrawString(MyFormBase.LF("10,,+1"), MyFormBase.LT("<0>位", i + 1), 44, 74 + TITLE_HEIGHT * i - TYPE_SAVE_MENU, 4);
-						bririlin.unity.ui.TextLayout.Draw(MyFormBase.LF("10,,"), g, StudioBestName[List[i]] + "", 44, 74 + TITLE_HEIGHT * i - TYPE_SAVE_MENU, 120, 12, bririlin.unity.ui.Graphics.GetColorOfRGB(30, 30, 30), 4, 32);
-						bririlin.unity.ui.TextLayout.Draw(MyFormBase.LF("10,,"), g, MyFormBase.LT("<0>人", MyFormBase.Unit(StudioBestKazu[List[i]], true)), 165, 74 + TITLE_HEIGHT * i - TYPE_SAVE_MENU, 50, 12, bririlin.unity.ui.Graphics.GetColorOfRGB(30, 30, 30), 4, 36);
+						g.DrawString(MyFormBase.LF("10,,+1"), MyFormBase.LT("<0>位", i + 1), 44, 74 + 16 * i - 12, 4);
+						bririlin.unity.ui.TextLayout.Draw(MyFormBase.LF("10,,"), g, StudioBestName[List[i]] + "", 44, 74 + 16 * i - 12, 120, 12, bririlin.unity.ui.Graphics.GetColorOfRGB(30, 30, 30), 4, 32);
+						bririlin.unity.ui.TextLayout.Draw(MyFormBase.LF("10,,"), g, MyFormBase.LT("<0>人", MyFormBase.Unit(StudioBestKazu[List[i]], true)), 165, 74 + 16 * i - 12, 50, 12, bririlin.unity.ui.Graphics.GetColorOfRGB(30, 30, 30), 4, 36);
 					}
 					i++;
 				}
