@@ -71,9 +71,9 @@ namespace form
 						else
 						{
 							GotoForm(ModeForm = 43);
-							if (HelpTalk[TYPE_SAVE_MENU] == 0)
+							if (HelpTalk[12] == 0)
 							{
-								HelpTalk[TYPE_SAVE_MENU] = 1;
+								HelpTalk[12] = 1;
 								AddKaiwa(LT("この画面では私達のスタジオに届いたオファー依頼の一覧が見れます。/資金が不足した際などは|"
 									+ "「下請け」を選ぶとお金がたまって便利ですよ。"), ModeForm);
 							}
@@ -344,7 +344,7 @@ namespace form
 					}
 					else if (index <= 40)
 					{
-						HelpFace[0] = TYPE_SAVE_MENU;
+						HelpFace[0] = 12;
 						HelpBody[0] = 54;
 						HelpFace[1] = 26;
 						HelpBody[1] = 26;
@@ -357,12 +357,12 @@ namespace form
 						HelpBody[0] = 89;
 						HelpFace[1] = 27;
 						HelpBody[1] = 38;
-						HelpFace[2] = TITLE_HEIGHT;
+						HelpFace[2] = 16;
 						HelpBody[2] = 9;
 					}
 					else
 					{
-						HelpFace[0] = TYPE_SAVE_MENU;
+						HelpFace[0] = 12;
 						HelpBody[0] = 54;
 						HelpFace[1] = 108;
 						HelpBody[1] = 68;
@@ -404,7 +404,7 @@ namespace form
 					{
 						if (AnimeDevNow > 0 && AnimeDevMode != 5)
 						{
-							GotoForm(ModeForm = TYPE_TEST2);
+							GotoForm(ModeForm = 11);
 						}
 						else if (AnimeDevNow > 0 && AnimeDevMode == 5)
 						{
@@ -451,9 +451,9 @@ namespace form
 					{
 						GotoForm(ModeForm = 48);
 						FormPageNow = 0;
-						if (HelpTalk[TYPE_TEST] == 0)
+						if (HelpTalk[10] == 0)
 						{
-							HelpTalk[TYPE_TEST] = 1;
+							HelpTalk[10] = 1;
 							AddKaiwa(LT("この画面では自社に登録されている主人公キャラクターが見れます。" +
 								"/空きスロットを選ぶと、新しい主人公が制作できますよ。"), ModeForm);
 						}
@@ -509,7 +509,7 @@ namespace form
 						else
 						{
 							EduBackForm = 0;
-							GotoForm(ModeForm = TYPE_TEST);
+							GotoForm(ModeForm = 10);
 							FormPageNow = 4;
 						}
 					}
@@ -527,7 +527,7 @@ namespace form
 						else
 						{
 							ModeFormBack = 0;
-							GotoForm(ModeForm = TYPE_TEST);
+							GotoForm(ModeForm = 10);
 							FormPageNow = 7;
 						}
 					}
@@ -564,7 +564,7 @@ namespace form
 						}
 						else
 						{
-							GotoForm(ModeForm = TYPE_TEST);
+							GotoForm(ModeForm = 10);
 							FormPageNow = 5;
 							KaikoMode = 0;
 						}
@@ -626,7 +626,7 @@ namespace form
 						}
 						else
 						{
-							GotoForm(ModeForm = TYPE_SAVE_MENU);
+							GotoForm(ModeForm = 12);
 						}
 					}
 					else if (StatusY == 2)
@@ -654,7 +654,7 @@ namespace form
 				}
 				return true;
 			}
-			if (ModeForm == TYPE_TEST)
+			if (ModeForm == 10)
 			{
 				if (FormPageNow == 0)
 				{
@@ -757,14 +757,14 @@ namespace form
 						}
 						else
 						{
-							ModeForm = TYPE_TEST;
+							ModeForm = 10;
 							LoadForm();
 							AddKaiwa(LT("他に誰か雇いますか？"), ModeForm);
 						}
 					}
 					else if (FormPageNow == 9)
 					{
-						ModeForm = TYPE_TEST;
+						ModeForm = 10;
 						LoadForm();
 						AddKaiwa(LT("他に誰か雇いますか？"), ModeForm);
 					}
@@ -811,7 +811,7 @@ namespace form
 									ZyuminList[ZyuminListMax++] = StaffZyumin[index];
 								}
 								SaveForm();
-								GotoForm(ModeForm = TYPE_TEST);
+								GotoForm(ModeForm = 10);
 								FormPageNow = 5;
 								KaikoMode = 1;
 								AddKaiwa(LT("雇える人数がいっぱいです。|<0>さんを雇うには誰か解雇しないといけません。"
@@ -862,9 +862,9 @@ namespace form
 						{
 							if (AnimeDevSettei[index] > 0)
 							{
-								if (SetteiLevel[AnimeDevSettei[index]] < TYPE_TEST)
+								if (SetteiLevel[AnimeDevSettei[index]] < 10)
 								{
-									SetteiLevel[AnimeDevSettei[index]] = TYPE_TEST;
+									SetteiLevel[AnimeDevSettei[index]] = 10;
 								}
 							}
 						}
@@ -922,7 +922,7 @@ namespace form
 						}
 						text = string.Empty;
 						KikakuPowerPer = 100;
-						if (ZyuminTairyokuNow[ZyuminIndex] / TYPE_TEST <= 4)
+						if (ZyuminTairyokuNow[ZyuminIndex] / 10 <= 4)
 						{
 							KikakuPowerPer = 50;
 							text = text + LT("ちょっと体力がぜんぜん無くて"
@@ -957,7 +957,7 @@ namespace form
 							index3 = Rndm(100);
 							if (index3 <= 30)
 							{
-								KikakuPowerPer += TYPE_TEST;
+								KikakuPowerPer += 10;
 								text += LT("ちょうど<0>を舞台にした"
 									+ "アニメを制作したかったところです。/", ButaiName[AnimeDevButai]);
 							}
@@ -1095,7 +1095,7 @@ namespace form
 							}
 							else
 							{
-								LevelKyuyoUp = TYPE_SAVE_MENU;
+								LevelKyuyoUp = 12;
 							}
 							ZyuminKyuyo[ZyuminIndex] = ZyuminKyuyo[ZyuminIndex] * (100 + LevelKyuyoUp) / 100;
 							EduTimeNow = 1;
@@ -1128,7 +1128,7 @@ namespace form
 						}
 						GotoForm(ModeForm = 57);
 					}
-					else if (FormPageNow == TYPE_TEST)
+					else if (FormPageNow == 10)
 					{
 						HumanIndex = ZyuminHuman[ZyuminIndex];
 						GameForm.EventGChange(0, 15);
@@ -1138,7 +1138,7 @@ namespace form
 				return true;
 			}
 			DebugCode = 6220;
-			if (ModeForm == TYPE_TEST2)
+			if (ModeForm == 11)
 			{
 				if (canvas_.CheckKeyPulse(Canvas.KEY_SOFT1))
 				{
@@ -1171,7 +1171,7 @@ namespace form
 				}
 				return true;
 			}
-			if (ModeForm == TYPE_SAVE_MENU)
+			if (ModeForm == 12)
 			{
 				if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
 				{
@@ -1260,9 +1260,9 @@ namespace form
 					if (index < ZyuminListMax)
 					{
 						ZyuminIndex = ZyuminList[index];
-						EduBackForm = TYPE_SAVE_MENU;
+						EduBackForm = 12;
 						SaveForm();
-						GotoForm(ModeForm = TYPE_TEST);
+						GotoForm(ModeForm = 10);
 						FormPageNow = 4;
 						for (index2 = 0; index2 < ZyuminListMax; index2++)
 						{
@@ -1397,7 +1397,7 @@ namespace form
 						{
 							ZyuminList[ZyuminListMax++] = StaffZyumin[index];
 						}
-						GotoForm(ModeForm = TYPE_TEST);
+						GotoForm(ModeForm = 10);
 						FormPageNow = 1;
 						AddKaiwa(text, ModeForm);
 					}
@@ -1478,7 +1478,7 @@ namespace form
 								}
 								if (action == 5)
 								{
-									EventGraphic = TYPE_TEST;
+									EventGraphic = 10;
 									GameForm.EventGChange(0, EventGraphic);
 									EventIrai = SigotoIrai[AnimeDevSigoto];
 									EventFuki = 51;
@@ -1523,7 +1523,7 @@ namespace form
 								}
 								if (action == 9)
 								{
-									EventGraphic = TYPE_TEST;
+									EventGraphic = 10;
 									GameForm.EventGChange(0, EventGraphic);
 									EventIrai = 4;
 									EventActionMode = 2;
@@ -1532,7 +1532,7 @@ namespace form
 										"費用\u3000<0>", YEN(HikkosiHiyou[OfficeMode], true)), 0, 0, 15, 3);
 									GotoForm(ModeForm = 29);
 								}
-								if (action == TYPE_TEST)
+								if (action == 10)
 								{
 									SoundBGM = 3;
 									SoundPlay(0, SoundBGM);
@@ -1540,7 +1540,7 @@ namespace form
 									FormTime = 0;
 									MainMode = 2;
 								}
-								if (action == TYPE_TEST2)
+								if (action == 11)
 								{
 									SoundPlay(0, -1);
 									MainMode = 0;
@@ -1676,7 +1676,7 @@ namespace form
 						{
 							HumanIndex = ZyuminHuman[ZyuminIndex];
 							ZyuminEnabled[ZyuminIndex] = 4;
-							ZyuminNextWeek[ZyuminIndex] = (short)(50 + Rndm(TYPE_TEST));
+							ZyuminNextWeek[ZyuminIndex] = (short)(50 + Rndm(10));
 							HumanEnabled[HumanIndex] = 0;
 							DeskHuman[HumanDesk[HumanIndex]] = -1;
 							ObjecEnabled[(int)HumanObjec[HumanIndex]] = 0;
@@ -1754,7 +1754,7 @@ namespace form
 				return true;
 			}
 			DebugCode = 6260;
-			if (ModeForm == TITLE_HEIGHT)
+			if (ModeForm == 16)
 			{
 				if (FormPageNow == 0)
 				{
@@ -1860,7 +1860,7 @@ namespace form
 									ModeForm = 29;
 								}
 							}
-							else if (SetubiPoint[SetubiIndex] == TYPE_TEST2)
+							else if (SetubiPoint[SetubiIndex] == 11)
 							{
 								if (Shikin < CallHiyou(2))
 								{
@@ -1875,7 +1875,7 @@ namespace form
 									{
 										ZyuminList[ZyuminListMax++] = StaffZyumin[index];
 									}
-									GotoForm(ModeForm = TYPE_TEST);
+									GotoForm(ModeForm = 10);
 									FormPageNow = 8;
 								}
 							}
@@ -1894,7 +1894,7 @@ namespace form
 					{
 						ZyuminParaNow[ZyuminIndex][index] += (short)EventParaUp[index];
 					}
-					GotoForm(ModeForm = TYPE_TEST);
+					GotoForm(ModeForm = 10);
 					LoadForm();
 					if (HelpTalk[5] == 0)
 					{
@@ -1941,7 +1941,7 @@ namespace form
 				}
 				if (canvas_.CheckKeyPulse(Canvas.KEY_SOFT2))
 				{
-					ModeForm = TYPE_TEST;
+					ModeForm = 10;
 					LoadForm();
 				}
 				if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT))
@@ -1955,7 +1955,7 @@ namespace form
 							ModeForm = 15;
 							ModeCaption = 52;
 						}
-						else if (ZyuminTairyokuNow[ZyuminIndex] / TYPE_TEST < EduTairyoku[EduIndex])
+						else if (ZyuminTairyokuNow[ZyuminIndex] / 10 < EduTairyoku[EduIndex])
 						{
 							AddKaiwa(LT("つ、疲れました…|ちょっと休憩させて下さい…"), 
 								ModeForm, 1, !Jp() ? 15 : 14, 4, LT("<0>さん", ZyuminName[ZyuminIndex]), 
@@ -1964,7 +1964,7 @@ namespace form
 						else
 						{
 							Calcu(-EduHiyou[EduIndex], 3);
-							ZyuminTairyokuNow[ZyuminIndex] -= (short)(EduTairyoku[EduIndex] * TYPE_TEST);
+							ZyuminTairyokuNow[ZyuminIndex] -= (short)(EduTairyoku[EduIndex] * 10);
 							EduTimeNow = 1;
 							EduTimeMax = 35;
 							EduKekka = 0;
@@ -2074,7 +2074,7 @@ namespace form
 					if (StatusX == 0)
 					{
 						PanelMode = 2;
-						panel.MainPanel mp = new panel.MainPanel(LT("作品名"), WorkName[WorkIndex], TITLE_HEIGHT);
+						panel.MainPanel mp = new panel.MainPanel(LT("作品名"), WorkName[WorkIndex], 16);
 						mp.Show(canvas_, new dalviren.panel.MainPanel.OnFinishMethod(name =>
 						{
                             ModeFormZenkai = -1;
@@ -2223,7 +2223,7 @@ namespace form
 						{
 							SaveForm();
 							ListMax = 0;
-							for (index = 0; index < TYPE_TEST; index++)
+							for (index = 0; index < 10; index++)
 							{
 								if (StudioBestProject[index] >= 0)
 								{
@@ -2314,7 +2314,7 @@ namespace form
 					if (StatusY == 0)
 					{
 						PanelMode = 1;
-						panel.MainPanel mp = new panel.MainPanel(LT("スタジオ名"), StudioName, TITLE_HEIGHT);
+						panel.MainPanel mp = new panel.MainPanel(LT("スタジオ名"), StudioName, 16);
 						mp.Show(canvas_, new dalviren.panel.MainPanel.OnFinishMethod(name =>
 						{
                             ModeFormZenkai = -1;
@@ -2335,7 +2335,7 @@ namespace form
 					if (StatusY == 1)
 					{
 						PanelMode = 3;
-						panel.MainPanel mp = new panel.MainPanel(LT("好きなアニメ作品"), StudioLoveAnime, TITLE_HEIGHT);
+						panel.MainPanel mp = new panel.MainPanel(LT("好きなアニメ作品"), StudioLoveAnime, 16);
 						mp.Show(canvas_, new dalviren.panel.MainPanel.OnFinishMethod(name =>
 						{
                             ModeFormZenkai = -1;
@@ -2379,8 +2379,8 @@ namespace form
 					SoundPlay(0, -1);
 					if (FormPageNow != 3)
 					{
-						AnimeDevNinki += TYPE_TEST + Rndm(5);
-						AnimeDevWadai += TYPE_TEST + Rndm(5);
+						AnimeDevNinki += 10 + Rndm(5);
+						AnimeDevWadai += 10 + Rndm(5);
 						for (index = 0; index < 4; index++)
 						{
 							AnimeDevPara[index] += DevParaUpTemp[index];
@@ -2420,10 +2420,10 @@ namespace form
 							SoundPlay(1, 3);
 							EventHyozyo = 1;
 							text = LT("傑作の予感がします!!|完成が楽しみです");
-							AnimeDevPara[0] += TYPE_SAVE_MENU;
-							AnimeDevPara[1] += TYPE_SAVE_MENU;
-							AnimeDevPara[2] += TYPE_SAVE_MENU;
-							AnimeDevPara[3] += TYPE_SAVE_MENU;
+							AnimeDevPara[0] += 12;
+							AnimeDevPara[1] += 12;
+							AnimeDevPara[2] += 12;
+							AnimeDevPara[3] += 12;
 						}
 						else if (index2 == 3)
 						{
@@ -2451,13 +2451,13 @@ namespace form
 						}
 						if (SetubiPointBuild[6] > 0)
 						{
-							index = TYPE_TEST + Rndm(TYPE_TEST);
+							index = 10 + Rndm(10);
 							AddMessage(LT("<0>%", index));
 							AnimeDevPara[2] += index;
 						}
 						if (SetubiPointBuild[7] > 0 && Rndm(3) <= 1)
 						{
-							index = TYPE_TEST + Rndm(TYPE_TEST);
+							index = 10 + Rndm(10);
 							AddMessage(LT("<0>%", index));
 							AnimeDevPara[0] += index;
 							AnimeDevPara[1] += index;

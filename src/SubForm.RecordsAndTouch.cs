@@ -44,7 +44,7 @@ namespace form
                 DrawWindow(g, 200, 170, 0, LT("ハイスコア") + " " + (StatusX + 1) + "/2");
                 // The left and right arrows bob 0..2 pixels in opposite directions as KeyAnimeT
                 // advances.
-                surface.GameView.AddTouch(g, 1, 30 - KeyAnimeT / 4 % 3, 43, apdat_.resCom_.seb[0], 3, TITLE_HEIGHT);
+                surface.GameView.AddTouch(g, 1, 30 - KeyAnimeT / 4 % 3, 43, apdat_.resCom_.seb[0], 3, 16);
                 surface.GameView.AddTouch(g, 1, 210 + KeyAnimeT / 4 % 3, 43, apdat_.resCom_.seb[0], 1, 18);
                 g.SetColor(70, 84, 79);
                 g.FillRect(29.0f, 79, 182, 82);
@@ -149,7 +149,7 @@ namespace form
                     {
                         DrawBox(g, 60, 150, 181, 190);
                         g.SetColor(156, 216, 255);
-                        g.FillRect(62, 141 + TITLE_HEIGHT * StatusY - 2 + 8 + 8, 117, 14);
+                        g.FillRect(62, 141 + 16 * StatusY - 2 + 8 + 8, 117, 14);
                         g.SetColor(0, 0, 60);
                         g.DrawString(Language.TranslateText("自分の順位を表示", true), 120, 168, 2);
                         g.DrawString(Language.TranslateText("ランキングを表示", true), 120, 184, 2);
@@ -180,7 +180,7 @@ namespace form
                     {
                         DrawBox(g, 70, 122, 171, 192);
                         g.SetColor(156, 216, 255);
-                        g.FillRect(72, 126 + TITLE_HEIGHT * StatusY, 97, 14);
+                        g.FillRect(72, 126 + 16 * StatusY, 97, 14);
                         g.SetColor(0, 0, 60);
                         g.DrawString(Language.TranslateText("今日", true), 108, 138);
                         g.DrawString(Language.TranslateText("最近1週間", true), 93, 154);
@@ -387,18 +387,18 @@ namespace form
                     g.SetColor(224, 236, 255);
                 }
                 // When SetDrawWall is 1, the text is drawn at the eight surrounding offsets first
-                // to form a one-pixel outline. TYPE_SAVE_MENU is added and subtracted, so it
+                // to form a one-pixel outline. 12 is added and subtracted, so it
                 // cancels out of the y position.
                 if (SetDrawWall == 1)
                 {
-                    g.DrawString(LF("10,-4,+2"), T_Menu[i], tx+2+13+1, ty+24 - 19 + 26 * i + TYPE_SAVE_MENU + 4 - TYPE_SAVE_MENU);
-                    g.DrawString(LF("10,-4,+2"), T_Menu[i], tx+2+13, ty+24 - 19 + 26 * i + TYPE_SAVE_MENU + 4+ 1 - TYPE_SAVE_MENU);
-                    g.DrawString(LF("10,-4,+2"), T_Menu[i], tx+2+13 - 1, ty+24 - 19 + 26 * i + TYPE_SAVE_MENU + 4 - TYPE_SAVE_MENU);
-                    g.DrawString(LF("10,-4,+2"), T_Menu[i], tx+2+13 , ty+24 - 19 + 26 * i + TYPE_SAVE_MENU + 4 - 1 - TYPE_SAVE_MENU);
-                    g.DrawString(LF("10,-4,+2"), T_Menu[i], tx+2+13 + 1, ty+24 - 19 + 26 * i + TYPE_SAVE_MENU + 4 - 1 - TYPE_SAVE_MENU);
-                    g.DrawString(LF("10,-4,+2"), T_Menu[i], tx+2+13 + 1, ty+24 - 19 + 26 * i + TYPE_SAVE_MENU + 4 + 1 - TYPE_SAVE_MENU);
-                    g.DrawString(LF("10,-4,+2"), T_Menu[i], tx+2+13 - 1, ty+24 - 19 + 26 * i + TYPE_SAVE_MENU + 4 + 1 - TYPE_SAVE_MENU);
-                    g.DrawString(LF("10,-4,+2"), T_Menu[i], tx+2+13 - 1, ty+24 - 19 + 26 * i + TYPE_SAVE_MENU + 4 - 1 - TYPE_SAVE_MENU);
+                    g.DrawString(LF("10,-4,+2"), T_Menu[i], tx+2+13+1, ty+24 - 19 + 26 * i + 12 + 4 - 12);
+                    g.DrawString(LF("10,-4,+2"), T_Menu[i], tx+2+13, ty+24 - 19 + 26 * i + 12 + 4+ 1 - 12);
+                    g.DrawString(LF("10,-4,+2"), T_Menu[i], tx+2+13 - 1, ty+24 - 19 + 26 * i + 12 + 4 - 12);
+                    g.DrawString(LF("10,-4,+2"), T_Menu[i], tx+2+13 , ty+24 - 19 + 26 * i + 12 + 4 - 1 - 12);
+                    g.DrawString(LF("10,-4,+2"), T_Menu[i], tx+2+13 + 1, ty+24 - 19 + 26 * i + 12 + 4 - 1 - 12);
+                    g.DrawString(LF("10,-4,+2"), T_Menu[i], tx+2+13 + 1, ty+24 - 19 + 26 * i + 12 + 4 + 1 - 12);
+                    g.DrawString(LF("10,-4,+2"), T_Menu[i], tx+2+13 - 1, ty+24 - 19 + 26 * i + 12 + 4 + 1 - 12);
+                    g.DrawString(LF("10,-4,+2"), T_Menu[i], tx+2+13 - 1, ty+24 - 19 + 26 * i + 12 + 4 - 1 - 12);
                 }
                 if(TStatusY == i) {
                     g.SetColor(242 , 241 , 239);
@@ -408,7 +408,7 @@ namespace form
                 } else {
                     g.SetColor(60 , 40, 10);
                 }
-                g.DrawString(LF("10,-4,+2"), T_Menu[i], tx+2+13 , ty+24 - 19 + 26 * i + TYPE_SAVE_MENU + 4 - TYPE_SAVE_MENU);
+                g.DrawString(LF("10,-4,+2"), T_Menu[i], tx+2+13 , ty+24 - 19 + 26 * i + 12 + 4 - 12);
             }
 			canvas_.SetLinearFilterEnable(bak_IsLinearFilterEnable);
 
@@ -599,9 +599,9 @@ namespace form
 						{
 							surface.TouchEffect eff;
 							eff=view_.AddEffect(0, c.paintX, c.paintY, c.value!=16?3:2 , c);
-							// A value of TITLE_HEIGHT is the left arrow, matching the left
+							// A value of 16 is the left arrow, matching the left
 							// AddTouch in DrawRecordScreens. Any other value steps right.
-							if (c.value==TITLE_HEIGHT)
+							if (c.value==16)
 							{
 								eff.vx_=-10;
 								moveX=-1;
@@ -646,7 +646,7 @@ namespace form
 						switch (e.type)
 						{
 							case TouchEvent.TYPE_PRESS:
-								if (c.value == TITLE_HEIGHT)
+								if (c.value == 16)
 								{
 									FormX--;
 									if (FormX < 0)
@@ -692,7 +692,7 @@ namespace form
 						switch (e.type)
 						{
 							case TouchEvent.TYPE_PRESS:
-								if (c.value == TITLE_HEIGHT)
+								if (c.value == 16)
 								{
 									FormX--;
 									// Pages hold 18 entries. FormPageNow 0 pages through faces,
