@@ -369,9 +369,8 @@ using StringUtil = bririlin.unity.util.StringUtil;
 				if (formId != 2 || !IsMenu())
 				{
 					x += (view_.GetGameWidth() - 240) /2;
-					// Centres a 240x240 layout on a larger screen. 12 is used here as
-					// the number 12, so the box sits 6 pixels higher; on a 320-high view y grows
-					// by (320-240-12)/2 = 34.
+					// Centres a 240x240 layout on a larger screen. The extra 12 makes the box
+					// sit 6 pixels higher; on a 320-high view y grows by (320-240-12)/2 = 34.
 					y += (view_.GetGameHeight() - 240 - 12) / 2;
 				}
 				errorFunc_ = 1030;
