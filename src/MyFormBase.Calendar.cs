@@ -1252,7 +1252,7 @@ namespace form {
 							SoundPlay (1, 6);
 							EventGetFace=EventSuzi;
 							SysNewHeroFace [EventGetFace] = 1;
-							AddKaiwa (LT("<0>がLv.<1>になり|新しく主人公の顔デザインが|発見されました!!",(SetteiName[(int)NewHeroFaceSetteiIndex[EventSuzi]]+"\t"+NewHeroFaceSetteiLevel[EventSuzi])), 0, 0, 15, 3);
+							AddKaiwa (LT("<0>がLv.<1>になり|新しく主人公の顔デザインが|発見されました!!",(SetteiName[NewHeroFaceSetteiIndex[EventSuzi]]+"\t"+NewHeroFaceSetteiLevel[EventSuzi])), 0, 0, 15, 3);
 							ModeForm = 29;
 						}
 						//28=>主人公の体が１でる
@@ -1263,7 +1263,7 @@ namespace form {
 							SoundPlay (1, 6);
 							EventGetBody=EventSuzi;
 							SysNewHeroBody [EventGetBody] = 1;
-							AddKaiwa (LT("<0>がLv.<1>になり|新しく主人公の体デザインが|発見されました!!",(SetteiName[(int)NewHeroBodySetteiIndex[EventSuzi]]+"\t"+NewHeroBodySetteiLevel[EventSuzi])), 0, 0, 15, 3);
+							AddKaiwa (LT("<0>がLv.<1>になり|新しく主人公の体デザインが|発見されました!!",(SetteiName[NewHeroBodySetteiIndex[EventSuzi]]+"\t"+NewHeroBodySetteiLevel[EventSuzi])), 0, 0, 15, 3);
 							ModeForm = 29;
 						}
 						//29＝放送中の作品の紹介

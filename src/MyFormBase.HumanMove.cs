@@ -45,7 +45,7 @@ namespace form {
 						}
 						else {
 							// その場所に移動する
-							ObjecVisible[ ( int ) HumanObjec[ a ] ] = 1;
+							ObjecVisible[ HumanObjec[ a ] ] = 1;
 							goalPoint = HumanDesk[ a ];
 						}
 						if ( HumanNextGoal[ a ] >= 0 ) {
@@ -100,7 +100,7 @@ namespace form {
 						// pending, to break off work. During development this is allowed only once
 						// stamina has dropped to 50 or less.
 						if ( Rndm( 100 ) <= 0 && HumanBallTime[ a ] == 0 && HumanBallWait[ a ] == 0 ) {
-							if ( AnimeDevNow == 0 || ( AnimeDevNow > 0 && ZyuminTairyokuNow[ ( int ) HumanZyumin[ a ] ] <= 50 ) ) {
+							if ( AnimeDevNow == 0 || ( AnimeDevNow > 0 && ZyuminTairyokuNow[ HumanZyumin[ a ] ] <= 50 ) ) {
 								DebugCode = 714;
 								HumanTime[ a ] = 0;
 								actionRoll = Rndm( 100 );
@@ -207,10 +207,10 @@ namespace form {
 											// Ordinary drawing costs one stamina point on about 1
 											// frame in 6, and stamina never drops below 1.
 											if ( Rndm( 6 ) == 0 ) {
-												ZyuminTairyokuNow[ ( int ) HumanZyumin[ a ] ]--;
+												ZyuminTairyokuNow[ HumanZyumin[ a ] ]--;
 											}
-											if ( ZyuminTairyokuNow[ ( int ) HumanZyumin[ a ] ] < 1 ) {
-												ZyuminTairyokuNow[ ( int ) HumanZyumin[ a ] ] = 1;
+											if ( ZyuminTairyokuNow[ HumanZyumin[ a ] ] < 1 ) {
+												ZyuminTairyokuNow[ HumanZyumin[ a ] ] = 1;
 											}
 											if ( HumanDrawMekuri[ a ] == 0 && AnimeDevStopTime == 0 ) {
 												// A rare special action (mode 14 or 15) needs
@@ -255,7 +255,7 @@ namespace form {
 														// Gain is 10 + (para0 + para3 / 3) / 10 + 0..2; for
 														// example para0 60 and para3 90 give 10 + 9 + 0..2 =
 														// 19..21 per step.
-														b = 10 + ( ZyuminParaNow_( ( int ) HumanZyumin[ a ], 0 ) + ZyuminParaNow_( ( int ) HumanZyumin[ a ], 3 ) / 3 ) / 10 + Rndm( 3 );
+														b = 10 + ( ZyuminParaNow_( HumanZyumin[ a ], 0 ) + ZyuminParaNow_( HumanZyumin[ a ], 3 ) / 3 ) / 10 + Rndm( 3 );
 														HumanDrawProcess[ a ] += b;
 													}
 													// At 600 a page is finished in mode 3: a plain
@@ -280,7 +280,7 @@ namespace form {
 														// Progress is added on about 9 frames in 10, and
 														// only while no ball is active or waiting.
 														if ( HumanBallTime[ a ] == 0 && HumanBallWait[ a ] == 0 && Rndm( 10 ) <= 8 ) {
-															b = 10 + ( ZyuminParaNow[ ( int ) HumanZyumin[ a ] ][ 0 ] + ZyuminParaNow[ ( int ) HumanZyumin[ a ] ][ 3 ] / 3 ) / 10 + Rndm( 3 );
+															b = 10 + ( ZyuminParaNow[ HumanZyumin[ a ] ][ 0 ] + ZyuminParaNow[ HumanZyumin[ a ] ][ 3 ] / 3 ) / 10 + Rndm( 3 );
 															HumanDrawProcess[ a ] += b;
 														}
 														DebugCode = 717;
@@ -437,7 +437,7 @@ namespace form {
 						if ( animeDevNow == 1 ) {
 							b = 10;
 						}
-						if ( ZyuminTairyokuNow[ ( int ) HumanZyumin[ a ] ] <= ZyuminTairyokuMax_( HumanZyumin[ a ] ) * b / 100 && ObjecFukidasiTime[ ( int ) HumanObjec[ a ] ][ 1 ] == 0 && HumanDrawMekuri[ a ] == 0 ) {
+						if ( ZyuminTairyokuNow[ HumanZyumin[ a ] ] <= ZyuminTairyokuMax_( HumanZyumin[ a ] ) * b / 100 && ObjecFukidasiTime[ HumanObjec[ a ] ][ 1 ] == 0 && HumanDrawMekuri[ a ] == 0 ) {
 							HumanTime[ a ] = 0;
 							HumanMode[ a ] = 9;
 						}
@@ -455,7 +455,7 @@ namespace form {
 								HumanBallNumber[ a ]++;
 							}
 							if ( HumanBallTime[ a ] > 35 && HumanBallIndex[ a ] <= 4 ) {
-								AnimeDevFirePara[ ( int ) HumanBallIndex[ a ] ] = 1;
+								AnimeDevFirePara[ HumanBallIndex[ a ] ] = 1;
 							}
 						}
 						if ( HumanBallMode[ a ] <= 1 ) {
@@ -473,13 +473,13 @@ namespace form {
 									if ( HumanBallIndex[ a ] == 6 ) {
 									}
 									else {
-										AnimeDevPara[ ( int ) HumanBallIndex[ a ] ] += HumanBallNumber[ a ];
+										AnimeDevPara[ HumanBallIndex[ a ] ] += HumanBallNumber[ a ];
 										// In development mode 5 a parameter is capped at the job's
 										// requirement.
-										if ( AnimeDevMode == 5 && AnimeDevPara[ ( int ) HumanBallIndex[ a ] ] > SigotoPara[ AnimeDevSigoto ][ ( int ) HumanBallIndex[ a ] ] ) {
-											AnimeDevPara[ ( int ) HumanBallIndex[ a ] ] = SigotoPara[ AnimeDevSigoto ][ ( int ) HumanBallIndex[ a ] ];
+										if ( AnimeDevMode == 5 && AnimeDevPara[ HumanBallIndex[ a ] ] > SigotoPara[ AnimeDevSigoto ][ HumanBallIndex[ a ] ] ) {
+											AnimeDevPara[ HumanBallIndex[ a ] ] = SigotoPara[ AnimeDevSigoto ][ HumanBallIndex[ a ] ];
 										}
-										AnimeDevMovePara[ ( int ) HumanBallIndex[ a ] ] = 1;
+										AnimeDevMovePara[ HumanBallIndex[ a ] ] = 1;
 									}
 								}
 							}
@@ -503,8 +503,8 @@ namespace form {
 								// so it is applied only once because this block runs at frame 20
 								// only.
 								if ( HumanBallNext[ a ] >= 0 ) {
-									AnimeDevPara[ ( int ) HumanBallNext[ a ] ] += HumanBallNextNum[ a ];
-									AnimeDevMovePara[ ( int ) HumanBallNext[ a ] ] = 1;
+									AnimeDevPara[ HumanBallNext[ a ] ] += HumanBallNextNum[ a ];
+									AnimeDevMovePara[ HumanBallNext[ a ] ] = 1;
 								}
 							}
 							// Balls end after frame 40, or frame 50 for index 6, which clears the
@@ -547,11 +547,11 @@ namespace form {
 										if ( HumanBallIndex[ a ] == 6 ) {
 										}
 										else {
-											AnimeDevPara[ ( int ) HumanBallIndex[ a ] ] += HumanBallNumber[ a ];
-											if ( AnimeDevMode == 5 && AnimeDevPara[ ( int ) HumanBallIndex[ a ] ] > SigotoPara[ AnimeDevSigoto ][ ( int ) HumanBallIndex[ a ] ] ) {
-												AnimeDevPara[ ( int ) HumanBallIndex[ a ] ] = SigotoPara[ AnimeDevSigoto ][ ( int ) HumanBallIndex[ a ] ];
+											AnimeDevPara[ HumanBallIndex[ a ] ] += HumanBallNumber[ a ];
+											if ( AnimeDevMode == 5 && AnimeDevPara[ HumanBallIndex[ a ] ] > SigotoPara[ AnimeDevSigoto ][ HumanBallIndex[ a ] ] ) {
+												AnimeDevPara[ HumanBallIndex[ a ] ] = SigotoPara[ AnimeDevSigoto ][ HumanBallIndex[ a ] ];
 											}
-											AnimeDevMovePara[ ( int ) HumanBallIndex[ a ] ] = 1;
+											AnimeDevMovePara[ HumanBallIndex[ a ] ] = 1;
 										}
 									}
 								}
@@ -855,13 +855,13 @@ namespace form {
 						// The conversation continues only while the partner is enabled (state 3),
 						// at their own desk and not walking; otherwise the visitor gives up at
 						// once.
-						if ( ZyuminEnabled[ ( int ) HumanMeetZyumin[ a ] ] == 3 && HumanNowPoint[ ( int ) ZyuminHuman[ ( int ) HumanMeetZyumin[ a ] ] ] == HumanDesk[ ( int ) ZyuminHuman[ ( int ) HumanMeetZyumin[ a ] ] ] && HumanMode[ ( int ) ZyuminHuman[ ( int ) HumanMeetZyumin[ a ] ] ] != 1 ) {
+						if ( ZyuminEnabled[ HumanMeetZyumin[ a ] ] == 3 && HumanNowPoint[ ZyuminHuman[ HumanMeetZyumin[ a ] ] ] == HumanDesk[ ZyuminHuman[ HumanMeetZyumin[ a ] ] ] && HumanMode[ ZyuminHuman[ HumanMeetZyumin[ a ] ] ] != 1 ) {
 							if ( HumanTime[ a ] == 1 ) {
 								// On the first frame the partner is put into listening mode 13 and
 								// its current bubble is cancelled.
-								HumanMode[ ( int ) ZyuminHuman[ ( int ) HumanMeetZyumin[ a ] ] ] = 13;
-								HumanMeetZyumin[ ( int ) ZyuminHuman[ ( int ) HumanMeetZyumin[ a ] ] ] = HumanZyumin[ a ];
-								CancelFuki( 0, HumanObjec[ ( int ) ZyuminHuman[ ( int ) HumanMeetZyumin[ a ] ] ] );
+								HumanMode[ ZyuminHuman[ HumanMeetZyumin[ a ] ] ] = 13;
+								HumanMeetZyumin[ ZyuminHuman[ HumanMeetZyumin[ a ] ] ] = HumanZyumin[ a ];
+								CancelFuki( 0, HumanObjec[ ZyuminHuman[ HumanMeetZyumin[ a ] ] ] );
 								CallFuki( 0, 6, 0, 20, HumanObjec[ a ] );
 							}
 							if ( HumanTime[ a ] == 30 ) {
@@ -870,26 +870,26 @@ namespace form {
 								// reply at frame 57); 34-99 is a good reaction that pays out at
 								// frame 50.
 								if ( b <= 33 ) {
-									HumanReaction[ ( int ) ZyuminHuman[ ( int ) HumanMeetZyumin[ a ] ] ] = 0;
+									HumanReaction[ ZyuminHuman[ HumanMeetZyumin[ a ] ] ] = 0;
 									fukiIndex = 38;
 									if ( Rndm( 100 ) < 50 ) {
 										fukiIndex = 39;
 									}
-									CallFuki( 0, fukiIndex, 0, 20, HumanObjec[ ( int ) ZyuminHuman[ ( int ) HumanMeetZyumin[ a ] ] ] );
+									CallFuki( 0, fukiIndex, 0, 20, HumanObjec[ ZyuminHuman[ HumanMeetZyumin[ a ] ] ] );
 									if ( b <= 15 ) {
-										HumanReaction[ ( int ) ZyuminHuman[ ( int ) HumanMeetZyumin[ a ] ] ] = -1;
+										HumanReaction[ ZyuminHuman[ HumanMeetZyumin[ a ] ] ] = -1;
 									}
 								}
 								else {
-									HumanReaction[ ( int ) ZyuminHuman[ ( int ) HumanMeetZyumin[ a ] ] ] = 1;
-									CallFuki( 0, 7, 0, 20, HumanObjec[ ( int ) ZyuminHuman[ ( int ) HumanMeetZyumin[ a ] ] ] );
+									HumanReaction[ ZyuminHuman[ HumanMeetZyumin[ a ] ] ] = 1;
+									CallFuki( 0, 7, 0, 20, HumanObjec[ ZyuminHuman[ HumanMeetZyumin[ a ] ] ] );
 								}
 							}
-							if ( HumanTime[ a ] == 50 && HumanReaction[ ( int ) ZyuminHuman[ ( int ) HumanMeetZyumin[ a ] ] ] == 1 ) {
-								HumanBallMode[ ( int ) ZyuminHuman[ ( int ) HumanMeetZyumin[ a ] ] ] = 0;
+							if ( HumanTime[ a ] == 50 && HumanReaction[ ZyuminHuman[ HumanMeetZyumin[ a ] ] ] == 1 ) {
+								HumanBallMode[ ZyuminHuman[ HumanMeetZyumin[ a ] ] ] = 0;
 								// Payout base sums half of parameters 1 and 2 of both workers; for
 								// example all four at 60 give 120, so c is 5..8.
-								b = ZyuminParaNow_( ( int ) HumanZyumin[ a ], 1 ) / 2 + ZyuminParaNow_( ( int ) HumanZyumin[ a ], 2 ) / 2 + ( ZyuminParaNow_( ( int ) HumanMeetZyumin[ a ], 1 ) / 2 + ZyuminParaNow_( ( int ) HumanMeetZyumin[ a ], 2 ) / 2 );
+								b = ZyuminParaNow_( HumanZyumin[ a ], 1 ) / 2 + ZyuminParaNow_( HumanZyumin[ a ], 2 ) / 2 + ( ZyuminParaNow_( HumanMeetZyumin[ a ], 1 ) / 2 + ZyuminParaNow_( HumanMeetZyumin[ a ], 2 ) / 2 );
 								c = 0;
 								if ( b > 200 ) {
 									c = 8 + Rndm( 8 );
@@ -924,14 +924,14 @@ namespace form {
 								if ( c < 1 ) {
 									c = 1;
 								}
-								HumanBallNumber[ ( int ) ZyuminHuman[ ( int ) HumanMeetZyumin[ a ] ] ] = c;
+								HumanBallNumber[ ZyuminHuman[ HumanMeetZyumin[ a ] ] ] = c;
 								// The reward is sent as an index-5 ball from the partner, so it
 								// goes into studio data.
-								HumanBallIndex[ ( int ) ZyuminHuman[ ( int ) HumanMeetZyumin[ a ] ] ] = 5;
-								HumanBallTime[ ( int ) ZyuminHuman[ ( int ) HumanMeetZyumin[ a ] ] ] = 1;
+								HumanBallIndex[ ZyuminHuman[ HumanMeetZyumin[ a ] ] ] = 5;
+								HumanBallTime[ ZyuminHuman[ HumanMeetZyumin[ a ] ] ] = 1;
 
 							}
-							if ( HumanTime[ a ] == 57 && HumanReaction[ ( int ) ZyuminHuman[ ( int ) HumanMeetZyumin[ a ] ] ] == -1 ) {
+							if ( HumanTime[ a ] == 57 && HumanReaction[ ZyuminHuman[ HumanMeetZyumin[ a ] ] ] == -1 ) {
 								if ( ZyuminTaidoRank( HumanZyumin[ a ] ) <= 1 ) {
 									CallFuki( 0, 55, 0, 20, HumanObjec[ a ] );
 								}
@@ -945,17 +945,17 @@ namespace form {
 								HumanMeetMode[ a ] = 0;
 								// Releases the lock taken when this visit was chosen, floored at
 								// 0.
-								HumanMeetLock[ ( int ) ZyuminHuman[ ( int ) HumanMeetZyumin[ a ] ] ]--;
-								if ( HumanMeetLock[ ( int ) ZyuminHuman[ ( int ) HumanMeetZyumin[ a ] ] ] < 0 ) {
-									HumanMeetLock[ ( int ) ZyuminHuman[ ( int ) HumanMeetZyumin[ a ] ] ] = 0;
+								HumanMeetLock[ ZyuminHuman[ HumanMeetZyumin[ a ] ] ]--;
+								if ( HumanMeetLock[ ZyuminHuman[ HumanMeetZyumin[ a ] ] ] < 0 ) {
+									HumanMeetLock[ ZyuminHuman[ HumanMeetZyumin[ a ] ] ] = 0;
 								}
 							}
 						}
 						else {
 							// The partner's lock is released here too, or they can never be
 							// visited again.
-							if ( ZyuminEnabled[ ( int ) HumanMeetZyumin[ a ] ] == 3 && HumanMeetLock[ ( int ) ZyuminHuman[ ( int ) HumanMeetZyumin[ a ] ] ] > 0 ) {
-								HumanMeetLock[ ( int ) ZyuminHuman[ ( int ) HumanMeetZyumin[ a ] ] ]--;
+							if ( ZyuminEnabled[ HumanMeetZyumin[ a ] ] == 3 && HumanMeetLock[ ZyuminHuman[ HumanMeetZyumin[ a ] ] ] > 0 ) {
+								HumanMeetLock[ ZyuminHuman[ HumanMeetZyumin[ a ] ] ]--;
 							}
 							HumanMeetMode[ a ] = 0;
 							HumanMode[ a ] = 0;
@@ -965,11 +965,11 @@ namespace form {
 					int partnerDeg;
 					if ( HumanMode[ a ] == 13 ) {
 						// The listener returns to work as soon as the visitor leaves mode 12.
-						if ( ZyuminEnabled[ ( int ) HumanMeetZyumin[ a ] ] != 3 || HumanMode[ ( int ) ZyuminHuman[ ( int ) HumanMeetZyumin[ a ] ] ] != 12 ) {
+						if ( ZyuminEnabled[ HumanMeetZyumin[ a ] ] != 3 || HumanMode[ ZyuminHuman[ HumanMeetZyumin[ a ] ] ] != 12 ) {
 							HumanMode[ a ] = 2;
 						}
 						else {
-							partnerDeg = Atan2( HumanX[ a ], HumanY[ a ], HumanX[ ( int ) ZyuminHuman[ ( int ) HumanMeetZyumin[ a ] ] ], HumanY[ ( int ) ZyuminHuman[ ( int ) HumanMeetZyumin[ a ] ] ] );
+							partnerDeg = Atan2( HumanX[ a ], HumanY[ a ], HumanX[ ZyuminHuman[ HumanMeetZyumin[ a ] ] ], HumanY[ ZyuminHuman[ HumanMeetZyumin[ a ] ] ] );
 							// Directions 45-225 from Atan2 choose the other facing pose.
 							if ( partnerDeg >= 45 && partnerDeg <= 225 ) {
 								HumanAnime[ a ] = 49;
@@ -1023,9 +1023,9 @@ namespace form {
 							HumanTime[ a ] = 0;
 						}
 					}
-					ObjecWX[ ( int ) HumanObjec[ a ] ] = 16;
-					ObjecWY[ ( int ) HumanObjec[ a ] ] = 30;
-					ObjecSY[ ( int ) HumanObjec[ a ] ] = 30;
+					ObjecWX[ HumanObjec[ a ] ] = 16;
+					ObjecWY[ HumanObjec[ a ] ] = 30;
+					ObjecSY[ HumanObjec[ a ] ] = 30;
 					// HumanAverageX[0].Length sets the history length for every worker; each row
 					// must be at least that long and hold 2 or more entries.
 					for ( b = 0; b < HumanAverageX[ 0 ].Length - 1; b++ ) {
@@ -1054,14 +1054,14 @@ namespace form {
 					avgY /= HumanAverageY[ 0 ].Length;
 					// A nonzero HumanZX or HumanZY overrides the smoothed position.
 					if ( HumanZX[ a ] == 0 && HumanZY[ a ] == 0 ) {
-						ObjecX[ ( int ) HumanObjec[ a ] ] = ( short ) avgX;
-						ObjecY[ ( int ) HumanObjec[ a ] ] = ( short ) avgY;
+						ObjecX[ HumanObjec[ a ] ] = ( short ) avgX;
+						ObjecY[ HumanObjec[ a ] ] = ( short ) avgY;
 					}
 					else {
-						ObjecX[ ( int ) HumanObjec[ a ] ] = HumanZX[ a ];
-						ObjecY[ ( int ) HumanObjec[ a ] ] = HumanZY[ a ];
+						ObjecX[ HumanObjec[ a ] ] = HumanZX[ a ];
+						ObjecY[ HumanObjec[ a ] ] = HumanZY[ a ];
 					}
-					ObjecEnabled[ ( int ) HumanObjec[ a ] ] = 1;
+					ObjecEnabled[ HumanObjec[ a ] ] = 1;
 				}
 
 				// Only real desks (below OfficeDeskMax) have a chair to turn; seated poses 40 and

@@ -257,7 +257,7 @@ namespace form
                 }
                 // The facing is split into four 90-degree quadrants, each offset by 3 frames. That
                 // gives a quadrant index from 0 to 3 times 3, plus the walk frame from WalkAnime.
-                HumanAnime[t] = (short)(0 + WalkAnime[(int)HumanTempAnime[t] / size % 4] +
+                HumanAnime[t] = (short)(0 + WalkAnime[HumanTempAnime[t] / size % 4] +
                                         (360 - HumanDegree[t] + 90) % 360 / 90 * 3);
             }
             else

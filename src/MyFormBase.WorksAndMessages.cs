@@ -1022,10 +1022,10 @@ namespace form
 						continue;
 					}
 
-					if (JEff[(int)TargetCombine[JPos][Pb]] > JEff[JPos] + TargetKyori[JPos][Pb])
+					if (JEff[TargetCombine[JPos][Pb]] > JEff[JPos] + TargetKyori[JPos][Pb])
 					{
-						JEff[(int)TargetCombine[JPos][Pb]] = JEff[JPos] + TargetKyori[JPos][Pb];
-						JPath[(int)TargetCombine[JPos][Pb]] = JPos;
+						JEff[TargetCombine[JPos][Pb]] = JEff[JPos] + TargetKyori[JPos][Pb];
+						JPath[TargetCombine[JPos][Pb]] = JPos;
 						if (TargetCombine[JPos][Pb] == TStartP)
 						{
 							JResult = 1; // true発見

@@ -181,11 +181,11 @@ namespace form
                         int _human = ObjecData[PointerObjec];
                         if (HumanEnabled[_human] > 0)
                         {
-                            g.DrawString(_human + ZyuminName[(int)HumanZyumin[_human]] + string.Empty, 0, 252);
+                            g.DrawString(_human + ZyuminName[HumanZyumin[_human]] + string.Empty, 0, 252);
                             g.DrawString("Mode" + HumanMode[_human] + " Time" + HumanTime[_human] + " Stop" + HumanStop[_human] + " Deg" + HumanDegree[_human], 240, 252, 4);
                             // O= reads the object that HumanObjec points at, so it relies on
                             // HumanObjec being a valid object index for any enabled human.
-                            g.DrawString("H=" + HumanX[_human] + "," + HumanY[_human] + " O=" + ObjecX[(int)HumanObjec[_human]] + "," + ObjecY[(int)HumanObjec[_human]] + " " + HumanFireNow[_human] + " " + HumanBallMode[_human] + " " + HumanBallWait[_human] + " " + HumanBallTime[_human] + " " + HumanEffectTime[_human] + " G" + HumanGoalPoint[_human] + " L" + HumanMeetLock[_human], 0, 264);
+                            g.DrawString("H=" + HumanX[_human] + "," + HumanY[_human] + " O=" + ObjecX[HumanObjec[_human]] + "," + ObjecY[HumanObjec[_human]] + " " + HumanFireNow[_human] + " " + HumanBallMode[_human] + " " + HumanBallWait[_human] + " " + HumanBallTime[_human] + " " + HumanEffectTime[_human] + " G" + HumanGoalPoint[_human] + " L" + HumanMeetLock[_human], 0, 264);
                         }
                     }
                     g.ClearClip();

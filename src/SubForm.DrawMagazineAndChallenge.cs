@@ -490,7 +490,7 @@ namespace form
                 // level is the current level of the real skill. The index was
                 // restored inside the loop, so this reads the unchanged skill.
                 int level = ZyuminSkillLevel[ZyuminIndex][ZyuminSkillIndex[ZyuminIndex]];
-                g.DrawString(LF("10,-10,+1"), LT("<0> Lv.<1>から", SkillName[(int)ZyuminSkillIndex[ZyuminIndex]] + "\t" + level), 27, 70);
+                g.DrawString(LF("10,-10,+1"), LT("<0> Lv.<1>から", SkillName[ZyuminSkillIndex[ZyuminIndex]] + "\t" + level), 27, 70);
 
                 x = 27;
                 y = 122;
@@ -546,7 +546,7 @@ namespace form
                     g.SetColor(216, 255, 216);
                     g.FillRect(26, 94, 90, 17);
                     g.SetColor(60, 100, 200);
-                    g.DrawString(LF("10,,+1"), SkillName[(int)ZyuminSkillIndex[ZyuminIndex]], 28, 94 + 2);
+                    g.DrawString(LF("10,,+1"), SkillName[ZyuminSkillIndex[ZyuminIndex]], 28, 94 + 2);
                     DrawYen(g, 113, 97, (int)ZyuminSkillLevel[ZyuminIndex][ZyuminSkillIndex[ZyuminIndex]], 0, 1, 0 + (ZyuminSkillLevel[ZyuminIndex][ZyuminSkillIndex[ZyuminIndex]] / 5 * 3));
                     g.DrawImage(imgMain, 84, 98, 108, 16, 14, 10);
                 }
@@ -610,7 +610,7 @@ namespace form
                     y = 108;
 
                     // 社員
-                    i = StDeskGraph[(int)HumanStDesk[HumanIndex]];
+                    i = StDeskGraph[HumanStDesk[HumanIndex]];
                     // x, y and i are reused here. i now holds the desk graphic index and is
                     // replaced by the animation frame next.
                     g.DrawImage(imgItem[0], x, y, 54 * (i / 5), 48 * (i % 5), 54, 48);
@@ -624,9 +624,9 @@ namespace form
                         i = 43 + DrawAnime[FormTime / 2 % DrawAnime.Length];
                         g.DrawImage(imgEffect[1], x + 9 - 3, y + 13 - 21, 26 * (KeyAnimeT / 3 % 3), 0, 26, 55);
                     }
-                    DrawHuman(g, x + 9, y + 13, ZyuminFace[(int)HumanZyumin[HumanIndex]], ZyuminBody[(int)HumanZyumin[HumanIndex]], i);
+                    DrawHuman(g, x + 9, y + 13, ZyuminFace[HumanZyumin[HumanIndex]], ZyuminBody[HumanZyumin[HumanIndex]], i);
                     // 椅子
-                    i = StChairGraph[(int)HumanStChair[HumanIndex]];
+                    i = StChairGraph[HumanStChair[HumanIndex]];
                     g.DrawImage(imgItem[1], x + 6, y + 27, 19, 20 * (i % 8), 19, 20);
                     // The progress bar fills over 60 frames and then stays full. For example,
                     // FormTime 30 gives 30 * 56 / 60 = 28 px.

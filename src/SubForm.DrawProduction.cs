@@ -283,14 +283,14 @@ namespace form {
 					walkX = 140;
 					pose = 6 + (16 * ((KeyAnimeT / 10) % 2));
 				}
-				DrawHuman(g, walkX, 120, ZyuminFace[(int) HumanZyumin[0]], ZyuminBody[(int) HumanZyumin[0]], pose);
+				DrawHuman(g, walkX, 120, ZyuminFace[HumanZyumin[0]], ZyuminBody[HumanZyumin[0]], pose);
 				walkX = 242 - (FormTime2 * 1);
 				pose = 6 + WalkAnime[((FormTime2 + 5) / 5) % 4];
 				if (walkX < 162) {
 					walkX = 162;
 					pose = 6 + (16 * (((KeyAnimeT + 5) / 10) % 2));
 				}
-				DrawHuman(g, walkX, 120, ZyuminFace[(int) HumanZyumin[1]], ZyuminBody[(int) HumanZyumin[1]], pose);
+				DrawHuman(g, walkX, 120, ZyuminFace[HumanZyumin[1]], ZyuminBody[HumanZyumin[1]], pose);
 				if ((FormTime2 >= 100) && (FormTime2 < 140)) {
 					DrawFuki2(g, 88, 99, 54);
 				}
@@ -328,7 +328,7 @@ namespace form {
 				if (FormPageNow == 0) {
 					DrawWindow(g, 220, 154, 2, Language.TranslateText("脚本の執筆", true));
 					g.SetColor(60, 100, 200);
-					g.DrawString(LF("11,,+1"), LT("<0>さんが構想中", ZyuminName[(int) HumanZyumin[HumanIndex]]), 120f, 68f, 2);
+					g.DrawString(LF("11,,+1"), LT("<0>さんが構想中", ZyuminName[HumanZyumin[HumanIndex]]), 120f, 68f, 2);
 				}
 				else if (FormPageNow == 1) {
 					DrawWindow(g, 220, 154, 2, Language.TranslateText("キャラクター活躍中", true));
@@ -355,7 +355,7 @@ namespace form {
 						FormTime2++;
 						pose = 43 + DrawAnime[(FormTime / 2) % DrawAnime.Length];
 					}
-					DrawHuman(g, (deskX + 9), (deskY + 13), ZyuminFace[(int) HumanZyumin[HumanIndex]], ZyuminBody[(int) HumanZyumin[HumanIndex]], pose);
+					DrawHuman(g, (deskX + 9), (deskY + 13), ZyuminFace[HumanZyumin[HumanIndex]], ZyuminBody[HumanZyumin[HumanIndex]], pose);
 					int chair = OfficeChair();
 					g.DrawImage(imgItem[1], (float) ((deskX + 6)), (float) ((deskY + 27)), 19, 20 * (chair % 8), 19, 20);
 				}

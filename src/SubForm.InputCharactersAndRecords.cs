@@ -973,7 +973,7 @@ namespace form
                             }
                             // The chosen item is set on the staff member's human slot whether it
                             // was just bought or already owned.
-                            HumanStDesk[(int)ZyuminHuman[ZyuminIndex]] = (sbyte)List[StatusX];
+                            HumanStDesk[ZyuminHuman[ZyuminIndex]] = (sbyte)List[StatusX];
                         }
                         else if (FormPageNow == 1)
                         {
@@ -984,7 +984,7 @@ namespace form
                                 string text = LT("ありがとうございます!!|新しい椅子で作業もガンガンはかどりそうです。");
                                 AddKaiwa(text, ModeForm, 1, (!Jp()) ? 15 : 14, 4, LT("<0>さん", ZyuminName[ZyuminIndex]), ZyuminFace[ZyuminIndex], ZyuminBody[ZyuminIndex]);
                             }
-                            HumanStChair[(int)ZyuminHuman[ZyuminIndex]] = (sbyte)List[StatusX];
+                            HumanStChair[ZyuminHuman[ZyuminIndex]] = (sbyte)List[StatusX];
                         }
                         LoadForm();
                     }

@@ -1066,7 +1066,7 @@ namespace form
 					}
 					else if (FormPageNow == 7)
 					{
-						if (ZyuminSkillLevel[ZyuminIndex][(int)ZyuminSkillIndex[ZyuminIndex]] >= 5)
+						if (ZyuminSkillLevel[ZyuminIndex][ZyuminSkillIndex[ZyuminIndex]] >= 5)
 						{
 							AddKaiwa(LT("既に<0>の最高ﾚﾍﾞﾙに達しています!!"
 								+ "/テナント『転職研究所』を利用すると他の職業になれますよ。",
@@ -1620,7 +1620,7 @@ namespace form
 								{
 									if (HumanSyurui[index] == 0)
 									{
-										ZyuminTairyokuNow[(int)HumanZyumin[index]] = 0;
+										ZyuminTairyokuNow[HumanZyumin[index]] = 0;
 										HumanTime[index] = 0;
 										HumanMode[index] = 0;
 										HumanMeetMode[index] = 0;
@@ -1679,7 +1679,7 @@ namespace form
 							ZyuminNextWeek[ZyuminIndex] = (short)(50 + Rndm(10));
 							HumanEnabled[HumanIndex] = 0;
 							DeskHuman[HumanDesk[HumanIndex]] = -1;
-							ObjecEnabled[(int)HumanObjec[HumanIndex]] = 0;
+							ObjecEnabled[HumanObjec[HumanIndex]] = 0;
 							ObjecRefresh = 1;
 							for (index = 0; index < StaffZyumin.Length; index++)
 							{
@@ -2933,7 +2933,7 @@ namespace form
 						{
 							if (StDeskEnabled[index] >= 2)
 							{
-								if (HumanStDesk[(int)ZyuminHuman[ZyuminIndex]] == index)
+								if (HumanStDesk[ZyuminHuman[ZyuminIndex]] == index)
 								{
 									StatusX = ListMax;
 								}
@@ -2948,7 +2948,7 @@ namespace form
 						{
 							if (StChairEnabled[index] >= 2)
 							{
-								if (HumanStChair[(int)ZyuminHuman[ZyuminIndex]] == index)
+								if (HumanStChair[ZyuminHuman[ZyuminIndex]] == index)
 								{
 									StatusX = ListMax;
 								}

@@ -730,7 +730,7 @@ namespace form
 							// chosen by weight: an index repeated in more entries is
 							// proportionally more likely. A skill index outside 0 to 7 reuses
 							// whatever TList last held.
-							int skillIndex = ZyuminSkillIndex[(int)HumanZyumin[HumanIndex]];
+							int skillIndex = ZyuminSkillIndex[HumanZyumin[HumanIndex]];
 							TListMax = 0;
 							if (skillIndex == 0)
 							{
